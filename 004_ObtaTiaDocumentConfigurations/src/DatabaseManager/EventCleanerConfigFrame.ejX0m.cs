@@ -1,0 +1,24 @@
+namespace ObtaTia.DocumentConfigurations.DatabaseManager {
+    using System.Resources;
+
+    using DocumentLibrary;
+    using DocumentLibrary.Forms;
+    using DocumentLibrary.Utilities;
+    using DatabaseProtocol;
+
+    /// <summary>
+    /// DaysToKeep applies only to RemoveOlderThan; DoNothing leaves events untouched and ClearAll
+    /// removes them all.
+    /// </summary>
+    public enum EventCleanOperation {
+        DoNothing,
+        RemoveOlderThan,
+        ClearAll
+    }
+
+    public interface IEventCleanerConfig : IDatabaseConfiguration {
+        string TableName { get; }
+        int  DaysToKeep { get; set; }
+        EventCleanOperation Operation { get; set; }
+    }
+}

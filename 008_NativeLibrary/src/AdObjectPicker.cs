@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+
+namespace NativeLibrary
+{
+	/// <summary>
+	/// Has only an empty constructor; it holds no state.
+	/// </summary>
+	public class AdObjectPicker
+	{
+		public AdObjectPicker()
+		{
+		}
+	}
+}

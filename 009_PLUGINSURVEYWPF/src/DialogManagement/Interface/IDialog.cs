@@ -1,0 +1,10 @@
+namespace PLUGIN_SURVEY_WPF.DialogManagement.Interface
+{
+    interface IDialog
+    {
+        /// <summary>
+        /// This takes a FrameworkElement, the same type that IDialogHost.GetCurrentContent returns.
+        /// </summary>
+        void SetOwnersContent(System.Windows.FrameworkElement content);
+    }
+}

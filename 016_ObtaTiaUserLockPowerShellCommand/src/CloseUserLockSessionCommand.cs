@@ -1,0 +1,22 @@
+using ObtaTia.UserLockLibrary;
+using System.Management.Automation;
+
+namespace ObtaTia.UserLock.PowerShell.Commands
+{
+    /// <summary>
+    /// Closes sessions of workstation, server or proxy type.
+    /// </summary>
+    [Cmdlet(VerbsCommon.Close, "UserLockSession", SupportsShouldProcess = true, DefaultParameterSetName = "UserName")]
+    public class CloseUserLockSessionCommand : SessionSetUlCmdlet
+    {
+        /// <summary>
+        /// Proxy sessions are allowed here, unlike for locking or popups.
+        /// </summary>
+        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Server | SessionType.Proxy; } }
+        
+        protected override bool ProcessActionSessions(string[] sessions)
+        {
+            return _uls.ExecuteOperation(UserLockServer.OperationType.CloseSession, sessions, null, _operationNotify);
+        }
+    }
+}

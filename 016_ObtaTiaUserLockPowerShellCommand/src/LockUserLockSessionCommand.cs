@@ -1,0 +1,19 @@
+using ObtaTia.UserLockLibrary;
+using System.Management.Automation;
+
+namespace ObtaTia.UserLock.PowerShell.Commands
+{
+    /// <summary>
+    /// Locks the computers of workstation and server sessions.
+    /// </summary>
+    [Cmdlet(VerbsSecurity.Lock, "UserLockSession", SupportsShouldProcess = true, DefaultParameterSetName = "UserName")]
+    public class LockUserLockSessionCommand : SessionSetUlCmdlet
+    {
+        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Server; } }
+
+        protected override bool ProcessActionSessions(string[] sessions)
+        {
+            return _uls.ExecuteOperation(UserLockServer.OperationType.LockComputer, sessions, null, _operationNotify);
+        }
+    }
+}
