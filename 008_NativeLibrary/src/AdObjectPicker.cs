@@ -5,7 +5,7 @@ namespace NativeLibrary
 	/// <summary>
 	/// Has only an empty constructor; it holds no state.
 	/// </summary>
-	public class AdObjectPicker
+	public partial class AdObjectPicker
 	{
 		public AdObjectPicker()
 		{

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace NativeLibrary
 {
-    public class ComputerBrowser
+    public partial class ComputerBrowser
     {
         /// <summary>
         /// Set by Init and checked by Uninit, so native teardown runs only after initialization.

@@ -54,7 +54,7 @@ namespace NativeLibrary
 		/// <summary>
 		/// An open FileHandle takes precedence over FilePath; if neither is set nothing is loaded.
 		/// </summary>
-		public override void SourceRoutine()
+		protected override void SourceRoutine()
         {
                 SafeFileHandle handle;
                 handle = FileHandle;

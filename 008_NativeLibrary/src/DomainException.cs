@@ -2,7 +2,7 @@ using System;
 
 namespace NativeLibrary
 {
-    public class DomainException : Exception
+    public partial class DomainException : Exception
     {
         public string Info;
         public int Step;

@@ -3,7 +3,7 @@ using ObtaTia.DocumentLibrary.DocumentConfigurations;
 
 namespace NativeLibrary
 {
-    public class NetComputerItem : NetworkItem
+    public partial class NetComputerItem : NetworkItem
     {
         private string _netAddress;
         private string _netBiosName;

@@ -2,7 +2,7 @@ using System;
 
 namespace NativeLibrary
 {
-    public class NetDomainItem : NetworkItem
+    public partial class NetDomainItem : NetworkItem
     {
         public string NetBIOSName;
         public string FQDN;

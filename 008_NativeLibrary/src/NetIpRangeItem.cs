@@ -2,7 +2,7 @@ using System;
 
 namespace NativeLibrary
 {
-    public class NetIpRangeItem : NetworkItem
+    public partial class NetIpRangeItem : NetworkItem
     {
         public string IpFrom;
         public string IpTo;

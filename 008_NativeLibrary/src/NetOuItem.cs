@@ -2,7 +2,7 @@ using System;
 
 namespace NativeLibrary
 {
-    public class NetOuItem : NetworkItem
+    public partial class NetOuItem : NetworkItem
     {
         public string CanonicalName;
         public string DistinguishName;

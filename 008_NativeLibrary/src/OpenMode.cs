@@ -10,6 +10,10 @@ namespace NativeLibrary
         /// </summary>
         ReadOnly = -2147483648,
         WriteOnly = 0x40000000,
-        ReadWrite = -1073741824
+        ReadWrite = -1073741824,
+        /// <summary>
+        /// Read and write access, as ReadWrite; the mode the product's pipe clients open with.
+        /// </summary>
+        ColorizeReadWrite = ReadWrite
     }
 }
