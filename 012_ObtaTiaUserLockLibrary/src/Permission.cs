@@ -668,7 +668,7 @@ Permission permissionToModify)
                 uint accessMask;
                 bool isNegativeAcl;
                 string SidName;
-                SidNameUse NameUse = SidNameUse.Unknown;
+                SidNameUse NameUse = SidNameUse.SidTypeUnknown;
                 string sAccount;
                 string[] sAccounts;
                 string sPermission;
@@ -691,12 +691,14 @@ Permission permissionToModify)
                     isNegativeAcl = (ace.AceQualifier != AceQualifier.AccessAllowed);
                     // This is reset for each ACE because it is passed by ref, so a result left
                     // over from the previous entry cannot leak into this one.
-                    NameUse = SidNameUse.Unknown;
-                    SidName = SystemRoutines.GetAccountName(ace.SecurityIdentifier, ref NameUse, serverName);
+                    NameUse = SidNameUse.SidTypeUnknown;
+                    Enum nameUse = NameUse;
+                    SidName = SystemRoutines.GetAccountName(ace.SecurityIdentifier, ref nameUse, serverName);
+                    NameUse = (SidNameUse)nameUse;
                     // If the name lookup fails, the SID string form (S-1-...) becomes the account
                     // name. It contains no backslash, so it falls through to the single-part
                     // branch below.
-                    if (NameUse == SidNameUse.Unknown)
+                    if (NameUse == SidNameUse.SidTypeUnknown)
                         SidName = ace.SecurityIdentifier.ToString();
 
                     // Resolved names come back as DOMAIN\name. Only the first two parts are used.
@@ -737,7 +739,7 @@ Permission permissionToModify)
                     // FindPermission(string) compares with ==.
                     sAccount = sAccount.ToUpper();
 
-                    bIsUser = (NameUse == SidNameUse.User);
+                    bIsUser = (NameUse == SidNameUse.SidTypeUser);
 
                     p = FindPermission(sAccount);
 

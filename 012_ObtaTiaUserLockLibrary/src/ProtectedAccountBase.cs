@@ -62,7 +62,20 @@ namespace ObtaTia.UserLockLibrary
             Iis = 32,
             Ras = 64,
             List = 128,
-            All = UserLock | Workstations | Hours | Group | NonInteractive | Iis | Ras | List
+            All = UserLock | Workstations | Hours | Group | NonInteractive | Iis | Ras | List,
+            // Names the callers use for the same masks.
+            CFG_PROP_PA_PROPERTY_INFO_NONE = None,
+            Null = None,
+            CFG_PROP_PA_PROPERTY_BLOCKEDBY_USERLOCK = UserLock,
+            BlockUser = UserLock,
+            Basics = UserLock,
+            WorkstationRestrictions = Workstations,
+            SubAuthStrategies = Workstations,
+            TimeRestrictions = Hours,
+            GroupBasics = Group,
+            AllPropertiesExceptCustomSessLim = All & ~List,
+            CFG_PROP_PA_PROPERTY_ALL = All,
+            FullDetails = All
         }
 
         /// <summary>
@@ -71,10 +84,12 @@ namespace ObtaTia.UserLockLibrary
         /// </summary>
         public enum ExpirationActionEnum
         {
+            LogOff = 1,
             Logoff = 1,
             Lock = 2,
             DoNothing = 0,
-            NotConfigured = 3
+            NotConfigured = 3,
+            NotDefined = 3
         }
 
         /// <summary>
@@ -84,8 +99,11 @@ namespace ObtaTia.UserLockLibrary
         public enum Trilean
         {
             Disabled,
+            False = Disabled,
             Enabled,
-            NotConfigured
+            True = Enabled,
+            NotConfigured,
+            Undefined = NotConfigured
         }
         #endregion
 
@@ -115,7 +133,11 @@ namespace ObtaTia.UserLockLibrary
             ClientRestrictions = 4,
             LockedByUserLock = 8,
             GroupRestrictions = 16,
-            All = TimeQuotas | TimeFrames | ClientRestrictions | LockedByUserLock | GroupRestrictions
+            All = TimeQuotas | TimeFrames | ClientRestrictions | LockedByUserLock | GroupRestrictions,
+            // Names the callers use for the same masks.
+            IsLockedByUserlock = LockedByUserLock,
+            WorkstationGroupEffRestNoOU = ClientRestrictions,
+            AllComplexEffRestsProperties = All
         }
 
         protected ProtectedAccountType _Type;

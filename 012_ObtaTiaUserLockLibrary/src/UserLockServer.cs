@@ -452,7 +452,7 @@ namespace ObtaTia.UserLockLibrary
           foreach (ReportedUserSession rs in this.AllUserSessions)
           {
             // Null sessions are left out of both the buckets and the total.
-            if (rs.SessionType == SessionType.Null)
+            if (rs.SessionType == SessionType.None)
               continue;
             totalSessionCount++;
             switch (rs.SessionType)
@@ -1235,6 +1235,11 @@ namespace ObtaTia.UserLockLibrary
         return null;
       }
     }
+    public string ConnectionString
+    {
+      get { return GetConnectionString(); }
+    }
+
     public string GetConnectionString()
     {
       String strConnectionString = _Connection.GetString("GETCONNECTIONSTRING");
