@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Management.Automation;
 
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.UserLockServer;
+using static ObtaTia.UserLockLibrary.UserLockServer;
 
 namespace ObtaTia.UserLock.PowerShell.Commands
 {

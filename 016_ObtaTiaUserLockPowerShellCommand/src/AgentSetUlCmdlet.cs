@@ -5,7 +5,7 @@ using System.IO;
 
 using System.Management.Automation;
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.UserLockServer;
+using static ObtaTia.UserLockLibrary.UserLockServer;
 
 namespace ObtaTia.UserLock.PowerShell.Commands
 {
@@ -51,9 +51,9 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Default for wanted agent types.
             if (_agentType == null || _agentType.Length == 0)
-                _agentType = new AgentType[] { default(AgentType), AgentType.IIS, AgentType.IAS, AgentType.RRAS };
+                _agentType = new AgentType[] { default(AgentType), UserLockLibrary.AgentType.IIS, UserLockLibrary.AgentType.IAS, UserLockLibrary.AgentType.RRAS };
             // Except the Desktop agent, automaticaly installed with IIS.
-            else if (_agentType.Length == 1 && _agentType[0] == AgentType.Desktop)
+            else if (_agentType.Length == 1 && _agentType[0] == UserLockLibrary.AgentType.Desktop)
             {
                 this.ThrowTerminatingError(new ErrorRecord(new ArgumentException("Parameter AgentType must be Desktop, RRAS, IAS, IIS or a combination of them."),
                     "InvalidAgentType", ErrorCategory.InvalidArgument, null));

@@ -12,7 +12,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
     /// Blocks accounts by literal name or wildcard. It is refused on a replica server and honours
     /// -WhatIf, -Confirm, -Force and -PassThru.
     /// </summary>
-    [Cmdlet(VerbsLifecycle.Block, Nouns.UserLockUserAccount, SupportsShouldProcess = true)]
+    [Cmdlet(VerbsSecurity.Block, Nouns.UserLockUserAccount, SupportsShouldProcess = true)]
     public class BlockUserLockUserAccountCommand : SetUlCmdlet
     {
         private string[] _userNames;

@@ -16,7 +16,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         
         protected override bool ProcessActionSessions(string[] sessions)
         {
-            return _uls.ExecuteOperation(UserLockServer.OperationType.CloseSession, sessions, null, _operationNotify);
+            return _uls.ExecuteOperation(UserLockServer.OperationType.LogoffAnySession, sessions, null, _operationNotify);
         }
     }
 }

@@ -5,7 +5,7 @@ using System.IO;
 
 using System.Management.Automation;
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.UserLockServer;
+using static ObtaTia.UserLockLibrary.UserLockServer;
 
 namespace ObtaTia.UserLock.PowerShell.Commands
 {

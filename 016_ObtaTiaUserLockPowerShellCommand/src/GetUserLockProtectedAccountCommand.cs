@@ -86,7 +86,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Only a single Unknown value is rejected; Unknown mixed with valid types passes and
             // simply matches nothing of its own.
-            if (_type.Length == 1 && _type[0] == ProtectedAccountType.Unknown)
+            if (_type.Length == 1 && _type[0] == ProtectedAccountType.None)
             {                
                 ErrorRecord er = new ErrorRecord(new System.ArgumentException(DonotrepeatManager.GetMessage(@"TypeProtectedAccountTypeMustBeUserGroupOUAcombinationofthem")), "InvalidAccountType",
                     ErrorCategory.InvalidArgument, null);

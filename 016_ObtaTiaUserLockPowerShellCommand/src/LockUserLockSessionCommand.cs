@@ -6,14 +6,14 @@ namespace ObtaTia.UserLock.PowerShell.Commands
     /// <summary>
     /// Locks the computers of workstation and server sessions.
     /// </summary>
-    [Cmdlet(VerbsSecurity.Lock, "UserLockSession", SupportsShouldProcess = true, DefaultParameterSetName = "UserName")]
+    [Cmdlet(VerbsCommon.Lock, "UserLockSession", SupportsShouldProcess = true, DefaultParameterSetName = "UserName")]
     public class LockUserLockSessionCommand : SessionSetUlCmdlet
     {
         protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Server; } }
 
         protected override bool ProcessActionSessions(string[] sessions)
         {
-            return _uls.ExecuteOperation(UserLockServer.OperationType.LockComputer, sessions, null, _operationNotify);
+            return _uls.ExecuteOperation(UserLockServer.OperationType.LockAnySession, sessions, null, _operationNotify);
         }
     }
 }

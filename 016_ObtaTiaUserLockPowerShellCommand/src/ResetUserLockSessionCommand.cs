@@ -11,7 +11,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
     {
         protected override bool ProcessActionSessions(string[] sessions)
         {
-            return _uls.ExecuteOperation(UserLockServer.OperationType.ResetSession, sessions, null, _operationNotify);
+            return _uls.ExecuteOperation(UserLockServer.OperationType.ResetAnySession, sessions, null, _operationNotify);
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Management.Automation;
 
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.UserLockServer;
+using static ObtaTia.UserLockLibrary.UserLockServer;
 
 namespace ObtaTia.UserLock.PowerShell.Commands
 {
@@ -22,7 +22,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         protected override Boolean ProcessActionComputers(String[] computers)
         {
             // Restart takes no parameters, so null is passed in place of shutdown settings.
-            return _uls.ExecuteOperation(OperationType.ComputerRestart, computers, null, _operationNotify);
+            return _uls.ExecuteOperation(OperationType.Reboot, computers, null, _operationNotify);
         }
         #endregion Protected Methods
     }

@@ -2,7 +2,7 @@ using System;
 using System.Management.Automation;
 
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.UserLockServer;
+using static ObtaTia.UserLockLibrary.UserLockServer;
 
 namespace ObtaTia.UserLock.PowerShell.Commands
 {
@@ -97,7 +97,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             shutdownParams.ForceMode = _forceMode;
             shutdownParams.Message = _message;
 
-            return _uls.ExecuteOperation(OperationType.ComputerStop, computers, shutdownParams, _operationNotify);
+            return _uls.ExecuteOperation(OperationType.Shutdown, computers, shutdownParams, _operationNotify);
         }
         #endregion Protected Methods
     }

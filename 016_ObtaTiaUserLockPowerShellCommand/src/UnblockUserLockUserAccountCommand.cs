@@ -12,7 +12,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
     /// This command mirrors the block command: it is refused on replicas and wildcards are resolved
     /// from the reported users. It has no session or message options.
     /// </summary>
-    [Cmdlet(VerbsLifecycle.Unblock, Nouns.UserLockUserAccount, SupportsShouldProcess = true)]
+    [Cmdlet(VerbsSecurity.Unblock, Nouns.UserLockUserAccount, SupportsShouldProcess = true)]
     public class UnblockUserLockUserAccountCommand : SetUlCmdlet
     {
         private string[] _userNames;

@@ -2,7 +2,7 @@ using System;
 using System.Management.Automation;
 
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.UserLockServer;
+using static ObtaTia.UserLockLibrary.UserLockServer;
 
 namespace ObtaTia.UserLock.PowerShell.Commands
 {
@@ -22,7 +22,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         {
             // Runs the agent removal on the key names selected by the base class, reporting
             // through _operationNotify.
-            return _uls.ExecuteOperation(OperationType.AgentUninst, computers, null, _operationNotify);
+            return _uls.ExecuteOperation(OperationType.UninstallAnyAgent, computers, null, _operationNotify);
         }
         #endregion Protected Methods
     }

@@ -6,5 +6,8 @@ namespace PLUGIN_SURVEY_WPF.DialogManagement.Interface
         /// This takes a FrameworkElement, the same type that IDialogHost.GetCurrentContent returns.
         /// </summary>
         void SetOwnersContent(System.Windows.FrameworkElement content);
+        System.Action Ok { get; set; }
+        System.Action Cancel { get; set; }
+        void Show();
     }
 }

@@ -1,0 +1,1382 @@
+// Stand-in for DevExpress.XtraEditors.Repository (not served by any registry here): the "Properties" of each
+// editor. A repository item holds the options the code sets (items, mask, buttons, read-only …), tells its
+// editor when they change, formats values for display and creates an editor of its kind (grids and bars use
+// them as column / item editors).
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+using DevExpress.XtraEditors.ViewInfo;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Base of all repository items.</summary>
+    [ToolboxItem(false)]
+    public partial class RepositoryItem : Component, ISupportInitialize
+    {
+        bool readOnly;
+        bool autoHeight = true;
+        BorderStyles borderStyle;
+        int initCount;
+
+        public RepositoryItem()
+        {
+            Appearance = new AppearanceObject();
+            AppearanceDisabled = new AppearanceObject();
+            AppearanceFocused = new AppearanceObject();
+            AppearanceReadOnly = new AppearanceObject();
+            DisplayFormat = new FormatInfo();
+            EditFormat = new FormatInfo();
+            Name = string.Empty;
+            NullText = string.Empty;
+            AllowFocused = true;
+            Enabled = true;
+            Appearance.Changed += delegate { OnPropertiesChanged(); };
+            AppearanceReadOnly.Changed += delegate { OnPropertiesChanged(); };
+        }
+
+        /// <summary>Raised when an option changes; the owning editor re-applies its properties.</summary>
+        public event EventHandler PropertiesChanged;
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+        public event EventHandler Click;
+        public event EventHandler DoubleClick;
+        public event KeyEventHandler KeyDown;
+        public event KeyPressEventHandler KeyPress;
+        public event EventHandler Enter;
+        public event EventHandler Leave;
+        public event CancelEventHandler Validating;
+
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public string AccessibleName { get; set; }
+        public string AccessibleDescription { get; set; }
+        public bool AllowFocused { get; set; }
+        public DefaultBoolean AllowHtmlDraw { get; set; }
+        public bool Enabled { get; set; }
+        public string NullText { get; set; }
+        public AppearanceObject Appearance { get; private set; }
+        public AppearanceObject AppearanceDisabled { get; private set; }
+        public AppearanceObject AppearanceFocused { get; private set; }
+        public AppearanceObject AppearanceReadOnly { get; private set; }
+        public FormatInfo DisplayFormat { get; private set; }
+        public FormatInfo EditFormat { get; private set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
+        {
+            get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); }
+        }
+
+        DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
+
+        public bool ReadOnly
+        {
+            get { return readOnly; }
+            set { readOnly = value; OnPropertiesChanged(); }
+        }
+
+        public bool AutoHeight
+        {
+            get { return autoHeight; }
+            set { autoHeight = value; OnPropertiesChanged(); }
+        }
+
+        public BorderStyles BorderStyle
+        {
+            get { return borderStyle; }
+            set { borderStyle = value; OnPropertiesChanged(); }
+        }
+
+        /// <summary>The editor these properties belong to (null for a grid/bar column editor).</summary>
+        public Control OwnerEdit { get; internal set; }
+
+        public bool IsLoading { get { return initCount > 0; } }
+
+        /// <summary>The name of the editor class this item configures.</summary>
+        public virtual string EditorTypeName { get { return "BaseEdit"; } }
+
+        /// <summary>The text shown for <paramref name="editValue"/>: DisplayFormat applied, then CustomDisplayText.</summary>
+        public virtual string GetDisplayText(object editValue)
+        {
+            return GetDisplayText(DisplayFormat, editValue);
+        }
+
+        public virtual string GetDisplayText(FormatInfo format, object editValue)
+        {
+            string text = editValue == null || editValue is DBNull ? NullText : (format ?? DisplayFormat).GetDisplayText(editValue);
+            return RaiseCustomDisplayText(editValue, text);
+        }
+
+        protected internal string RaiseCustomDisplayText(object value, string text)
+        {
+            CustomDisplayTextEventHandler handler = CustomDisplayText;
+            if (handler == null) return text;
+            CustomDisplayTextEventArgs args = new CustomDisplayTextEventArgs(value, text);
+            handler(OwnerEdit ?? (object)this, args);
+            return args.DisplayText;
+        }
+
+        /// <summary>Creates a new editor configured by a copy of this item.</summary>
+        public virtual Control CreateEditor()
+        {
+            return new TextEdit();
+        }
+
+        /// <summary>The view info of a cell painted with this item.</summary>
+        public virtual BaseEditViewInfo CreateViewInfo()
+        {
+            return new BaseEditViewInfo(this);
+        }
+
+        /// <summary>Copies the options of <paramref name="item"/>.</summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            if (item == null) return;
+            BeginUpdate();
+            Tag = item.Tag;
+            AccessibleName = item.AccessibleName;
+            AccessibleDescription = item.AccessibleDescription;
+            AllowFocused = item.AllowFocused;
+            AllowHtmlDraw = item.AllowHtmlDraw;
+            Enabled = item.Enabled;
+            NullText = item.NullText;
+            readOnly = item.ReadOnly;
+            autoHeight = item.AutoHeight;
+            borderStyle = item.BorderStyle;
+            Appearance.Assign(item.Appearance);
+            AppearanceDisabled.Assign(item.AppearanceDisabled);
+            AppearanceFocused.Assign(item.AppearanceFocused);
+            AppearanceReadOnly.Assign(item.AppearanceReadOnly);
+            DisplayFormat.Assign(item.DisplayFormat);
+            EditFormat.Assign(item.EditFormat);
+            EditValueChanged += item.EditValueChanged;
+            EditValueChanging += item.EditValueChanging;
+            CustomDisplayText += item.CustomDisplayText;
+            Click += item.Click;
+            DoubleClick += item.DoubleClick;
+            KeyDown += item.KeyDown;
+            KeyPress += item.KeyPress;
+            Enter += item.Enter;
+            Leave += item.Leave;
+            Validating += item.Validating;
+            EndUpdate();
+        }
+
+        public void BeginUpdate() { initCount++; }
+
+        public void EndUpdate()
+        {
+            if (initCount > 0 && --initCount == 0) OnPropertiesChanged();
+        }
+
+        public virtual void BeginInit() { BeginUpdate(); }
+
+        public virtual void EndInit() { EndUpdate(); }
+
+        protected internal virtual void OnPropertiesChanged()
+        {
+            if (initCount > 0) return;
+            EventHandler handler = PropertiesChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected internal virtual void RaiseEditValueChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = EditValueChanged;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaiseEditValueChanging(object sender, ChangingEventArgs e)
+        {
+            ChangingEventHandler handler = EditValueChanging;
+            if (handler != null) handler(sender, e);
+        }
+
+        /// <summary>Forwards the common events of an editor to the handlers attached to its properties.</summary>
+        protected internal virtual void Connect(Control editor)
+        {
+            OwnerEdit = editor;
+            editor.Click += (s, e) => { EventHandler h = Click; if (h != null) h(s, e); };
+            editor.DoubleClick += (s, e) => { EventHandler h = DoubleClick; if (h != null) h(s, e); };
+            editor.KeyDown += (s, e) => { KeyEventHandler h = KeyDown; if (h != null) h(s, e); };
+            editor.KeyPress += (s, e) => { KeyPressEventHandler h = KeyPress; if (h != null) h(s, e); };
+            editor.Enter += (s, e) => { EventHandler h = Enter; if (h != null) h(s, e); };
+            editor.Leave += (s, e) => { EventHandler h = Leave; if (h != null) h(s, e); };
+            editor.Validating += (s, e) => { CancelEventHandler h = Validating; if (h != null) h(s, e); };
+        }
+    }
+
+    /// <summary>The repository items of a grid or bar manager.</summary>
+    public partial class RepositoryItemCollection : CollectionBase
+    {
+        public RepositoryItem this[int index] { get { return (RepositoryItem)List[index]; } }
+
+        public RepositoryItem this[string name]
+        {
+            get
+            {
+                foreach (RepositoryItem item in List) if (item.Name == name) return item;
+                return null;
+            }
+        }
+
+        public int Add(RepositoryItem item) { return List.Contains(item) ? List.IndexOf(item) : List.Add(item); }
+
+        public void AddRange(RepositoryItem[] items)
+        {
+            foreach (RepositoryItem item in items) Add(item);
+        }
+
+        public void Remove(RepositoryItem item) { List.Remove(item); }
+
+        public bool Contains(RepositoryItem item) { return List.Contains(item); }
+
+        public int IndexOf(RepositoryItem item) { return List.IndexOf(item); }
+    }
+
+    public partial class PersistentRepository : Component
+    {
+        public PersistentRepository() { Items = new RepositoryItemCollection(); }
+
+        public PersistentRepository(IContainer container) : this()
+        {
+            if (container != null) container.Add(this);
+        }
+
+        public RepositoryItemCollection Items { get; private set; }
+    }
+
+    public partial class RepositoryItemTextEdit : RepositoryItem
+    {
+        string nullValuePrompt;
+        char passwordChar;
+        bool useSystemPasswordChar;
+        CharacterCasing characterCasing;
+        int maxLength;
+
+        public RepositoryItemTextEdit()
+        {
+            Mask = new MaskProperties();
+            Mask.Changed += delegate { OnPropertiesChanged(); };
+            AllowNullInput = DefaultBoolean.Default;
+            HideSelection = true;
+        }
+
+        public override string EditorTypeName { get { return "TextEdit"; } }
+
+        public MaskProperties Mask { get; private set; }
+
+        public string NullValuePrompt
+        {
+            get { return nullValuePrompt; }
+            set { nullValuePrompt = value; OnPropertiesChanged(); }
+        }
+
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+
+        public char PasswordChar
+        {
+            get { return passwordChar; }
+            set { passwordChar = value; OnPropertiesChanged(); }
+        }
+
+        public bool UseSystemPasswordChar
+        {
+            get { return useSystemPasswordChar; }
+            set { useSystemPasswordChar = value; OnPropertiesChanged(); }
+        }
+
+        public CharacterCasing CharacterCasing
+        {
+            get { return characterCasing; }
+            set { characterCasing = value; OnPropertiesChanged(); }
+        }
+
+        public int MaxLength
+        {
+            get { return maxLength; }
+            set { maxLength = value; OnPropertiesChanged(); }
+        }
+
+        public DefaultBoolean AllowNullInput { get; set; }
+        public bool HideSelection { get; set; }
+        public bool ValidateOnEnterKey { get; set; }
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+
+        public override string GetDisplayText(object editValue)
+        {
+            if (Mask.UseMaskAsDisplayFormat && Mask.MaskType == MaskType.Numeric && !string.IsNullOrEmpty(Mask.EditMask)
+                && editValue is IFormattable)
+                return RaiseCustomDisplayText(editValue, ((IFormattable)editValue).ToString(Mask.EditMask, null));
+            return base.GetDisplayText(editValue);
+        }
+
+        public override Control CreateEditor()
+        {
+            TextEdit edit = new TextEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override BaseEditViewInfo CreateViewInfo() { return new TextEditViewInfo(this); }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemTextEdit source = item as RepositoryItemTextEdit;
+            if (source != null)
+            {
+                Mask.Assign(source.Mask);
+                nullValuePrompt = source.NullValuePrompt;
+                NullValuePromptShowForEmptyValue = source.NullValuePromptShowForEmptyValue;
+                passwordChar = source.PasswordChar;
+                useSystemPasswordChar = source.UseSystemPasswordChar;
+                characterCasing = source.CharacterCasing;
+                maxLength = source.MaxLength;
+                AllowNullInput = source.AllowNullInput;
+                HideSelection = source.HideSelection;
+                ValidateOnEnterKey = source.ValidateOnEnterKey;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+        bool acceptsTab;
+        bool wordWrap = true;
+        ScrollBars scrollBars = ScrollBars.Vertical;
+
+        public override string EditorTypeName { get { return "MemoEdit"; } }
+
+        public bool AcceptsTab { get { return acceptsTab; } set { acceptsTab = value; OnPropertiesChanged(); } }
+        public bool AcceptsReturn { get; set; } = true;
+        public bool WordWrap { get { return wordWrap; } set { wordWrap = value; OnPropertiesChanged(); } }
+        public ScrollBars ScrollBars { get { return scrollBars; } set { scrollBars = value; OnPropertiesChanged(); } }
+        public int LinesCount { get; set; }
+
+        public override Control CreateEditor()
+        {
+            MemoEdit edit = new MemoEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemMemoEdit source = item as RepositoryItemMemoEdit;
+            if (source != null)
+            {
+                acceptsTab = source.AcceptsTab;
+                AcceptsReturn = source.AcceptsReturn;
+                wordWrap = source.WordWrap;
+                scrollBars = source.ScrollBars;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    {
+        TextEditStyles textEditStyle;
+
+        public RepositoryItemButtonEdit()
+        {
+            Buttons = new EditorButtonCollection();
+            Buttons.CollectionChanged += delegate { OnPropertiesChanged(); };
+        }
+
+        public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
+
+        public override string EditorTypeName { get { return "ButtonEdit"; } }
+
+        public EditorButtonCollection Buttons { get; private set; }
+
+        public BorderStyles ButtonsStyle { get; set; }
+
+        public TextEditStyles TextEditStyle
+        {
+            get { return textEditStyle; }
+            set { textEditStyle = value; OnPropertiesChanged(); }
+        }
+
+        protected internal virtual void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            ButtonPressedEventHandler handler = ButtonClick;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaiseButtonPressed(object sender, ButtonPressedEventArgs e)
+        {
+            ButtonPressedEventHandler handler = ButtonPressed;
+            if (handler != null) handler(sender, e);
+        }
+
+        public override Control CreateEditor()
+        {
+            ButtonEdit edit = new ButtonEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemButtonEdit source = item as RepositoryItemButtonEdit;
+            if (source != null)
+            {
+                Buttons.Assign(source.Buttons);
+                ButtonsStyle = source.ButtonsStyle;
+                textEditStyle = source.TextEditStyle;
+                ButtonClick += source.ButtonClick;
+                ButtonPressed += source.ButtonPressed;
+            }
+            EndUpdate();
+        }
+    }
+
+    /// <summary>Base of the editors with a drop-down.</summary>
+    public partial class RepositoryItemPopupBase : RepositoryItemButtonEdit
+    {
+        public RepositoryItemPopupBase()
+        {
+            AppearanceDropDown = new AppearanceObject();
+            ShowDropDown = Controls.ShowDropDown.SingleClick;
+            CloseUpKey = new KeyShortcut(Keys.F4);
+        }
+
+        public event CancelEventHandler QueryPopUp;
+        public event CloseUpEventHandler CloseUp;
+        public event EventHandler Popup;
+        public event EventHandler Closed;
+
+        public override string EditorTypeName { get { return "PopupBaseEdit"; } }
+
+        public AppearanceObject AppearanceDropDown { get; private set; }
+        public bool PopupSizeable { get; set; }
+        public bool ShowPopupCloseButton { get; set; }
+        public Size PopupFormSize { get; set; }
+        public Size PopupFormMinSize { get; set; }
+        public ShowDropDown ShowDropDown { get; set; }
+        public KeyShortcut CloseUpKey { get; set; }
+
+        protected internal virtual void RaiseQueryPopUp(object sender, CancelEventArgs e)
+        {
+            CancelEventHandler handler = QueryPopUp;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaiseCloseUp(object sender, CloseUpEventArgs e)
+        {
+            CloseUpEventHandler handler = CloseUp;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaisePopup(object sender, EventArgs e)
+        {
+            EventHandler handler = Popup;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaiseClosed(object sender, EventArgs e)
+        {
+            EventHandler handler = Closed;
+            if (handler != null) handler(sender, e);
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemPopupBase source = item as RepositoryItemPopupBase;
+            if (source != null)
+            {
+                AppearanceDropDown.Assign(source.AppearanceDropDown);
+                PopupSizeable = source.PopupSizeable;
+                ShowPopupCloseButton = source.ShowPopupCloseButton;
+                PopupFormSize = source.PopupFormSize;
+                PopupFormMinSize = source.PopupFormMinSize;
+                ShowDropDown = source.ShowDropDown;
+                QueryPopUp += source.QueryPopUp;
+                CloseUp += source.CloseUp;
+                Popup += source.Popup;
+                Closed += source.Closed;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
+    {
+        PopupContainerControl popupControl;
+
+        public event QueryResultValueEventHandler QueryResultValue;
+        public event QueryDisplayTextEventHandler QueryDisplayText;
+
+        public override string EditorTypeName { get { return "PopupContainerEdit"; } }
+
+        public PopupContainerControl PopupControl
+        {
+            get { return popupControl; }
+            set
+            {
+                popupControl = value;
+                if (value != null && OwnerEdit is PopupContainerEdit) value.OwnerEdit = (PopupContainerEdit)OwnerEdit;
+                OnPropertiesChanged();
+            }
+        }
+
+        protected internal virtual void RaiseQueryResultValue(object sender, QueryResultValueEventArgs e)
+        {
+            QueryResultValueEventHandler handler = QueryResultValue;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaiseQueryDisplayText(object sender, QueryDisplayTextEventArgs e)
+        {
+            QueryDisplayTextEventHandler handler = QueryDisplayText;
+            if (handler != null) handler(sender, e);
+        }
+
+        public override string GetDisplayText(object editValue)
+        {
+            string text = base.GetDisplayText(editValue);
+            QueryDisplayTextEventArgs args = new QueryDisplayTextEventArgs(editValue, text);
+            RaiseQueryDisplayText(OwnerEdit ?? (object)this, args);
+            return args.DisplayText;
+        }
+
+        public override Control CreateEditor()
+        {
+            PopupContainerEdit edit = new PopupContainerEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemPopupContainerEdit source = item as RepositoryItemPopupContainerEdit;
+            if (source != null)
+            {
+                popupControl = source.PopupControl;
+                QueryResultValue += source.QueryResultValue;
+                QueryDisplayText += source.QueryDisplayText;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemComboBox : RepositoryItemPopupBase
+    {
+        int dropDownRows = 7;
+        bool sorted;
+
+        public RepositoryItemComboBox()
+        {
+            Items = CreateItemCollection();
+            Items.CollectionChanged += delegate { OnPropertiesChanged(); };
+        }
+
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+
+        public override string EditorTypeName { get { return "ComboBoxEdit"; } }
+
+        public ComboBoxItemCollection Items { get; private set; }
+
+        protected virtual ComboBoxItemCollection CreateItemCollection() { return new ComboBoxItemCollection(); }
+
+        public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
+        public bool Sorted { get { return sorted; } set { sorted = value; OnPropertiesChanged(); } }
+        public bool CaseSensitiveSearch { get; set; }
+        public bool AutoComplete { get; set; } = true;
+        public bool ImmediatePopup { get; set; }
+        public bool HighlightedItemStyle { get; set; }
+        public int DropDownItemHeight { get; set; }
+
+        protected internal virtual void RaiseSelectedIndexChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = SelectedIndexChanged;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaiseSelectedValueChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = SelectedValueChanged;
+            if (handler != null) handler(sender, e);
+        }
+
+        public override Control CreateEditor()
+        {
+            ComboBoxEdit edit = new ComboBoxEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemComboBox source = item as RepositoryItemComboBox;
+            if (source != null)
+            {
+                Items.Clear();
+                Items.AddRange(source.Items.ToArray());
+                dropDownRows = source.DropDownRows;
+                sorted = source.Sorted;
+                CaseSensitiveSearch = source.CaseSensitiveSearch;
+                AutoComplete = source.AutoComplete;
+                ImmediatePopup = source.ImmediatePopup;
+                SelectedIndexChanged += source.SelectedIndexChanged;
+                SelectedValueChanged += source.SelectedValueChanged;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        object smallImages;
+
+        public override string EditorTypeName { get { return "ImageComboBoxEdit"; } }
+
+        protected override ComboBoxItemCollection CreateItemCollection() { return new ImageComboBoxItemCollection(); }
+
+        public new ImageComboBoxItemCollection Items { get { return (ImageComboBoxItemCollection)base.Items; } }
+
+        /// <summary>The images of the items (an ImageCollection or an ImageList).</summary>
+        public object SmallImages
+        {
+            get { return smallImages; }
+            set { smallImages = value; Items.SetImages(value); OnPropertiesChanged(); }
+        }
+
+        public object LargeImages { get; set; }
+
+        public HorzAlignment GlyphAlignment { get; set; }
+
+        /// <summary>The description of the item whose value is <paramref name="editValue"/>.</summary>
+        public override string GetDisplayText(object editValue)
+        {
+            ImageComboBoxItem item = Items.GetItem(editValue);
+            if (item != null) return RaiseCustomDisplayText(editValue, item.Description);
+            return base.GetDisplayText(editValue);
+        }
+
+        public override Control CreateEditor()
+        {
+            ImageComboBoxEdit edit = new ImageComboBoxEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemImageComboBox source = item as RepositoryItemImageComboBox;
+            if (source != null)
+            {
+                SmallImages = source.SmallImages;
+                LargeImages = source.LargeImages;
+                GlyphAlignment = source.GlyphAlignment;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
+    {
+        int dropDownRows = 7;
+
+        public RepositoryItemCheckedComboBoxEdit()
+        {
+            Items = new CheckedListBoxItemCollection();
+            Items.CollectionChanged += delegate { OnPropertiesChanged(); };
+            SeparatorChar = ',';
+        }
+
+        public override string EditorTypeName { get { return "CheckedComboBoxEdit"; } }
+
+        public CheckedListBoxItemCollection Items { get; private set; }
+        public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
+        public char SeparatorChar { get; set; }
+        public bool SelectAllItemVisible { get; set; }
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+
+        /// <summary>The descriptions of the checked items, joined by the separator.</summary>
+        public string GetCheckedItemsText()
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            foreach (CheckedListBoxItem item in Items)
+            {
+                if (item.CheckState != CheckState.Checked) continue;
+                if (text.Length > 0) text.Append(SeparatorChar).Append(' ');
+                text.Append(item.ToString());
+            }
+            return text.ToString();
+        }
+
+        /// <summary>The values of the checked items, joined by the separator (the edit value).</summary>
+        public string GetCheckedValuesText()
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            foreach (object value in Items.GetCheckedValues())
+            {
+                if (text.Length > 0) text.Append(SeparatorChar).Append(' ');
+                text.Append(value);
+            }
+            return text.ToString();
+        }
+
+        /// <summary>Checks exactly the items whose value is listed in <paramref name="editValue"/>.</summary>
+        public void SetCheckedValues(object editValue)
+        {
+            string text = editValue == null ? string.Empty : editValue.ToString();
+            System.Collections.Generic.HashSet<string> values = new System.Collections.Generic.HashSet<string>();
+            foreach (string part in text.Split(SeparatorChar)) values.Add(part.Trim());
+            foreach (CheckedListBoxItem item in Items)
+                item.CheckState = item.Value != null && values.Contains(item.Value.ToString().Trim()) ? CheckState.Checked : CheckState.Unchecked;
+        }
+
+        public override string GetDisplayText(object editValue)
+        {
+            return RaiseCustomDisplayText(editValue, GetCheckedItemsText());
+        }
+
+        public override Control CreateEditor()
+        {
+            CheckedComboBoxEdit edit = new CheckedComboBoxEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemCheckedComboBoxEdit source = item as RepositoryItemCheckedComboBoxEdit;
+            if (source != null)
+            {
+                Items.Clear();
+                foreach (CheckedListBoxItem i in source.Items) Items.Add(new CheckedListBoxItem(i.Value, i.Description, i.CheckState, i.Enabled));
+                dropDownRows = source.DropDownRows;
+                SeparatorChar = source.SeparatorChar;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
+    {
+        object dataSource;
+        string displayMember;
+        string valueMember;
+
+        public override string EditorTypeName { get { return "LookUpEditBase"; } }
+
+        public object DataSource { get { return dataSource; } set { dataSource = value; OnPropertiesChanged(); } }
+        public string DisplayMember { get { return displayMember; } set { displayMember = value; OnPropertiesChanged(); } }
+        public string ValueMember { get { return valueMember; } set { valueMember = value; OnPropertiesChanged(); } }
+        public int DropDownRows { get; set; } = 7;
+        public bool ShowHeader { get; set; } = true;
+        public bool ShowFooter { get; set; }
+
+        /// <summary>The display member of the data source row whose value member equals <paramref name="editValue"/>.</summary>
+        public override string GetDisplayText(object editValue)
+        {
+            object row = FindRow(editValue);
+            if (row != null && !string.IsNullOrEmpty(DisplayMember))
+            {
+                PropertyDescriptor display = TypeDescriptor.GetProperties(row).Find(DisplayMember, true);
+                if (display != null) return RaiseCustomDisplayText(editValue, DisplayFormat.GetDisplayText(display.GetValue(row)));
+            }
+            return base.GetDisplayText(editValue);
+        }
+
+        public object FindRow(object value)
+        {
+            IList list = GetList();
+            if (list == null || value == null) return null;
+            foreach (object row in list)
+            {
+                object rowValue = row;
+                if (!string.IsNullOrEmpty(ValueMember))
+                {
+                    PropertyDescriptor property = TypeDescriptor.GetProperties(row).Find(ValueMember, true);
+                    if (property == null) continue;
+                    rowValue = property.GetValue(row);
+                }
+                if (Equals(rowValue, value) || (rowValue != null && rowValue.ToString() == value.ToString())) return row;
+            }
+            return null;
+        }
+
+        internal IList GetList()
+        {
+            IListSource source = DataSource as IListSource;
+            if (source != null) return source.GetList();
+            return DataSource as IList;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemLookUpEditBase source = item as RepositoryItemLookUpEditBase;
+            if (source != null)
+            {
+                dataSource = source.DataSource;
+                displayMember = source.DisplayMember;
+                valueMember = source.ValueMember;
+                DropDownRows = source.DropDownRows;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
+    {
+        public RepositoryItemLookUpEdit()
+        {
+            Columns = new LookUpColumnInfoCollection();
+        }
+
+        public override string EditorTypeName { get { return "LookUpEdit"; } }
+
+        public LookUpColumnInfoCollection Columns { get; private set; }
+
+        public override Control CreateEditor()
+        {
+            LookUpEdit edit = new LookUpEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemLookUpEdit source = item as RepositoryItemLookUpEdit;
+            if (source != null)
+            {
+                Columns.Clear();
+                Columns.AddRange(source.Columns.ToArray());
+            }
+            EndUpdate();
+        }
+    }
+
+    /// <summary>
+    /// Properties of a lookup whose drop-down is a grid view. The view belongs to the grid library, so it is
+    /// kept here as an object that the grid stand-in interprets.
+    /// </summary>
+    public partial class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
+    {
+        public override string EditorTypeName { get { return "GridLookUpEdit"; } }
+
+        public object View { get; set; }
+    }
+
+    public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
+    {
+        public RepositoryItemDateEdit()
+        {
+            CalendarTimeProperties = new RepositoryItemTimeEdit();
+            AppearanceDropDownHeader = new AppearanceObject();
+            AppearanceDropDownHeaderHighlight = new AppearanceObject();
+            AppearanceDropDownHighlight = new AppearanceObject();
+            AppearanceWeekNumber = new AppearanceObject();
+            MinValue = DateTime.MinValue;
+            MaxValue = DateTime.MaxValue;
+            DisplayFormat.FormatType = FormatType.DateTime;
+            DisplayFormat.FormatString = "d";
+            EditFormat.FormatType = FormatType.DateTime;
+            EditFormat.FormatString = "d";
+        }
+
+        public override string EditorTypeName { get { return "DateEdit"; } }
+
+        public RepositoryItemTimeEdit CalendarTimeProperties { get; private set; }
+        public AppearanceObject AppearanceDropDownHeader { get; private set; }
+        public AppearanceObject AppearanceDropDownHeaderHighlight { get; private set; }
+        public AppearanceObject AppearanceDropDownHighlight { get; private set; }
+        public AppearanceObject AppearanceWeekNumber { get; private set; }
+        public DateTime MinValue { get; set; }
+        public DateTime MaxValue { get; set; }
+        public DefaultBoolean CalendarTimeEditing { get; set; }
+        public bool ShowToday { get; set; } = true;
+        public bool ShowClear { get; set; } = true;
+        public bool ShowWeekNumbers { get; set; }
+        public DayOfWeek FirstDayOfWeek { get; set; }
+
+        public override Control CreateEditor()
+        {
+            DateEdit edit = new DateEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemDateEdit source = item as RepositoryItemDateEdit;
+            if (source != null)
+            {
+                MinValue = source.MinValue;
+                MaxValue = source.MaxValue;
+                CalendarTimeProperties.Assign(source.CalendarTimeProperties);
+                AppearanceDropDownHeader.Assign(source.AppearanceDropDownHeader);
+                AppearanceDropDownHeaderHighlight.Assign(source.AppearanceDropDownHeaderHighlight);
+                AppearanceDropDownHighlight.Assign(source.AppearanceDropDownHighlight);
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+    {
+        public RepositoryItemTimeEdit()
+        {
+            DisplayFormat.FormatType = FormatType.DateTime;
+            DisplayFormat.FormatString = "T";
+            EditFormat.FormatType = FormatType.DateTime;
+            EditFormat.FormatString = "T";
+        }
+
+        public event SpinEventHandler Spin;
+
+        public override string EditorTypeName { get { return "TimeEdit"; } }
+
+        public bool ShowDropDown { get; set; }
+
+        protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
+        {
+            SpinEventHandler handler = Spin;
+            if (handler != null) handler(sender, e);
+        }
+
+        public override Control CreateEditor()
+        {
+            TimeEdit edit = new TimeEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+    }
+
+    public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        decimal minValue;
+        decimal maxValue;
+        decimal increment = 1;
+        bool isFloatValue = true;
+
+        public event SpinEventHandler Spin;
+
+        public override string EditorTypeName { get { return "SpinEdit"; } }
+
+        public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
+        public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
+        public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
+        public bool IsFloatValue { get { return isFloatValue; } set { isFloatValue = value; OnPropertiesChanged(); } }
+        public bool AllowNullValue { get; set; }
+
+        protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
+        {
+            SpinEventHandler handler = Spin;
+            if (handler != null) handler(sender, e);
+        }
+
+        public override Control CreateEditor()
+        {
+            SpinEdit edit = new SpinEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemSpinEdit source = item as RepositoryItemSpinEdit;
+            if (source != null)
+            {
+                minValue = source.MinValue;
+                maxValue = source.MaxValue;
+                increment = source.Increment;
+                isFloatValue = source.IsFloatValue;
+                Spin += source.Spin;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemCheckEdit : RepositoryItem
+    {
+        string caption = string.Empty;
+        bool allowGrayed;
+        CheckStyles checkStyle;
+        int radioGroupIndex = -1;
+        object valueChecked = true;
+        object valueUnchecked = false;
+        object valueGrayed;
+
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+        public event QueryCheckStateByValueEventHandler QueryCheckStateByValue;
+
+        public override string EditorTypeName { get { return "CheckEdit"; } }
+
+        public string Caption { get { return caption; } set { caption = value ?? string.Empty; OnPropertiesChanged(); } }
+        public bool AllowGrayed { get { return allowGrayed; } set { allowGrayed = value; OnPropertiesChanged(); } }
+        public CheckStyles CheckStyle { get { return checkStyle; } set { checkStyle = value; OnPropertiesChanged(); } }
+        public int RadioGroupIndex { get { return radioGroupIndex; } set { radioGroupIndex = value; OnPropertiesChanged(); } }
+        public StyleIndeterminate NullStyle { get; set; }
+        public string DisplayValueChecked { get; set; }
+        public string DisplayValueUnchecked { get; set; }
+        public string DisplayValueGrayed { get; set; }
+        public HorzAlignment GlyphAlignment { get; set; }
+        public object ValueChecked { get { return valueChecked; } set { valueChecked = value; } }
+        public object ValueUnchecked { get { return valueUnchecked; } set { valueUnchecked = value; } }
+        public object ValueGrayed { get { return valueGrayed; } set { valueGrayed = value; } }
+        public Image PictureChecked { get; set; }
+        public Image PictureUnchecked { get; set; }
+        public Image PictureGrayed { get; set; }
+
+        /// <summary>The check state an edit value stands for.</summary>
+        public CheckState GetStateByValue(object value)
+        {
+            QueryCheckStateByValueEventHandler handler = QueryCheckStateByValue;
+            if (handler != null)
+            {
+                QueryCheckStateByValueEventArgs args = new QueryCheckStateByValueEventArgs(value);
+                handler(OwnerEdit ?? (object)this, args);
+                if (args.Handled) return args.CheckState;
+            }
+            if (ValueEquals(value, valueChecked)) return CheckState.Checked;
+            if (ValueEquals(value, valueUnchecked)) return CheckState.Unchecked;
+            if (value is bool) return (bool)value ? CheckState.Checked : CheckState.Unchecked;
+            if (value is CheckState) return (CheckState)value;
+            if (value == null || value is DBNull || ValueEquals(value, valueGrayed))
+                return NullStyle == StyleIndeterminate.Unchecked || NullStyle == StyleIndeterminate.Inactive && !AllowGrayed
+                    ? CheckState.Unchecked : NullStyle == StyleIndeterminate.Checked ? CheckState.Checked : CheckState.Indeterminate;
+            return CheckState.Indeterminate;
+        }
+
+        /// <summary>The edit value a check state stands for.</summary>
+        public object GetValueByState(CheckState state)
+        {
+            switch (state)
+            {
+                case CheckState.Checked: return valueChecked;
+                case CheckState.Unchecked: return valueUnchecked;
+                default: return valueGrayed;
+            }
+        }
+
+        static bool ValueEquals(object a, object b)
+        {
+            if (Equals(a, b)) return true;
+            if (a == null || b == null) return false;
+            try
+            {
+                return Equals(Convert.ChangeType(a, b.GetType(), System.Globalization.CultureInfo.InvariantCulture), b);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public override string GetDisplayText(object editValue)
+        {
+            switch (GetStateByValue(editValue))
+            {
+                case CheckState.Checked: return RaiseCustomDisplayText(editValue, DisplayValueChecked ?? "Checked");
+                case CheckState.Unchecked: return RaiseCustomDisplayText(editValue, DisplayValueUnchecked ?? "Unchecked");
+                default: return RaiseCustomDisplayText(editValue, DisplayValueGrayed ?? string.Empty);
+            }
+        }
+
+        protected internal virtual void RaiseCheckedChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = CheckedChanged;
+            if (handler != null) handler(sender, e);
+        }
+
+        protected internal virtual void RaiseCheckStateChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = CheckStateChanged;
+            if (handler != null) handler(sender, e);
+        }
+
+        public override Control CreateEditor()
+        {
+            CheckEdit edit = new CheckEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override BaseEditViewInfo CreateViewInfo() { return new CheckEditViewInfo(this); }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemCheckEdit source = item as RepositoryItemCheckEdit;
+            if (source != null)
+            {
+                caption = source.Caption;
+                allowGrayed = source.AllowGrayed;
+                checkStyle = source.CheckStyle;
+                radioGroupIndex = source.RadioGroupIndex;
+                NullStyle = source.NullStyle;
+                DisplayValueChecked = source.DisplayValueChecked;
+                DisplayValueUnchecked = source.DisplayValueUnchecked;
+                DisplayValueGrayed = source.DisplayValueGrayed;
+                valueChecked = source.ValueChecked;
+                valueUnchecked = source.ValueUnchecked;
+                valueGrayed = source.ValueGrayed;
+                CheckedChanged += source.CheckedChanged;
+                CheckStateChanged += source.CheckStateChanged;
+                QueryCheckStateByValue += source.QueryCheckStateByValue;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class QueryCheckStateByValueEventArgs : EventArgs
+    {
+        public QueryCheckStateByValueEventArgs(object value) { Value = value; }
+
+        public object Value { get; private set; }
+        public CheckState CheckState { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void QueryCheckStateByValueEventHandler(object sender, QueryCheckStateByValueEventArgs e);
+
+    public partial class RepositoryItemRadioGroup : RepositoryItem
+    {
+        int columns;
+
+        public RepositoryItemRadioGroup()
+        {
+            Items = new RadioGroupItemCollection();
+            Items.CollectionChanged += delegate { OnPropertiesChanged(); };
+        }
+
+        public override string EditorTypeName { get { return "RadioGroup"; } }
+
+        public RadioGroupItemCollection Items { get; private set; }
+        public int Columns { get { return columns; } set { columns = value; OnPropertiesChanged(); } }
+        public bool EnableFocusRect { get; set; }
+        public HorzAlignment GlyphAlignment { get; set; }
+
+        public override string GetDisplayText(object editValue)
+        {
+            int index = Items.GetItemIndexByValue(editValue);
+            return index >= 0 ? RaiseCustomDisplayText(editValue, Items[index].Description) : base.GetDisplayText(editValue);
+        }
+
+        public override Control CreateEditor()
+        {
+            RadioGroup edit = new RadioGroup();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemRadioGroup source = item as RepositoryItemRadioGroup;
+            if (source != null)
+            {
+                Items.Clear();
+                foreach (RadioGroupItem i in source.Items) Items.Add(new RadioGroupItem(i.Value, i.Description, i.Enabled));
+                columns = source.Columns;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
+    {
+        string caption;
+
+        public event OpenLinkEventHandler OpenLink;
+
+        public override string EditorTypeName { get { return "HyperLinkEdit"; } }
+
+        public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
+        public bool SingleClick { get; set; }
+        public Color LinkColor { get; set; }
+        public Image Image { get; set; }
+        public string Browser { get; set; }
+
+        protected internal virtual void RaiseOpenLink(object sender, OpenLinkEventArgs e)
+        {
+            OpenLinkEventHandler handler = OpenLink;
+            if (handler != null) handler(sender, e);
+        }
+
+        /// <summary>Raises OpenLink and, unless a handler handled it, opens the link with the shell.</summary>
+        public void OpenLinkForValue(object sender, object editValue)
+        {
+            OpenLinkEventArgs args = new OpenLinkEventArgs(editValue);
+            RaiseOpenLink(sender, args);
+            if (args.Handled || args.EditValue == null) return;
+            string link = args.EditValue.ToString();
+            if (string.IsNullOrEmpty(link)) return;
+            try
+            {
+                System.Diagnostics.Process.Start(string.IsNullOrEmpty(Browser) ? link : Browser);
+            }
+            catch (Exception)
+            {
+                // no shell handler for this link on this machine
+            }
+        }
+
+        public override string GetDisplayText(object editValue)
+        {
+            if (!string.IsNullOrEmpty(Caption)) return RaiseCustomDisplayText(editValue, Caption);
+            return base.GetDisplayText(editValue);
+        }
+
+        public override Control CreateEditor()
+        {
+            HyperLinkEdit edit = new HyperLinkEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override BaseEditViewInfo CreateViewInfo() { return new HyperLinkEditViewInfo(this); }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemHyperLinkEdit source = item as RepositoryItemHyperLinkEdit;
+            if (source != null)
+            {
+                caption = source.Caption;
+                SingleClick = source.SingleClick;
+                LinkColor = source.LinkColor;
+                Image = source.Image;
+                OpenLink += source.OpenLink;
+            }
+            EndUpdate();
+        }
+    }
+
+    public partial class RepositoryItemPictureEdit : RepositoryItem
+    {
+        PictureSizeMode sizeMode;
+
+        public override string EditorTypeName { get { return "PictureEdit"; } }
+
+        public PictureSizeMode SizeMode { get { return sizeMode; } set { sizeMode = value; OnPropertiesChanged(); } }
+        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
+        public bool ShowMenu { get; set; } = true;
+        public Image ErrorImage { get; set; }
+        public Image InitialImage { get; set; }
+
+        public override Control CreateEditor()
+        {
+            PictureEdit edit = new PictureEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemPictureEdit source = item as RepositoryItemPictureEdit;
+            if (source != null)
+            {
+                sizeMode = source.SizeMode;
+                PictureAlignment = source.PictureAlignment;
+            }
+            EndUpdate();
+        }
+    }
+
+    /// <summary>Properties of an editor showing an image picked from a drop-down of images.</summary>
+    public partial class RepositoryItemImageEdit : RepositoryItemPopupBase
+    {
+        public override string EditorTypeName { get { return "ImageEdit"; } }
+
+        public object Images { get; set; }
+        public PictureSizeMode SizeMode { get; set; }
+    }
+
+    public partial class RepositoryItemProgressBar : RepositoryItem
+    {
+        int minimum;
+        int maximum = 100;
+        int step = 10;
+
+        public override string EditorTypeName { get { return "ProgressBarControl"; } }
+
+        public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
+        public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
+        public int Step { get { return step; } set { step = value; OnPropertiesChanged(); } }
+        public bool ShowTitle { get; set; }
+        public bool PercentView { get; set; } = true;
+        public Color StartColor { get; set; }
+        public Color EndColor { get; set; }
+
+        /// <summary>The value shown as a percent of the range (when PercentView) or as is.</summary>
+        public override string GetDisplayText(object editValue)
+        {
+            if (editValue == null || editValue is DBNull) return string.Empty;
+            decimal value;
+            try { value = Convert.ToDecimal(editValue, System.Globalization.CultureInfo.CurrentCulture); }
+            catch (Exception) { return base.GetDisplayText(editValue); }
+            if (!PercentView || maximum == minimum) return RaiseCustomDisplayText(editValue, value.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            decimal percent = (value - minimum) * 100m / (maximum - minimum);
+            return RaiseCustomDisplayText(editValue, Math.Round(percent).ToString(System.Globalization.CultureInfo.CurrentCulture) + "%");
+        }
+
+        public override Control CreateEditor()
+        {
+            ProgressBarControl edit = new ProgressBarControl();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            BeginUpdate();
+            base.Assign(item);
+            RepositoryItemProgressBar source = item as RepositoryItemProgressBar;
+            if (source != null)
+            {
+                minimum = source.Minimum;
+                maximum = source.Maximum;
+                step = source.Step;
+                ShowTitle = source.ShowTitle;
+                PercentView = source.PercentView;
+            }
+            EndUpdate();
+        }
+    }
+}

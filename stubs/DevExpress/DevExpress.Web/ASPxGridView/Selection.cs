@@ -1,0 +1,117 @@
+// Stand-in for DevExpress.Web.ASPxGridView.GridViewSelection (not served here): the selected rows of a grid,
+// kept by row key across pages and postbacks (the select check boxes post them back).
+using System;
+using System.Collections.Generic;
+
+namespace DevExpress.Web.ASPxGridView
+{
+    public class GridViewSelection
+    {
+        readonly ASPxGridView grid;
+        readonly List<string> keys = new List<string>();
+
+        internal GridViewSelection(ASPxGridView grid)
+        {
+            this.grid = grid;
+        }
+
+        internal event EventHandler Changed;
+
+        internal List<string> Keys
+        {
+            get { return keys; }
+        }
+
+        /// <summary>The number of selected rows.</summary>
+        public int Count
+        {
+            get { return keys.Count; }
+        }
+
+        public bool IsRowSelected(int visibleIndex)
+        {
+            string key = grid.GetRowKeyString(visibleIndex);
+            return key != null && keys.Contains(key);
+        }
+
+        public bool IsRowSelectedByKey(object keyValue)
+        {
+            return keys.Contains(ASPxGridView.KeyToString(keyValue));
+        }
+
+        public void SelectRow(int visibleIndex)
+        {
+            SetSelection(visibleIndex, true);
+        }
+
+        public void UnselectRow(int visibleIndex)
+        {
+            SetSelection(visibleIndex, false);
+        }
+
+        public void SetSelection(int visibleIndex, bool selected)
+        {
+            string key = grid.GetRowKeyString(visibleIndex);
+            if (key != null)
+            {
+                SetSelectionByKeyString(key, selected);
+            }
+        }
+
+        public void SelectRowByKey(object keyValue)
+        {
+            SetSelectionByKeyString(ASPxGridView.KeyToString(keyValue), true);
+        }
+
+        public void UnselectRowByKey(object keyValue)
+        {
+            SetSelectionByKeyString(ASPxGridView.KeyToString(keyValue), false);
+        }
+
+        public void SelectAll()
+        {
+            bool changed = false;
+            for (int i = 0; i < grid.VisibleRowCount; i++)
+            {
+                string key = grid.GetRowKeyString(i);
+                if (key != null && !keys.Contains(key))
+                {
+                    keys.Add(key);
+                    changed = true;
+                }
+            }
+            if (changed) OnChanged();
+        }
+
+        public void UnselectAll()
+        {
+            if (keys.Count == 0)
+            {
+                return;
+            }
+            keys.Clear();
+            OnChanged();
+        }
+
+        internal void SetSelectionByKeyString(string key, bool selected)
+        {
+            if (selected && !keys.Contains(key))
+            {
+                keys.Add(key);
+                OnChanged();
+            }
+            else if (!selected && keys.Remove(key))
+            {
+                OnChanged();
+            }
+        }
+
+        void OnChanged()
+        {
+            if (Changed != null)
+            {
+                Changed(this, EventArgs.Empty);
+            }
+        }
+    }
+}

@@ -1,0 +1,832 @@
+// Stand-in for DevExpress XtraGrid columns (not served by any registry here): a grid column names the field of
+// the data source it shows, with caption, visibility and order, width, display format and editor, sort and
+// group state, filter and summaries; the column collection of a view; sort infos; column filter infos.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Data.Filtering;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid
+{
+    public enum ColumnFilterMode { Value, DisplayText }
+
+    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+
+    public enum ColumnGroupInterval { Default, Value, Date, DateMonth, DateYear, DateRange, Alphabetical, DisplayText }
+
+    /// <summary>A summary shown for a column or a group (sum, count, average … of its values).</summary>
+    public class GridSummaryItem
+    {
+        public GridSummaryItem() : this(SummaryItemType.None, string.Empty, string.Empty) { }
+
+        public GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
+        {
+            SummaryType = summaryType;
+            FieldName = fieldName ?? string.Empty;
+            DisplayFormat = displayFormat ?? string.Empty;
+        }
+
+        public SummaryItemType SummaryType { get; set; }
+        public string FieldName { get; set; }
+        public string DisplayFormat { get; set; }
+        public object Tag { get; set; }
+
+        /// <summary>The summary of <paramref name="values"/> under SummaryType (Custom and None give null).</summary>
+        public object Calculate(IList<object> values)
+        {
+            switch (SummaryType)
+            {
+                case SummaryItemType.Count: return values.Count;
+                case SummaryItemType.Sum:
+                case SummaryItemType.Average:
+                    decimal sum = 0;
+                    int count = 0;
+                    foreach (object value in values)
+                    {
+                        if (value == null || value is DBNull) continue;
+                        try { sum += Convert.ToDecimal(value); count++; }
+                        catch (FormatException) { }
+                        catch (InvalidCastException) { }
+                    }
+                    if (SummaryType == SummaryItemType.Sum) return sum;
+                    return count == 0 ? (object)null : sum / count;
+                case SummaryItemType.Min:
+                case SummaryItemType.Max:
+                    object best = null;
+                    foreach (object value in values)
+                    {
+                        if (value == null || value is DBNull) continue;
+                        if (best == null) { best = value; continue; }
+                        int compare = Columns.GridColumn.CompareValues(value, best);
+                        if (SummaryType == SummaryItemType.Min ? compare < 0 : compare > 0) best = value;
+                    }
+                    return best;
+                default: return null;
+            }
+        }
+
+        /// <summary>The text of a calculated summary value under DisplayFormat.</summary>
+        public string GetDisplayText(object value)
+        {
+            if (value == null) return string.Empty;
+            string format = string.IsNullOrEmpty(DisplayFormat) ? "{0}" : DisplayFormat;
+            try { return string.Format(format, value); }
+            catch (FormatException) { return Convert.ToString(value); }
+        }
+    }
+
+    /// <summary>The summary shown in a column's footer.</summary>
+    public class GridColumnSummaryItem : GridSummaryItem
+    {
+        public GridColumnSummaryItem() { }
+
+        public GridColumnSummaryItem(SummaryItemType summaryType) : base(summaryType, string.Empty, string.Empty) { }
+
+        public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
+            : base(summaryType, fieldName, displayFormat) { }
+
+        public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat, object tag)
+            : base(summaryType, fieldName, displayFormat)
+        {
+            Tag = tag;
+        }
+    }
+
+    public class GridColumnSummaryItemCollection : CollectionBase
+    {
+        public GridColumnSummaryItem this[int index] { get { return (GridColumnSummaryItem)List[index]; } }
+
+        public int Add(GridColumnSummaryItem item) { return List.Add(item); }
+
+        public GridColumnSummaryItem Add(SummaryItemType summaryType, string fieldName, string displayFormat)
+        {
+            GridColumnSummaryItem item = new GridColumnSummaryItem(summaryType, fieldName, displayFormat);
+            Add(item);
+            return item;
+        }
+
+        public void AddRange(GridSummaryItem[] items)
+        {
+            foreach (GridSummaryItem item in items)
+            {
+                GridColumnSummaryItem columnItem = item as GridColumnSummaryItem
+                    ?? new GridColumnSummaryItem(item.SummaryType, item.FieldName, item.DisplayFormat, item.Tag);
+                Add(columnItem);
+            }
+        }
+
+        public void Remove(GridColumnSummaryItem item) { List.Remove(item); }
+    }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public enum ColumnFilterType { None, Value, Custom, AutoFilter }
+
+    public enum FixedStyle { None, Left, Right }
+
+    public class OptionsColumn
+    {
+        public OptionsColumn()
+        {
+            AllowEdit = true;
+            AllowFocus = true;
+            AllowGroup = DefaultBoolean.Default;
+            AllowMove = true;
+            AllowShowHide = true;
+            AllowSize = true;
+            AllowSort = DefaultBoolean.Default;
+            ShowCaption = true;
+            ShowInCustomizationForm = true;
+            TabStop = true;
+        }
+
+        public bool AllowEdit { get; set; }
+        public bool AllowFocus { get; set; }
+        public DefaultBoolean AllowGroup { get; set; }
+        public bool AllowMove { get; set; }
+        public bool AllowShowHide { get; set; }
+        public bool AllowSize { get; set; }
+        public DefaultBoolean AllowSort { get; set; }
+        public bool FixedWidth { get; set; }
+        public bool ReadOnly { get; set; }
+        public bool ShowCaption { get; set; }
+        public bool ShowInCustomizationForm { get; set; }
+        public bool TabStop { get; set; }
+    }
+
+    public class OptionsColumnFilter
+    {
+        public OptionsColumnFilter()
+        {
+            AllowFilter = true;
+            AllowAutoFilter = true;
+        }
+
+        public bool AllowFilter { get; set; }
+        public bool AllowAutoFilter { get; set; }
+        public bool ImmediateUpdateAutoFilter { get; set; }
+    }
+
+    /// <summary>A column of a grid view.</summary>
+    [ToolboxItem(false), DesignTimeVisible(false)]
+    public class GridColumn : Component
+    {
+        static int nextHandle;
+
+        string caption = string.Empty;
+        string fieldName = string.Empty;
+        int visibleIndex = -1;
+        int width = 75;
+        int groupIndex = -1;
+        int sortIndex = -1;
+        ColumnSortOrder sortOrder = ColumnSortOrder.None;
+        RepositoryItem columnEdit;
+        bool visibleByDefault = true;
+
+        public GridColumn()
+        {
+            ColumnHandle = nextHandle++;
+            Name = string.Empty;
+            AppearanceCell = new AppearanceObject();
+            AppearanceHeader = new AppearanceObject();
+            DisplayFormat = new FormatInfo();
+            GroupFormat = new FormatInfo();
+            OptionsColumn = new OptionsColumn();
+            OptionsFilter = new OptionsColumnFilter();
+            Summary = new GridColumnSummaryItemCollection();
+            ImageIndex = -1;
+            FieldNameSortGroup = string.Empty;
+            AppearanceCell.Changed += delegate { Changed(); };
+        }
+
+        /// <summary>The view the column belongs to.</summary>
+        public ColumnView View { get; internal set; }
+
+        public string Name { get; set; }
+
+        /// <summary>A number that identifies the column among the columns of its view.</summary>
+        public int ColumnHandle { get; private set; }
+
+        public int AbsoluteIndex { get { return View != null ? View.Columns.IndexOf(this) : -1; } }
+
+        public string FieldName
+        {
+            get { return fieldName; }
+            set { fieldName = value ?? string.Empty; DataChanged(); }
+        }
+
+        /// <summary>The field whose values sort and group this column (its own field when empty).</summary>
+        public string FieldNameSortGroup { get; set; }
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value ?? string.Empty; Changed(); }
+        }
+
+        /// <summary>The text the column header shows: the caption, or a caption made from the field name.</summary>
+        public string GetTextCaption()
+        {
+            if (!string.IsNullOrEmpty(caption)) return caption;
+            return SplitFieldName(fieldName);
+        }
+
+        static string SplitFieldName(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return string.Empty;
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            for (int i = 0; i < name.Length; i++)
+            {
+                char c = name[i];
+                if (c == '_') { text.Append(' '); continue; }
+                if (i > 0 && char.IsUpper(c) && char.IsLower(name[i - 1])) text.Append(' ');
+                text.Append(c);
+            }
+            return text.ToString();
+        }
+
+        public string ToolTip { get; set; }
+
+        /// <summary>The position among the shown columns; -1 hides the column.</summary>
+        public int VisibleIndex
+        {
+            get { return visibleIndex; }
+            set
+            {
+                if (value < -1) value = -1;
+                if (View != null) View.SetColumnVisibleIndex(this, value);
+                else visibleIndex = value;
+            }
+        }
+
+        internal int RawVisibleIndex
+        {
+            get { return visibleIndex; }
+            set { visibleIndex = value; }
+        }
+
+        public bool Visible
+        {
+            get { return visibleIndex >= 0; }
+            set
+            {
+                visibleByDefault = false;
+                if (value == Visible) return;
+                VisibleIndex = value ? (View != null ? View.NextVisibleIndex() : 0) : -1;
+            }
+        }
+
+        internal bool VisibleByDefault { get { return visibleByDefault; } set { visibleByDefault = value; } }
+
+        public int Width
+        {
+            get { return width; }
+            set { width = Math.Max(0, value); Changed(); }
+        }
+
+        public int MinWidth { get; set; }
+
+        public int MaxWidth { get; set; }
+
+        /// <summary>The width the column takes on screen (0 for a hidden column).</summary>
+        public int VisibleWidth
+        {
+            get
+            {
+                if (!Visible) return 0;
+                int shown = View != null ? View.GetShownColumnWidth(this) : -1;
+                return shown >= 0 ? shown : width;
+            }
+        }
+
+        /// <summary>Sizes the column to fit its header and the texts of its rows.</summary>
+        public void BestFit()
+        {
+            if (View != null) View.BestFitColumn(this);
+        }
+
+        /// <summary>Sets the width the column takes.</summary>
+        public void Resize(int newWidth)
+        {
+            Width = newWidth;
+        }
+
+        public AppearanceObject AppearanceCell { get; private set; }
+
+        public AppearanceObject AppearanceHeader { get; private set; }
+
+        public FormatInfo DisplayFormat { get; private set; }
+
+        public FormatInfo GroupFormat { get; private set; }
+
+        public OptionsColumn OptionsColumn { get; private set; }
+
+        public OptionsColumnFilter OptionsFilter { get; private set; }
+
+        public GridColumnSummaryItemCollection Summary { get; private set; }
+
+        public GridColumnSummaryItem SummaryItem
+        {
+            get
+            {
+                if (Summary.Count == 0) Summary.Add(new GridColumnSummaryItem());
+                return Summary[0];
+            }
+        }
+
+        /// <summary>The editor that shows (and edits) the values of the column.</summary>
+        public RepositoryItem ColumnEdit
+        {
+            get { return columnEdit; }
+            set { columnEdit = value; Changed(); }
+        }
+
+        public int ImageIndex { get; set; }
+
+        public object Images { get; set; }
+
+        public ColumnFilterMode FilterMode { get; set; }
+
+        public ColumnSortMode SortMode { get; set; }
+
+        public ColumnGroupInterval GroupInterval { get; set; }
+
+        public FixedStyle Fixed { get; set; }
+
+        public object Tag { get; set; }
+
+        /// <summary>How the column's values are got when it is not bound to a field of the data source.</summary>
+        public UnboundColumnType UnboundType { get; set; }
+
+        public string UnboundExpression { get; set; }
+
+        /// <summary>The type of the column's values.</summary>
+        public Type ColumnType
+        {
+            get
+            {
+                switch (UnboundType)
+                {
+                    case UnboundColumnType.Boolean: return typeof(bool);
+                    case UnboundColumnType.Integer: return typeof(int);
+                    case UnboundColumnType.Decimal: return typeof(decimal);
+                    case UnboundColumnType.DateTime: return typeof(DateTime);
+                    case UnboundColumnType.String: return typeof(string);
+                    case UnboundColumnType.Object: return typeof(object);
+                }
+                Type type = View != null ? View.GetFieldType(fieldName) : null;
+                return type ?? typeof(object);
+            }
+        }
+
+        /// <summary>The position among the grouped columns; -1 when the column does not group the rows.</summary>
+        public int GroupIndex
+        {
+            get { return groupIndex; }
+            set
+            {
+                if (value < -1) value = -1;
+                if (View != null) View.SetColumnGroupIndex(this, value);
+                else groupIndex = value;
+            }
+        }
+
+        internal int RawGroupIndex
+        {
+            get { return groupIndex; }
+            set { groupIndex = value; }
+        }
+
+        public ColumnSortOrder SortOrder
+        {
+            get { return sortOrder; }
+            set
+            {
+                if (sortOrder == value) return;
+                sortOrder = value;
+                if (value == ColumnSortOrder.None) sortIndex = -1;
+                else if (sortIndex < 0 && groupIndex < 0) sortIndex = View != null ? View.NextSortIndex() : 0;
+                DataChanged();
+            }
+        }
+
+        /// <summary>The position among the sorted (not grouped) columns; -1 when the column does not sort.</summary>
+        public int SortIndex
+        {
+            get { return sortOrder == ColumnSortOrder.None || groupIndex >= 0 ? -1 : sortIndex; }
+            set
+            {
+                sortIndex = value;
+                if (value < 0) sortOrder = ColumnSortOrder.None;
+                else if (sortOrder == ColumnSortOrder.None) sortOrder = ColumnSortOrder.Ascending;
+                DataChanged();
+            }
+        }
+
+        internal int RawSortIndex
+        {
+            get { return sortIndex; }
+            set { sortIndex = value; }
+        }
+
+        /// <summary>The filter of the column (empty when the rows are not filtered by it).</summary>
+        public ColumnFilterInfo FilterInfo
+        {
+            get
+            {
+                if (View == null) return ColumnFilterInfo.Empty;
+                ViewColumnFilterInfo info = View.ActiveFilter[this];
+                return info != null ? info.Filter : ColumnFilterInfo.Empty;
+            }
+            set
+            {
+                if (View == null) return;
+                if (value == null || value.IsEmpty) View.ActiveFilter.Remove(this);
+                else View.ActiveFilter.Add(this, value);
+            }
+        }
+
+        public void ClearFilter()
+        {
+            if (View != null) View.ActiveFilter.Remove(this);
+        }
+
+        void Changed()
+        {
+            if (View != null) View.OnColumnChanged(this);
+        }
+
+        void DataChanged()
+        {
+            if (View != null) View.OnColumnDataChanged(this);
+        }
+
+        public override string ToString()
+        {
+            return GetTextCaption();
+        }
+
+        /// <summary>Compares two cell values (numbers as numbers, texts case-insensitively, null first).</summary>
+        public static int CompareValues(object a, object b)
+        {
+            bool aNull = a == null || a is DBNull, bNull = b == null || b is DBNull;
+            if (aNull || bNull) return aNull == bNull ? 0 : (aNull ? -1 : 1);
+            if (a is string && b is string) return string.Compare((string)a, (string)b, StringComparison.CurrentCultureIgnoreCase);
+            if (IsNumber(a) && IsNumber(b))
+            {
+                try { return Convert.ToDecimal(a).CompareTo(Convert.ToDecimal(b)); }
+                catch (OverflowException) { return Convert.ToDouble(a).CompareTo(Convert.ToDouble(b)); }
+            }
+            if (a.GetType() == b.GetType() && a is IComparable) return ((IComparable)a).CompareTo(b);
+            return string.Compare(Convert.ToString(a), Convert.ToString(b), StringComparison.CurrentCultureIgnoreCase);
+        }
+
+        internal static bool IsNumber(object value)
+        {
+            switch (Type.GetTypeCode(value.GetType()))
+            {
+                case TypeCode.Byte: case TypeCode.SByte: case TypeCode.Int16: case TypeCode.UInt16:
+                case TypeCode.Int32: case TypeCode.UInt32: case TypeCode.Int64: case TypeCode.UInt64:
+                case TypeCode.Single: case TypeCode.Double: case TypeCode.Decimal:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+    }
+
+    /// <summary>The columns of a view.</summary>
+    public class GridColumnCollection : CollectionBase, IEnumerable<GridColumn>
+    {
+        readonly ColumnView view;
+
+        public GridColumnCollection(ColumnView view)
+        {
+            this.view = view;
+        }
+
+        public ColumnView View { get { return view; } }
+
+        public GridColumn this[int index]
+        {
+            get { return index >= 0 && index < Count ? (GridColumn)List[index] : null; }
+        }
+
+        /// <summary>The column bound to a field (or with that name), or null.</summary>
+        public GridColumn this[string fieldName]
+        {
+            get { return ColumnByFieldName(fieldName) ?? ColumnByName(fieldName); }
+        }
+
+        public GridColumn ColumnByFieldName(string fieldName)
+        {
+            foreach (GridColumn column in List)
+                if (string.Equals(column.FieldName, fieldName, StringComparison.Ordinal)) return column;
+            foreach (GridColumn column in List)
+                if (string.Equals(column.FieldName, fieldName, StringComparison.OrdinalIgnoreCase)) return column;
+            return null;
+        }
+
+        public GridColumn ColumnByName(string columnName)
+        {
+            foreach (GridColumn column in List)
+                if (column.Name == columnName) return column;
+            return null;
+        }
+
+        public GridColumn ColumnByHandle(int columnHandle)
+        {
+            foreach (GridColumn column in List)
+                if (column.ColumnHandle == columnHandle) return column;
+            return null;
+        }
+
+        public int IndexOf(GridColumn column) { return List.IndexOf(column); }
+
+        public bool Contains(GridColumn column) { return List.Contains(column); }
+
+        public GridColumn Add()
+        {
+            GridColumn column = new GridColumn();
+            Add(column);
+            return column;
+        }
+
+        public int Add(GridColumn column)
+        {
+            if (column == null || List.Contains(column)) return List.IndexOf(column);
+            return List.Add(column);
+        }
+
+        public void AddRange(GridColumn[] columns)
+        {
+            view.BeginUpdateColumns();
+            try
+            {
+                foreach (GridColumn column in columns) Add(column);
+            }
+            finally
+            {
+                view.EndUpdateColumns();
+            }
+        }
+
+        /// <summary>Adds a column bound to <paramref name="fieldName"/> and shows it.</summary>
+        public GridColumn AddField(string fieldName)
+        {
+            GridColumn column = new GridColumn();
+            column.FieldName = fieldName;
+            Add(column);
+            column.Visible = true;
+            return column;
+        }
+
+        public GridColumn AddVisible(string fieldName)
+        {
+            return AddField(fieldName);
+        }
+
+        public GridColumn AddVisible(string fieldName, string caption)
+        {
+            GridColumn column = AddField(fieldName);
+            column.Caption = caption;
+            return column;
+        }
+
+        public void Insert(int index, GridColumn column)
+        {
+            List.Insert(index, column);
+        }
+
+        public void Remove(GridColumn column)
+        {
+            if (List.Contains(column)) List.Remove(column);
+        }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            base.OnInsertComplete(index, value);
+            view.OnColumnAdded((GridColumn)value);
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            base.OnRemoveComplete(index, value);
+            view.OnColumnRemoved((GridColumn)value);
+        }
+
+        protected override void OnClear()
+        {
+            base.OnClear();
+            foreach (GridColumn column in List) column.View = null;
+        }
+
+        protected override void OnClearComplete()
+        {
+            base.OnClearComplete();
+            view.OnColumnsCleared();
+        }
+
+        public new IEnumerator<GridColumn> GetEnumerator()
+        {
+            foreach (GridColumn column in new ArrayList(List)) yield return (GridColumn)column;
+        }
+    }
+
+    /// <summary>The sort of a view by one column.</summary>
+    public class GridColumnSortInfo
+    {
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder)
+        {
+            Column = column;
+            SortOrder = sortOrder;
+        }
+
+        public GridColumn Column { get; private set; }
+
+        public ColumnSortOrder SortOrder { get; private set; }
+    }
+
+    /// <summary>The columns a view is grouped then sorted by (the first GroupCount entries group).</summary>
+    public class GridColumnSortInfoCollection : IEnumerable<GridColumnSortInfo>
+    {
+        readonly ColumnView view;
+
+        public GridColumnSortInfoCollection(ColumnView view)
+        {
+            this.view = view;
+        }
+
+        List<GridColumnSortInfo> Current
+        {
+            get
+            {
+                List<GridColumnSortInfo> list = new List<GridColumnSortInfo>();
+                foreach (GridColumn column in view.GetGroupedColumns())
+                    list.Add(new GridColumnSortInfo(column, column.SortOrder == ColumnSortOrder.None ? ColumnSortOrder.Ascending : column.SortOrder));
+                foreach (GridColumn column in view.GetSortedColumns())
+                    list.Add(new GridColumnSortInfo(column, column.SortOrder));
+                return list;
+            }
+        }
+
+        public int Count { get { return Current.Count; } }
+
+        public int GroupCount
+        {
+            get { return view.GetGroupedColumns().Count; }
+            set { view.SetGroupCount(value); }
+        }
+
+        public GridColumnSortInfo this[int index] { get { return Current[index]; } }
+
+        public GridColumnSortInfo this[GridColumn column]
+        {
+            get { return Current.Find(info => info.Column == column); }
+        }
+
+        /// <summary>Sorts the view by one more column (after the columns it already sorts by).</summary>
+        public void Add(GridColumnSortInfo info)
+        {
+            if (info == null || info.Column == null) return;
+            GridColumn column = info.Column;
+            if (column.View == null) view.Columns.Add(column);
+            column.RawSortIndex = column.RawGroupIndex >= 0 ? column.RawSortIndex : view.NextSortIndex(column);
+            column.SortOrder = info.SortOrder == ColumnSortOrder.None ? ColumnSortOrder.Ascending : info.SortOrder;
+            view.OnColumnDataChanged(column);
+        }
+
+        public void Add(GridColumn column, ColumnSortOrder sortOrder)
+        {
+            Add(new GridColumnSortInfo(column, sortOrder));
+        }
+
+        public void AddRange(GridColumnSortInfo[] infos)
+        {
+            foreach (GridColumnSortInfo info in infos) Add(info);
+        }
+
+        public void ClearAndAddRange(GridColumnSortInfo[] infos)
+        {
+            ClearSorting();
+            AddRange(infos);
+        }
+
+        public void ClearAndAddRange(GridColumnSortInfo[] infos, int groupCount)
+        {
+            ClearAndAddRange(infos);
+            GroupCount = groupCount;
+        }
+
+        public void Remove(GridColumn column)
+        {
+            if (column == null) return;
+            column.SortOrder = ColumnSortOrder.None;
+        }
+
+        /// <summary>Stops sorting by the columns that do not group the rows.</summary>
+        public void ClearSorting()
+        {
+            foreach (GridColumn column in view.GetSortedColumns()) column.SortOrder = ColumnSortOrder.None;
+        }
+
+        public void Clear()
+        {
+            view.SetGroupCount(0);
+            ClearSorting();
+        }
+
+        public IEnumerator<GridColumnSortInfo> GetEnumerator() { return Current.GetEnumerator(); }
+
+        IEnumerator IEnumerable.GetEnumerator() { return Current.GetEnumerator(); }
+    }
+
+    /// <summary>The filter of one column: a criteria string (parsed to FilterCriteria), the value and the kind.</summary>
+    public class ColumnFilterInfo
+    {
+        public static readonly ColumnFilterInfo Empty = new ColumnFilterInfo();
+
+        CriteriaOperator criteria;
+        bool parsed;
+
+        public ColumnFilterInfo()
+        {
+            FilterString = string.Empty;
+            DisplayText = string.Empty;
+            Type = ColumnFilterType.None;
+        }
+
+        public ColumnFilterInfo(string filterString) : this(filterString, null) { }
+
+        public ColumnFilterInfo(string filterString, object value)
+            : this(filterString, value, filterString, ColumnFilterType.Custom) { }
+
+        public ColumnFilterInfo(string filterString, object value, string displayText)
+            : this(filterString, value, displayText, ColumnFilterType.Custom) { }
+
+        public ColumnFilterInfo(string filterString, object value, string displayText, ColumnFilterType type)
+        {
+            FilterString = filterString ?? string.Empty;
+            Value = value;
+            DisplayText = displayText ?? string.Empty;
+            Type = string.IsNullOrEmpty(FilterString) ? ColumnFilterType.None : type;
+        }
+
+        public ColumnFilterInfo(CriteriaOperator filterCriteria)
+        {
+            criteria = filterCriteria;
+            parsed = true;
+            FilterString = ReferenceEquals(filterCriteria, null) ? string.Empty : filterCriteria.ToString();
+            DisplayText = FilterString;
+            Type = ReferenceEquals(filterCriteria, null) ? ColumnFilterType.None : ColumnFilterType.Custom;
+        }
+
+        public ColumnFilterInfo(GridColumn column, object value)
+            : this(ValueFilter(column, value), value, Convert.ToString(value), ColumnFilterType.Value) { }
+
+        static string ValueFilter(GridColumn column, object value)
+        {
+            CriteriaOperator criteria = new BinaryOperator(column.FieldName, value, BinaryOperatorType.Equal);
+            return criteria.ToString();
+        }
+
+        public string FilterString { get; private set; }
+
+        public object Value { get; private set; }
+
+        public string DisplayText { get; private set; }
+
+        public ColumnFilterType Type { get; private set; }
+
+        public bool IsEmpty { get { return Type == ColumnFilterType.None || string.IsNullOrEmpty(FilterString) && ReferenceEquals(criteria, null); } }
+
+        /// <summary>The parsed criteria of FilterString (null when empty or not understood).</summary>
+        public CriteriaOperator FilterCriteria
+        {
+            get
+            {
+                if (!parsed)
+                {
+                    parsed = true;
+                    try { criteria = string.IsNullOrEmpty(FilterString) ? null : CriteriaOperator.Parse(FilterString); }
+                    catch (Exception) { criteria = null; }
+                }
+                return criteria;
+            }
+        }
+
+        public override string ToString()
+        {
+            return FilterString;
+        }
+    }
+}
