@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Xml;
-using ObtaTia.DocumentLibrary.Transforms;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using System.Diagnostics;
 

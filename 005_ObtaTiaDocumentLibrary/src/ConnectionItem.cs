@@ -2,7 +2,6 @@ using System;
 using System.Management;
 using System.DirectoryServices;
 using System.Security.Principal;
-using BaseLibrary;
 using DevExpress.XtraTreeList.Nodes;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;

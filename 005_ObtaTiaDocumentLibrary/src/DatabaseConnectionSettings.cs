@@ -26,6 +26,14 @@ namespace ObtaTia.DocumentLibrary
             Password = password;
         }
 
+        /// <summary>
+        /// Without a password: the connection string holds what the connection needs.
+        /// </summary>
+        public DatabaseConnectionSettings(string connectionString, string databaseProvider)
+            : this(connectionString, databaseProvider, null)
+        {
+        }
+
         protected string m_ConnectionString;
         public string ConnectionString
         {

@@ -4,14 +4,6 @@ using ObtaTia.DocumentLibrary.DatabaseHelper;
 
 namespace ObtaTia.DocumentLibrary
 {
-	#region ITypeBool
-	public interface ITypeBool
-	{
-		bool Enabled { get; set; }
-		object Value { get; set; }
-	}
-	#endregion
-
 	#region TypeBool	
 	/// <summary>
 	/// Pairs an on/off flag with a value. When the flag is off, every condition and description

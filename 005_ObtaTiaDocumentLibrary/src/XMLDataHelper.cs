@@ -1,7 +1,6 @@
 using System.Xml;
 using System;
 using System.Collections.Generic;
-using _Convert = BaseLibrary._Convert;
 using System.Runtime.CompilerServices;
 
 
@@ -181,7 +180,7 @@ namespace ObtaTia.DocumentLibrary
 
 		#region string
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static string ReadString( XmlNode parentNode , string valueName , string defaultValue )
+		public static string ReadString( XmlNode parentNode , string valueName , string defaultValue = null )
 		{
 			if ( parentNode ==null )
 				return defaultValue;

@@ -1,5 +1,4 @@
 using System;
-using ObtaTia.BaseLibrary;
 using System.Data;
 using System.Data.Common;
 using System.Runtime.CompilerServices;

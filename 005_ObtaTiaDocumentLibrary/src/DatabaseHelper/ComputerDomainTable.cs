@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Data;
 using System.Management;
 
-using ObtaTia.DocumentLibrary.Utility;
 
 namespace ObtaTia.DocumentLibrary.DatabaseHelper
 {

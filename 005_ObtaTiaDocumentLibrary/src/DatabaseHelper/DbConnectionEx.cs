@@ -6,7 +6,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
     /// Owns an open DbConnection and remembers which database family it belongs to. Dispose
     /// releases the connection.
     /// </summary>
-    public class DbConnectionEx : System.IDisposable
+    public partial class DbConnectionEx : System.IDisposable
     {
         public const string PasswordReplacement = "********";
 

@@ -4,7 +4,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
     /// Mutable holder for a string that is built up piece by piece with the SqlGenerator merge
     /// rules.
     /// </summary>
-    public class MergeableString
+    public partial class MergeableString
     {
         private string _value = null;
 

@@ -5,8 +5,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
 	using System.Data;
 	using System.Diagnostics.CodeAnalysis;
 	using DevExpress.XtraEditors;
-	using BaseLibrary;
-	using DatabaseWizard;
+	using static DatabaseWizard;
 	using System.Data.SqlClient;
 	using System.Data.OleDb;
 	using ObtaTia.DocumentLibrary;

@@ -7,8 +7,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
 	using System.Text;
 	using System.Windows.Forms;
 	using DevExpress.XtraEditors;
-	using BaseLibrary;
-	using DatabaseWizard;
+	using static DatabaseWizard;
 	using System.Data.SqlClient;
 	using System.Data.Odbc;
     using System.Data;

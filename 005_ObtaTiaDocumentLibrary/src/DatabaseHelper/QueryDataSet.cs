@@ -527,7 +527,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             }
         }
 
-        public enum StatisticsType { Repartition, Distribution };
+        public enum StatisticsType { Repartition, Distribution, None };
 
         public void BuildStats()
         {

@@ -86,7 +86,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
         }
     }
 
-    public class FillDataTable : DataTable
+    public partial class FillDataTable : DataTable
     {
         /// <summary>
         /// The table is filled during construction, so query errors surface from the constructor.

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using ObtaTia.DocumentLibrary.BaseLibrary;
-using ObtaTia.DocumentLibrary.DatabaseWizard;
+using static ObtaTia.DocumentLibrary.DatabaseHelper.DatabaseWizard;
 using DevExpress.XtraEditors;
 using ObtaTia.DocumentLibrary;
 namespace ObtaTia.DocumentLibrary.DatabaseHelper

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Data;
 using System.Data.Common;
-using ObtaTia.BaseLibrary;
 using System.Runtime.CompilerServices;
 
 namespace ObtaTia.DocumentLibrary.DatabaseHelper

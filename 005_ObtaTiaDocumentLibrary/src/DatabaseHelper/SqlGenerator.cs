@@ -7,7 +7,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
     /// takes a DbImplementation and most return null or the input unchanged for a database they do
     /// not handle.
     /// </summary>
-    public static class SqlGenerator
+    public static partial class SqlGenerator
     {
         public enum DbImplementation
         {

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.Common;
-using ObtaTia.BaseLibrary;
 using System.Runtime.CompilerServices;
 
 namespace ObtaTia.DocumentLibrary.DatabaseHelper
@@ -15,7 +14,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
     /// From that list it builds the CREATE and ALTER statements, the DataTable shape and the
     /// adapter commands.
     /// </summary>
-    public class TableDefinition
+    public partial class TableDefinition
     {
         public enum FieldConstraint
         {

@@ -22,7 +22,7 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
         /// </summary>
         public bool Expanded = true;
         public ExpandMode ExpandedMode = ExpandMode.Default;
-        public enum ExpandMode { Default, Custom };
+        public enum ExpandMode { Default, Custom, Remember, Minimal, ExpandMedium };
 
 
         /// <summary>

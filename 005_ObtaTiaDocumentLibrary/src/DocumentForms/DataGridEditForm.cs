@@ -333,39 +333,39 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void PrepareActionItems()
         {
-            base.ActionPanelHelper.Clear();
+            ActionPanelHelper.Clear();
             this.dataGridActions.Clear();
-            NavBarGroup navGroup = base.ActionPanelHelper.AddActionGroup(this.FormTitle);
+            NavBarGroup navGroup = ActionPanelHelper.AddActionGroup(this.FormTitle);
             // Both handler kinds are passed so the same action works from a bar menu and from the
             // navigation panel.
             ActionMenuItem item = new ActionMenuItem("AddRow", this.AddRowDisplayName, new ItemClickEventHandler(this.OnAddRow), new NavBarLinkEventHandler(this.OnAddRow));
             this.dataGridActions.Add(item);
-            this.itemAddRow = base.ActionPanelHelper.AddActionItem(navGroup, item);
+            this.itemAddRow = ActionPanelHelper.AddActionItem(navGroup, item);
             // ImageIndex was set in the constructor by AddImageToBarButtonItem, so the panel item
             // shows the same image as the toolbar button.
             this.itemAddRow.SmallImage = this.imageCollection1.Images[this.barButtonItemAddRow.ImageIndex];
             this.itemAddRow.Enabled = this.IsEditable;
             item = new ActionMenuItem("DeleteRow", this.DeleteRowDisplayName, new ItemClickEventHandler(this.OnDeleteRow), new NavBarLinkEventHandler(this.OnDeleteRow));
             this.dataGridActions.Add(item);
-            this.itemDeleteRow = base.ActionPanelHelper.AddActionItem(navGroup, item);
+            this.itemDeleteRow = ActionPanelHelper.AddActionItem(navGroup, item);
             this.itemDeleteRow.SmallImage = this.imageCollection1.Images[this.barButtonItemDeleteRow.ImageIndex];
             this.itemDeleteRow.Enabled = this.IsEditable;
             // Read-only documents get Refresh; editable ones get Apply, OK and Cancel instead,
             // since a refresh would drop unapplied edits.
             if (!this.IsEditable)
             {
-                NavBarGroup group2 = base.ActionPanelHelper.AddActionGroup(Resources.Option);
-                base.ActionPanelHelper.AddActionItem(group2, Resources.Refresh, new NavBarLinkEventHandler(this.OnRefresh), -1);
+                NavBarGroup group2 = ActionPanelHelper.AddActionGroup(Resources.Option);
+                ActionPanelHelper.AddActionItem(group2, Resources.Refresh, new NavBarLinkEventHandler(this.OnRefresh), -1);
             }
             if (this.IsEditable)
             {
-                NavBarGroup group3 = base.ActionPanelHelper.AddActionGroup(Resources.Modifications);
-                base.ActionPanelHelper.AddActionItem(group3, Resources.Apply, new NavBarLinkEventHandler(this.OnApply), -1);
-                base.ActionPanelHelper.AddActionItem(group3, Resources.OK, new NavBarLinkEventHandler(this.OnOk), -1);
-                base.ActionPanelHelper.AddActionItem(group3, Resources.Cancel, new NavBarLinkEventHandler(this.OnCancel), -1);
+                NavBarGroup group3 = ActionPanelHelper.AddActionGroup(Resources.Modifications);
+                ActionPanelHelper.AddActionItem(group3, Resources.Apply, new NavBarLinkEventHandler(this.OnApply), -1);
+                ActionPanelHelper.AddActionItem(group3, Resources.OK, new NavBarLinkEventHandler(this.OnOk), -1);
+                ActionPanelHelper.AddActionItem(group3, Resources.Cancel, new NavBarLinkEventHandler(this.OnCancel), -1);
             }
-            NavBarGroup group4 = base.ActionPanelHelper.AddActionGroup(Resources.PrintDataGrid);
-            base.ActionPanelHelper.AddActionItem(group4, Resources.Print, new NavBarLinkEventHandler(this.OnPrintDataGrid), -1);
+            NavBarGroup group4 = ActionPanelHelper.AddActionGroup(Resources.PrintDataGrid);
+            ActionPanelHelper.AddActionItem(group4, Resources.Print, new NavBarLinkEventHandler(this.OnPrintDataGrid), -1);
             this.BarButtonSuperTip(this.barButtonItemAddRow, this.AddRowDisplayName);
             this.BarButtonSuperTip(this.barButtonItemDeleteRow, this.DeleteRowDisplayName);
         }

@@ -676,7 +676,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                     if (!pageDef.SilentSection || m_DocConfig.SilentMode)
                     {
                         AddSection(pageDef, curConfigurationNode != null ? curConfigurationNode : ConfigNode,
-                            pageDef.ExpandedMode == DocumentConfiguration.ExpandMode.Remember
+                            pageDef.ExpandedMode == ConfigurationPageDefinition.ExpandMode.Remember
                                 ? XmlDataHelper.ReadBool(ConfigNode,
                                     string.Format("ConfigPages/Display{0}", pageDef.InternalName), pageDef.Expanded)
                                 : pageDef.Expanded);
@@ -722,7 +722,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                 {
                     ConfigurationPageDefinition page;
                     if (m_DocConfig.ConfigurationPagesKeyList.TryGetValue(group.Name, out page))
-                        if (page.ExpandedMode == DocumentConfiguration.ExpandMode.Remember)
+                        if (page.ExpandedMode == ConfigurationPageDefinition.ExpandMode.Remember)
                             XmlDataHelper.WriteBool(configPagesNode, string.Format("Display{0}", group.Name),
                                 group.Expanded);
                     SaveAndUnInitSection(group, (ConfigurationSection)(group.ControlContainer.Controls[0]),

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Control;
 
-using ObtaTia.Support;
 
 namespace ObtaTia.DocumentLibrary.DocumentForms
 {

@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
-using ObtaTia.DocumentLibrary.DatabaseHelper.DatabaseWizard;
+using static ObtaTia.DocumentLibrary.DatabaseHelper.DatabaseWizard;
 using ObtaTia.DocumentLibrary.Properties;
 
 namespace ObtaTia.DocumentLibrary.Forms

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
-using ObtaTia.DocumentLibrary.DatabaseHelper.DatabaseWizard;
+using static ObtaTia.DocumentLibrary.DatabaseHelper.DatabaseWizard;
 
 namespace ObtaTia.DocumentLibrary.Forms
 {

@@ -12,7 +12,7 @@ using System.Xml;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
-using ObtaTia.DocumentLibrary.DatabaseHelper.DatabaseWizard;
+using static ObtaTia.DocumentLibrary.DatabaseHelper.DatabaseWizard;
 using ObtaTia.DocumentLibrary.Properties;
 
 #endregion

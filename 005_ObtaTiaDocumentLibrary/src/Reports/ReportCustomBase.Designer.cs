@@ -14,7 +14,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 namespace ObtaTia.DocumentLibrary.Reports
 {
-    public class ReportCustomBase : DocumentConfigurations.ReportBase
+    public class ReportCustomBase : ObtaTia.DocumentConfigurations.ReportBase
     {
         private RepositoryItemImageComboBox imageComboBox;
         private IContainer components;

@@ -18,7 +18,7 @@ namespace ObtaTia.DocumentConfigurations {
    /// Event report with a description whose %MinTime% and %MaxTime% tokens are filled from the
    /// QueryResult table, and an optional grouping level set through GroupField.
    /// </summary>
-   public class EventReportBase : ObtaTia.DocumentConfigurations.Reports.ReportBase {
+   public class EventReportBase : ObtaTia.DocumentConfigurations.ReportBase {
 
       private DevExpress.XtraReports.UI.XRControlStyle BlueBorderStyle4;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
-using ObtaTia.UI.Reports;
 namespace ObtaTia.DocumentConfigurations
 {
 	public class ReportDomainBase : ReportBase

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using DevExpress.XtraPrinting.Shape;
 using DevExpress.XtraReports.UI;
-using ObtaTia.UI;
 namespace ObtaTia.DocumentConfigurations
 {
 	public class ReportMachineBase : ReportDomainBase

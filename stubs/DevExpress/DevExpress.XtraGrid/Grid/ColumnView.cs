@@ -846,12 +846,19 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void SetColumnGroupIndex(GridColumn column, int value)
         {
             List<GridColumn> grouped = GetGroupedColumns();
-            grouped.Remove(column);
+            bool wasGrouped = grouped.Remove(column);
             column.RawGroupIndex = -1;
+            if (wasGrouped && value < 0 && column.SortOrder != ColumnSortOrder.None)
+            {
+                // An ungrouped column stays sorted, as the first of the sorted columns.
+                foreach (GridColumn other in GetSortedColumns())
+                    if (other != column) other.RawSortIndex = other.RawSortIndex + 1;
+                column.RawSortIndex = 0;
+            }
             if (value >= 0)
             {
                 grouped.Insert(Math.Min(value, grouped.Count), column);
-                if (column.SortOrder == ColumnSortOrder.None) column.SortOrder = ColumnSortOrder.Ascending;
+                if (column.SortOrder == ColumnSortOrder.None) column.RawSortOrder = ColumnSortOrder.Ascending;
             }
             for (int i = 0; i < grouped.Count; i++) grouped[i].RawGroupIndex = i;
             OnColumnDataChanged(column);

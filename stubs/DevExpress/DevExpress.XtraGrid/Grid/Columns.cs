@@ -432,6 +432,17 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
+        /// <summary>Sets the sort order without rebuilding the view's rows (the caller rebuilds them).</summary>
+        internal ColumnSortOrder RawSortOrder
+        {
+            get { return sortOrder; }
+            set
+            {
+                sortOrder = value;
+                if (value == ColumnSortOrder.None) sortIndex = -1;
+            }
+        }
+
         internal int RawSortIndex
         {
             get { return sortIndex; }

@@ -338,7 +338,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             int count = grid.Columns.Count == 0 ? 0 : displayRows.Count;
             if (grid.RowCount != count)
             {
-                if (count < grid.RowCount && grid.CurrentCell != null && grid.CurrentCell.RowIndex >= count) grid.CurrentCell = null;
+                // Removing rows one by one is slow in the DataGridView: shrinking starts from an empty grid.
+                if (count < grid.RowCount) grid.Rows.Clear();
                 grid.RowCount = count;
             }
             SyncCurrentCell();
