@@ -32,12 +32,12 @@ namespace ObtaTia.ConfigurationItems
 			// Full mode stretches the value editors up to the units box's right edge; Splitter
 			// stops 10 pixels before the units box; other modes stop 10 pixels before the unit
 			// label.
-			if (UnitMode == OperatorUnitMode.Full)
+			if (UnitMode == OperatorUnitMode.NoUnit)
 			{
 				comboBoxValue.Width = comboBoxUnits.Right - comboBoxValue.Left;
 				TextBoxValue.Width = comboBoxUnits.Right - comboBoxValue.Left;
 			}
-			else if (UnitMode == OperatorUnitMode.Splitter)
+			else if (UnitMode == OperatorUnitMode.MultipleUnits)
 			{
 				comboBoxValue.Width = comboBoxUnits.Left - comboBoxValue.Left - 10;
 				TextBoxValue.Width = comboBoxUnits.Left - comboBoxValue.Left - 10;

@@ -48,12 +48,12 @@ namespace ObtaTia.ConfigurationItems
 		{
 			// The editor stretches to the units combo's right edge, or stops 10 pixels before the
 			// combo or the unit label, depending on what is shown.
-			if (UnitMode == OperatorUnitMode.OnlyComboBox)
+			if (UnitMode == OperatorUnitMode.NoUnit)
 			{
 				ItemTimeEdit.Width = comboBoxUnits.Right - ItemTimeEdit.Left;
 			}
 			else
-				if (UnitMode == OperatorUnitMode.NoComboBox)
+				if (UnitMode == OperatorUnitMode.SingleUnit)
 			{
 				ItemTimeEdit.Width = comboBoxUnits.Left - ItemTimeEdit.Left - 10;
 			}

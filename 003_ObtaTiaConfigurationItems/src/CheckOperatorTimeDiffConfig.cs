@@ -88,11 +88,11 @@ Description("")
 			{
 				// Always a simple list, whatever is assigned, because the units are a fixed list
 				// of names.
-				return OperatorUnitMode.SIMPLE_LIST;
+				return OperatorUnitMode.MultipleUnits;
 			}
 			set
 			{
-				base.UnitMode = OperatorUnitMode.SIMPLE_LIST;
+				base.UnitMode = OperatorUnitMode.MultipleUnits;
 			}
 		}
 
@@ -266,7 +266,7 @@ Description("")
 			this.Name = "CheckOperatorTimeDiffConfig";
 			this.Operator = 2;
 			this.Size = new System.Drawing.Size(336, 25);
-			this.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SIMPLE_LIST;
+			this.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.MultipleUnits;
 			this.Controls.SetChildIndex(this.ItemCheckBox, 0);
 			this.Controls.SetChildIndex(this.ItemLabel, 0);
 			this.Controls.SetChildIndex(this.comboBoxOperator, 0);

@@ -8,7 +8,7 @@ using ObtaTia.DocumentLibrary.DocumentConfigurations;
 
 namespace ObtaTia.DocumentLibrary
 {
-  public static class ActionPanelHelper
+  public static partial class ActionPanelHelper
   {
     public static NavBarControl NavBarControl;
     public static ImageCollection ActionImageList = null;

@@ -1050,7 +1050,7 @@ namespace ObtaTia.DocumentLibrary
         /// <param name="control">control identifier</param>
         /// <param name="type">type of sub control</param>
         /// <returns>return list of sub control</returns>
-        public static List<System.Windows.Forms.Control> GetAllControls(object control, Type type)
+        public static List<System.Windows.Forms.Control> GetAllControls(this object control, Type type)
         {
             return GetAllControls(control, new Type[] { type }, new List<System.Windows.Forms.Control>(), false);
         }

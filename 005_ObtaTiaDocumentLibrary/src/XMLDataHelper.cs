@@ -23,7 +23,7 @@ namespace ObtaTia.DocumentLibrary
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static XmlNode GetCreateNode( XmlNode parentNode , string childNodeName )
+		public static XmlNode GetCreateNode( this XmlNode parentNode , string childNodeName )
 		{
 			// The name is evaluated as an XPath expression relative to the parent, and the first
 			// match is reused, so repeated writes under the same name update one element instead
@@ -180,7 +180,7 @@ namespace ObtaTia.DocumentLibrary
 
 		#region string
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static string ReadString( XmlNode parentNode , string valueName , string defaultValue = null )
+		public static string ReadString( this XmlNode parentNode , string valueName , string defaultValue = null )
 		{
 			if ( parentNode ==null )
 				return defaultValue;
@@ -193,7 +193,7 @@ namespace ObtaTia.DocumentLibrary
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static string[] ReadStringList( XmlNode parentNode , string valueName , char separator )
+		public static string[] ReadStringList( this XmlNode parentNode , string valueName , char separator )
 		{
 			var _string = ReadString( parentNode , valueName , string.Empty );
 			var splitted = _string.Split( new[] { separator } );
@@ -208,7 +208,7 @@ namespace ObtaTia.DocumentLibrary
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		public static void WriteString( XmlNode parentNode , string valueName , string value )
+		public static void WriteString( this XmlNode parentNode , string valueName , string value )
 		{
 			// A null parent is ignored here, whereas the other writers pass it on to
 			// GetCreateNode.

@@ -3,31 +3,17 @@ using System;
 namespace ObtaTia.UserLockLibrary
 {
     /// <summary>
-    /// Kind of agent on a computer: the DEPLOYER GET STATUS list it came from, and the int sent in
-    /// machine keys "name,type" (DEPLOYASYNC, UNDEPLOYASYNC). DC counts domain controllers in the
-    /// machine statistics. The other names are the spellings the consoles use; [Flags] only makes
-    /// ToString give the real name.
+    /// Kind of agent on a computer: the DEPLOYER GET STATUS list it came from (the plain list gives
+    /// Desktop, the default value), and the int sent in machine keys "name,type" (DEPLOYASYNC,
+    /// UNDEPLOYASYNC). DC counts domain controllers in the machine statistics; no list gives it, and
+    /// the consoles treat it like the desktop agent.
     /// </summary>
-    [Flags]
     public enum AgentType
     {
-        None = 0,
-
-        AGENTTYPE_DESKTOP = 1,
-        Client = 1,
-        Desktop = 1,
-
-        RemoteAccess = 2,
-        RRAS = 2,
-
-        Radius = 3,
-        IAS = 3,
-
-        Radius2008 = 4,
-        IIS = 4,
-
-        AutoDetect = 5,
-        Terminal = 5,
-        DC = 5
+        Desktop = 0,
+        RRAS = 1,
+        IAS = 2,
+        IIS = 3,
+        DC = 4
     }
 }

@@ -3,7 +3,7 @@ namespace ObtaTia.UserLockLibrary
     /// <summary>
     /// First number of the COMMANDSET reply. NotCompatible makes the client close the connection;
     /// OldVersion is kept when the server does not answer COMMANDSET (a server older than the
-    /// command sets). Each first name of a value is the one ToString gives.
+    /// command sets).
     /// </summary>
     public enum ClientServerCompatibility
     {
@@ -11,7 +11,6 @@ namespace ObtaTia.UserLockLibrary
         Compatible = 1,
         CompatibilityVersionAdminToolNeedsUpdate = 2,
         CompatibilityVersionServerNeedsUpdate = 3,
-        OldVersion = 4,
-        OldVersionServer = 4
+        OldVersion = 4
     }
 }

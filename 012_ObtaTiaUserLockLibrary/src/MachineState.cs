@@ -45,15 +45,15 @@ namespace ObtaTia.UserLockLibrary
         private String _Building = string.Empty;
         private String _Room = string.Empty;
         private String _MacAddress = string.Empty;
-        private int _LastConnectionErrorReason;
+        private String _LastConnectionErrorReasonString = string.Empty;
 
         /// <summary>
         /// Fields split on ';': 0 computer, 1 agent status (AgentStatus int), 2 last check status
         /// (Win32 error code, 53 = unreachable), 3 last check time, 4 last success, 5 last agent
         /// activity (OLE Automation dates, invariant '.'), 6 roles (ServerLevel int), 7 agent
         /// version, 8 server (1) or workstation (0), 9 organizational unit, 10 building, 11 room, 12
-        /// MAC address (texts url-encoded), 13 Win32 error code of the last connection of the agent to
-        /// the server (0 = none). Missing trailing fields keep their defaults.
+        /// MAC address, 13 why the last connection of the agent to the server failed (empty = it did
+        /// not; texts url-encoded). Missing trailing fields keep their defaults.
         /// </summary>
         public MachineState(String line, AgentType agentType)
         {
@@ -72,7 +72,7 @@ namespace ObtaTia.UserLockLibrary
             if (fields.Length > 10) _Building = UserLockServer.UrlDecode(fields[10]);
             if (fields.Length > 11) _Room = UserLockServer.UrlDecode(fields[11]);
             if (fields.Length > 12) _MacAddress = fields[12];
-            if (fields.Length > 13) _LastConnectionErrorReason = Convert.ToInt32(fields[13]);
+            if (fields.Length > 13) _LastConnectionErrorReasonString = UserLockServer.UrlDecode(fields[13]);
         }
 
         [DisplayName("Computer")]
@@ -113,12 +113,7 @@ namespace ObtaTia.UserLockLibrary
 
         public String MacAddress { get { return _MacAddress; } }
 
-        public int LastConnectionErrorReason { get { return _LastConnectionErrorReason; } }
-
-        public String LastConnectionErrorReasonString
-        {
-            get { return _LastConnectionErrorReason == 0 ? string.Empty : new Win32Exception(_LastConnectionErrorReason).Message; }
-        }
+        public String LastConnectionErrorReasonString { get { return _LastConnectionErrorReasonString; } }
 
         public String LastCheckTimeGrouped { get { return Grouped(_LastCheckTime); } }
 

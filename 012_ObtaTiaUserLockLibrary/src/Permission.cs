@@ -615,6 +615,9 @@ Permission permissionToModify)
 
     public class Permissions : List<Permission>
     {
+        // RIGHTS GET text kept as read where the runtime has no ACL types (.NET on Linux).
+        private string _UndecodedDacl;
+
         /// <summary>
         /// This is a copy: each entry is duplicated with the Permission copy constructor, so
         /// changing a copy's flags leaves the source list unchanged.
@@ -659,7 +662,9 @@ Permission permissionToModify)
                 }
 
                 PermissionComparer pc = new PermissionComparer();
-                RawAcl ra = new RawAcl(bDaclBlob,0);
+                RawAcl ra;
+                try { ra = new RawAcl(bDaclBlob,0); }
+                catch (PlatformNotSupportedException) { _UndecodedDacl = sPermissions; return; }
                 // The two false arguments give a non-container, non-directory ACL, the same
                 // settings ToStringDacl writes with.
                 DiscretionaryAcl dacl = new DiscretionaryAcl(false, false, ra);
@@ -775,6 +780,8 @@ Permission permissionToModify)
         /// </summary>
         public string ToStringDacl()
         {
+            if (_UndecodedDacl != null)
+                return _UndecodedDacl;
             // Capacity is only a size hint for the ACE count. The ACL grows as entries are added.
             DiscretionaryAcl dacl = new DiscretionaryAcl(false, false, this.Capacity);
 

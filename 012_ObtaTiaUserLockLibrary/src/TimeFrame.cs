@@ -31,7 +31,8 @@ namespace ObtaTia.UserLockLibrary
             Friday = 16,
             Saturday = 32,
             Sunday = 64,
-            All = Monday | Tuesday | Wednesday | Thursday | Friday | Saturday | Sunday
+            All = Monday | Tuesday | Wednesday | Thursday | Friday | Saturday | Sunday,
+            WEEKDAYS = Monday | Tuesday | Wednesday | Thursday | Friday
         }
 
         /// <summary>

@@ -2025,7 +2025,7 @@ namespace ObtaTia.UserLockLibrary
       {
         // An inactive backup server cannot say whether computers are available, so the
         // orphaned-session view is refused there.
-        if (ServerType == ServerMode.BackupInactive)
+        if (ServerType == ServerMode.Backup)
           throw new UserException(Resources.OperationNotSupportedOnABackupServer);
 
         return GetFilteredUserSessions(ref _UserSessionsComputerUnavailableOnly, AddUserIfSessionsOnUnavailableComputers);        
@@ -2287,7 +2287,7 @@ namespace ObtaTia.UserLockLibrary
       get
       {
         // Same rule as for users: availability is not known on an inactive backup server.
-        if (ServerType == ServerMode.BackupInactive)
+        if (ServerType == ServerMode.Backup)
           throw new UserException(Resources.OperationNotSupportedOnABackupServer);
 
         return GetFilteredMachineSessions(ref _MachineSessionsComputerUnavailableOnly, AddMachineIfUnavailable);

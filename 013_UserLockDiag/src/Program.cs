@@ -58,7 +58,7 @@ namespace UserLockDiag
                     Trace.WriteLine(string.Empty);
                     // Agent distribution statistics are printed only when the connected server is
                     // the primary.
-                    if (SyncServerA.ServerType == ServerMode.SERVERMODE_PRIMARY)
+                    if (SyncServerA.ServerType == ServerMode.Primary)
                     {
                         Trace.WriteLine("\nClient connections errors");
 
@@ -66,8 +66,8 @@ namespace UserLockDiag
                         // distinct reason forms one row.
                         var clientDiagnostics = from machine in SyncServerA.AgentDistribution
                                                 where
-                                                    machine.AgentType == AgentType.AGENTTYPE_DESKTOP
-                                                group machine.MachineName by machine.LastConnectionErrorReason into g
+                                                    machine.AgentType == AgentType.Desktop
+                                                group machine.MachineName by machine.LastConnectionErrorReasonString into g
                                                 select new
                                                     {
                                                         LastConnectionErrorReason = g.Key,
@@ -87,7 +87,7 @@ namespace UserLockDiag
 
                         var machineDiagnostics = from machine in SyncServerA.AgentDistribution
                                                  where
-                                                     machine.AgentType == AgentType.AGENTTYPE_DESKTOP
+                                                     machine.AgentType == AgentType.Desktop
                                                  group machine.LastAgentActivityGrouped by machine.LastAgentActivityGrouped into g
                                                  select new
                                                      {
@@ -106,7 +106,7 @@ namespace UserLockDiag
 
                         var lastCheckDiagnostics = from machine in SyncServerA.AgentDistribution
                                                    where
-                                                       machine.AgentType == AgentType.AGENTTYPE_DESKTOP
+                                                       machine.AgentType == AgentType.Desktop
                                                    group machine by machine.LastCheckTimeGrouped into g
                                                    select new
                                                        {
@@ -125,7 +125,7 @@ namespace UserLockDiag
 
                         var lastSuccessCheckDiagnostics = from machine in SyncServerA.AgentDistribution
                                                           where
-                                                              machine.AgentType == AgentType.AGENTTYPE_DESKTOP
+                                                              machine.AgentType == AgentType.Desktop
                                                           group machine by machine.LastSuccessGrouped into g
                                                           select new
                                                               {
@@ -146,7 +146,7 @@ namespace UserLockDiag
                         // installed status. Rows are sorted by count, largest first.
                         var agentTypesDiagnostics = from machine in SyncServerA.AgentDistribution
                                                     where
-                                                        machine.AgentStatus == AgentStatus.AGENTSTATUS_INSTALLED
+                                                        machine.AgentStatus == AgentStatus.Installed
                                                     group machine.AgentType by machine.AgentType into g
                                                     orderby g.Count() descending
                                                     select new
@@ -168,7 +168,7 @@ namespace UserLockDiag
                         // common version first.
                         var agentVersionDiagnostics = from machine in SyncServerA.AgentDistribution
                                                       where
-                                                          machine.AgentType == AgentType.AGENTTYPE_DESKTOP && machine.AgentStatus == AgentStatus.AGENTSTATUS_INSTALLED
+                                                          machine.AgentType == AgentType.Desktop && machine.AgentStatus == AgentStatus.Installed
                                                       group machine.AgentVersion by machine.AgentVersion into g
                                                       orderby g.Count() descending
                                                       select new
@@ -279,7 +279,7 @@ namespace UserLockDiag
                         long databaseSize = 0;
                         // The file size is shown only for Access, whose data lives in a single
                         // local file.
-                        if (conn.DbImplementation == SqlGenerator.DbImplementation.Access)
+                        if (conn.DbImplementation == SqlGenerator.DbImplementation.MsAccess)
                         {
                             string databasePath = string.Empty;
                             // The Access file path comes from the connection string itself. ODBC
@@ -368,7 +368,7 @@ namespace UserLockDiag
                     // contacted for the comparison. Sessions from both sides are taken only when
                     // ServerCommandSetVersion is identical. Otherwise one list stays null, and the
                     // synchronization section below is skipped.
-                    if (SyncServerA.ServerType == ServerMode.SERVERMODE_BACKUP)
+                    if (SyncServerA.ServerType == ServerMode.Backup)
                     {
                         backupSessions = SyncServerA.AllSessions;
                         backupServerName = SyncServerA.DisplayName;
@@ -393,7 +393,7 @@ namespace UserLockDiag
                             }
                         }
                     }
-                    else if (SyncServerA.ServerType == ServerMode.SERVERMODE_PRIMARY)
+                    else if (SyncServerA.ServerType == ServerMode.Primary)
                     {
                         primaryServerName = SyncServerA.DisplayName;
                         primarySessions = SyncServerA.AllSessions;
@@ -556,7 +556,7 @@ namespace UserLockDiag
     Get-UserLockProtectedAccount|Export-Clixml {5} -Depth 1;
     Get-UserLockServerConfiguration|Export-Clixml {6} -Depth 1;
     Get-UserLockAgentDistributionConfiguration|Export-Clixml {7} -Depth 1
-}}", 
+}}""", // the -Command quote is closed: Mono splits the command line like a POSIX shell
                     modulePath, 
                     safeServerName, 
                     "Unable to connect to the server", 

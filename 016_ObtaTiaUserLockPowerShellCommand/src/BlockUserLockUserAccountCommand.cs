@@ -63,7 +63,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Protected accounts cannot be modified on a replica, so it stops before any
             // confirmation or change.
-            if (uls.ServerType == ServerMode.Replica)
+            if (uls.ServerType == ServerMode.Backup)
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException(UlConst.P_A_MODIF_DENY_ON_BACKUP),
                     UlConst.P_A_MODIF_DENY_ON_BACKUP_ID, ErrorCategory.InvalidArgument, null));
@@ -87,7 +87,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                 _closeAllSessions = true;
             }
 
-            if (!uls.Connection.IsAllowed(UserLockRights.ProtectedAccountsDisplay))  // UserLock permissions check.
+            if (!uls.Connection.IsAllowed(UserLockRights.ProtectedAccountsView))  // UserLock permissions check.
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException(UlConst.FAILED_PERMISSION),
                     UlConst.FAILED_PERMISSION_ID, ErrorCategory.InvalidArgument, null));
@@ -165,7 +165,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             }
 
             // Refresh reports data (Reported users);
-            uls.Refresh(ServerDataElement.ReportedUsers);
+            uls.Refresh(ServerDataElement.UserSessions);
 
             foreach (ReportedUser rUser in uls.AllReportedUsers)
             {

@@ -12,7 +12,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         /// <summary>
         /// Proxy sessions are allowed here, unlike for locking or popups.
         /// </summary>
-        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Server | SessionType.Proxy; } }
+        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Terminal | SessionType.IIS; } }
         
         protected override bool ProcessActionSessions(string[] sessions)
         {

@@ -66,7 +66,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             GetUls(ref _uls, UserLockServerName);
 
-            if (!_uls.Connection.IsAllowed(UserLockRights.UserStatusView))
+            if (!_uls.Connection.IsAllowed(UserLockRights.ViewAgentDistribution))
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
                 return;

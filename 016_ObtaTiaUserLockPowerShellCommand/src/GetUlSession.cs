@@ -114,7 +114,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             // Check the UserLock rights for the given user.
             // The given user is the current user (WindowsIdentity.GetCurrent()) if the cmdlet is running locally,
             // or the UserLockServerCredential user if the cmdlet is running remotely.
-            if (!uls.Connection.IsAllowed(UserLockRights.Reports))
+            if (!uls.Connection.IsAllowed(UserLockRights.UserSessionsView))
             {
                 // ThrowTerminatingError throws. The return after it is never reached at run time.
                 ThrowTerminatingError(
@@ -131,7 +131,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Retrieves the currently connected user sessions with the UserLock server.
             // This call requests for password changed informations too.
-            uls.Refresh(ServerDataElement.SessionsData | ServerDataElement.UserPasswordChangedDate);
+            uls.Refresh(ServerDataElement.UserSessions | ServerDataElement.UserPasswordChangedDate);
 
             // An empty list ends the record with a warning instead of an error, so the pipeline
             // keeps running.
@@ -462,7 +462,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Only one concrete type is accepted here. Interactive, All and any combination fail,
             // because the server test takes one session kind.
-            if (_sessionType != SessionType.Workstation && _sessionType != SessionType.Terminal && _sessionType != SessionType.Ras && _sessionType != SessionType.Iis)
+            if (_sessionType != SessionType.Workstation && _sessionType != SessionType.Terminal && _sessionType != SessionType.RAS && _sessionType != SessionType.IIS)
             {
                 ThrowTerminatingError(
                     new ErrorRecord(
@@ -619,7 +619,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             // Check the UserLock rights for the given user.
             // The given user is the current user (WindowsIdentity.GetCurrent()) if the cmdlet is running locally,
             // or the UserLockServerCredential user if the cmdlet is running remotely.
-            if (!uls.Connection.IsAllowed(UserLockRights.Reports))
+            if (!uls.Connection.IsAllowed(UserLockRights.UserSessionsView))
             {
                 ThrowTerminatingError(
                     new ErrorRecord(
@@ -633,7 +633,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Retrieves the currently connected user sessions with the UserLock server.
             // This call requests for password changed informations too.
-            uls.Refresh(ServerDataElement.UserPasswordChangedDate | ServerDataElement.SessionsData);
+            uls.Refresh(ServerDataElement.UserPasswordChangedDate | ServerDataElement.UserSessions);
 
             // Checked even though the loop below reads AllReportedUsers. With no sessions, the
             // wildcard names are not tested, and 1 is returned.
@@ -735,7 +735,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
     {
         protected override void ProcessRecord()
         {
-            GetSessionsProcessRecord(SessionType.Ras);
+            GetSessionsProcessRecord(SessionType.RAS);
         }
     }
 
@@ -748,7 +748,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
     {
         protected override void ProcessRecord()
         {
-            GetSessionsProcessRecord(SessionType.Iis);
+            GetSessionsProcessRecord(SessionType.IIS);
         }
     }
 

@@ -81,7 +81,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             if (_type == null || _type.Length == 0)
             {
-                _type = new ProtectedAccountType[] { ProtectedAccountType.User, ProtectedAccountType.Group, ProtectedAccountType.OrganizationalUnit };
+                _type = new ProtectedAccountType[] { ProtectedAccountType.User, ProtectedAccountType.Group, ProtectedAccountType.Ou };
             }
 
             // Only a single Unknown value is rejected; Unknown mixed with valid types passes and
@@ -113,7 +113,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                 GetUls(ref server, UserLockServerName);
 
                 
-                if (!server.Connection.IsAllowed(UserLockLibrary.UserLockRights.Read))
+                if (!server.Connection.IsAllowed(UserLockLibrary.UserLockRights.ProtectedAccountsView))
                 {
                     ErrorRecord er = new ErrorRecord(new System.ArgumentException(DonotrepeatManager.GetMessage("YourNotAllowed")), "FailedUserLockPermissionNotEnough",
                         ErrorCategory.InvalidArgument, null);

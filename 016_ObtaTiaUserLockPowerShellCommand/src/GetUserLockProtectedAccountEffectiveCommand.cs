@@ -92,8 +92,8 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Both rights are needed, because wildcard names are resolved from the reported-users
             // data.
-            if(!uls.Connection.IsAllowed(UserLockRights.ProtectedAccountsDisplay)
-                || !uls.Connection.IsAllowed(UserLockRights.ReportsExecute))  // check permissions.
+            if(!uls.Connection.IsAllowed(UserLockRights.ProtectedAccountsView)
+                || !uls.Connection.IsAllowed(UserLockRights.UserSessionsView))  // check permissions.
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException(UlConst.FAILED_PERMISSION),
                     UlConst.FAILED_PERMISSION_ID, ErrorCategory.InvalidArgument, null));
@@ -155,7 +155,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                 uls.ProtectedAccounts.Update();     // Refresh protected accounts data.
 
                 // Refresh reports data (Reported users);
-                uls.Refresh(ServerDataElement.ReportedUsers);
+                uls.Refresh(ServerDataElement.UserSessions);
 
                 foreach (ReportedUser rUser in uls.AllReportedUsers)
                 {

@@ -37,7 +37,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             UserLockServer uls = null;
             GetUls(ref uls, UserLockServerName);
 
-            if(!uls.Connection.IsAllowed(UserLockRights.Lock))
+            if(!uls.Connection.IsAllowed(UserLockRights.UserSessionsView))
             {
                 ThrowTerminatingError(new ErrorRecord(new System.ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
                 return;
@@ -57,7 +57,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                 }
             var patternsList = patterns.Values;
 
-            uls.Refresh(ServerDataElement.Sessions);
+            uls.Refresh(ServerDataElement.UserSessions);
             // The empty check uses the workstation count when the switch is set, so a server-only
             // list warns rather than returns nothing silently.
             if(onlyWorkstation && uls.ReportedMachinesSimple.Count == 0 || !onlyWorkstation && uls.ReportedMachines.Count == 0)

@@ -28,14 +28,14 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             UserLockServer uls = null;
             GetUls(ref uls, UserLockServerName);
 
-            if(!uls.Connection.IsAllowed(UserLockRights.Lock))
+            if(!uls.Connection.IsAllowed(UserLockRights.UserSessionsView))
             {
                 ThrowTerminatingError(new ErrorRecord(new System.ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
                 return;
             }
 
             // Reported users are refreshed through the sessions element, not a separate one.
-            uls.Refresh(ServerDataElement.Sessions);
+            uls.Refresh(ServerDataElement.UserSessions);
             
             if(uls.AllReportedUsers.Count == 0)
             {

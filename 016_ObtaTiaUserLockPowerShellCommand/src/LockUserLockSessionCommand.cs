@@ -9,7 +9,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
     [Cmdlet(VerbsCommon.Lock, "UserLockSession", SupportsShouldProcess = true, DefaultParameterSetName = "UserName")]
     public class LockUserLockSessionCommand : SessionSetUlCmdlet
     {
-        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Server; } }
+        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Terminal; } }
 
         protected override bool ProcessActionSessions(string[] sessions)
         {

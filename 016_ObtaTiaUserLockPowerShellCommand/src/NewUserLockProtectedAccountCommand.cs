@@ -103,7 +103,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Type defaults to User; any value other than User, Group or OU, such as Unknown,
             // stops the command.
-            if (_type != ProtectedAccountType.User && _type != ProtectedAccountType.Group && _type != ProtectedAccountType.OrganizationalUnit)
+            if (_type != ProtectedAccountType.User && _type != ProtectedAccountType.Group && _type != ProtectedAccountType.Ou)
             {                
                 ErrorRecord er = new ErrorRecord(new System.ArgumentException(DonotrepeatManager.GetMessage("ProtectedAccountTypeTypemustbeUserGroupOUacombinationofthem")), "InvalidAccountType",
                     ErrorCategory.InvalidArgument, null);
@@ -119,7 +119,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
                 // A backup (Slave) server does not allow protected accounts to be changed, so it
                 // is refused before the rights check.
-                if (uls.ServerType == ServerMode.Slave)
+                if (uls.ServerType == ServerMode.Backup)
                 {
                     ErrorRecord er = new ErrorRecord(new System.ArgumentException(DonotrepeatManager.GetMessage("ItIsNotPossibleTonotAddModifyOrOeleteProtectedAccountOnTheBackupUserLockServer")), "ProtectedAccountModifDeniedOnBackup",
                         ErrorCategory.InvalidArgument, null);
@@ -127,7 +127,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                     return;
                 }
 
-                if (!uls.Connection.IsAllowed(UserLockLibrary.UserLockRights.Modify))
+                if (!uls.Connection.IsAllowed(UserLockLibrary.UserLockRights.ProtectedAccounts))
                 {
                     ErrorRecord er = new ErrorRecord(new System.ArgumentException(DonotrepeatManager.GetMessage("YourNotAllowed")), "FailedUserLockPermissionNotEnough",
                         ErrorCategory.InvalidArgument, null);

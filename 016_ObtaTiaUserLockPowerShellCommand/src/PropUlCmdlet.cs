@@ -30,7 +30,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             GetUls(ref uls, UserLockServerName);
 
-            if (!uls.Connection.IsAllowed(UserLockRights.UserStatusView))
+            if (!uls.Connection.IsAllowed(UserLockRights.ViewAgentDistribution))
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
                 return;

@@ -79,7 +79,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                 this.ThrowTerminatingError(new ErrorRecord(new ArgumentException("It is not possible to add, modify or delete a protected account on the backup UserLock server."), "ProtectedAccountModifDeniedOnBackup", ErrorCategory.InvalidArgument, null));
                 return;
             }
-            if (!userLockServer.Connection.IsAllowed(UserLockRights.ULAdmin))
+            if (!userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccounts))
             {
                 this.ThrowTerminatingError(new ErrorRecord(new ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
 

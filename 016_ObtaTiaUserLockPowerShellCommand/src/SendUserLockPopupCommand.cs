@@ -35,7 +35,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         /// </summary>
         private string _title = string.Empty;
 
-        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Server; } }
+        protected override SessionType _filterSessionTypes { get { return SessionType.Workstation | SessionType.Terminal; } }
 
 
         protected override bool ProcessActionSessions(string[] sessions)

@@ -77,7 +77,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         /// Subclasses narrow this to the session types their operation supports; ProcessRecord
         /// passes it to GetSessionsProcessRecord.
         /// </summary>
-        protected virtual SessionType _filterSessionTypes { get { return SessionType.AllSupported; } }
+        protected virtual SessionType _filterSessionTypes { get { return SessionType.All; } }
 
         private List<Session> _sessions;
 
@@ -86,7 +86,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         /// record. Terminates on an empty user name list, on missing Lock rights or on an unknown
         /// parameter set.
         /// </summary>
-        protected void GetSessionsProcessRecord(SessionType filterSessionTypes = SessionType.AllSupported)
+        protected void GetSessionsProcessRecord(SessionType filterSessionTypes = SessionType.All)
         {
             // Only UserName is checked here because it is the only non-mandatory name set.
             if(ParameterSetName == "UserName")
@@ -100,13 +100,13 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
             // Rights are checked before the session refresh, so a denied account costs no session
             // fetch.
-            if(!_uls.Connection.IsAllowed(UserLockRights.Lock))
+            if(!_uls.Connection.IsAllowed(UserLockRights.UserSessionsView))
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
                 return;
             }
 
-            _uls.Refresh(ServerDataElement.Sessions);
+            _uls.Refresh(ServerDataElement.UserSessions);
 
             WriteDebug(string.Format(CultureInfo.CurrentCulture, "Getting sessions from the \"{0}\" ParameterSetName.", ParameterSetName));
             var isAnyAllowed = false;

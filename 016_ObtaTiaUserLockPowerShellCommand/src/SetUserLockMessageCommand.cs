@@ -62,7 +62,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
                 // Changing message text needs Modify rights, so the command stops before touching
                 // any message.
-                if (!uls.Connection.IsAllowed(UserLockLibrary.UserLockRights.Modify))
+                if (!uls.Connection.IsAllowed(UserLockLibrary.UserLockRights.Messages))
                 {
                     ErrorRecord er = new ErrorRecord(new System.ArgumentException(DonotrepeatManager.GetMessage("YourNotAllowed")), "FailedUserLockPermissionNotEnough",
                         ErrorCategory.InvalidArgument, null);

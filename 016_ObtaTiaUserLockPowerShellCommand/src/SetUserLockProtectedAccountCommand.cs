@@ -200,7 +200,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                 base.ThrowTerminatingError(new ErrorRecord(new ArgumentException("It is not possible to add, modify or delete a protected account on the backup UserLock server."), "ProtectedAccountModifDeniedOnBackup", ErrorCategory.InvalidArgument, null));
                 return;
             }
-            if (!uls.Connection.IsAllowed(UserLockRights.AddEditDeleteUsers))
+            if (!uls.Connection.IsAllowed(UserLockRights.ProtectedAccounts))
             {
                 base.ThrowTerminatingError(new ErrorRecord(new ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
                 return;

@@ -114,11 +114,11 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                     if (type == typeof(JoinMode))
                     {
                         if (String.Compare(Value, "Never", true) == 0)
-                            tempValue = JoinMode.None;
+                            tempValue = JoinMode.Never;
                         else if (String.Compare(Value, "Always", true) == 0)
-                            tempValue = JoinMode.All;
+                            tempValue = JoinMode.Always;
                         else
-                            tempValue = JoinMode.Computers;
+                            tempValue = JoinMode.AskAtLogon;
                     }
                     else if (type == typeof(Notifications))
                         tempValue = new Notifications(Value);

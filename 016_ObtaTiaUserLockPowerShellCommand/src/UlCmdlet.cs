@@ -212,7 +212,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             // are listed by default.
             if (_agentType == null || _agentType.Length == 0) _agentType = new AgentType[1];
             // Only a lone Terminal is rejected; a combination that includes Terminal passes.
-            if (_agentType.Length == 1 && _agentType[0] == UserLockLibrary.AgentType.Terminal)
+            if (_agentType.Length == 1 && _agentType[0] == UserLockLibrary.AgentType.DC)
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException("Parameter AgentType must be Desktop, RRAS, IAS, IIS or a combination of them."), "InvalidAgentType", ErrorCategory.InvalidArgument, null));
                 return;
@@ -224,7 +224,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             // afterwards.
             GetUls(ref uls, UserLockServerName);
 
-            if (!uls.Connection.IsAllowed(UserLockRights.UserStatusView))
+            if (!uls.Connection.IsAllowed(UserLockRights.ViewAgentDistribution))
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException("Failed because your account does not have UserLock permissions enough."), "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
                 return;

@@ -30,7 +30,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
         public const string INVALID_ACCOUNT_TYPE = "Type parameter must be User, Group or Ou or a combination of them.";
 
         /// <summary>
-        /// Used when the target server reports itself as ServerMode.Replica.
+        /// Used when the target server reports itself as ServerMode.Backup.
         /// </summary>
         public const string P_A_MODIF_DENY_ON_BACKUP = "It is not possible to add, modify or delete a protected account on the backup UserLock server.";
         public const string P_A_MODIF_DENY_ON_BACKUP_ID = "ProtectedAccountModifDeniedOnBackup";

@@ -37,14 +37,14 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             UserLockServer uls = null;
             GetUls(ref uls, UserLockServerName);
 
-            if (uls.ServerType == ServerMode.Replica)
+            if (uls.ServerType == ServerMode.Backup)
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException(UlConst.P_A_MODIF_DENY_ON_BACKUP),
                     UlConst.P_A_MODIF_DENY_ON_BACKUP_ID, ErrorCategory.InvalidArgument, null));
                 return;
             }
 
-            if (!uls.Connection.IsAllowed(UserLockRights.ProtectedAccountsDisplay))  // UserLock permissions check.
+            if (!uls.Connection.IsAllowed(UserLockRights.ProtectedAccountsView))  // UserLock permissions check.
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException(UlConst.FAILED_PERMISSION),
                     UlConst.FAILED_PERMISSION_ID, ErrorCategory.InvalidArgument, null));
@@ -117,7 +117,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             uls.ProtectedAccounts.Update();     // Refresh protected accounts data.
 
             // Refresh reports data (Reported users).
-            uls.Refresh(ServerDataElement.ReportedUsers);
+            uls.Refresh(ServerDataElement.UserSessions);
 
             foreach (ReportedUser rUser in uls.AllReportedUsers)
             {

@@ -229,13 +229,13 @@ namespace UserLockServer
         #region agents and computers
 
         /// <summary>A DEPLOYER GET STATUS line (MachineState): name;status;last check status;last check;
-        /// last success;last activity (OLE dates);roles;version;server;OU;building;room;MAC;error reason.</summary>
+        /// last success;last activity (OLE dates);roles;version;server;OU;building;room;MAC;error reason (text).</summary>
         string MachineStateLine(Computer c, int agentType)
         {
             var a = c.Agent(agentType);
             return string.Join(";", Enc(c.Name), a.Status.ToString(Inv), a.LastCheckStatus.ToString(Inv), Oa(a.LastCheck), Oa(a.LastSuccess),
                 Oa(a.LastActivity), c.Roles.ToString(Inv), Enc(a.Version), c.Roles != Codes.RoleUnknown && (c.Roles & Codes.RoleServer) != 0 ? "1" : "0",
-                Enc(c.Ou), "", "", c.Mac, a.ErrorReason.ToString(Inv));
+                Enc(c.Ou), "", "", c.Mac, Enc(a.ErrorReason));
         }
 
         string DeployerCommand(List<string> t)
@@ -302,7 +302,7 @@ namespace UserLockServer
             if (!c.Available)
             {
                 agent.LastCheckStatus = 53;
-                agent.ErrorReason = 53;
+                agent.ErrorReason = "The network path was not found.";
                 return "The network path was not found (" + c.Name + ")";
             }
             agent.LastCheck = agent.LastSuccess = DateTime.Now;
@@ -345,7 +345,7 @@ namespace UserLockServer
             foreach (var a in c.Agents)
             {
                 a.LastCheckStatus = available ? 0 : 53;
-                a.ErrorReason = available ? 0 : 53;
+                a.ErrorReason = available ? "" : "The network path was not found.";
                 a.LastCheck = DateTime.Now;
             }
         }

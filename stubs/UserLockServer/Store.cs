@@ -17,8 +17,8 @@ namespace UserLockServer
     {
         // SessionType bits
         public const int Workstation = 1, Terminal = 2, Interactive = 3, Ras = 4, Iis = 16;
-        // AgentType (Computer.Agents is indexed by AgentType - 1)
-        public const int Desktop = 1, Rras = 2, Ias = 3, IisAgent = 4;
+        // AgentType (Computer.Agents is indexed by AgentType)
+        public const int Desktop = 0, Rras = 1, Ias = 2, IisAgent = 3;
         // AgentStatus, in the order the statistics array of the client uses
         public const int NotInstalled = 0, Installed = 1, Unknown = 2, Installing = 3, Uninstalling = 4, Upgrading = 5;
         // UserStatus
@@ -28,7 +28,7 @@ namespace UserLockServer
         // MachineState.ServerLevel flags
         public const int RoleWorkstation = 1, RoleServer = 2, RoleDC = 4, RoleRras = 8, RoleIas = 16, RoleUnknown = -1;
 
-        public static readonly string[] AgentNames = { "", "Desktop", "RRAS", "IAS", "IIS" };
+        public static readonly string[] AgentNames = { "Desktop", "RRAS", "IAS", "IIS" };
         public static readonly string[] StatusNames = { "NotInstalled", "Installed", "Unknown", "Installing", "Uninstalling", "Upgrading" };
 
         /// <summary>Session type from its number or from one of the names 012's SessionType gives each value.</summary>
@@ -59,7 +59,7 @@ namespace UserLockServer
         public string Version = "";
         public DateTime LastCheck, LastSuccess, LastActivity;
         public int LastCheckStatus;          // 0 = reachable, 53 = network path not found (unavailable)
-        public int ErrorReason;
+        public string ErrorReason = "";      // why the agent's last connection failed, empty if it did not
     }
 
     class Computer
@@ -69,7 +69,7 @@ namespace UserLockServer
         public bool Available = true;
         public bool Asleep;                   // shut down; WAKEUP brings it back
         public Agent[] Agents = { new Agent(), new Agent(), new Agent(), new Agent() };
-        public Agent Agent(int agentType) { return Agents[agentType - 1]; }
+        public Agent Agent(int agentType) { return Agents[agentType]; }
     }
 
     class User
@@ -204,7 +204,7 @@ namespace UserLockServer
                 foreach (var ag in e.Elements("Agent"))
                 {
                     var t = Array.IndexOf(Codes.AgentNames, a(ag, "type", "Desktop"));
-                    var agent = c.Agent(t < 1 ? Codes.Desktop : t);
+                    var agent = c.Agent(t < 0 ? Codes.Desktop : t);
                     agent.Status = Math.Max(0, Array.IndexOf(Codes.StatusNames, a(ag, "status", "Installed")));
                     agent.Version = a(ag, "version", "");
                     agent.LastCheck = agent.LastSuccess = agent.LastActivity = DateTime.Now.AddMinutes(-double.Parse(a(ag, "minutesAgo", "5"), CultureInfo.InvariantCulture));
@@ -213,7 +213,7 @@ namespace UserLockServer
                     foreach (var ag in c.Agents)
                     {
                         ag.LastCheckStatus = 53;
-                        ag.ErrorReason = 53;
+                        ag.ErrorReason = "The network path was not found.";
                     }
                 s.Computers.Add(c);
             }

@@ -11,6 +11,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
 
 	using ObtaTia.DocumentLibrary;
 	using ObtaTia.DocumentLibrary.Forms;
+	using DatabaseHelper = ObtaTia.DocumentLibrary.DatabaseHelper;
 
 	using NativeLibrary;
 

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using ObtaTia.DocumentConfigurations.ConfigurationSections;
-using ObtaTia.DocumentConfigurations.DocumentConfigurations.DatabaseReportConfiguration;
+using static ObtaTia.DocumentConfigurations.DocumentConfigurations.DatabaseReportConfiguration;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
 using DevExpress.XtraTreeList;
 

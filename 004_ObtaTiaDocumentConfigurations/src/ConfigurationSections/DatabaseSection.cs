@@ -266,7 +266,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections {
 
             object val = null;
             var cnBldr = new DbConnectionStringBuilder();
-            SqlGenerator.DbImplementation dbImpl = SqlGenerator.DbImplementation.ODBC;
+            SqlGenerator.DbImplementation dbImpl = SqlGenerator.DbImplementation.Other;
             cnBldr.ConnectionString = dbSettings.ConnectionString;
             // Detection can fail for an unreachable or malformed connection; the exception is
             // swallowed and the label is then built as for ODBC.
@@ -275,7 +275,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections {
             }
             catch { }
             switch (dbImpl) {
-                case SqlGenerator.DbImplementation.MS_OLEDB:
+                case SqlGenerator.DbImplementation.MsAccess:
                     if (cnBldr.TryGetValue("DATA SOURCE", out val)) {
                         return val.ToString();
                     }
@@ -286,7 +286,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections {
                         return val.ToString();
                     }
                     break;
-                case SqlGenerator.DbImplementation.MS_SQL:
+                case SqlGenerator.DbImplementation.SQLServer:
                     if (cnBldr.TryGetValue("DSN", out val)) {
                         return val.ToString();
                     }
@@ -303,7 +303,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections {
                     var dbName = Convert.ToString(db);
                     SqlGenerator.MergeWithSeparator(ref server, dbName, " : ");
                     return server;
-                case SqlGenerator.DbImplementation.ODBC:
+                case SqlGenerator.DbImplementation.Other:
                     return dbSettings.ConnectionString;
             }
             return dbSettings.ConnectionString;
@@ -588,13 +588,13 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections {
                 return;
             }
             switch (dbWizard.ProviderType) {
-                case DatabaseWizard.ProviderTypeEnumeration.ODBC:
+                case DatabaseWizard.ProviderTypeEnumeration.Odbc:
                     databaseProvider.SelectedText = "System.Data.Odbc";
                     break;
-                case DatabaseWizard.ProviderTypeEnumeration.OLE:
+                case DatabaseWizard.ProviderTypeEnumeration.OleDb:
                     databaseProvider.SelectedText = "System.Data.OleDb";
                     break;
-                case DatabaseWizard.ProviderTypeEnumeration.SQL:
+                case DatabaseWizard.ProviderTypeEnumeration.SqlClient:
                     databaseProvider.SelectedText = "System.Data.SqlClient";
                     break;
                 case DatabaseWizard.ProviderTypeEnumeration.MySQL:

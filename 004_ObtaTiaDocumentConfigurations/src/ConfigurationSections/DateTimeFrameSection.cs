@@ -198,7 +198,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
 
         private bool IsNumberOfDaysType()
         {
-            return TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.NumberOfDays;
+            return TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.LastSpecifiedDays;
         }
 
 
@@ -293,7 +293,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
 
         private void ApplyAutoTimeFrame()
         {
-            if (TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.NumberOfDays)
+            if (TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.LastSpecifiedDays)
             {
                 // This counts back from today. With NumberOfDays at 7 and today the 20th, the
                 // begin is the 13th, and its time is midnight.
@@ -320,8 +320,8 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
                 comboBoxTypeBegin.Visible = true;
                 comboBoxTypeEnd.Visible = true;
             }
-            NumberOfDays.Visible = TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.NumberOfDays;
-            labelNumberOfDays.Visible = TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.NumberOfDays;
+            NumberOfDays.Visible = TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.LastSpecifiedDays;
+            labelNumberOfDays.Visible = TimeFrameMode.SelectedIndex == (int)TimeFrameSelectionMode.LastSpecifiedDays;
 
             // The selection mode decides the begin and end modes here. SetBeginMode and SetEndMode
             // read these indices afterwards.

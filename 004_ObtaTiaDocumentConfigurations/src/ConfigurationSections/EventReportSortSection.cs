@@ -1,8 +1,7 @@
 using System.Windows.Forms;
 using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
-using ObtaTia.DocumentLibrary.DatabaseQueries;
-using ObtaTia.DocumentConfigurations.DocumentConfigurations.DatabaseReportConfiguration;
+using static ObtaTia.DocumentConfigurations.DocumentConfigurations.DatabaseReportConfiguration;
 
 namespace ObtaTia.DocumentConfigurations.ConfigurationSections
 {

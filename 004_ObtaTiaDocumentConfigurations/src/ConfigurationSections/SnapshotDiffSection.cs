@@ -10,7 +10,6 @@ using ObtaTia.DocumentLibrary.ConfigurationControls;
 using ObtaTia.ConfigurationItems;
 using DevExpress.XtraEditors;
 
-using ObtaTia.NativeLibrary;
 
 namespace ObtaTia.DocumentConfigurations.ConfigurationSections
 {

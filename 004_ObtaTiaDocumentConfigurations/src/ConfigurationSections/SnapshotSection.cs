@@ -10,6 +10,7 @@ using ObtaTia.DocumentLibrary;
 using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
+using ConfigurationSection = ObtaTia.DocumentLibrary.ConfigurationControls.ConfigurationSection;
 
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

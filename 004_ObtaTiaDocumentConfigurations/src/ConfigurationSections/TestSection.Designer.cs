@@ -184,7 +184,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
             this.Memory.TabIndex = 4;
             this.Memory.TextEditDisabled = false;
             this.Memory.Unit = "MB";
-            this.Memory.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.Fixed;
+            this.Memory.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
             this.Memory.UseInternalValue = false;
             this.Memory.ValueTip = "";
             this.Memory.ValueType = System.TypeCode.String;
@@ -214,7 +214,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
             this.DiskSpace.TabIndex = 5;
             this.DiskSpace.TextEditDisabled = false;
             this.DiskSpace.Unit = "Unit";
-            this.DiskSpace.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.Variable;
+            this.DiskSpace.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.MultipleUnits;
             this.DiskSpace.UseInternalValue = false;
             this.DiskSpace.ValueTip = "";
             this.DiskSpace.ValueType = System.TypeCode.String;

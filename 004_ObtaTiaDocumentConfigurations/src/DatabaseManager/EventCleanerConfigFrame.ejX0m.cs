@@ -3,8 +3,6 @@ namespace ObtaTia.DocumentConfigurations.DatabaseManager {
 
     using DocumentLibrary;
     using DocumentLibrary.Forms;
-    using DocumentLibrary.Utilities;
-    using DatabaseProtocol;
 
     /// <summary>
     /// DaysToKeep applies only to RemoveOlderThan; DoNothing leaves events untouched and ClearAll

@@ -4,9 +4,8 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
-using ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator;
+using static ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator;
 using ObtaTia.DocumentLibrary.DocumentForms;
-using ObtaTia.DocumentLibrary.Process;
 
 namespace ObtaTia.DocumentConfigurations.DatabaseManager
 {
@@ -72,7 +71,7 @@ namespace ObtaTia.DocumentConfigurations.DatabaseManager
             sql = string.Format(sql, eventCleanerConfig.TableName, whereClause);
 
             // Doing nothing skips opening a connection but still sends Done.
-            if (eventCleanerConfig.Operation != EventCleanOperation.DoNoting)
+            if (eventCleanerConfig.Operation != EventCleanOperation.DoNothing)
             {                
 
                 using (DbConnection cnx = dbConnectionSettings.GetConnection())

@@ -4,6 +4,7 @@ using System.Data;
 using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
 using ObtaTia.DocumentLibrary;
+using DatabaseHelper = ObtaTia.DocumentLibrary.DatabaseHelper;
 namespace ObtaTia.DocumentConfigurations.DatabaseManager
 {
     [ToolboxItem(false)]

@@ -9,10 +9,6 @@ using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentConfigurations.ConfigurationSections;
-using ObtaTia.DocumentLibrary.Elements;
-using ObtaTia.DocumentLibrary.Elements.DBElement;
-using ObtaTia.DocumentLibrary.Elements.DBElement.ConfigurationControls;
-using ObtaTia.DocumentLibrary.Elements.DBElement.Datasources;
 using ObtaTia.DocumentConfigurations.Properties;
 using System.Windows.Forms;
 
@@ -26,7 +22,7 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
 
         protected DatabaseReportConfiguration()
         {
-            _DatabaseImplementation = SqlGenerator.DbImplementation.Unknown;
+            _DatabaseImplementation = SqlGenerator.DbImplementation.NotDetected;
         }
 
         #region Member variables and properties
@@ -48,7 +44,7 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
                 //only calculate it again if needed
                 if (m_DatabaseProvider == value)
                     return;
-                _DatabaseImplementation = SqlGenerator.DbImplementation.Unknown;
+                _DatabaseImplementation = SqlGenerator.DbImplementation.NotDetected;
                 m_DatabaseProvider = value;
             }
         }
@@ -68,7 +64,7 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
                 //only calculate it again if needed
                 if (m_ConnectionString == value)
                     return;
-                _DatabaseImplementation = SqlGenerator.DbImplementation.Unknown;
+                _DatabaseImplementation = SqlGenerator.DbImplementation.NotDetected;
                 m_ConnectionString = value;
             }
         }
@@ -110,7 +106,7 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
                 // The implementation is worked out lazily and cached. Setting the provider or
                 // connection string resets it to Unknown. With an empty connection string it stays
                 // Unknown, and detection is tried again on the next read.
-                if (_DatabaseImplementation == SqlGenerator.DbImplementation.Unknown && m_ConnectionString != null && m_ConnectionString.Length != 0)
+                if (_DatabaseImplementation == SqlGenerator.DbImplementation.NotDetected && m_ConnectionString != null && m_ConnectionString.Length != 0)
                 { 
                     // Detection uses the connection string with the password included, because
                     // connecting can require it.
@@ -514,7 +510,7 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
         #region Fields comparision and specific field types functions
         protected string GetSqlTime(DateTime dateTime)
         {
-            return SqlGenerator.GetSqlTime(dateTime, DatabaseImplementation, SqlGenerator.DateTimeImplementation.DateOnly);
+            return SqlGenerator.GetSqlTime(dateTime, DatabaseImplementation, SqlGenerator.DateTimeImplementation.Date);
         }
         protected string GetSqlTime(string fieldName)
         {

@@ -1,10 +1,6 @@
 namespace ObtaTia.DocumentConfigurations.DocumentConfigurations {
     using DocumentLibrary;
     using DocumentLibrary.Forms;
-    using DocumentLibrary.Utilities;
-    using DatabaseProtocol;
-    using DocumentLibrary.TemplateExpressions;
-    using DocumentLibrary.CustomDocumentData;
 
     /// <summary>
     /// Start of the report range: either the first event, an explicit start, or the beginning of a
@@ -22,7 +18,12 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations {
         BeginCurrentQuarter,
         BeginPreviousQuarter,
         BeginCurrentYear,
-        BeginPreviousYear
+        BeginPreviousYear,
+        // Other names callers give the explicit start.
+        Date = EventFrom,
+        Fixed = EventFrom,
+        Enabled = EventFrom,
+        RelativeDate = EventFrom
     }
 
     /// <summary>
@@ -36,6 +37,9 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations {
         BeginCurrentWeek,
         BeginCurrentMonth,
         BeginCurrentQuarter,
-        BeginCurrentYear
+        BeginCurrentYear,
+        // Other names callers give the explicit end.
+        Enabled = EventTo,
+        RelativeDate = EventTo
     }
 }

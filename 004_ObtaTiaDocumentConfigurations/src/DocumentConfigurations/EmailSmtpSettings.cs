@@ -29,7 +29,7 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
 
             // UserName and Password are read only for server sign-in; in every other mode they
             // stay null.
-            if (this.Authentication == ObtaTia.DocumentLibrary.SmtpAuthentication.SMTPServerAuthentication)
+            if (this.Authentication == ObtaTia.DocumentLibrary.SmtpAuthentication.ProvideCredentials)
             {
                 this.UserName = e.ReadString("UserName", string.Empty);
                 string textValue = e.ReadString("Password", string.Empty);
@@ -55,6 +55,14 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
             }
         }
         #region IEmailSmtpSettings Members
+
+        /// <summary>
+        /// The settings saved in the default configuration file.
+        /// </summary>
+        public EmailSmtpSettings()
+            : this(DefaultConfigLocation)
+        {
+        }
        
         public EmailSmtpSettings(string configurationFile)
         {
@@ -190,13 +198,13 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
             {
                 case ObtaTia.DocumentLibrary.SmtpAuthentication.None:
                     break;
-                case ObtaTia.DocumentLibrary.SmtpAuthentication.ASPAuthentication:
+                case ObtaTia.DocumentLibrary.SmtpAuthentication.Windows:
                     // Signs in as the identity the process is running under, so no user name or
                     // password from the file is used.
                     client.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
         
                     break;
-                case ObtaTia.DocumentLibrary.SmtpAuthentication.SMTPServerAuthentication:
+                case ObtaTia.DocumentLibrary.SmtpAuthentication.ProvideCredentials:
                     client.Credentials = new System.Net.NetworkCredential(this.UserName, this.Password);
                     if (this.EnableSsl)
                     {
@@ -231,10 +239,10 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
             // None maps to 0, ASPAuthentication to 2, and every other value, including undefined
             // ones, to 1.
             message.Fields["http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"] = (this.Authentication == ObtaTia.DocumentLibrary.SmtpAuthentication.None) ? 0 :
-                (this.Authentication == ObtaTia.DocumentLibrary.SmtpAuthentication.ASPAuthentication) ? 2 : 1;
+                (this.Authentication == ObtaTia.DocumentLibrary.SmtpAuthentication.Windows) ? 2 : 1;
             // Credentials are added only for server sign-in; mode 2 relies on the current Windows
             // identity instead.
-            if (this.Authentication == ObtaTia.DocumentLibrary.SmtpAuthentication.SMTPServerAuthentication)
+            if (this.Authentication == ObtaTia.DocumentLibrary.SmtpAuthentication.ProvideCredentials)
             {
                 message.Fields["http://schemas.microsoft.com/cdo/configuration/sendusername"] = this.UserName;
                 message.Fields["http://schemas.microsoft.com/cdo/configuration/sendpassword"] = this.Password;

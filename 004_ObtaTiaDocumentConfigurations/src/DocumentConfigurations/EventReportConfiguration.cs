@@ -3,17 +3,11 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using DevExpress.XtraReports.UI;
-using ObtaTia.DocumentConfigurations.ConfigurationControls;
 using ObtaTia.DocumentConfigurations.ConfigurationSections;
-using ObtaTia.DocumentConfigurations.ConfigurationSections.Reporting;
-using ObtaTia.DocumentConfigurations.Dictionaries;
-using ObtaTia.DocumentConfigurations.Interfaces;
 using ObtaTia.DocumentConfigurations.Properties;
-using ObtaTia.DocumentConfigurations.Report;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
-using ObtaTia.DocumentLibrary.DocumentLibrary;
 
 namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
 {

@@ -1,4 +1,3 @@
-using ObtaTia.DocumentConfigurations.DocumentConfigurations.Controls;
 
 namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
 {

@@ -3,7 +3,7 @@ namespace ObtaTia.DocumentConfigurations.Forms
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using ConfigurationSections.SnapshotEvolutionSection;
+    using static ConfigurationSections.SnapshotEvolutionSection;
     using DevExpress.XtraEditors;
     using DocumentLibrary.Forms;
 

@@ -12,7 +12,7 @@ namespace ObtaTia.DocumentLibrary.ConfigurationControls
 	/// depending on UnitMode, no unit, a fixed unit label or a unit drop-down.
 	/// </summary>
 	[ToolboxItem(false)]
-	public class CheckOperatorConfigBase : CheckBoxValueBase
+	public partial class CheckOperatorConfigBase : CheckBoxValueBase
 	{
 
 		public enum OperatorUnitMode : int

@@ -1,13 +1,14 @@
 namespace ObtaTia.DocumentLibrary.ConfigurationControls
 {
     /// <summary>
-    /// Operator a check-operator entry starts with; its value is the index in the operator list.
+    /// Operator a check-operator entry starts with: an index in the operator list "=", "&lt;&gt;",
+    /// "&lt;", "&gt;", "&lt;=", "&gt;=".
     /// </summary>
-    public enum EntryOperator
+    public static class EntryOperator
     {
         /// <summary>
         /// The entry is checked with the first operator, "=".
         /// </summary>
-        cotChecked = 0
+        public const int cotChecked = 0;
     }
 }

@@ -39,6 +39,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             Full, 
             Odbc,
             OleDb,
+            SelectServer,
         }
 
         #region Constructor
@@ -143,6 +144,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
 
                 switch (PersonalizedMode)
                 {
+                    case PersonalizedModeEnum.SelectServer:
                     case PersonalizedModeEnum.Odbc:                        
                         oleDbProviderType = ProviderTypeEnumeration.Odbc;
                         sqlDbProviderType = ProviderTypeEnumeration.Odbc;

@@ -67,6 +67,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                             case "MYODBC5A.DLL":
                             case "MYODBC5W.DLL":
                             case "MYODBC5.DLL":
+                            case "LIBMAODBC.SO":
                                 return DbImplementation.MySQL;
                         }
                     }

@@ -103,6 +103,7 @@ namespace ObtaTia.DocumentLibrary.Forms
                 switch (m_PersonalizedMode)
                 {
                     // Odbc enables only item 2 and OleDb only item 3; any other mode enables both.
+                    case PersonalizedModeEnum.SelectServer:
                     case PersonalizedModeEnum.Odbc:
                         checkedListBoxControlSelect.Items[2].Enabled = true;
                         break;

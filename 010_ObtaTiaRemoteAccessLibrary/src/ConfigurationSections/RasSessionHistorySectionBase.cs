@@ -8,7 +8,6 @@ using ObtaTia.DocumentLibrary.ConfigurationControls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 using ObtaTia.RemoteAccessLibrary.Properties;
-using ObtaTia.DocumentLibrary.CatsDatabaseService;
 namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
 {
 	/// <summary>
@@ -214,7 +213,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.SessionLength.TimeEditText = "00:20:00";
             this.SessionLength.TimeLength = System.TimeSpan.Parse("00:20:00");
             this.SessionLength.Unit = null;
-            this.SessionLength.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.Short;
+            this.SessionLength.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.NoUnit;
             this.SessionLength.UseInternalValue = false;
             // 
             // ServerName
@@ -289,7 +288,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.BytesReceived.SendNotifications = false;
             this.BytesReceived.TextEditDisabled = false;
             this.BytesReceived.Unit = "MB";
-            this.BytesReceived.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.Long;
+            this.BytesReceived.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
             this.BytesReceived.UseInternalValue = false;
             this.BytesReceived.ValueType = System.TypeCode.Int32;
             // 
@@ -311,7 +310,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.BytesSent.SendNotifications = false;
             this.BytesSent.TextEditDisabled = false;
             this.BytesSent.Unit = "MB";
-            this.BytesSent.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.Long;
+            this.BytesSent.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
             this.BytesSent.UseInternalValue = false;
             this.BytesSent.ValueType = System.TypeCode.Int32;
             // 

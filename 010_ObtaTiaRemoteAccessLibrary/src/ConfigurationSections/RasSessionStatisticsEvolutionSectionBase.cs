@@ -185,7 +185,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.BytesReceived.SendNotifications = false;
             this.BytesReceived.TextEditDisabled = false;
             this.BytesReceived.Unit = "MB";
-            this.BytesReceived.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.ComboBoxList;
+            this.BytesReceived.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
             this.BytesReceived.UseInternalValue = false;
             this.BytesReceived.ValueType = global::System.TypeCode.Int32;
             // 
@@ -207,7 +207,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.BytesSent.SendNotifications = false;
             this.BytesSent.TextEditDisabled = false;
             this.BytesSent.Unit = "MB";
-            this.BytesSent.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.ComboBoxList;
+            this.BytesSent.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
             this.BytesSent.UseInternalValue = false;
             this.BytesSent.ValueType = global::System.TypeCode.Int32;
             // 
@@ -257,7 +257,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.TimeData.TimeEditText = "00:20:00";
             this.TimeData.TimeLength = global::System.TimeSpan.Parse("00:20:00");
             this.TimeData.Unit = null;
-            this.TimeData.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.Default;
+            this.TimeData.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.NoUnit;
             this.TimeData.UseInternalValue = false;
             // 
             // DisplayBy

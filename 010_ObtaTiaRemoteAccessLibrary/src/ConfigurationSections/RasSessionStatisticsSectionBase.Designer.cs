@@ -138,7 +138,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.BytesReceived.SendNotifications = false;
             this.BytesReceived.TextEditDisabled = false;
             this.BytesReceived.Unit = "MB";
-            this.BytesReceived.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.List;
+            this.BytesReceived.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
             this.BytesReceived.UseInternalValue = false;
             this.BytesReceived.ValueType = System.TypeCode.Int32;
             // 
@@ -160,7 +160,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.BytesSent.SendNotifications = false;
             this.BytesSent.TextEditDisabled = false;
             this.BytesSent.Unit = "MB";
-            this.BytesSent.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.List;
+            this.BytesSent.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
             this.BytesSent.UseInternalValue = false;
             this.BytesSent.ValueType = System.TypeCode.Int32;
             // 
@@ -210,7 +210,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
             this.AverageTimeData.TimeEditText = "00:20:00";
             this.AverageTimeData.TimeLength = System.TimeSpan.Parse("00:20:00");
             this.AverageTimeData.Unit = null;
-            this.AverageTimeData.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.Textbox;
+            this.AverageTimeData.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.NoUnit;
             this.AverageTimeData.UseInternalValue = false;
             // 
             // AverageTime

@@ -35,7 +35,7 @@ namespace ObtaTia.DocumentConfigurations {
 
          // Reaches the description control by band and control name, so renaming either in the
          // base designer breaks this lookup.
-         this.Bands[BandKind.PageHeader].Controls["descriptionPanel"].Controls["ReportDescriptionRichText"].BeforePrint += new PrintEventHandler(RemplacerTimes_BeforePrint);
+         this.Bands[BandKind.ReportHeader].Controls["descriptionPanel"].Controls["ReportDescriptionRichText"].BeforePrint += new PrintEventHandler(RemplacerTimes_BeforePrint);
          this.GroupHeader1.RepeatEveryPage = true;
       }
 
