@@ -26,7 +26,8 @@ namespace ObtaTia.DocumentLibrary
                 if (s_SplashThread != null)
                     return;
 
-                using (ManualResetEvent shown = new ManualResetEvent(false))
+                // Not disposed: the form raises HandleDestroyed, which sets it, after Show returns.
+                ManualResetEvent shown = new ManualResetEvent(false);
                 {
                     s_SplashThread = new Thread(delegate()
                     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using ObtaTia.DocumentLibrary;
-using ObtaTia.DocumentLibrary.Configuration;
 using ObtaTia.UserLockLibrary.Properties;
 
 namespace ObtaTia.UserLockLibrary
@@ -228,7 +227,7 @@ namespace ObtaTia.UserLockLibrary
             switch (agentType)
             {
                 // AutoDetect is shown with the same label as a domain controller.
-                case AgentType.AutoDetect:
+                case AgentType.DC:
                     return Resources.DC;
 
                 case AgentType.Desktop:
@@ -605,7 +604,7 @@ namespace ObtaTia.UserLockLibrary
         /// </summary>
         public static string Translate(SessionType sessionType)
         {
-            if (sessionType == SessionType.Interactive_RAS_IIS_RDP)
+            if (sessionType == SessionType.All)
             {
                 return Resources.SessionType_All;
             }
@@ -684,10 +683,10 @@ namespace ObtaTia.UserLockLibrary
                 case ProtectedAccountType.Group:
                     return Resources.Group;
 
-                case ProtectedAccountType.UserAccount:
+                case ProtectedAccountType.User:
                     return Resources.User;
 
-                case ProtectedAccountType.OrganizationalUnit:
+                case ProtectedAccountType.Ou:
                     return Resources.OrganizationalUnit;
 
                 case ProtectedAccountType.None:
@@ -883,25 +882,25 @@ namespace ObtaTia.UserLockLibrary
             switch (licenseStatus)
             {
                 // NONE means no license warning, so it is shown as "valid".
-                case LicenseStatus.NONE:
+                case LicenseStatus.Valid:
                     return Resources.License_Valid;
 
-                case LicenseStatus.LENGTH_EXPIRE_IN_LESS_THAN_ONE_WEEK:
+                case LicenseStatus.ExpireInLessThanOneWeek:
                     return Resources.License_ExpireInLessThanOneWeek;
 
-                case LicenseStatus.LENGTH_EXPIRE_IN_LESS_THAN_ONE_DAY:
+                case LicenseStatus.ExpireInLessThanOneDay:
                     return Resources.License_ExpireInLessThanOneDay;
 
-                case LicenseStatus.LENGTH_EXPIRED:
+                case LicenseStatus.Expired:
                     return Resources.License_Expired;
 
-                case LicenseStatus.MAINTENANCE_EXPIRE_IN_LESS_THAN_ONE_MONTH:
+                case LicenseStatus.MaintenanceExpiresInLessThanOneMonth:
                     return Resources.License_MaintenanceExpiresInLessThanOneMonth;
 
-                case LicenseStatus.MAINTENANCE_EXPIRE_IN_LESS_THAN_ONE_WEEK:
+                case LicenseStatus.MaintenanceExpireInLessThanOneWeek:
                     return Resources.License_MaintenanceExpireInLessThanOneWeek;
 
-                case LicenseStatus.MAINTENANCE_EXPIRED:
+                case LicenseStatus.MaintenanceExpired:
                     return Resources.License_MaintenanceHasExpired;
 
                 default:
@@ -942,8 +941,8 @@ namespace ObtaTia.UserLockLibrary
                     return Resources.Sunday;
 
                 // AllWeek gives its untranslated enum name.
-                case TimeFrame.WeekDays.AllWeek:
-                    return TimeFrame.WeekDays.AllWeek.ToString();
+                case TimeFrame.WeekDays.All:
+                    return TimeFrame.WeekDays.All.ToString();
 
                 default:
                     return day.ToString();
@@ -1009,7 +1008,7 @@ namespace ObtaTia.UserLockLibrary
         /// </summary>
         public static string TranslateLogonDeniedUserLockReason(uint logonInfo)
         {
-            var strings = new DatabaseHelper.MergeableString();
+            var strings = new DocumentLibrary.DatabaseHelper.MergeableString();
 
 
             foreach (LogonDeniedUserlockReason eventType in Enum.GetValues(typeof (LogonDeniedUserlockReason)))
@@ -1054,7 +1053,7 @@ namespace ObtaTia.UserLockLibrary
         /// </summary>
         public static string TranslateLogonDeniedWindowsReason(uint logonInfo)
         {
-            var strings = new DatabaseHelper.MergeableString();
+            var strings = new DocumentLibrary.DatabaseHelper.MergeableString();
 
             foreach (LogonDeniedWindowsReason eventType in Enum.GetValues(typeof (LogonDeniedWindowsReason)))
             {

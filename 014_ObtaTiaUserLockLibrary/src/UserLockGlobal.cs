@@ -201,10 +201,10 @@ namespace ObtaTia.UserLockLibrary
         /// </summary>
         public static UserLockServer GetFirstUserLockServer()
         {
-            ServerItemControlBase serverItemControl = DocumentForms.ConfigForm.CurrentControl as ServerItemControlBase;
+            ServerItemControlBase serverItemControl = ObtaTia.DocumentLibrary.DocumentForms.ConfigForm.CurrentControl as ServerItemControlBase;
             if (serverItemControl != null && serverItemControl.UserLockServer != null && serverItemControl.UserLockServer.Connected)
                 return serverItemControl.UserLockServer;
-            ServerControl serverControl = DocumentForms.ConfigForm.CurrentControl as ServerControl;
+            ServerControl serverControl = ObtaTia.DocumentLibrary.DocumentForms.ConfigForm.CurrentControl as ServerControl;
             if (serverControl != null && serverControl.UserLockServer != null && serverControl.UserLockServer.Connected)
                 return serverControl.UserLockServer;
             TreeListNode serversNode = DocumentTreeHelper.FindNode(typeof(ServersConfig).FullName);
@@ -251,20 +251,20 @@ namespace ObtaTia.UserLockLibrary
             // skips any agent prompt.
             if (userlockServer == null)
                 return true;
-            if (userlockServer.ServerType == ServerMode.StandaloneProxy ||
-                    userlockServer.ServerType == ServerMode.BackUp)
+            if (userlockServer.ServerType == ServerMode.StandaloneTS ||
+                    userlockServer.ServerType == ServerMode.Backup)
                 return true;
-            if (!userlockServer.Connection.IsAllowed(UserLockRights.UpdateComponents))
+            if (!userlockServer.Connection.IsAllowed(UserLockRights.AgentDistribution))
                 return true;
             bool agentUsed = false;
             for (int n = 0; n < userlockServer.AgentDistributionStatistics.Length; n++)
             {
                 // Names are compared case-insensitively against enum names. Only these four
                 // statuses count, and only when their Percent is above zero.
-                if (string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.Redirected.ToString(), true) == 0 ||
-                    string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.Created.ToString(), true) == 0 ||
-                    string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.AndroidSent.ToString(), true) == 0 ||
-                    string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.Manual.ToString(), true) == 0)
+                if (string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.Installed.ToString(), true) == 0 ||
+                    string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.Installing.ToString(), true) == 0 ||
+                    string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.Upgrading.ToString(), true) == 0 ||
+                    string.Compare(userlockServer.AgentDistributionStatistics[n].StatisticName, AgentStatus.Uninstalling.ToString(), true) == 0)
                 {
                     if (userlockServer.AgentDistributionStatistics[n].Percent > 0)
                     {

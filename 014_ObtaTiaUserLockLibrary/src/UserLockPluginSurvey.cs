@@ -41,8 +41,8 @@ namespace ObtaTia.UserLockLibrary
                     // "beta" comes first, then "eval" or a license with an expiry date, then
                     // everyone else, with case-insensitive comparison. A beta key that also
                     // expires still counts as a beta tester.
-                    var pluginType = (string.Compare(licenseKey, "beta", true) == 0) ? enutargetSurvey.TARGETSURVEY_BETATESTER : (
-                                     (string.Compare(licenseKey, "eval", true) == 0 || UserLockServer.DoesLicenseExpire(expiredOn)) ? enutargetSurvey.TARGETSURVEY_TESTER : enutargetSurvey.TARGETSURVEY_USER
+                    var pluginType = (string.Compare(licenseKey, "beta", true) == 0) ? enutargetSurvey.BETA : (
+                                     (string.Compare(licenseKey, "eval", true) == 0 || UserLockServer.DoesLicenseExpire(expiredOn)) ? enutargetSurvey.LEADS : enutargetSurvey.CLIENTS
                                      );
 
 

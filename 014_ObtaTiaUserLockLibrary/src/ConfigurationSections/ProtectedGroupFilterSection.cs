@@ -198,11 +198,11 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
 
                 using (UserLockServer userLockServer = new UserLockServer(ServerNameIntern))
                 {
-                    foreach (ProtectedAccount protectedAccount in userLockServer.ProtectedAccounts)
+                    foreach (UserLockLibrary.ProtectedAccount protectedAccount in userLockServer.ProtectedAccounts)
                     {
                         // Only security groups and aliases are offered; other protected account
                         // types are skipped.
-                        if ((protectedAccount.Type == ProtectedAccountType.SecurityGroup) || (protectedAccount.Type == ProtectedAccountType.Alias))
+                        if ((protectedAccount.Type == ProtectedAccountType.Group) || (protectedAccount.Type == ProtectedAccountType.Group))
                         {
                             int index = GroupProtectedEx.ComboBoxItems.Add(protectedAccount.DisplayAccountName);
                             _GroupProtectedList.Add(index, new string[] { protectedAccount.AccountName, protectedAccount.DisplayAccountName });

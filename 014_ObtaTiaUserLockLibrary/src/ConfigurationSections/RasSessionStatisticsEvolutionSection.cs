@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
-using ObtaTia.DocumentLibrary.ConfigurationControls.ConfigurationSection;
+using static ObtaTia.DocumentLibrary.ConfigurationControls.ConfigurationSection;
 
 namespace ObtaTia.UserLockLibrary.ConfigurationSections {
 

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ObtaTia.RemoteAccessLibrary.ConfigurationSections;
-using ObtaTia.DocumentLibrary.ConfigurationControls.ConfigurationSection;
+using static ObtaTia.DocumentLibrary.ConfigurationControls.ConfigurationSection;
 using ObtaTia.UserLockLibrary.DatabaseHelper;
 using ObtaTia.RemoteAccessLibrary;
-using ObtaTia.UserLockLibrary.Data;
 
 namespace ObtaTia.UserLockLibrary.ConfigurationSections
 {

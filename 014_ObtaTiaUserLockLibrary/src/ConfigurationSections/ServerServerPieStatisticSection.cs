@@ -8,7 +8,6 @@ using DevExpress.XtraCharts;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
 using System.Windows.Forms;
-using ObtaTia.RemoteAccess;
 using ObtaTia.ConfigurationItems;
 
 namespace ObtaTia.UserLockLibrary.ConfigurationSections

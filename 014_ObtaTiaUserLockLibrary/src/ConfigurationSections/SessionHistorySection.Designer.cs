@@ -229,7 +229,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
             this.SessionTypeHistory.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("SessionTypeHistory.Appearance.BackColor")));
             this.SessionTypeHistory.Appearance.Options.UseBackColor = true;
             this.SessionTypeHistory.Name = "SessionTypeHistory";
-            this.SessionTypeHistory.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.SubSession | ObtaTia.UserLockLibrary.SessionType.FullSession;
+            this.SessionTypeHistory.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.Workstation | ObtaTia.UserLockLibrary.SessionType.Terminal;
             this.SessionTypeHistory.EditValueChanged += new System.EventHandler(this.SessionTypeHistory_EditValueChanged);
             // 
             // dateTimeDisplayActiveSessionsAt

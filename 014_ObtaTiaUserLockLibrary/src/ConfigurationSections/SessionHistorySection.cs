@@ -108,16 +108,16 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
             EndTime.Time   = DateTime.MinValue + new TimeSpan(XmlDataHelper.ReadLong(clientHistoryNode, "EndTime", new TimeSpan(18, 0, 00).Ticks));
             // If the value is missing, it defaults to SubSession plus FullSession, the same
             // initial value the designer sets.
-            SessionTypeHistory.SessionTypeSelectedItems = (SessionType)XmlDataHelper.ReadLong(clientHistoryNode, "SessionTypeHistory", (long) SessionType.SubSession+(long) SessionType.FullSession);
+            SessionTypeHistory.SessionTypeSelectedItems = (SessionType)XmlDataHelper.ReadLong(clientHistoryNode, "SessionTypeHistory", (long) SessionType.Workstation+(long) SessionType.Terminal);
         }
 
         private void SessionTypeHistory_EditValueChanged(object sender, EventArgs e)
         {
             bool enabled = false;
             if ((SessionTypeHistory.SessionTypeSelectedItems & 
-                (SessionType.SubSession | SessionType.FullSession | SessionType.LogonWithoutLogoff | SessionType.LogoffWithoutLogon |
-                 SessionType.LogonDenied |
-                 SessionType.LogonDeniedWindows)) != 0)
+                (SessionType.Workstation | SessionType.Terminal | SessionType.Workstation | SessionType.Terminal |
+                 SessionType.Workstation |
+                 SessionType.Terminal)) != 0)
             {
                 enabled = true;
             }

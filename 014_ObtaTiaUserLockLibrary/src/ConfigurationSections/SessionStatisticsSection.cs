@@ -318,9 +318,9 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
 			this.FilterLength.CheckBox = false;
 			this.FilterLength.Checked = true;
 			this.FilterLength.ComboBox = false;
-			this.FilterLength.DefaultUnit = ((ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnit)(-1));
+			this.FilterLength.DefaultUnit = ((int)(-1));
 			this.FilterLength.Name = "FilterLength";
-			this.FilterLength.Operator = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorType.Equal;
+			this.FilterLength.Operator = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorTypes.Equal;
 			this.FilterLength.ParentDisplayName = null;
 			this.FilterLength.ReceiveNotifications = false;
 			this.FilterLength.SelectedIndex = -1;
@@ -328,7 +328,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
 			this.FilterLength.SendNotifications = false;
 			this.FilterLength.TextEditDisabled = false;
 			this.FilterLength.Unit = "min";
-			this.FilterLength.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.OneUnit;
+			this.FilterLength.UnitMode = ObtaTia.DocumentLibrary.ConfigurationControls.CheckOperatorConfigBase.OperatorUnitMode.SingleUnit;
 			this.FilterLength.UseInternalValue = false;
 			this.FilterLength.ValueType = System.TypeCode.Int32;
 			this.FilterLength.OnChanged += new System.EventHandler(this.FilterLength_OnChanged);

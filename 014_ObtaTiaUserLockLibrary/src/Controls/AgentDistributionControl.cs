@@ -88,8 +88,8 @@ namespace ObtaTia.UserLockLibrary.Controls
 
             // Read-only means the user may see shared computer information but may not write it;
             // it disables the per-machine actions and the automatic mode toggle.
-            _PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.ComputerSharedInformation) &&
-                                 !(_ServerConnection.IsAllowed(UserLockRights.ComputerWrite));
+            _PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.AgentDistributionRO) &&
+                                 !(_ServerConnection.IsAllowed(UserLockRights.AgentDistribution));
 
             labelControlAutomaticMode.Cursor = _PermissionReadOnly ? Cursors.Arrow : Cursors.Hand;
         }
@@ -567,17 +567,17 @@ namespace ObtaTia.UserLockLibrary.Controls
             {
                 switch (machineState.AgentType)
                 {
-                    case AgentType.None:
-                    case AgentType.Client:
+                    case AgentType.DC:
+                    case AgentType.Desktop:
                         Global.LaunchPluginSurvey("UL_AGENT_INSTALL_DESKTOP");
                         break;
-                    case AgentType.RemoteAccess:
+                    case AgentType.RRAS:
                         Global.LaunchPluginSurvey("UL_AGENT_INSTALL_RRAS");
                         break;
-                    case AgentType.Radius:
+                    case AgentType.IAS:
                         Global.LaunchPluginSurvey("UL_AGENT_INSTALL_IAS");
                         break;
-                    case AgentType.Radius2008:
+                    case AgentType.IIS:
                         Global.LaunchPluginSurvey("UL_AGENT_INSTALL_IIS");
                         break;
                 }
@@ -595,7 +595,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
                 DisplayPropertySheet(new UserLockAsyncProgressConfig(_UserLockServer,
                                                                      Resources.DeployerAgent,
-                                                                     UserLockServer.OperationType.DistributeAgent,
+                                                                     UserLockServer.OperationType.InstallAnyAgent,
                                                                      new List<object>(GetSelectedRowsList())));
             }
         }
@@ -606,17 +606,17 @@ namespace ObtaTia.UserLockLibrary.Controls
             {
                 switch (machineState.AgentType)
                 {
-                    case AgentType.None:
-                    case AgentType.Client:
+                    case AgentType.DC:
+                    case AgentType.Desktop:
                         Global.LaunchPluginSurvey("UL_AGENT_UNINSTALL_DESKTOP");
                         break;
-                    case AgentType.RemoteAccess:
+                    case AgentType.RRAS:
                         Global.LaunchPluginSurvey("UL_AGENT_UNINSTALL_RRAS");
                         break;
-                    case AgentType.Radius:
+                    case AgentType.IAS:
                         Global.LaunchPluginSurvey("UL_AGENT_UNINSTALL_IAS");
                         break;
-                    case AgentType.Radius2008:
+                    case AgentType.IIS:
                         Global.LaunchPluginSurvey("UL_AGENT_UNINSTALL_IIS");
                         break;
                 }
@@ -626,7 +626,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             {
                 DisplayPropertySheet(new UserLockAsyncProgressConfig(_UserLockServer,
                                                                      Resources.DeployerAgent,
-                                                                     UserLockServer.OperationType.UnInstallAgent,
+                                                                     UserLockServer.OperationType.UninstallAnyAgent,
                                                                      new List<object>(GetSelectedRowsList())));
             }
         }
@@ -639,7 +639,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             {
                 DisplayPropertySheet(new UserLockAsyncProgressConfig(_UserLockServer,
                                                                      Resources.Reboot,
-                                                                     UserLockServer.OperationType.AutomaticReboot,
+                                                                     UserLockServer.OperationType.Reboot,
                                                                      new List<object>(GetSelectedRowsList(true))));
             }
         }
@@ -652,7 +652,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             {
                 DisplayPropertySheet(new UserLockAsyncProgressConfig(_UserLockServer,
                                                                      Resources.Shutdown,
-                                                                     UserLockServer.OperationType.ShutdownComputer,
+                                                                     UserLockServer.OperationType.Shutdown,
                                                                      new List<object>(GetSelectedRowsList(true))));
             }
         }
@@ -665,7 +665,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             {
                 DisplayPropertySheet(new UserLockAsyncProgressConfig(_UserLockServer,
                                                                      Resources.WakeUp,
-                                                                     UserLockServer.OperationType.RemoteStart,
+                                                                     UserLockServer.OperationType.WakeUp,
                                                                      new List<object>(GetSelectedRowsList(true))));
             }
         }
@@ -1075,7 +1075,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             var machineList = new SortedList<string, bool>();
             foreach (MachineState machineState in machineStates)
             {
-                if (machineState.AgentStatus == AgentStatus.Started)
+                if (machineState.AgentStatus == AgentStatus.Installed)
                 {
                     agentInstalled++;
                 }

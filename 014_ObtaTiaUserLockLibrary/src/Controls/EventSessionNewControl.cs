@@ -1,5 +1,4 @@
 using ObtaTia.DocumentLibrary;
-using ObtaTia.UserLockAPI.UserLock;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;

@@ -114,7 +114,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
             // Evaluated once at construction. A change in rights is not seen until the control is
             // recreated.
-            _PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.RightReadOnlySnap) && !_ServerConnection.IsAllowed(UserLockRights.RightFullControl);
+            _PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !_ServerConnection.IsAllowed(UserLockRights.ProtectedAccounts);
         }
         #endregion
 
@@ -125,11 +125,11 @@ namespace ObtaTia.UserLockLibrary.Controls
             ActionPanelHelper.Clear();
 
             //"Creation" action group
-            if (_ProtectedAccountsConfig != null && _UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.OnLine)
+            if (_ProtectedAccountsConfig != null && _UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.Backup)
             {
                 // Read-only means the snapshot right is granted without full control. In that mode
                 // add buttons are shown but disabled.
-                bool reserverMode = _ServerConnection.IsAllowed(UserLockRights.RightReadOnlySnap) && !_ServerConnection.IsAllowed(UserLockRights.RightFullControl);
+                bool reserverMode = _ServerConnection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !_ServerConnection.IsAllowed(UserLockRights.ProtectedAccounts);
 
                 DevExpress.XtraNavBar.NavBarGroupControlContainer controlAddUser = new NavBarGroupControlContainer();
                 NavBarGroup navBarGroupCreation = ActionPanelHelper.AddActionGroup(Resources.ProtectedAccounts);
@@ -307,12 +307,12 @@ namespace ObtaTia.UserLockLibrary.Controls
         {
             List<ActionMenuItem> actionMenuItems = new List<ActionMenuItem>();
 
-            if (!_UserLockServer.Connected || _UserLockServer.ServerType == ServerMode.OnLine)
+            if (!_UserLockServer.Connected || _UserLockServer.ServerType == ServerMode.Backup)
             {
                 return actionMenuItems;
             }
 
-            bool reserverMode = _ServerConnection.IsAllowed(UserLockRights.RightReadOnlySnap) && !_ServerConnection.IsAllowed(UserLockRights.RightFullControl);
+            bool reserverMode = _ServerConnection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !_ServerConnection.IsAllowed(UserLockRights.ProtectedAccounts);
 
             actionMenuItems.Add(new ActionMenuItem("ProtectedANewAccount", Resources.ProtectANewAccount, OnAddUser, OnAddUser, false, !reserverMode));
             
@@ -361,7 +361,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                     protectedAccount = (ProtectedAccount)gridView1.GetRow(gridView1.GetSelectedRows()[0]);
 
                     //not for agent only mode
-                    if (_UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.OnLine)
+                    if (_UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.Backup)
                     {
                         //manage temporary
                         _PaToTest = _UserLockServer.ProtectedAccounts.Find(f => { return f.Identifier.Contains(protectedAccount.AccountName + "_Temporary_"); });
@@ -379,7 +379,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                     switch (protectedAccount.Type)
                     {
                         case ProtectedAccountType.Group:
-                        case ProtectedAccountType.OrganizationalUnit:
+                        case ProtectedAccountType.Ou:
                             _SelectedObjectActions.Add(new ActionMenuItem("DisplayMembers", Resources.DisplayMembers, OnDisplayMembers, OnDisplayMembers));
                             break;
                     }
@@ -396,7 +396,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                 if (UserLockServer.ServerCommandSetVersion.Major >= 9 && gridView1.SelectedRowsCount == 1)
                 {
 
-                    if (_UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.OnLine)
+                    if (_UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.Backup)
                     {
                         protectedAccount = (ProtectedAccount)gridView1.GetRow(gridView1.GetSelectedRows()[0]);
 
@@ -416,7 +416,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
                 // Delete is listed for any selection size, but it is enabled only without
                 // read-only permission.
-                if (UserLockServer.Connected && UserLockServer.ServerType != ServerMode.OnLine)
+                if (UserLockServer.Connected && UserLockServer.ServerType != ServerMode.Backup)
                 {
                     _SelectedObjectActions.Add(new ActionMenuItem("Delete", Resources.Delete, OnDeleteAccount, OnDeleteAccount, -1, !_PermissionReadOnly));
                 }
@@ -564,7 +564,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                 switch (protectedAccount.Type)
                 {
                     case ProtectedAccountType.Group:
-                    case ProtectedAccountType.OrganizationalUnit:
+                    case ProtectedAccountType.Ou:
                         DisplayDataGridSheet(new DisplayMembersConfig(protectedAccount));
                         break;
                 }
@@ -601,7 +601,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
         private void OnAddOrganizationalUnit(object sender, EventArgs e)
         {
-            AddAccount(ProtectedAccountType.OrganizationalUnit, false);
+            AddAccount(ProtectedAccountType.Ou, false);
         }
 
         private void OnAddTempoAssociated(object sender, EventArgs e)
@@ -714,7 +714,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                     case ProtectedAccountType.Group:
                         Global.LaunchPluginSurvey("UL_PA_ADD_GROUP");
                         break;
-                    case ProtectedAccountType.OrganizationalUnit:
+                    case ProtectedAccountType.Ou:
                         Global.LaunchPluginSurvey("UL_PA_ADD_OU");
                         break;
                 }
@@ -741,7 +741,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                         break;
                     }
 
-                case ProtectedAccountType.OrganizationalUnit:
+                case ProtectedAccountType.Ou:
                     {
                         using (OuForm _ouForm = new OuForm())
                         {
@@ -1095,7 +1095,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                             // Each predicate builds a fresh PaAdditionalInfo per account per call.
                             // The type is recomputed from the server state here, not read from
                             // _ProtectedAccountInfoList.
-                            gridControl1.DataSource = _UserLockServer.ProtectedAccounts.FindAll(p => new PaAdditionalInfo(_UserLockServer, p).Type == PaAdditionalInfo.AccountType.ActivePermanent || new PaAdditionalInfo(_UserLockServer, p).Type == PaAdditionalInfo.AccountType.ActiveTempo);
+                            gridControl1.DataSource = _UserLockServer.ProtectedAccounts.FindAll(p => new PaAdditionalInfo(_UserLockServer, p).Type == PaAdditionalInfo.AccountType.Permanent || new PaAdditionalInfo(_UserLockServer, p).Type == PaAdditionalInfo.AccountType.ActiveTempo);
                             break;
                         case "_FilterPermanent":
                             gridControl1.DataSource = _UserLockServer.ProtectedAccounts.FindAll(p => p.IsTemporary == false);
@@ -1164,7 +1164,7 @@ namespace ObtaTia.UserLockLibrary.Controls
         /// </summary>
         private void gridControl1_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Delete && _UserLockServer.ServerType != ServerMode.OnLine && !_PermissionReadOnly)
+            if (e.KeyCode == Keys.Delete && _UserLockServer.ServerType != ServerMode.Backup && !_PermissionReadOnly)
             {
                 OnDeleteAccount(sender, e);
             }

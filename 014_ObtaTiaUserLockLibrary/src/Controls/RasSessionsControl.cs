@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ObtaTia.UserLockLibrary.Classes;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -147,7 +146,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			// 
 			// reportedRasSessionsBindingSource
 			// 
-			this.reportedRasSessionsBindingSource.DataSource = typeof(ObtaTia.UserLockLibrary.Classes.ReportedRasSessions);
+			this.reportedRasSessionsBindingSource.DataSource = typeof(ObtaTia.UserLockLibrary.ReportedRasSessions);
 			// 
 			// gridView1
 			// 

@@ -10,7 +10,6 @@ using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraCharts;
 using ObtaTia.DocumentLibrary;
-using ObtaTia.DocumentLibrary.UserTasks;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.DocumentLibrary.Controls;
@@ -115,7 +114,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 					tableLayoutPanelBase.Visible = true;
 
 					// All four statistic sets are fetched in one call before any chart reads them.
-					UserLockServer.Refresh(ServerDataElement.UserStatistics | ServerDataElement.SessionStatistics | ServerDataElement.MachineStatistics | ServerDataElement.AgentStatistics);
+					UserLockServer.Refresh(ServerDataElement.UserSessions | ServerDataElement.UserSessions | ServerDataElement.UserSessions | ServerDataElement.AgentDistribution);
 
 					DisplayPieStatistic(chartControlUserStatistic);
 					DisplayPieStatistic(chartControlSessionStatistic);
@@ -123,7 +122,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 					// Employee and Public servers show only the top row. The machine and agent
 					// charts are not refreshed in that case, and their row is collapsed to zero
 					// height.
-					if (UserLockServer.ServerType == ServerMode.Employee || UserLockServer.ServerType == ServerMode.Public)
+					if (UserLockServer.ServerType == ServerMode.Backup || UserLockServer.ServerType == ServerMode.StandaloneTS)
 					{
 						tableLayoutPanelBase.RowStyles[0].Height = 100;
 						tableLayoutPanelBase.RowStyles[1].Height = 0;

@@ -55,7 +55,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             headbandNoAgentControl1.Tag = userLockServer.ServerName;
             // The auto-install button follows the connection's right to manage agents, overriding
             // the designer default of enabled.
-            headbandNoAgentControl1.AutoInstallButtonEnabled = _UserLockServer.Connection.IsAllowed(UserLockRights.ManageAgents);
+            headbandNoAgentControl1.AutoInstallButtonEnabled = _UserLockServer.Connection.IsAllowed(UserLockRights.AgentDistribution);
         }
 
         public UserLockServer UserLockServer

@@ -33,14 +33,14 @@ namespace ObtaTia.UserLockLibrary.Controls
                 // NonAuthorithied is still mapped here. Two values with the same translated text
                 // share one key, and the later one wins.
                 _TextToSessionType[sTemp] = typeVar;
-                if (typeVar == SessionType.AllUsers)
+                if (typeVar == SessionType.All)
                 {
                     lItems.Insert(1, new CheckedListBoxItem(value: sTemp));
                     continue;
                 }
 
                 //NonAuthorithied is not shown in the list
-                if (typeVar == SessionType.NonAuthorithied) 
+                if (typeVar == SessionType.Interactive) 
                     continue;
 
                 lItems.Add(new CheckedListBoxItem(value: sTemp));
@@ -140,7 +140,7 @@ namespace ObtaTia.UserLockLibrary.Controls
         private void SessionTypeControl_Load(object sender, EventArgs e)
         {
             if (CheckedItemsCount == 0)
-                SessionTypeSelectedItems = SessionType.ExcludeAnonymous | SessionType.ExcludeNonAuthorithied;
+                SessionTypeSelectedItems = SessionType.Workstation | SessionType.Terminal;
 
             popupContainerEditSessionType.EditValue = SessionTypeSelectedItems;
         }
@@ -248,16 +248,16 @@ namespace ObtaTia.UserLockLibrary.Controls
                     case SessionType.None:
                         CheckedAll = checkedListBoxControlSessionType.Items[i].CheckState;
                         continue;
-                    case SessionType.AllUsers:
+                    case SessionType.All:
                         CheckedNotAuthoorized = checkedListBoxControlSessionType.Items[i].CheckState;
                         continue;
-                    case SessionType.ExcludeAnonymous | SessionType.ExcludeNonAuthorithied:
+                    case SessionType.Workstation | SessionType.Terminal:
                         indexAccessCheckTypeExcludeAllTypes = i;
                         break;
-                    case SessionType.ExcludeNonAuthorithied:
+                    case SessionType.Terminal:
                         indexNonAuthoorized = i;
                         break;
-                    case SessionType.ExcludeAnonymous:
+                    case SessionType.Workstation:
                         indexExcludeAnonymous = i;
                         break;
                     default:

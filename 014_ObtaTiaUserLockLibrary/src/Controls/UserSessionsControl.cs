@@ -113,8 +113,8 @@ namespace ObtaTia.UserLockLibrary.Controls
 
 			// Read-only means sessions can be read but not edited. The logoff, lock, reset and
 			// popup links are then shown disabled.
-			_PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.SessionsRead)
-								&& !_ServerConnection.IsAllowed(UserLockRights.SessionsEdit);
+			_PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.UserSessionsRO)
+								&& !_ServerConnection.IsAllowed(UserLockRights.UserSessions);
 		}
 
 		#region AD TreeView Methods
@@ -174,7 +174,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
 					//Refresh the list , in case the list was opened , then minimize, then restore from Task Bar
 					//Then the list inside the controls will be stale, need to repopulate them
-					_UserLockServer.Refresh(ServerDataElement.ReportedUserSessions);
+					_UserLockServer.Refresh(ServerDataElement.UserSessions);
 
 					#region Used to configure ActiveFilter to navigate into the grid
 					// A saved entry restores the tree panel and re-applies the stored OU as a
@@ -276,7 +276,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			GridView gridView = CurrentGridView;
 			// The second test is true for any non-negative major version, so the else branch is
 			// reached only when that version is negative.
-			if ((_UserLockServer.ServerType != ServerMode.UserlockStandAlone) || (_UserLockServer.ServerCommandSetVersion.Major >= 0))
+			if ((_UserLockServer.ServerType != ServerMode.StandaloneTS) || (_UserLockServer.ServerCommandSetVersion.Major >= 0))
 			{
 				if (_SessionViewMode == SessionViewMode.ByUsers)
 				{
@@ -301,7 +301,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 					//Because we can't display a given hierarchy by machine, so we must force "Display AD tree"
 					//And this special case, only happen when the server is V7 with service pack, install the schema extensions
 					//It will return the data with UserLockComputers view layout instead of UserLockSessions view layout
-					bool bNotEnable = _UserLockServer.ServerType == ServerMode.UserlockStandAlone &&
+					bool bNotEnable = _UserLockServer.ServerType == ServerMode.StandaloneTS &&
 									  _SessionViewMode == SessionViewMode.ByMachines;
 
 					_ViewActions.Add(new ActionMenuItem("Display AD tree", Resources.DisplayADTree, OnDisplayTreeList, OnDisplayTreeList, -1, !bNotEnable));
@@ -395,7 +395,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			_FilterActiveSessionOnly = AddPredefinedFilterAction("_FilterActiveSessionOnly", currentFilter, Resources.OnlyActiveSessions, navBarGroupCustomizedFilter);
 			_FilterComputerUnavailableOnly = AddPredefinedFilterAction("_FilterComputerUnavailableOnly", currentFilter, Resources.OnlySessionsUnavailableComputers, navBarGroupCustomizedFilter);
 			//Not supported on EWTS
-			_FilterComputerUnavailableOnly.Enabled = !(_UserLockServer.ServerType == ServerMode.UserlockStandAlone && _SessionViewMode == SessionViewMode.ByMachines);				
+			_FilterComputerUnavailableOnly.Enabled = !(_UserLockServer.ServerType == ServerMode.StandaloneTS && _SessionViewMode == SessionViewMode.ByMachines);				
 			
 			_FilterWithMoreOneSessionOnly = AddPredefinedFilterAction("_FilterWithMoreOneSessionOnly", currentFilter, Resources.UsersComputersWithMoreOneSession, navBarGroupCustomizedFilter);
 		}
@@ -483,12 +483,12 @@ namespace ObtaTia.UserLockLibrary.Controls
 				_FocusedObjectActions.Add(new ActionMenuItem("DisplayConsumedTime", Resources.DisplayConsumedTime, OnUserQuota, OnUserQuota));
 				_FocusedObjectActions.Add(new ActionMenuItem("EffectiveRestriction", Resources.DisplayEffectiveRestrictions, OnDisplayEffectiveRestriction, OnDisplayEffectiveRestriction));
 
-				if ((UserLockServer.ServerCommandSetVersion.Major >= 9) && UserLockServer.Connected &&  UserLockServer.ServerType != ServerMode.UserlockStandAlone)
+				if ((UserLockServer.ServerCommandSetVersion.Major >= 9) && UserLockServer.Connected &&  UserLockServer.ServerType != ServerMode.StandaloneTS)
 				{
 					// The block and unblock actions are disabled when the connection has UsersLock
 					// but not View rights.
-					bool bNotEnable = (_ServerConnection.IsAllowed(UserLockRights.UsersLock)
-									&& !_ServerConnection.IsAllowed(UserLockRights.View));
+					bool bNotEnable = (_ServerConnection.IsAllowed(UserLockRights.ProtectedAccountsRO)
+									&& !_ServerConnection.IsAllowed(UserLockRights.ProtectedAccounts));
 
 					// The account is looked up by full name against the display name. A user not
 					// yet protected gets Block, not Unblock.
@@ -676,7 +676,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			using (HourGlass hgGlass = new HourGlass())
 			{
 				//Because UserSessions are dynamic , that must be refreshed for accurate result 
-				_UserLockServer.Refresh(ServerDataElement.ReportedUserSessions);
+				_UserLockServer.Refresh(ServerDataElement.UserSessions);
 
 				//Keep current tree entry
 				int treeListNodeId = -1;
@@ -712,7 +712,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
 				foreach (ReportedUserSession reportedUserSession in reportedSourceUserSessions)
 				{
-					if (reportedUserSession.SessionType != SessionType.NoSession) userCount++;
+					if (reportedUserSession.SessionType != SessionType.None) userCount++;
 				}
 
 				Global.ConfigForm.ControlStatistics = string.Format(Resources.SessionsUsers, userCount, reportedSourceUserSessions.ReportedUsers.Count);
@@ -724,7 +724,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
 				foreach (ReportedMachineSession reportedMachineSession in reportedMachineSessions)
 				{
-					if (reportedMachineSession.SessionType != SessionType.NoSession) computerCount++;
+					if (reportedMachineSession.SessionType != SessionType.None) computerCount++;
 				}
 
 				Global.ConfigForm.ControlStatistics = string.Format(Resources.SessionsComputers, computerCount, reportedMachineSessions.ReportedMachines.Count);
@@ -791,7 +791,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			if (_UserLockServer != null)
 			{
 				DisplayPropertySheet(new UserLockAsyncProgressConfig(_UserLockServer, string.Format("{0} - {1}", Resources.UserSessions, Resources.Logoff),
-																	UserLockServer.OperationType.Logoff, Selection));
+																	UserLockServer.OperationType.LogoffAnySession, Selection));
 			}
 		}
 
@@ -805,7 +805,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			if (_UserLockServer != null)
 			{
 				DisplayPropertySheet(new UserLockAsyncProgressConfig( _UserLockServer, string.Format("{0} - {1}", Resources.UserSessions, Resources.Lock),
-																	UserLockServer.OperationType.Lock, Selection));
+																	UserLockServer.OperationType.LockAnySession, Selection));
 			}
 		}
 
@@ -819,7 +819,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			if (_UserLockServer != null)
 			{
 				DisplayPropertySheet(new UserLockAsyncProgressConfig(_UserLockServer, string.Format("{0} - {1}", Resources.UserSessions, Resources.Reset),
-																	UserLockServer.OperationType.Reset, Selection));
+																	UserLockServer.OperationType.ResetAnySession, Selection));
 			}
 		}
 
@@ -978,7 +978,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 					if (protectedAccount == null)
 					{
 						//Add the ProtectedAccount, we have to
-						if (this.UserLockServer.AddProtectedAccount(selectedUsername, ProtectedAccountType.UserPrincipal))
+						if (this.UserLockServer.AddProtectedAccount(selectedUsername, ProtectedAccountType.User))
 						{
 							protectedAccount = _UserLockServer.ProtectedAccounts.Find(p => p.Name == selectedUsername);
 							bNew = true;
@@ -1046,7 +1046,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 					if (protectedAccount == null)
 					{
 						// Add the ProtectedAccount, we have to, whether we use it or not
-						if (this.UserLockServer.AddProtectedAccount(selectedUsername, ProtectedAccountType.UserPrincipal))
+						if (this.UserLockServer.AddProtectedAccount(selectedUsername, ProtectedAccountType.User))
 						{
 							protectedAccount = _UserLockServer.ProtectedAccounts.Find(p => p.Name == selectedUsername);
 						}
@@ -1080,7 +1080,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 		private void OnPrintDataGrid(object sender, EventArgs e)
 		{
 			DisplayDocument(new ServerUserSessionConfig(GetCurrentDataGrid(),
-				CurrentGridView == gridViewUserSessions ? ServerUserSessionConfig.ViewSessionType.ByUser : ServerUserSessionConfig.ViewSessionType.ByMachine, _UserLockServer.ServerName), this.FindForm().MdiParent);
+				CurrentGridView == gridViewUserSessions ? ServerUserSessionConfig.ViewSessionType.User : ServerUserSessionConfig.ViewSessionType.Machine, _UserLockServer.ServerName), this.FindForm().MdiParent);
 		}
 		#endregion
 
@@ -1219,7 +1219,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			if (reportedUserSession != null && e.Column == gridColumnCheckSession)
 			{
 				//When the row is selected do not remove it
-				if (reportedUserSession.SessionType != SessionType.NoSession)
+				if (reportedUserSession.SessionType != SessionType.None)
 				{
 					if ((e.Value is bool))
 					{
@@ -1244,7 +1244,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
 			//All other columns are thru "DB first", the grid will use reportedUserSession Property Setter
 			//but it does not the case for the Check column
-			if (reportedUserSession.SessionType == SessionType.NoSession)
+			if (reportedUserSession.SessionType == SessionType.None)
 			{
 				e.Cancel = true;
 			}
@@ -1330,7 +1330,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			if (reportedMachineSession != null && e.Column == gridColumnCheckMachineSession)
 			{
 				//When the row is selected do not remove it
-				if (reportedMachineSession.SessionType != SessionType.NoSession)
+				if (reportedMachineSession.SessionType != SessionType.None)
 				{
 					if ((e.Value is bool))
 					{
@@ -1384,7 +1384,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			// Specify a value to be displayed and stored for an unbound column
 			if (e.Column == gridColumnStatus || e.Column == gridColumnStatus2)
 			{
-				if (sessionType == SessionType.NoSession)
+				if (sessionType == SessionType.None)
 				{
 					e.Value = string.Empty;
 				}
@@ -1397,7 +1397,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			{
 				if (e.IsGetData)
 				{
-					if (sessionType == SessionType.NoSession)
+					if (sessionType == SessionType.None)
 					{
 						// Rows without a session give null, so no checkbox value is drawn there;
 						// CustomRowCellEdit also swaps in a text editor for them.
@@ -1424,7 +1424,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 				{
 					if (e.Value is bool)
 					{
-						if (sessionType != SessionType.NoSession) UpdateSelection(CurrentGridView.GetRowHandle(e.ListSourceRowIndex), (bool)e.Value, session);
+						if (sessionType != SessionType.None) UpdateSelection(CurrentGridView.GetRowHandle(e.ListSourceRowIndex), (bool)e.Value, session);
 					}
 				}
 			}
@@ -1438,7 +1438,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 		{
 			if (e.Column.Name == gridColumnCheckCaption)
 			{
-				if (sessionType == SessionType.NoSession)
+				if (sessionType == SessionType.None)
 				{
 					e.RepositoryItem = repositoryItemTextEdit1;
 				}
@@ -1701,7 +1701,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			_FilterActiveSessionOnly.SmallImageIndex = navBarName.Equals(_FilterActiveSessionOnly.Name)? _OkFilterIconId : -1;
 
 			//Not enabled for computer view
-			if (_UserLockServer.ServerType != ServerMode.UserlockStandAlone)
+			if (_UserLockServer.ServerType != ServerMode.StandaloneTS)
 			{
 				_FilterComputerUnavailableOnly.SmallImageIndex = navBarName.Equals(_FilterComputerUnavailableOnly.Name)? _OkFilterIconId : -1;
 			}

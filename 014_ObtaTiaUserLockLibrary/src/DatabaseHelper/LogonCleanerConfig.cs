@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
-using ObtaTia.DocumentLibrary.DatabaseManager;
 using ObtaTia.DocumentConfigurations.DatabaseManager;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Properties;

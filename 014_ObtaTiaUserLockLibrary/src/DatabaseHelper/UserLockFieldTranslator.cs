@@ -3,11 +3,8 @@ using System.Data;
 
 using ObtaTia.UserLockLibrary.Properties;
 using ObtaTia.DocumentLibrary;
-using ObtaTia.DocumentLibrary.DatabaseManager;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
-using ObtaTia.DocumentLibrary.ExceptionHandling;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
-using ObtaTia.DocumentLibrary.RapidControls.Drawing;
 
 namespace ObtaTia.UserLockLibrary.DatabaseHelper
 {

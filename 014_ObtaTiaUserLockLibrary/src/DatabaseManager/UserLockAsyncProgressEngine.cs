@@ -55,8 +55,8 @@ namespace ObtaTia.UserLockLibrary.DatabaseManager
 				{
 					switch (buildOperation)
 					{
-						case UserLockServer.OperationType.Uninstall:
-						case UserLockServer.OperationType.Install:
+						case UserLockServer.OperationType.UninstallAnyAgent:
+						case UserLockServer.OperationType.InstallAnyAgent:
 						case UserLockServer.OperationType.Shutdown:
                         case UserLockServer.OperationType.SendPopup:
                             // For these operations each object must be a Session. A repeated key
@@ -73,9 +73,9 @@ namespace ObtaTia.UserLockLibrary.DatabaseManager
                             list.Add(((MachineState)objOfList).KeyName);
                             _ObjectNotificationList.Add(((MachineState)objOfList).KeyName, new ObjectNotification(objOfList));
                             break;
-						case UserLockServer.OperationType.Logoff:
-                        case UserLockServer.OperationType.Lock:
-						case UserLockServer.OperationType.Reset:
+						case UserLockServer.OperationType.LogoffAnySession:
+                        case UserLockServer.OperationType.LockAnySession:
+						case UserLockServer.OperationType.ResetAnySession:
 							// These operations are sent once per machine. Later sessions on the
 							// same machine are skipped, but they still get a TableStarted notice.
 							if (!list.Contains(((MachineState)objOfList).MachineName))

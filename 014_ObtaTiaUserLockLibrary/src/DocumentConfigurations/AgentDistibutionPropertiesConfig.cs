@@ -98,8 +98,8 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 		public override List<ActionMenuItem> GetActionMenuItems()
 		{
 			// Changing agent auto deployment needs the ModifySettings right
-			bool readOnly = _UserLockServer.Connection.IsAllowed(UserLockRights.ViewSettings)
-							&& !_UserLockServer.Connection.IsAllowed(UserLockRights.ModifySettings);
+			bool readOnly = _UserLockServer.Connection.IsAllowed(UserLockRights.AgentDistributionRO)
+							&& !_UserLockServer.Connection.IsAllowed(UserLockRights.AgentDistribution);
 
 			List<ActionMenuItem> menuItems = new List<ActionMenuItem>();
 			// A single "ChangeAutoMode" entry whose caption and handler follow the current state,

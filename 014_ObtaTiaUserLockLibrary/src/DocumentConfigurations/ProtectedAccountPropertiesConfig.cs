@@ -45,7 +45,7 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 			else
 				_DisplayName = string.Format("{0} {1} {2}", Resources.PropertiesFor, _SelectedProtectedAccounts.Count, Resources.Accounts);
 
-			_PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.EffectiveRestrictions) && !_ServerConnection.IsAllowed(UserLockRights.EditAccounts);
+			_PermissionReadOnly = _ServerConnection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !_ServerConnection.IsAllowed(UserLockRights.ProtectedAccounts);
 		}
 
 		protected override void AddPages()

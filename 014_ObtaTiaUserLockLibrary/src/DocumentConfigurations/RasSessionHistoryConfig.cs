@@ -12,10 +12,7 @@ using ObtaTia.RemoteAccessLibrary;
 using ObtaTia.RemoteAccessLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.Controls;
-using ObtaTia.UserLockLibrary.DatabaseSource;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.isServer;
-using DocumentFunctions = ObtaTia.DocumentLibrary.DocumentFunctions;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 {
@@ -100,7 +97,7 @@ WHERE EventType IN ({5})
         [SerializeProperty(typeof(ProtectedGroupFilterSection))]
         public string SelectedOU { get; set; }
 
-        [DefaultValue(GroupFilterMode.All)]
+        [DefaultValue(GroupFilterMode.NoGroupFilter)]
         [SerializeProperty(typeof(ProtectedGroupFilterSection))]
         public GroupFilterMode GroupFilterMode { get; set; }
 
@@ -406,12 +403,12 @@ WHERE EventType IN ({5})
                         String.Format(@"FLOOR(TO_NUMBER({0}) / 3600) as heures,
                                         FLOOR((TO_NUMBER({0}) % 3600) / 60) as minutes,
                                         (TO_NUMBER({0}) % 3600) % 60 as secondes,", field);
-                case SqlGenerator.DbImplementation.SqlServer:
+                case SqlGenerator.DbImplementation.SQLServer:
                     return
                         String.Format(@"CONVERT(int, {0}) / 3600	as heures,
                                         (CONVERT(int, {0}) % 3600) / 60 as minutes,
                                         (CONVERT(int, {0}) % 3600) % 60 as secondes,", field);
-                case SqlGenerator.DbImplementation.MySql:
+                case SqlGenerator.DbImplementation.MySQL:
                     return
                         String.Format(@"{0} DIV 3600 as heures,
                                         (({0} % 3600) DIV 60)	as minutes,

@@ -4,18 +4,14 @@ using System.Data.SqlClient;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
-using BaseConfigurationsLibrary.Translations;
 using DevExpress.XtraEditors;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.RemoteAccessLibrary.DocumentConfigurations;
-using ObtaTia.RemoteAccessLibrary.EventDefinitions;
 using ObtaTia.RemoteAccessLibrary.DatabaseHelper;
-using ObtaTia.SurveyApp.Configuration;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.DatabaseHelper;
-using ObtaTia.UserLockLibrary.EventDefinitions;
 using ObtaTia.UserLockLibrary.Properties;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations
@@ -340,7 +336,7 @@ GROUP BY {{0}} UserName, UserDomain
             this.OrderClauseField = string.Empty;
             switch (DatabaseImplementation)
             {
-                case DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.SqlServer:
+                case DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.SQLServer:
                 case DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.Oracle:
                     // SQL Server and Oracle share one template, which uses CONVERT and DATEADD
                     // with a zero date to turn a second count into a float day value.
@@ -359,7 +355,7 @@ GROUP BY {{0}} UserName, UserDomain
                     }
                     return QueryStatisticsMySQL;
                 // Any unrecognised engine falls back to the Access syntax.
-                case DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.MSAccess:
+                case DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.MsAccess:
                 default:
                     return QueryStatisticsAccess;
             }
@@ -394,7 +390,7 @@ GROUP BY {{0}} UserName, UserDomain
 
                 // The description lists the group filter only when one is chosen and it actually
                 // applies to the current display mode, matching what DataSource does.
-                if (GroupFilterMode != GroupFilterMode.None && CanBeGroupFiltered)
+                if (GroupFilterMode != GroupFilterMode.NoGroupFilter && CanBeGroupFiltered)
                 {
                     var groupFilterSettings = new GroupFilterSettings(GroupFilterMode, ServerNameSelected, GroupProtectedSelected,
                                                                    SelectedGroup, SelectedOU);

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using ObtaTia.DocumentConfigurations.DocumentConfigurations;
 using ObtaTia.DocumentLibrary;
-using ObtaTia.DocumentLibrary.ConfigurationSections;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.RemoteAccessLibrary.DocumentConfigurations;
@@ -38,7 +37,7 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 		[SerializeProperty(typeof(ProtectedGroupFilterSection))]
 		public string SelectedOU { get; set; }
 		[SerializeProperty(typeof(ProtectedGroupFilterSection))]
-		[DefaultValue(GroupFilterMode.None)]
+		[DefaultValue(GroupFilterMode.NoGroupFilter)]
 		public GroupFilterMode GroupFilterMode { get; set; }
 
 		private readonly string _SectionName = Properties.Resources.Configuration;
@@ -249,8 +248,8 @@ ORDER BY MIN(DerivTable.DateStart) {4}
 			switch (DatabaseImplementation)
 			{
 				// Pervasive shares the SQL Server dialect here.
-				case SqlGenerator.DbImplementation.SqlOleDbPervasive:
-				case SqlGenerator.DbImplementation.SqlOleDbMSSql:
+				case SqlGenerator.DbImplementation.NotDetected:
+				case SqlGenerator.DbImplementation.SQLServer:
 					SubQuery = SubQueryStatEvoSQL;
 					switch (DisplayBy)
 					{
@@ -267,7 +266,7 @@ ORDER BY MIN(DerivTable.DateStart) {4}
 							return " CONVERT(smalldatetime, FLOOR(CAST(DerivTable.DateStart as float)),101) ";
 					}
 
-				case SqlGenerator.DbImplementation.MySql:
+				case SqlGenerator.DbImplementation.MySQL:
 					SubQuery = SubQueryStatEvoMySQL;
 					switch (DisplayBy)
 					{
@@ -283,7 +282,7 @@ ORDER BY MIN(DerivTable.DateStart) {4}
 					}
 
 				// Any unrecognised engine is treated as Access.
-				case SqlGenerator.DbImplementation.SqlOleDbMsAccess:
+				case SqlGenerator.DbImplementation.MsAccess:
 				default:
 					SubQuery = SubQueryStatEvoAccess;
 					switch (DisplayBy)

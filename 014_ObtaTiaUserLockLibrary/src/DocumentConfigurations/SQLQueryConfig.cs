@@ -5,19 +5,15 @@ using System.Xml;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentForms;
-using ObtaTia.DocumentLibrary.DataBaseServices;
-using ObtaTia.DocumentLibrary.Documents;
 
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.Properties;
 using DevExpress.XtraEditors;
-using ConfigurationItems;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Linq;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentConfigurations.DocumentConfigurations;
-using ObtaTia.DocumentLibrary.Extension;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 {

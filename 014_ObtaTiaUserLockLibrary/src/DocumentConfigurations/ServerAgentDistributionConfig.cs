@@ -794,7 +794,7 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
         /// <returns>A ServerAgentDistributionReport.</returns>
         public override object GetDocument()
         {
-            var serverAgentDistributionReport = new Reports.ServerAgentDistributionReport();
+            var serverAgentDistributionReport = new ServerAgentDistributionReport();
 
             // Both time bounds use LastCheckTime, so the report's time range spans the machines'
             // last check times.

@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using ObtaTia.UserLockLibrary.Controls;
 using ObtaTia.UserLockLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary.ConfigurationSections.Server;
-using ObtaTia.UserLockLibrary.Configurations;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using System.IO;
-using ObtaTia.UserLockLibrary.Enums;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations;
 
@@ -153,9 +151,9 @@ internal class ServerConfig : ContainerConfiguration
         
         // Agent distribution is never offered on console or master servers. Its icon comes from
         // its own configuration, and its info object keeps the node, unlike the other children.
-        if (_ServerConnection.ServerType != ServerMode.UserLockConsole &&
-            _ServerConnection.ServerType != ServerMode.UserLockMaster &&
-            _ServerConnection.IsAllowed(UserLockRights.AgentDeploymentView)) 
+        if (_ServerConnection.ServerType != ServerMode.StandaloneTS &&
+            _ServerConnection.ServerType != ServerMode.Backup &&
+            _ServerConnection.IsAllowed(UserLockRights.ViewAgentDistribution)) 
             {
             UserLockServerConfigInfo info = new UserLockServerConfigInfo(_UserLockServer, ServerComponentConfigEnum.AgentDistribution);
             AgentDistributionConfig config = (info.GetDocumentConfiguration()) as AgentDistributionConfig;
@@ -217,11 +215,11 @@ internal class ServerConfig : ContainerConfiguration
         menuList.Add(new ActionMenuItem("PowerShell", "UserLock PowerShell", OnPowerShell, OnPowerShell));
         // The Properties action is added when the connection allows this combined set of read and
         // write rights.
-        if (ServerConnection.Connected && ServerConnection.IsAllowed(UserLockRights.ServerPropertiesRead | UserLockRights.SecurityRead | UserLockRights.ServerPropertiesWrite | UserLockRights.SecurityWrite))
+        if (ServerConnection.Connected && ServerConnection.IsAllowed(UserLockRights.ServerPropertiesRO | UserLockRights.PermissionsRO | UserLockRights.ServerProperties | UserLockRights.Permissions))
             menuList.Add(new ActionMenuItem("Properties", Properties.Resources.Properties, OnProperties, OnProperties));
 
         // Sync
-        if (ServerConnection.Connected && ServerConnection.ServerType == ServerMode.UserLockMaster)
+        if (ServerConnection.Connected && ServerConnection.ServerType == ServerMode.Backup)
             {
             menuList.Add(new ActionMenuItem("Sync", Properties.Resources.SynchronizeServer, OnSynchronize, OnSynchronize));
             menuList.Add(new ActionMenuItem("SessionSync", Properties.Resources.SynchronizeSession, OnSynchronizeSession, OnSynchronizeSession));
@@ -271,7 +269,7 @@ internal class ServerConfig : ContainerConfiguration
                 serversControl.AddActionsForSelectedServer();
                 }
 
-            DashBoardControl dashControl = ConfigForm.CurrentControl as DashBoardControl;
+            NewDashboardControl dashControl = ConfigForm.CurrentControl as NewDashboardControl;
             if (dashControl != null)
                 dashControl.RefreshView();
             // The server is released after the views are refreshed; from here on ServerConnection

@@ -36,20 +36,20 @@ internal class ServerPropertiesConfig : ServerItemConfigBase
         {
         // Console servers lose the service impersonation page; only console servers keep the
         // terminal server page, and only master servers keep synchronisation.
-        if (_UserLockServer.ServerType == ServerMode.UserLockConsole)
+        if (_UserLockServer.ServerType == ServerMode.StandaloneTS)
             RemovePage("AdminAccount");
-        if (_UserLockServer.ServerType != ServerMode.UserLockConsole)
+        if (_UserLockServer.ServerType != ServerMode.StandaloneTS)
             RemovePage("ServerTerminalServer");
-        if (_UserLockServer.ServerType != ServerMode.UserLockMaster)
+        if (_UserLockServer.ServerType != ServerMode.Backup)
             RemovePage("Synchronisation");
 
         // The security page stays if either security read or security write is allowed.
-        if (!_UserLockServer.Connection.IsAllowed(UserLockRights.SecurityWrite) &&
-            !_UserLockServer.Connection.IsAllowed(UserLockRights.SecurityRead))
+        if (!_UserLockServer.Connection.IsAllowed(UserLockRights.Permissions) &&
+            !_UserLockServer.Connection.IsAllowed(UserLockRights.PermissionsRO))
             RemovePage("ServerSecurity");
 
-        if (!_UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesWrite) &&
-            !_UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRead))
+        if (!_UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties) &&
+            !_UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO))
             {
             // Without either server-properties right, every page except security is removed,
             // including ones removed above, so RemovePage is called twice for some pages.

@@ -102,7 +102,7 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
             }
 
             //Check for error with the default configurations of the control
-            if (_UserLockServer.ServerType == ServerMode.Remote || _UserLockServer.ServerType == ServerMode.Agent)
+            if (_UserLockServer.ServerType == ServerMode.StandaloneTS || _UserLockServer.ServerType == ServerMode.Backup)
             {
                 MachineStatistics = false;
                 AgentDistributionStatistics = false;
@@ -162,13 +162,13 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
                 var selectedGraphs = "";
                 
                 if(UserStatistics)
-                    DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.UserStatistic);
+                    DocumentLibrary.DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.UserStatistic);
                 if(MachineStatistics)
-                    DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.MachineStatistic);
+                    DocumentLibrary.DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.MachineStatistic);
                 if(SessionStatistics)
-                    DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.SessionBreakdown);
+                    DocumentLibrary.DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.SessionBreakdown);
                 if(AgentDistributionStatistics)
-                    DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.AgentStatistic);
+                    DocumentLibrary.DatabaseHelper.SqlGenerator.MergeWithComa(ref selectedGraphs, Resources.AgentStatistic);
                 
                 // The graphs line is left out when no pie is selected.
                 text += (!string.IsNullOrEmpty(selectedGraphs)) ? RtfHelper.GetBoolSectionDescription(string.Format("{0}:", Resources.Graphs), selectedGraphs) : string.Empty;

@@ -200,9 +200,9 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
         {
             // Only local or agent servers with a licence status, and whose connection allows
             // ActiveSessions, can raise the licence form.
-            if ((userLockServer.ServerType == ServerMode.Local || userLockServer.ServerType == ServerMode.Agent)
-                && userLockServer.Properties.LicenseStatus != LicenseStatus.None
-                && userLockServer.Connection.IsAllowed(UserLockRights.ActiveSessions))
+            if ((userLockServer.ServerType == ServerMode.Primary || userLockServer.ServerType == ServerMode.StandaloneTS)
+                && userLockServer.Properties.LicenseStatus != LicenseStatus.Valid
+                && userLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO))
             {
                 LicenseForm licenseForm = new LicenseForm(userLockServer.Properties);
                 // The form shows again when the licence status has changed, even after "don't show
@@ -239,7 +239,7 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
             {
                 string displayText = string.Empty;
 
-                if (serverCompatibility == ClientServerCompatibility.OldVersionServer)
+                if (serverCompatibility == ClientServerCompatibility.OldVersion)
                 {
                     displayText = string.Format(Resources.OldServerVersionWarning, serverDisplayName);
                 }
@@ -452,7 +452,7 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
                     part.RefreshList();
                     part.AddActionsForSelectedServer();
                 }
-                DashBoardControl dashBoardControl = ConfigForm.CurrentControl as DashBoardControl;
+                NewDashboardControl dashBoardControl = ConfigForm.CurrentControl as NewDashboardControl;
                 if (dashBoardControl != null)
                 {
                     dashBoardControl.RefreshView();

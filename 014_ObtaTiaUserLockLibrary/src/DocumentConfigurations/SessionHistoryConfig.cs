@@ -6,7 +6,6 @@ using System.Xml;
 
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
-using ObtaTia.DocumentLibrary.EventReporting;
 
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.DatabaseHelper;
@@ -656,16 +655,16 @@ WHERE UserLogonEvents.EventType IN ({9})
             // case leaves the columns NULL.
             switch (this.DatabaseImplementation)
             {
-                case SqlGenerator.DbImplementation.SqlServerLegacy:
+                case SqlGenerator.DbImplementation.SQLServer:
                 case SqlGenerator.DbImplementation.Oracle:
                     return @" ISNULL(LogoffTable.LogoffTime, LogonTable.LogonTime) as LogoffTime, 
                               ISNULL(LogoffTable.LogoffEventType, -1) as LogoffEventType ";
 
-                case SqlGenerator.DbImplementation.Access:
+                case SqlGenerator.DbImplementation.MsAccess:
                     return @" IIF(ISNULL(LogoffTable.LogoffTime), LogonTable.LogonTime, LogoffTable.LogoffTime) as LogoffTime,
                               IIF(ISNULL(LogoffTable.LogoffEventType), -1, LogoffTable.LogoffEventType) as LogoffEventType ";
 
-                case SqlGenerator.DbImplementation.MySql:
+                case SqlGenerator.DbImplementation.MySQL:
                     return @" IFNULL(LogoffTable.LogoffTime, LogonTable.LogonTime) as LogoffTime, 
                               IFNULL(LogoffTable.LogoffEventType, -1) as LogoffEventType ";
 
@@ -770,11 +769,11 @@ WHERE UserLogonEvents.EventType IN ({9})
         /// </summary>
         void FilterInteractiveSessions(ref String conditions, String tableName)
         {
-            if (SessionTypeHistory == SessionType.Console)
+            if (SessionTypeHistory == SessionType.Terminal)
             {
                 SqlGenerator.MergeCondition(ref conditions, String.Format("{0}.ClientName <> {0}.ComputerName", tableName));
             }
-            else if (SessionTypeHistory == SessionType.RemoteDesktop)
+            else if (SessionTypeHistory == SessionType.Workstation)
             {
                 SqlGenerator.MergeCondition(ref conditions, String.Format("{0}.ClientName = {0}.ComputerName", tableName));
             }
@@ -782,11 +781,11 @@ WHERE UserLogonEvents.EventType IN ({9})
 
         void FilterInteractiveSessions2(ref String conditions, String tableName)
         {
-            if (SessionTypeHistory == SessionType.Console)
+            if (SessionTypeHistory == SessionType.Terminal)
             {
                 conditions += String.Format(" AND {0}.ClientName <> {0}.ComputerName", tableName);
             }
-            else if (SessionTypeHistory == SessionType.RemoteDesktop)
+            else if (SessionTypeHistory == SessionType.Workstation)
             {
                 conditions += String.Format(" AND {0}.ClientName = {0}.ComputerName", tableName);
             }
@@ -799,7 +798,7 @@ WHERE UserLogonEvents.EventType IN ({9})
                 // When neither Console nor RemoteDesktop is selected, sub-session event types do
                 // not apply. This getter therefore clears SubSession as a side effect, and the
                 // change persists on the object.
-                if ((SessionTypeHistory & (SessionType.Console | SessionType.RemoteDesktop)) == 0)
+                if ((SessionTypeHistory & (SessionType.Terminal | SessionType.Workstation)) == 0)
                 {
                     SubSession = false;
                 }
@@ -966,12 +965,12 @@ WHERE UserLogonEvents.EventType IN ({9})
                         switch ((SessionType)sessionType)
                         {
                             case SessionType.Network:
-                            case SessionType.User:
+                            case SessionType.None:
                                 continue;
 
-                            case SessionType.Console:
-                            case SessionType.RemoteDesktop:
-                            case SessionType.Console | SessionType.RemoteDesktop:
+                            case SessionType.Terminal:
+                            case SessionType.Workstation:
+                            case SessionType.Terminal | SessionType.Workstation:
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogon, SubSession ? "1, 3, 5" : "1", ", ");
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogoff, SubSession ? "0, 2, 6" : "0", ", ");
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogonDenied, LogonDeniedUserLock ? "4" : String.Empty, ", ");
@@ -979,14 +978,14 @@ WHERE UserLogonEvents.EventType IN ({9})
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogonDenied, LogonDeniedWindows ? "410, 411, 412, 413, 420" : "", ", ");
                                 break;
 
-                            case SessionType.Interactive:
+                            case SessionType.RAS:
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogon, "201", ", ");
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogoff, "200", ", ");
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogonDenied, LogonDeniedUserLock ? "204" : String.Empty, ", ");
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogonDenied, LogonDeniedWindows ? "210, 211, 212, 213, 220" : String.Empty, ", ");
                                 break;
 
-                            case SessionType.Batch:
+                            case SessionType.IIS:
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogon, "101", ", ");
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogoff, "100", ", ");
                                 SqlGenerator.MergeWithSeparator(ref EventTypeLogonDenied, LogonDeniedUserLock ? "104" : String.Empty, ", ");

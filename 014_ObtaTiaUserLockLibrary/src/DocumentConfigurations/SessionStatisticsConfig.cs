@@ -8,29 +8,20 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList.Nodes;
 
-using ConfigurationItems;
 
 using ObtaTia.DocumentLibrary.Controls;
-using ObtaTia.DocumentLibrary.Documents;
-using ObtaTia.DocumentLibrary.Config.Data;
-using ObtaTia.DocumentLibrary.Config.Page;
 using ObtaTia.DocumentConfigurations.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentForms;
-using ObtaTia.DocumentConfigurations.UI.Forms.Pages;
-using ObtaTia.DocumentLibrary.Sections;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
-using ObtaTia.DocumentLibrary.ConfigurationBase;
 using ObtaTia.UserLockLibrary.Reports;
 using ObtaTia.UserLockLibrary.DocumentForms;
-using RaLicense;
 using DevExpress.XtraCharts;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.UserLockLibrary.Properties;
 using System.ComponentModel.Design;
 using ObtaTia.DocumentLibrary;
-using ObtaTia.DocumentLibrary.Extension;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 {
@@ -293,10 +284,10 @@ GROUP BY {3}, LogonTable.UserDomain
         {
             switch (DatabaseImplementation)
             {
-                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.DbAccess:
+                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.MsAccess:
                     return "FIRST";
-                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.DbSql:
-                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.DbMySql:
+                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.SQLServer:
+                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.MySQL:
                 default:
                     return "";
             }
@@ -311,12 +302,12 @@ GROUP BY {3}, LogonTable.UserDomain
         {
             switch (DatabaseImplementation)
             {
-                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.DbSql:
-                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.DbSqlCe:
+                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.SQLServer:
+                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.NotDetected:
                     return String.Format(@" SUM(CONVERT(float,{0}) - CONVERT(float,{1})) ", logoffText, logonText);
-                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.DbMySql:
+                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.MySQL:
                     return String.Format(@" SUM((TO_SECONDS(CAST({0} as DATETIME)) - TO_SECONDS(CAST({1} as DATETIME)) + 0.0000000000)/86400.0000000000)", logoffText, logonText);
-                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.DbAccess:
+                case ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator.DbImplementation.MsAccess:
                 default:
                     return String.Format(@" SUM({0} - {1}) ", logoffText, logonText);
             }
@@ -363,7 +354,7 @@ GROUP BY {3}, LogonTable.UserDomain
                 }
 
                 string groupDescription = string.Empty;
-                if (GroupFilterMode != GroupFilterMode.None && CanBeGroupFiltered)
+                if (GroupFilterMode != GroupFilterMode.NoGroupFilter && CanBeGroupFiltered)
                 {
                     groupDescription = GetGroupFilterDescription();
                 }

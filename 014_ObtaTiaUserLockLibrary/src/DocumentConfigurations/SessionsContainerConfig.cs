@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 
 using ObtaTia.DocumentConfigurations.DocumentConfigurations;
-using ObtaTia.DocumentConfigurations.DocumentConfigurations.Design;
 using ObtaTia.DocumentLibrary.Controls;
 using ObtaTia.UserLockLibrary.Controls;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
-using ObtaTia.UserLockLibrary.Device;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.DocumentLibrary.ConfigurationBase;
-using ObtaTia.DocumentLibrary.Session;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
-using ObtaTia.DocumentLibrary.DataBaseServices;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations

@@ -6,7 +6,7 @@ namespace ObtaTia.UserLockLibrary.DocumentConfigurations
     /// <summary>
     /// Display attribute whose display name and description are keys of this library's resources
     /// </summary>
-    class SrDisplayAttribute : DisplayAttribute
+    partial class SrDisplayAttribute : DisplayAttribute
     {
         public SrDisplayAttribute(string displayName, string path, int sortIndex)
             : this(displayName, path, sortIndex, string.Empty)

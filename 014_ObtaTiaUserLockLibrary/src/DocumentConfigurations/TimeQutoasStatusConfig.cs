@@ -1,16 +1,9 @@
 using ObtaTia.DocumentConfigurations.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.Controls;
-using ObtaTia.DocumentLibrary.Documents;
 using ObtaTia.DocumentLibrary.DocumentForms;
-using ObtaTia.DocumentLibrary.Config.Page;
-using ObtaTia.DocumentLibrary.Config.Parameter;
-using ObtaTia.DocumentLibrary.Config.Data;
-using ObtaTia.DocumentLibrary.Config.Schedule;
-using ObtaTia.DocumentLibrary.Sections;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.DocumentForms;
-using PluginHelper;
 using System;
 using ObtaTia.UserLockLibrary.Properties;
 

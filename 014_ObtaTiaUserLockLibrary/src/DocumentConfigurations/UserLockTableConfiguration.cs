@@ -1,6 +1,5 @@
 using System;
 
-using ObtaTia.TaskScheduler;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentForms;

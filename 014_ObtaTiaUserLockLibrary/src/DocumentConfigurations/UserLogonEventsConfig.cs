@@ -2,7 +2,6 @@ using ObtaTia.RemoteAccessLibrary;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.UserLockLibrary.Core;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 {

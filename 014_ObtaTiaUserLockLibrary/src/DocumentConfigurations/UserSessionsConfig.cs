@@ -1,24 +1,15 @@
 using System.ComponentModel;
 using System.ServiceProcess;
 
-using RaLicense;
-using ObtaTia.RemoteAccessLibrary.DocumentConfiguration;
-using ObtaTia.category;
 using ObtaTia.DocumentConfigurations.DocumentConfigurations;
-using ObtaTia.DocumentConfigurations.DocumentConfigurations.Design;
 using ObtaTia.DocumentLibrary.Controls;
 using ObtaTia.UserLockLibrary.Controls;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
-using ObtaTia.DocumentLibrary.ConfigurationBase;
-using ObtaTia.DocumentLibrary.Session;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.DocumentLibrary.DataBaseServices;
-using ObtaTia.UserLockLibrary.Devices;
 using ObtaTia.DocumentLibrary;
-using ObtaTia.DocumentLibrary.Extension;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 {

@@ -1,7 +1,6 @@
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.UserLockLibrary.Core;
 
 namespace ObtaTia.UserLockLibrary.DocumentConfigurations
 {

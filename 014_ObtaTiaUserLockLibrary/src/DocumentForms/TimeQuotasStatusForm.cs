@@ -14,7 +14,6 @@ using ObtaTia.UserLockLibrary.Properties;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraPrinting;
 using System.Globalization;
-using ObtaTia.UserLockLibrary.Server;
 using ObtaTia.UserLockLibrary.Forms;
 using ObtaTia.DocumentLibrary;
 using DevExpress.XtraEditors;
@@ -22,7 +21,6 @@ using System.Xml;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
 using System.Drawing;
-using ObtaTia.DocumentLibrary.DocumentConfigurations.TimeQuotaConfiguration;
 
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -676,13 +674,13 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
                     case "2":
                     case "ActionMenuResetColumn":
                     case ("toolStripMenuItemResetColumn"):
-                        _UserLockserver.DecreaseConsumedTime(_UserFullName, SessionType.Session | SessionType.Workstation | SessionType.App | SessionType.Server,
+                        _UserLockserver.DecreaseConsumedTime(_UserFullName, SessionType.IIS | SessionType.Workstation | SessionType.RAS | SessionType.Terminal,
                                 GetPeriod(gridViewUserQuotas.FocusedColumn.ColumnHandle), minutes);
                         break;
                     case "3":
                     case "ActionMenuResetAllValues":
                     case ("toolStripMenuItemResetAllValues"):
-                        _UserLockserver.DecreaseConsumedTime(_UserFullName, SessionType.Session | SessionType.Workstation | SessionType.App | SessionType.Server,
+                        _UserLockserver.DecreaseConsumedTime(_UserFullName, SessionType.IIS | SessionType.Workstation | SessionType.RAS | SessionType.Terminal,
                                 TimeQuota.Period.Day | TimeQuota.Period.Week | TimeQuota.Period.Month | TimeQuota.Period.Quarter | TimeQuota.Period.Semester | TimeQuota.Period.Year, minutes);
                         break;
                 }

@@ -7,7 +7,6 @@ using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.UserLockLibrary.SQL;
 using DevExpress.XtraEditors;
 
 namespace ObtaTia.UserLockLibrary.Forms
@@ -241,7 +240,7 @@ namespace ObtaTia.UserLockLibrary.Forms
         /// </summary>
         private bool VerifTypeOnlyProhibit(CustomSessionLimit customSessionLimit )
         {
-            if (customSessionLimit.SessionTypes.Equals(SessionType.Alert) || customSessionLimit.SessionTypes.Equals(SessionType.Citrix) || customSessionLimit.SessionTypes.Equals(SessionType.MonitorClient) || customSessionLimit.SessionTypes.Equals(SessionType.ThreeTierPresentation))
+            if (customSessionLimit.SessionTypes.Equals(SessionType.RAS) || customSessionLimit.SessionTypes.Equals(SessionType.Network) || customSessionLimit.SessionTypes.Equals(SessionType.IIS) || customSessionLimit.SessionTypes.Equals(SessionType.IIS))
             {
                 return true;
             }

@@ -26,7 +26,7 @@ namespace ObtaTia.UserLockLibrary.Forms {
 
 		protected override void OnApply() {
 			// Saves the edited properties back to the server.
-			this._UserLockServer.Properties.SetInfo(ServerPropertyList.MpTrackTime);
+			this._UserLockServer.Properties.SetInfo(ServerPropertyList.Advanced);
 		}
 
 		protected override void Dispose(bool disposing) {

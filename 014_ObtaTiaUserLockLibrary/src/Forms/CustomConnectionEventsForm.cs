@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using ObtaTia.UserLockLibrary.Forms.Controls;
 using ObtaTia.UserLockLibrary.Properties;
 using System;
 using System.Collections.Generic;

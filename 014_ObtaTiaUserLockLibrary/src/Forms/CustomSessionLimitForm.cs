@@ -204,7 +204,7 @@ namespace ObtaTia.UserLockLibrary.Forms
             this.sessionTypeControlLimits.Appearance.Options.UseBackColor = true;
             resources.ApplyResources(this.sessionTypeControlLimits, "sessionTypeControlLimits");
             this.sessionTypeControlLimits.Name = "sessionTypeControlLimits";
-            this.sessionTypeControlLimits.SessionTypeSelectedItems = SessionType.Completed | SessionType.ActiveOrLocked;
+            this.sessionTypeControlLimits.SessionTypeSelectedItems = SessionType.Workstation | SessionType.Terminal;
             this.sessionTypeControlLimits.EditValueChanged += new System.EventHandler(this.sessionTypeControlLimits_EditValueChanged);
             // CustomSessionLimitForm
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;

@@ -45,13 +45,14 @@ namespace ObtaTia.UserLockLibrary.Forms
       {
         switch (weekDay)
         {
-          case TimeFrame.WeekDays.NONE: break; //we don't want to show these
-          case TimeFrame.WeekDays.ALL: break;
+          case TimeFrame.WeekDays.None: break; //we don't want to show these
+          case TimeFrame.WeekDays.All: break;
+          case TimeFrame.WeekDays.WEEKDAYS: break;
           default:
             itemDesc = EnumTranlater.Translate(weekDay);
             // Saturday and Sunday start unchecked and the other days start checked.
             checkedComboBoxEditDaysWeek.Properties.Items.Add(weekDay,
-              itemDesc, weekDay == TimeFrame.WeekDays.SATURDAY || weekDay == TimeFrame.WeekDays.SUNDAY ? CheckState.Unchecked : CheckState.Checked, true);
+              itemDesc, weekDay == TimeFrame.WeekDays.Saturday || weekDay == TimeFrame.WeekDays.Sunday ? CheckState.Unchecked : CheckState.Checked, true);
             break;
         }
       }
@@ -171,7 +172,7 @@ namespace ObtaTia.UserLockLibrary.Forms
       }
 
       // At least one session type must be selected.
-      if (sessionTypeControlTimeFrame.CheckedItemsCount == 0 || sessionTypeControlTimeFrame.SessionTypeSelectedItems == SessionType.NONE)
+      if (sessionTypeControlTimeFrame.CheckedItemsCount == 0 || sessionTypeControlTimeFrame.SessionTypeSelectedItems == SessionType.None)
       {
         sessionTypeControlTimeFrame.BorderColorError = true;
         hasErrors = true;
@@ -309,7 +310,7 @@ namespace ObtaTia.UserLockLibrary.Forms
         this.sessionTypeControlTimeFrame.BorderColorError = false;
         resources.ApplyResources(this.sessionTypeControlTimeFrame, "sessionTypeControlTimeFrame");
         this.sessionTypeControlTimeFrame.Name = "sessionTypeControlTimeFrame";
-        this.sessionTypeControlTimeFrame.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.ADMIN;
+        this.sessionTypeControlTimeFrame.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.Interactive;
         this.sessionTypeControlTimeFrame.EditValueChanged += new System.EventHandler(this.sessionTypeControlTimeFrame_EditValueChanged);
         // 
         // HoursForm

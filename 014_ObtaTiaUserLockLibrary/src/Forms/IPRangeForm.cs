@@ -143,7 +143,7 @@ namespace ObtaTia.UserLockLibrary.Forms
 
     private void UpdateButtons()
     {
-      simpleButtonOk.Enabled = IsValidIp(FromIp) && IsValidIp(ToIp) && sessionTypeControlIPRange.SessionTypeSelectedItems != SessionType.NONE;
+      simpleButtonOk.Enabled = IsValidIp(FromIp) && IsValidIp(ToIp) && sessionTypeControlIPRange.SessionTypeSelectedItems != SessionType.None;
     }
 
     private void sessionTypeControlIPRange_EditValueChanged(object sender, EventArgs e)
@@ -219,7 +219,7 @@ namespace ObtaTia.UserLockLibrary.Forms
         this.sessionTypeControlIPRange.Appearance.Options.UseBackColor = true;
         resources.ApplyResources(this.sessionTypeControlIPRange, "sessionTypeControlIPRange");
         this.sessionTypeControlIPRange.Name = "sessionTypeControlIPRange";
-        this.sessionTypeControlIPRange.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.ADMIN;
+        this.sessionTypeControlIPRange.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.Interactive;
         this.sessionTypeControlIPRange.EditValueChanged += new System.EventHandler(this.sessionTypeControlIPRange_EditValueChanged);
         // 
         // IPRangeForm

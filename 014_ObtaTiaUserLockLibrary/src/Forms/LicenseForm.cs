@@ -51,11 +51,11 @@ namespace ObtaTia.UserLockLibrary.Forms
             _CurrentLicense = serverProperties.LicenseKey;
             _DisplayServerName = serverProperties.UserLockServer.DisplayName;
 
-            if (_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerSetLicense))
+            if (_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO))
             {
                 textEditLicenceKey.Enabled = false;
             }
-            if (_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerChangeSettings))
+            if (_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties))
             {
                 textEditLicenceKey.Enabled = true;
             }
@@ -106,7 +106,7 @@ namespace ObtaTia.UserLockLibrary.Forms
             if (_IsChanged)
             {
                 _CurrentServerProperties.LicenseKey = textEditLicenceKey.Text;
-                _CurrentServerProperties.SetInfo(ServerPropertyList.LicenseKey);
+                _CurrentServerProperties.SetInfo(ServerPropertyList.License);
             }
             return true;
         }

@@ -9,7 +9,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.Forms;
-using RemoteAccessLibrary;
 
 namespace ObtaTia.UserLockLibrary.Forms
 {

@@ -56,8 +56,8 @@ namespace ObtaTia.UserLockLibrary.Forms
             this.sessionTypeControlOu.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("sessionTypeControlOu.Appearance.BackColor")));
             this.sessionTypeControlOu.Appearance.Options.UseBackColor = true;
             this.sessionTypeControlOu.Name = "sessionTypeControlOu";
-            this.sessionTypeControlOu.SessionTypeSelectedItems = ((ObtaTia.UserLockLibrary.SessionType)(((ObtaTia.UserLockLibrary.SessionType.Local | ObtaTia.UserLockLibrary.SessionType.Remote)
-                        | ObtaTia.UserLockLibrary.SessionType.MobileDevice)));
+            this.sessionTypeControlOu.SessionTypeSelectedItems = ((ObtaTia.UserLockLibrary.SessionType)(((ObtaTia.UserLockLibrary.SessionType.Workstation | ObtaTia.UserLockLibrary.SessionType.Terminal)
+                        | ObtaTia.UserLockLibrary.SessionType.Network)));
             // 
             // OuRestrictionForm
             // 

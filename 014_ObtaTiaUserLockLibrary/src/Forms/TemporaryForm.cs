@@ -84,7 +84,7 @@ namespace ObtaTia.UserLockLibrary.Forms
             imageComboBoxAccountType.Properties.Items.Add(new ImageComboBoxItem(Resources.Group,
                 ProtectedAccountType.Group));
             imageComboBoxAccountType.Properties.Items.Add(new ImageComboBoxItem(Resources.OrganizationalUnit,
-                ProtectedAccountType.OrganizationalUnit));
+                ProtectedAccountType.Ou));
 
             // The type is set before LoadOptionSetting so the copy list is filtered by it.
             AccountType = paType;
@@ -214,7 +214,7 @@ namespace ObtaTia.UserLockLibrary.Forms
                         _UserLockServer.ServerAddress, true);
                     break;
 
-                case ProtectedAccountType.OrganizationalUnit:
+                case ProtectedAccountType.Ou:
                     OuBrowseForm ouBrowseForm = new OuBrowseForm();
                     // Any existing text is passed to the OU browser as the starting selection.
                     if (!string.IsNullOrEmpty(buttonEditAccountName.Text))

@@ -19,7 +19,7 @@ namespace ObtaTia.UserLockLibrary.Forms
             // BreakHour is never offered as a choice.
             foreach (TimeQuota.Period period in Enum.GetValues(typeof(TimeQuota.Period)))
             {
-                if (period != TimeQuota.Period.BreakHour)
+                if (period != TimeQuota.Period.All)
                 {
                     checkComboConfigPeriod.ComboBoxItems.Add(EnumTranlater.Translate(period));
                 }
@@ -250,7 +250,7 @@ namespace ObtaTia.UserLockLibrary.Forms
             this.sessionTypeControl.Appearance.Options.UseBackColor = true;
             resources.ApplyResources(this.sessionTypeControl, "sessionTypeControl");
             this.sessionTypeControl.Name = "sessionTypeControl";
-            this.sessionTypeControl.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.UserLock | ObtaTia.UserLockLibrary.SessionType.AppLock;
+            this.sessionTypeControl.SessionTypeSelectedItems = ObtaTia.UserLockLibrary.SessionType.Workstation | ObtaTia.UserLockLibrary.SessionType.Terminal;
             this.sessionTypeControl.EditValueChanged += new System.EventHandler(this.sessionTypeControl_EditValueChanged);
             // 
             // TimeQuotaForm

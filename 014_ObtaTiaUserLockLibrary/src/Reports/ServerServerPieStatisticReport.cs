@@ -8,7 +8,7 @@ namespace ObtaTia.UserLockLibrary.Reports
     using System.Windows.Forms;
     using DevExpress.XtraCharts;
     using ObtaTia.DocumentConfigurations;
-    using UserLockServer;
+    using static UserLockServer;
 
     public partial class ServerServerPieStatisticReport : EventReportBase
     {

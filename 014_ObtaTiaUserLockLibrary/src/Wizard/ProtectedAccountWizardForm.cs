@@ -39,7 +39,7 @@ namespace ObtaTia.UserLockLibrary.Wizard
         private LabelControl labelTempoPa;
         private ImageComboBoxEdit imageComboBoxPaSetting;
         private LabelControl labelOptionCopySetting;
-        private ProtectedAccountType _PaType = ProtectedAccountType.AUT_USER;
+        private ProtectedAccountType _PaType = ProtectedAccountType.User;
         protected DevExpress.Utils.ImageCollection imageCollectionTreeView;
         private string _AccountName = string.Empty;
         private ImageCollection imageCollection1;
@@ -106,14 +106,14 @@ namespace ObtaTia.UserLockLibrary.Wizard
 
             // wizardType
             radioGroupAcccountType.Properties.Items.Clear();
-            radioGroupAcccountType.Properties.Items.Add(new RadioGroupItem(ProtectedAccountType.AUT_USER, Resources.User));
-            radioGroupAcccountType.Properties.Items.Add(new RadioGroupItem(ProtectedAccountType.AUT_GROUP, Resources.Group));
-            radioGroupAcccountType.Properties.Items.Add(new RadioGroupItem(ProtectedAccountType.AUT_OU, Resources.OrganizationalUnit));
+            radioGroupAcccountType.Properties.Items.Add(new RadioGroupItem(ProtectedAccountType.User, Resources.User));
+            radioGroupAcccountType.Properties.Items.Add(new RadioGroupItem(ProtectedAccountType.Group, Resources.Group));
+            radioGroupAcccountType.Properties.Items.Add(new RadioGroupItem(ProtectedAccountType.Ou, Resources.OrganizationalUnit));
             // The index is derived from the enum in the same order as the items just added. Any
             // value other than user or group falls to the organizational unit item.
-            radioGroupAcccountType.SelectedIndex = (_PaType == ProtectedAccountType.AUT_USER ? 
+            radioGroupAcccountType.SelectedIndex = (_PaType == ProtectedAccountType.User ? 
                                                         0 
-                                                        : (_PaType == ProtectedAccountType.AUT_GROUP ? 
+                                                        : (_PaType == ProtectedAccountType.Group ? 
                                                             1
                                                             : 2)
                                                     );
@@ -212,23 +212,23 @@ namespace ObtaTia.UserLockLibrary.Wizard
         {
             if (wizardProtectedAccount.SelectedPage == welcomePageAccountType)
             {
-                labelSelectOuNote.Visible = (this.AccountType == ProtectedAccountType.AUT_OU);
+                labelSelectOuNote.Visible = (this.AccountType == ProtectedAccountType.Ou);
                 switch (this.AccountType)
                 {
-                    case ProtectedAccountType.AUT_USER:
+                    case ProtectedAccountType.User:
                         labelSelect.Text = Resources.UserAccountProtect;
                         break;
-                    case ProtectedAccountType.AUT_GROUP:
+                    case ProtectedAccountType.Group:
                         labelSelect.Text = Resources.GroupAccountProtect;
                         break;
-                    case ProtectedAccountType.AUT_OU:
+                    case ProtectedAccountType.Ou:
                         labelSelect.Text = Resources.OuAccountProtect;
                         break;
                 }
                 // The name is cleared only when the type really changed since the last visit.
                 // AUT_NONE stands for "no earlier type recorded", so the first pass through this
                 // page keeps a name passed to the constructor.
-                if (this.OldAccountType != this.AccountType && this.OldAccountType != ProtectedAccountType.AUT_NONE)
+                if (this.OldAccountType != this.AccountType && this.OldAccountType != ProtectedAccountType.None)
                 {
                     AccountName = string.Empty;
                     this.OldAccountType = this.AccountType;
@@ -295,7 +295,7 @@ namespace ObtaTia.UserLockLibrary.Wizard
                         sElem = string.Format("{0} {1}", pa.AccountName, pa.IsTemporary ? Resources.temporary : "");
                         // Image index 0 is the user icon and 1 the group icon; organizational
                         // units get -1, so they show no image.
-                        index = imageComboBoxPaSetting.Properties.Items.Add(new ImageComboBoxItem(sElem, pa,  pa.Type == ProtectedAccountType.AUT_USER ? 0 : (pa.Type == ProtectedAccountType.AUT_GROUP ? 1 : -1)));
+                        index = imageComboBoxPaSetting.Properties.Items.Add(new ImageComboBoxItem(sElem, pa,  pa.Type == ProtectedAccountType.User ? 0 : (pa.Type == ProtectedAccountType.Group ? 1 : -1)));
                         if (_ProtectedAccount != null && pa.Identifier == _ProtectedAccount.Identifier)
                         {
                             _iPaCorresponding = index;
@@ -362,13 +362,13 @@ namespace ObtaTia.UserLockLibrary.Wizard
             string adObject = string.Empty;
             switch (this.AccountType)
             {
-                case ProtectedAccountType.AUT_USER:
+                case ProtectedAccountType.User:
                    adObject = AdObjectPicker.SelectUser(this.Handle, _UserLockServer.ServerAddress, true);
                     break;
-                case ProtectedAccountType.AUT_GROUP:
+                case ProtectedAccountType.Group:
                     adObject = AdObjectPicker.SelectGroup(this.Handle, _UserLockServer.ServerAddress, true);
                     break;
-                case ProtectedAccountType.AUT_OU:
+                case ProtectedAccountType.Ou:
                     OuBrowseForm oubf = new OuBrowseForm();
                     // The current text is passed in so the browser can open on the organizational
                     // unit already entered.

@@ -31,8 +31,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.AgentDistribution
 			comboBoxEditJoinMode.SelectedIndex = (int)properties.JoinMode;
 			checkEditCheckNotProtectConsole.Checked = !properties.ProtectConsole;
 			// Operators allowed to use tools but not to change settings get a read-only panel.
-			if (properties.UserLockServer.Connection.IsAllowed(UserLockRights.Tools) &&
-				!properties.UserLockServer.Connection.IsAllowed(UserLockRights.Settings))
+			if (properties.UserLockServer.Connection.IsAllowed(UserLockRights.AgentDistributionRO) &&
+				!properties.UserLockServer.Connection.IsAllowed(UserLockRights.AgentDistribution))
 			{
 				DisabledControls();
 			}

@@ -37,8 +37,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.AgentDistribution
 
             // Operators who may connect but lack full access get a read-only page. This method
             // never re-enables the controls.
-            if ((properties.UserLockServer.Connection.IsAllowed(UserLockRights.CanConnectAgentDistribution) &&
-                 !properties.UserLockServer.Connection.IsAllowed(UserLockRights.CanAccessAgentDistribution)))
+            if ((properties.UserLockServer.Connection.IsAllowed(UserLockRights.AgentDistributionRO) &&
+                 !properties.UserLockServer.Connection.IsAllowed(UserLockRights.AgentDistribution)))
             {
                 DisabledControls();
             }

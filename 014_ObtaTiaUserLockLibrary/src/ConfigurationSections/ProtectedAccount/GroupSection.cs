@@ -62,9 +62,9 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
 
             // Editing is turned off on a standalone server, or when the connection may read
             // directory objects but lacks the administration right.
-            if (userLockServer.ServerType == ServerMode.StandAlone ||
-                (userLockServer.Connection.IsAllowed(UserLockRights.GetIADObjects) &&
-                 !userLockServer.Connection.IsAllowed(UserLockRights.Administration)))
+            if (userLockServer.ServerType == ServerMode.Backup ||
+                (userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) &&
+                 !userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
             {
                 DisabledControls();
             }

@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using ObtaTia.UserLockLibrary.Forms;
-using RemoteAccessLibrary;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -202,7 +201,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             UserLockServer userLockServer = ((List<UserLockLibrary.ProtectedAccount>)propertyObject)[0].UserLockServer;
             // Offline servers, or connections with view right but no edit right, get a read-only
             // panel.
-            if (userLockServer.ServerType == ServerMode.Offline || (userLockServer.Connection.IsAllowed(UserLockRights.View) && !userLockServer.Connection.IsAllowed(UserLockRights.Edit)))
+            if (userLockServer.ServerType == ServerMode.Backup || (userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
                 this.DisabledControls();
         }
 
@@ -472,15 +471,15 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
                 // culture.
                 dataRow["Begin"] = (DateTime.Today + new TimeSpan(0, ((TimeFrame)protectedItem).MinutesFrom, 0)).ToString("t");
                 dataRow["End"] = (DateTime.Today + new TimeSpan(0, ((TimeFrame)protectedItem).MinutesTo, 0)).ToString("t");
-                dataRow["Mo"] = (((TimeFrame)protectedItem).DaysOfWeek & DaysOfWeek.Monday) == DaysOfWeek.Monday;
+                dataRow["Mo"] = (((TimeFrame)protectedItem).DaysOfWeek & TimeFrame.WeekDays.Monday) == TimeFrame.WeekDays.Monday;
                 // Dividing the masked bit by the flag yields 1 only when the bit is set. It is
                 // equivalent to the Monday flag test above.
-                dataRow["Tu"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & DaysOfWeek.Tuesday) / (int)DaysOfWeek.Tuesday == 1;
-                dataRow["We"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & DaysOfWeek.Wednesday) / (int)DaysOfWeek.Wednesday == 1;
-                dataRow["Th"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & DaysOfWeek.Thursday) / (int)DaysOfWeek.Thursday == 1;
-                dataRow["Fr"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & DaysOfWeek.Friday) / (int)DaysOfWeek.Friday == 1;
-                dataRow["Sa"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & DaysOfWeek.Saturday) / (int)DaysOfWeek.Saturday == 1;
-                dataRow["Su"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & DaysOfWeek.Sunday) / (int)DaysOfWeek.Sunday == 1;
+                dataRow["Tu"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & TimeFrame.WeekDays.Tuesday) / (int)TimeFrame.WeekDays.Tuesday == 1;
+                dataRow["We"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & TimeFrame.WeekDays.Wednesday) / (int)TimeFrame.WeekDays.Wednesday == 1;
+                dataRow["Th"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & TimeFrame.WeekDays.Thursday) / (int)TimeFrame.WeekDays.Thursday == 1;
+                dataRow["Fr"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & TimeFrame.WeekDays.Friday) / (int)TimeFrame.WeekDays.Friday == 1;
+                dataRow["Sa"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & TimeFrame.WeekDays.Saturday) / (int)TimeFrame.WeekDays.Saturday == 1;
+                dataRow["Su"] = (int)(((TimeFrame)protectedItem).DaysOfWeek & TimeFrame.WeekDays.Sunday) / (int)TimeFrame.WeekDays.Sunday == 1;
             }
             dataRow["SessionType"] = protectedItem.SessionTypes;
             dataRow["SessionTypeText"] = EnumTranlater.Translate(protectedItem.SessionTypes);
@@ -502,13 +501,13 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
                     // OR-ing the checked days builds the day mask, which is narrowed to a byte for
                     // the TimeFrame string.
                     byte daysOfWeek = (byte)(
-                            ((bool)dataRow["Mo"] ? DaysOfWeek.Monday : 0) |
-                            ((bool)dataRow["Tu"] ? DaysOfWeek.Tuesday : 0) |
-                            ((bool)dataRow["We"] ? DaysOfWeek.Wednesday : 0) |
-                            ((bool)dataRow["Th"] ? DaysOfWeek.Thursday : 0) |
-                            ((bool)dataRow["Fr"] ? DaysOfWeek.Friday : 0) |
-                            ((bool)dataRow["Sa"] ? DaysOfWeek.Saturday : 0) |
-                            ((bool)dataRow["Su"] ? DaysOfWeek.Sunday : 0));
+                            ((bool)dataRow["Mo"] ? TimeFrame.WeekDays.Monday : 0) |
+                            ((bool)dataRow["Tu"] ? TimeFrame.WeekDays.Tuesday : 0) |
+                            ((bool)dataRow["We"] ? TimeFrame.WeekDays.Wednesday : 0) |
+                            ((bool)dataRow["Th"] ? TimeFrame.WeekDays.Thursday : 0) |
+                            ((bool)dataRow["Fr"] ? TimeFrame.WeekDays.Friday : 0) |
+                            ((bool)dataRow["Sa"] ? TimeFrame.WeekDays.Saturday : 0) |
+                            ((bool)dataRow["Su"] ? TimeFrame.WeekDays.Sunday : 0));
 
                     // TimeFrame is rebuilt from "from:to:days:sessionType", e.g. "510:1020:"
                     // followed by the day mask and the session type text.

@@ -107,7 +107,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             // without SiteAdministration, get a read-only panel. This check runs after
             // UpdateButtons, so DisabledControls has the last word over the enabled states set
             // there.
-            if(server.ServerType == ServerMode.ul2Service || (server.Connection.IsAllowed(UserLockRights.SiteMetadata) && !server.Connection.IsAllowed(UserLockRights.SiteAdministration)))
+            if(server.ServerType == ServerMode.Backup || (server.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !server.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
             {
                 DisabledControls();
             };

@@ -124,9 +124,9 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             // Demo servers, and connections allowed RemoveGroups but not ModifyProtectedAccounts,
             // get a read-only view. This runs after UpdateButtons so it can override the enable
             // states set there.
-            if (_ProtectedAccountList[0].UserLockServer.ServerType == ServerMode.Demo ||
-                (_ProtectedAccountList[0].UserLockServer.Connection.IsAllowed(UserLockRights.RemoveGroups) &&
-                !_ProtectedAccountList[0].UserLockServer.Connection.IsAllowed(UserLockRights.ModifyProtectedAccounts)))
+            if (_ProtectedAccountList[0].UserLockServer.ServerType == ServerMode.Backup ||
+                (_ProtectedAccountList[0].UserLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) &&
+                !_ProtectedAccountList[0].UserLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
             {
                 DisabledControls();
             }

@@ -173,7 +173,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             #region Disable controls
             // Editing is blocked for application-mode servers and for connections that may modify
             // objects but lack administration rights.
-            if (server.ServerType == ServerMode.Application || (server.Connection.IsAllowed(UserLockRights.ModifyUserLockObjects) && !server.Connection.IsAllowed(UserLockRights.Administration)))
+            if (server.ServerType == ServerMode.Backup || (server.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !server.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
             {
                 DisabledControls();
             }

@@ -179,7 +179,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             UserLockServer userLockServer = ((List<UserLockLibrary.ProtectedAccount>) propertyObject)[0].UserLockServer;
             
             // Local servers and connections that may read but not write get a read-only page.
-            if (userLockServer.ServerType == ServerMode.Local || (userLockServer.Connection.IsAllowed(UserLockRights.Read) && !userLockServer.Connection.IsAllowed(UserLockRights.Write)))
+            if (userLockServer.ServerType == ServerMode.Backup || (userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
             {
                 DisabledControls();
             }

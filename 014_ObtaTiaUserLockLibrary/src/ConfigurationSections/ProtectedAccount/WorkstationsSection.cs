@@ -127,8 +127,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             UserLockServer userLockServer = ((List<ObtaTia.UserLockLibrary.ProtectedAccount>) propertyObject)[0].UserLockServer;
             // The console only allows viewing when the server is read-only, or when the connection
             // may view configuration requests but not allow them.
-            if (userLockServer.ServerType == ServerMode.ReadOnly ||  (userLockServer.Connection.IsAllowed(UserLockRights.ViewConfigurationRequestProcessed) 
-                                                                        && !userLockServer.Connection.IsAllowed(UserLockRights.AllowConfigurationRequestProcessed)))
+            if (userLockServer.ServerType == ServerMode.Backup ||  (userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) 
+                                                                        && !userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
             {
                 // Runs last so UpdateButtons, called just above, cannot enable the controls again.
                 DisabledControls();

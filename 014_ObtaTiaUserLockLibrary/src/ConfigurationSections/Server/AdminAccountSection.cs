@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ObtaTia.UserLockLibrary.ConfigurationControlsWrapper;
 using ObtaTia.UserLockLibrary.Properties;
 
 namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
@@ -11,7 +10,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
     /// </summary>
     public class AdminAccountSection : ObtaTia.DocumentLibrary.ConfigurationControls.PropertySection
     {
-        private Server.ServerProperties _ServerProperties;
+        private ServerProperties _ServerProperties;
 
         private System.ComponentModel.IContainer components;
         private TextEdit textEditAdminDomain;
@@ -46,7 +45,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
 
             // Read-only only for view-without-edit users; a user with neither right keeps editable
             // controls.
-            if (_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.Settings_ServersView) && !_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.Settings_ServersEdit))
+            if (_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO) && !_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties))
             {
                 base.DisabledControls();
             }
@@ -91,7 +90,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
         {
             // Skips the test without edit rights or when the server's command set major version is
             // below 8, leaving the label unchanged.
-            if (!_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.Settings_ServersEdit) || _ServerProperties.UserLockServer.ServerCommandSetVersion.Major < 8)
+            if (!_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties) || _ServerProperties.UserLockServer.ServerCommandSetVersion.Major < 8)
             {
                 return;
             }

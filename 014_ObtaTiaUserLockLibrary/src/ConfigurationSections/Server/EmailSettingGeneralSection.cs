@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
-using ObtaTia.UserLockLibrary.ConfigurationControls.Server;
-using ObtaTia.UserLockLibrary.LocaleControls;
 
 namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
 {
@@ -46,8 +44,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
 
       // A connection that holds admin-modify rights but lacks full server-modify rights sees these
       // settings read-only.
-      if (serverProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerModifyAdmin)
-        && !serverProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerModify))
+      if (serverProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO)
+        && !serverProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties))
       {
         DisabledControls();
       }

@@ -7,11 +7,8 @@ using DevExpress.XtraNavBar;
 using DevExpress.XtraNavBar.ViewInfo;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
-using ObtaTia.UserLockLibrary.ConfigurationControls;
-using ObtaTia.UserLockLibrary.LocaleControls;
 using ObtaTia.UserLockLibrary.Properties;
 using System.Drawing;
-using ObtaTia.UserLockLibrary.ConfigurationControls.Server;
 
 namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
 {

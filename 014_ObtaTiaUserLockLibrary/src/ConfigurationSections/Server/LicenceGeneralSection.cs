@@ -35,9 +35,9 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
             
             // LANRODEX servers are always read-only here. On other servers, editing is disabled only
             // when the user may change configurations but not the server licence.
-            if ((_CurrentServerProperties.ServerType == ServerMode.LANRODEX)
-                || (_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.DocumentConfigurations) &&
-                !_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ModifyServerLicense)))
+            if ((_CurrentServerProperties.ServerType == ServerMode.Backup)
+                || (_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO) &&
+                !_CurrentServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties)))
             {
                 base.DisabledControls();
             }

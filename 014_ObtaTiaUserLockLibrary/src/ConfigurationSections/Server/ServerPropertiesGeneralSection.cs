@@ -5,17 +5,11 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
-using ObtaTia.UserLockLibrary.Data;
 using ObtaTia.UserLockLibrary.Reports;
-using ObtaTia.UserLockLibrary.Reports.Client;
 using DevExpress.XtraGrid.Columns;
-using ObtaTia.UserLockLibrary.Configuration;
-using ObtaTia.UserLockLibrary.Components.Client;
 using ObtaTia.UserLockLibrary.Forms;
-using ObtaTia.UserLockLibrary.Common;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
 using System.Drawing;
-using ObtaTia.DocumentLibrary.Commands;
 using ObtaTia.DocumentLibrary.Forms;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraNavBar;
@@ -73,8 +67,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
             // read-only page.
             if (
                 (p.ServerType == ServerMode.ClientLocal) ||
-                (p.UserLockServer.Connection.IsAllowed(UserLockRights.ViewOnly) &&
-                (!p.UserLockServer.Connection.IsAllowed(UserLockRights.UlConfiguration)))
+                (p.UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO) &&
+                (!p.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties)))
                 )
             {
                 DisabledControls();

@@ -47,8 +47,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server {
 
       // Editing is locked when the user may configure but lacks administrator rights. Holding both
       // rights, or neither, leaves the controls as they are.
-      if (_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.Configure)
-          && !_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.AdministratorRights)) {
+      if (_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO)
+          && !_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties)) {
         DisabledControls();
       }
     }

@@ -13,9 +13,7 @@ using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.ConfigurationControls;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.Controls;
-using ObtaTia.UserLockLibrary.Document;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.UserLockLibrary.Server;
 
 using NativeLibrary;
 using SystemRoutines = NativeLibrary.SystemRoutines;
@@ -434,9 +432,9 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
             // The connection must also either lack the read-only permissions right or hold the
             // full permissions right, so a read-only-only connection cannot remove entries.
             simpleButtonRemove.Enabled = imageListBoxControlGroupUser.SelectedIndex != -1 &&
-                                _ServerProperties.ServerType != ServerMode.Client &&
-                                (!_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.UlPermissionsRO) ||
-                                _ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.UlPermissions));
+                                _ServerProperties.ServerType != ServerMode.Backup &&
+                                (!_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.PermissionsRO) ||
+                                _ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.Permissions));
 
             // The recipient can be edited only while notifications are on.
             textEditAuditRecipient.Enabled = checkEditAuditNotifications.Checked;

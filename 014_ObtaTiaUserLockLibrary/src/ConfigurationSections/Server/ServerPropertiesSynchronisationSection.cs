@@ -76,7 +76,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
             textEditLastSuccessfullReplication.Text = _ServerProperties.LastSync.ToString();
             // Controls are disabled only when the user has the inform right but lacks the edit
             // right.
-            if (_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ConfigEditDbConnectionInform) && !_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ConfigEditDbConnection))
+            if (_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerPropertiesRO) && !_ServerProperties.UserLockServer.Connection.IsAllowed(UserLockRights.ServerProperties))
                 DisabledControls();
         }
 
