@@ -10,7 +10,6 @@ using ObtaTia.UserLockLibrary.Forms;
 using DevExpress.XtraTreeList;
 using System.Threading;
 using DevExpress.XtraTreeList.ViewInfo;
-using ObtaTia.UserLockLibrary.Interfaces;
 using ObtaTia.UserLockLibrary.Properties;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 
@@ -241,7 +240,7 @@ namespace ObtaTia.UserLockAdmin
 	    /// F6 to F12 open tools, folders, logs or the advanced settings. Any exception from these
 	    /// is shown as a message, and the key still counts as handled.
 	    /// </summary>
-	    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+	    protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
 	    {
             try
             {

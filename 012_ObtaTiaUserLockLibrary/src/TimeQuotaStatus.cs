@@ -134,6 +134,16 @@ namespace ObtaTia.UserLockLibrary
         TimeQuotasCounts _timeQuotasCounts;
 
         Dictionary<string, TimeQuotasCounts> _TimeQuotasEffective = new Dictionary<string, TimeQuotasCounts>();
+        TimeQuotas _EffectiveTimeQuotas = new TimeQuotas(new List<string>());
+
+        /// <summary>
+        /// The time quotas that apply to the user (all the effective ones read with the status), each
+        /// with the time left of its period once the consumed time is taken off (018 web console).
+        /// </summary>
+        public EffectiveTimeQuotas EffectiveQuotas
+        {
+            get { return new EffectiveTimeQuotas(_EffectiveTimeQuotas, this); }
+        }
 
         /// <summary>
         /// Create a TimeQuotaStatus from serialized data
@@ -165,6 +175,7 @@ namespace ObtaTia.UserLockLibrary
             foreach (KeyValuePair<string, TimeQuotas> kvp in timeQuotasEff.TimeQuotasEffective)
             {
                 // Add throws if the same key appears twice.
+                _EffectiveTimeQuotas.AddRange(kvp.Value);
                 _TimeQuotasEffective.Add(kvp.Key, 
                                          new TimeQuotasCounts(kvp.Value, this));
             }

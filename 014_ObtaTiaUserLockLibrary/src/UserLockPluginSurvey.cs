@@ -46,6 +46,20 @@ namespace ObtaTia.UserLockLibrary
                                      );
 
 
+                    LaunchWpfSurvey(eventKey, licenseKey, pluginType);
+                }
+            }
+            catch (Exception err)
+            {
+                Global.DisplayException(err);
+            }
+        }
+
+        // Apart, so that the WPF survey types are loaded only when a survey is launched (a runtime
+        // without WPF, such as Mono, cannot load them).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void LaunchWpfSurvey(string eventKey, string licenseKey, enutargetSurvey pluginType)
+        {
                     // Created once and reused. Later calls keep the license, culture and survey
                     // target captured on the first call.
                     if (wpfPlugin == null)
@@ -54,12 +68,6 @@ namespace ObtaTia.UserLockLibrary
                     }
 
                     wpfPlugin.LaunchSurvey(eventKey);
-                }
-            }
-            catch (Exception err)
-            {
-                Global.DisplayException(err);
-            }
         }
         #endregion
     }

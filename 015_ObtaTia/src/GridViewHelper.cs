@@ -10,7 +10,6 @@ using DevExpress.Utils;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxGridView.Rendering;
 using DevExpress.Web.Mvc;
-using ObtaTia.UserLockLibrary.Model;
 using ObtaTia.UserLockMvcAdmin.Controllers;
 using ObtaTia.UserLockLibrary;
 

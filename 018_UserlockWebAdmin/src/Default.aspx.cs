@@ -13,7 +13,7 @@ using DevExpress.Web.ASPxEditors;
 
 namespace UserlockWebAdmin
 {
-    public class Default1 : UserlockWebAdmin.Controls.UserLockWebPage 
+    public class Default1 : UserLockWebPage 
     {
         protected Panel Panel1;
         protected ASPxRadioButton serverConnectChoice1;
@@ -68,7 +68,7 @@ namespace UserlockWebAdmin
                 ServerConnectionLabel.Text = prevPage.ConnectionError;
             }
 
-            UserlockWebAdmin.Controls.Popup popupMasterPage = Master as UserlockWebAdmin.Controls.Popup;
+            Popup popupMasterPage = Master as Popup;
             if (popupMasterPage != null)
             {
                 popupMasterPage.Title.Text = String.Format("{0} ...", ObtaTia.UserLockLibrary.Properties.Resources.ChooseServer);

@@ -14,10 +14,7 @@ using UserlockWebAdmin.UserSessions;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.Forms;
 using UserlockWebAdmin.Controls;
-using UserlockWebAdmin.DevExtension;
-using UserlockWebAdmin.DevExtension.ASPx;
 using DevExpress.Web.ASPxCallback;
-using UserlockWebAdmin.Configuration;
 
 namespace UserlockWebAdmin
 {

@@ -86,10 +86,10 @@ namespace UserlockWebAdmin
         //================================================================================
         private static string GetCurrentUserName()
         {
-            SecurityIdentifier wi = WindowsIdentity.GetCurrent().User;
+            WindowsIdentity wi = WindowsIdentity.GetCurrent();
             // The message names the account the web process runs as, which is what the server
             // checks rights against.
-            return (wi.Translate(typeof(NTAccount)).Value);
+            return (wi.Name); // the account name of the identity (Mono has no SID for it to translate)
         }
 
         //================================================================================
@@ -205,6 +205,7 @@ namespace UserlockWebAdmin
         protected override void OnUnload(EventArgs e)
         {
             base.OnUnload(e);
+            if (IsCrossPagePostBack) return; // Mono unloads the previous page of a cross-page post; its server goes on to the next page
             // The server is disposed at the end of every request, so it must not be kept between
             // requests.
             if(_UserLockServer != null)

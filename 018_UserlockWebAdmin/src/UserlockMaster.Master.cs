@@ -86,19 +86,19 @@ namespace UserlockWebAdmin
 
             TreeListNode CHOOSENODE = TreeList.AppendNode("_chooseNode");
 
-            if ((rights & UserLockRights.ProtectedAccountReadOnly) != 0)
+            if ((rights & UserLockRights.ProtectedAccountsView) != 0)
             {
                 TreeListNode PROTECTEDACCOUNTNODE = TreeList.AppendNode("_protectedAccountNode", CHOOSENODE);
                 PROTECTEDACCOUNTNODE.Selected = (this.Page is ProtectedAccount.ProtectedAccountDefault);
             }
 
-            if ((rights & UserLockRights.ViewMessages) != 0)
+            if ((rights & UserLockRights.MessagesView) != 0)
             {
                 TreeListNode MESSAGESNODE = TreeList.AppendNode("_messagesNode", CHOOSENODE);
                 MESSAGESNODE.Selected = (this.Page is Message.MessagesDefault);
             }
 
-            if ((rights & UserLockRights.ViewSessions) != 0)
+            if ((rights & UserLockRights.UserSessionsView) != 0)
             {
                 TreeListNode USERSESSIONNODE = TreeList.AppendNode("_userSessionNode", CHOOSENODE);
                 USERSESSIONNODE.Selected = (this.Page is UserSessions.UserSessionDefault);
@@ -112,7 +112,7 @@ namespace UserlockWebAdmin
             }
 
             // Reports reuse the ViewSessions right rather than a right of their own.
-            if ((rights & UserLockRights.ViewSessions) != 0)
+            if ((rights & UserLockRights.UserSessionsView) != 0)
             {
                 TreeListNode REPORTSNODE = TreeList.AppendNode("_reportsNode", CHOOSENODE);
 

@@ -418,7 +418,8 @@ namespace UserLockServer
             return t.Count > 1 && int.TryParse(t[1], out id) && _Tasks.TryGetValue(id, out task) && task.Machine == t[0].ToUpperInvariant().EndsWith("AG") ? task : null;
         }
 
-        /// <summary>First line OK/KO for the task, then the results not yet delivered.</summary>
+        /// <summary>First line OK/KO for the task, then the results not yet delivered. A finished task
+        /// is forgotten once a query has nothing new for it, so the next query says it is unknown.</summary>
         string QueryTask(List<string> t)
         {
             var task = FindTask(t);
@@ -426,6 +427,8 @@ namespace UserLockServer
                 return Ko("Unknown task");
             var fresh = task.Results.Skip(task.Delivered).ToList();
             task.Delivered = task.Results.Count;
+            if (fresh.Count == 0 && task.Finished)
+                _Tasks.Remove(task.Id);
             var head = string.Format("OK: Task {0} {1}, {2} of {3} items done", task.Id, task.Finished ? "finished" : task.Cancelled ? "cancelled" : "running", task.Results.Count, task.Total);
             return fresh.Count == 0 ? head : head + "\n" + string.Join("\n", fresh);
         }

@@ -175,8 +175,8 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
         }
 
         /// <summary>
-        /// A document is executable when it has a form to show it in; types that throw from
-        /// GetDocumentFormType are not.
+        /// A document is executable unless its type throws from GetDocumentFormType; a null form
+        /// type (property sheets shown in a PropertyForm) still applies its pages.
         /// </summary>
         public virtual bool IsExecutable
         {
@@ -184,7 +184,8 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
             {
                 try
                 {
-                    return GetDocumentFormType() != null;
+                    GetDocumentFormType();
+                    return true;
                 }
                 catch
                 {

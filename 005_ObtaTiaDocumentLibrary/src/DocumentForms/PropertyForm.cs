@@ -131,10 +131,13 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             Close();
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        // On closing, not on closed: Mono destroys an MDI child's handle, which drops the
+        // configuration (DocumentForm.OnHandleDestroyed), before it raises FormClosed.
+        protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            UnitSections(_SectionsNode);
-            base.OnFormClosed(e);
+            base.OnFormClosing(e);
+            if (!e.Cancel)
+                UnitSections(_SectionsNode);
         }
     }
 }

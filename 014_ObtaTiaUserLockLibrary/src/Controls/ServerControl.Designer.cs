@@ -360,6 +360,10 @@ namespace ObtaTia.UserLockLibrary.Controls
             this.tableLayoutPanelBase.Controls.Add(this.chartControlSessionStatistic, 1, 0);
             this.tableLayoutPanelBase.Controls.Add(this.chartControlUserStatistic, 0, 0);
             this.tableLayoutPanelBase.Controls.Add(this.chartControlMachineStatistic, 0, 1);
+            this.tableLayoutPanelBase.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelBase.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelBase.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelBase.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanelBase.MinimumSize = new System.Drawing.Size(680, 480);
             this.tableLayoutPanelBase.Name = "tableLayoutPanelBase";
             this.toolTipController.SetTitle(this.tableLayoutPanelBase, resources.GetString("tableLayoutPanelBase.Title"));

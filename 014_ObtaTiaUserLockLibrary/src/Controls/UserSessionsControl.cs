@@ -195,7 +195,9 @@ namespace ObtaTia.UserLockLibrary.Controls
 							CurrentGridView.ActiveFilter.Add(ColumnOU, gridViewFilter);
 						}
 					}
-					else
+					// Not only on the first visit: the other view's entry is missing when the lists
+					// were saved after DestroyHandle cleared _MachineList (Mono closes the
+					// controls before the main form's FormClosed saves them).
 					{
 						// First visit for this server: both lists get the default (tree hidden, no
 						// OU) so later CurrentList lookups in either view mode find an entry.

@@ -55,9 +55,9 @@ namespace ObtaTia.UserLockLibrary.DatabaseManager
 				{
 					switch (buildOperation)
 					{
-						case UserLockServer.OperationType.UninstallAnyAgent:
-						case UserLockServer.OperationType.InstallAnyAgent:
-						case UserLockServer.OperationType.Shutdown:
+						case UserLockServer.OperationType.LogoffAnySession:
+						case UserLockServer.OperationType.LockAnySession:
+						case UserLockServer.OperationType.ResetAnySession:
                         case UserLockServer.OperationType.SendPopup:
                             // For these operations each object must be a Session. A repeated key
                             // makes Dictionary.Add throw, which aborts every registered item.
@@ -66,16 +66,16 @@ namespace ObtaTia.UserLockLibrary.DatabaseManager
                             onOkMessage.Message = _UserLockAsyncProgressConfig.Message;
                             onOkMessage.Title = _UserLockAsyncProgressConfig.TitleMessage.Enabled ? _UserLockAsyncProgressConfig.TitleMessage.Value : "";
 							break;
-						case UserLockServer.OperationType.Reboot:
-						case UserLockServer.OperationType.WakeUp:
-                            // For Reboot and WakeUp each object must be a MachineState, keyed by
+						case UserLockServer.OperationType.InstallAnyAgent:
+						case UserLockServer.OperationType.UninstallAnyAgent:
+                            // For Install and Uninstall each object must be a MachineState, keyed by
                             // KeyName.
                             list.Add(((MachineState)objOfList).KeyName);
                             _ObjectNotificationList.Add(((MachineState)objOfList).KeyName, new ObjectNotification(objOfList));
                             break;
-						case UserLockServer.OperationType.LogoffAnySession:
-                        case UserLockServer.OperationType.LockAnySession:
-						case UserLockServer.OperationType.ResetAnySession:
+						case UserLockServer.OperationType.Reboot:
+                        case UserLockServer.OperationType.Shutdown:
+						case UserLockServer.OperationType.WakeUp:
 							// These operations are sent once per machine. Later sessions on the
 							// same machine are skipped, but they still get a TableStarted notice.
 							if (!list.Contains(((MachineState)objOfList).MachineName))

@@ -45,6 +45,12 @@ namespace ObtaTia.UserLockLibrary.DatabaseManager
             _Items.Clear();
             listViewProgress.Items.Clear();
             Text = m_DocConfig.DisplayName;
+            // Shown (as a tab of the main window) before the worker starts: its notifications are
+            // invoked on this form's window.
+            if (MdiParent == null && ObtaTia.DocumentLibrary.Global.MainForm != null && ObtaTia.DocumentLibrary.Global.MainForm.IsMdiContainer && !ObtaTia.DocumentLibrary.Global.MainForm.IsDisposed)
+                MdiParent = ObtaTia.DocumentLibrary.Global.MainForm;
+            if (!Visible)
+                Show();
             Start();
         }
 

@@ -120,6 +120,36 @@ WHERE EventType IN ({5})
             GroupProtectedSelected = "";
             
         }
+
+        /// <summary>
+        /// Builds the configuration from the settings of the web console (options, protected group
+        /// filter, time, sort/group sections), then makes the PDF export report at once.
+        /// </summary>
+        public RasSessionHistoryConfig(XmlDocument xmlDocument)
+            : this()
+        {
+            m_ConnectionString = WebReportXml.ConnectionString(xmlDocument);
+            m_DatabaseProvider = GetDatabaseProvider(m_ConnectionString);
+            ServerNameSelected = WebReportXml.ServerName(xmlDocument);
+            GroupProtectedSelected = WebReportXml.ProtectedGroup(xmlDocument);
+            XmlNode options = WebReportXml.Section(xmlDocument, "optionsSection");
+            DomainName = WebReportXml.Filter(options, "DomainName");
+            UserName = WebReportXml.Filter(options, "UserAccount");
+            UserFullName = WebReportXml.Filter(options, "UserFullName");
+            ClientName = WebReportXml.Filter(options, "ClientName");
+            ServerName = WebReportXml.Filter(options, "ServerName");
+            ClientExternalIP = WebReportXml.Filter(options, "ClientExternalIP");
+            ClientInternalIP = WebReportXml.Filter(options, "ClientInternalIP");
+            PortName = WebReportXml.Filter(options, "PortName");
+            XmlNode sessions = WebReportXml.Section(xmlDocument, "sessionsSection");
+            FullSessions = XmlDataHelper.ReadBool(sessions, "FullSessionCheckBox", true);
+            LogonWithoutLogoff = XmlDataHelper.ReadBool(sessions, "LogonWithoutLogoffCheckBox", true);
+            LogonDeniedByUserLock = LogonDeniedByWindows = XmlDataHelper.ReadBool(sessions, "LogonDeniedCheckBox", true);
+            WebReportXml.ReadTime(this, xmlDocument);
+            WebReportXml.ReadGroup(this, xmlDocument);
+            ReportExportPdf = (ObtaTia.DocumentConfigurations.EventReportBase)GetDocument();
+        }
+
         /// <summary>
         /// The order of these fields is relied on by the EventSortField switch in Query: 0 logon, 1
         /// logoff, 2 received, 3 sent, 4 length. The byte values are shown in megabytes, for

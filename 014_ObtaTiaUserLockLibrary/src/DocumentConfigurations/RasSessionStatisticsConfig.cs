@@ -196,6 +196,34 @@ GROUP BY {{0}} UserName, UserDomain
             GroupProtectedSelected = "";
         }
 
+        /// <summary>
+        /// Builds the configuration from the settings of the web console (options, protected group
+        /// filter, time, sort/group sections), then makes the PDF export report at once.
+        /// </summary>
+        public RasSessionStatisticsConfig(XmlDocument xmlDocument)
+            : this()
+        {
+            m_ConnectionString = WebReportXml.ConnectionString(xmlDocument);
+            m_DatabaseProvider = GetDatabaseProvider(m_ConnectionString);
+            ServerNameSelected = WebReportXml.ServerName(xmlDocument);
+            GroupProtectedSelected = WebReportXml.ProtectedGroup(xmlDocument);
+            XmlNode options = WebReportXml.Section(xmlDocument, "optionsSection");
+            DomainName = WebReportXml.Filter(options, "DomainName");
+            UserName = WebReportXml.Filter(options, "UserAccount");
+            UserFullName = WebReportXml.Filter(options, "UserFullName");
+            ClientName = WebReportXml.Filter(options, "ClientName");
+            ServerName = WebReportXml.Filter(options, "ServerName");
+            ClientExternalIP = WebReportXml.Filter(options, "ClientExternalIP");
+            ClientInternalIP = WebReportXml.Filter(options, "ClientInternalIP");
+            PortName = WebReportXml.Filter(options, "PortName");
+            DisplayBy = XmlDataHelper.ReadInt(options, "DisplayByComboBox", 0);
+            GraphType = XmlDataHelper.ReadInt(options, "GraphTypeComboBox", 0);
+            WebReportXml.ReadTime(this, xmlDocument);
+            WebReportXml.ReadGroup(this, xmlDocument);
+            ReportExportPdf = (ObtaTia.DocumentConfigurations.EventReportBase)GetDocument();
+        }
+
+
         public override ObtaTia.DocumentConfigurations.DocumentConfigurations.DatabaseReportConfiguration.SortGroupField[] GroupFields
         {
             get

@@ -52,6 +52,31 @@ ORDER BY EventTime ASC
         public SessionEvolutionConfig() : base()
         { }
 
+        /// <summary>
+        /// Builds the configuration from the settings of the web console (evolution, protected group
+        /// filter, time sections), then makes the PDF export report at once.
+        /// </summary>
+        public SessionEvolutionConfig(XmlDocument xmlDocument)
+            : this()
+        {
+            m_ConnectionString = WebReportXml.ConnectionString(xmlDocument);
+            m_DatabaseProvider = GetDatabaseProvider(m_ConnectionString);
+            ServerNameSelected = WebReportXml.ServerName(xmlDocument);
+            GroupProtectedSelected = WebReportXml.ProtectedGroup(xmlDocument);
+            XmlNode evolution = WebReportXml.Section(xmlDocument, "evolutionSection");
+            GroupMode = (GroupMode)XmlDataHelper.ReadInt(evolution, "comboBoxGroupMode", (int)GroupMode.Day);
+            DisplayDetails = XmlDataHelper.ReadBool(evolution, "checkBoxDisplayDetails", false);
+            XmlNode options = WebReportXml.Section(xmlDocument, "optionsSection");
+            UserName = WebReportXml.Filter(options, "UserName");
+            DomainName = WebReportXml.Filter(options, "DomainName");
+            ComputerName = WebReportXml.Filter(options, "ComputerName");
+            ClientAddress = WebReportXml.Filter(options, "ClientAdress");
+            ClientName = WebReportXml.Filter(options, "ClientName");
+            WebReportXml.ReadTime(this, xmlDocument);
+            ReportExportPdf = (ObtaTia.DocumentConfigurations.EventReportBase)GetDocument();
+        }
+
+
         protected override void AddPages()
         {
             base.AddPage("ReportConfig", this._SectionName, typeof(SessionEvolutionSection));

@@ -181,6 +181,35 @@ WHERE UserLogonEvents.EventType IN ({9})
             GroupProtectedSelected = "";
         }
 
+        /// <summary>
+        /// Builds the configuration from the settings of the web console (sessions, options, protected
+        /// group filter, time, sort/group sections), then makes the PDF export report at once.
+        /// </summary>
+        public SessionHistoryConfig(XmlDocument xmlDocument)
+            : this(WebReportXml.ConnectionString(xmlDocument))
+        {
+            ServerNameSelected = WebReportXml.ServerName(xmlDocument);
+            GroupProtectedSelected = WebReportXml.ProtectedGroup(xmlDocument);
+            XmlNode sessions = WebReportXml.Section(xmlDocument, "sessionsSection");
+            FullSessions = XmlDataHelper.ReadBool(sessions, "FullSessionCheckBox", true);
+            LogonWithoutLogoff = XmlDataHelper.ReadBool(sessions, "LogonWithoutLogoffCheckBox", true);
+            LogoffWithoutLogon = XmlDataHelper.ReadBool(sessions, "LogoffWithoutLogonCheckBox", true);
+            LogonDeniedUserLock = XmlDataHelper.ReadBool(sessions, "LogonDeniedUserLockCheckBox", true);
+            LogonDeniedWindows = XmlDataHelper.ReadBool(sessions, "LogonDeniedWindowsCheckBox", true);
+            SubSession = XmlDataHelper.ReadBool(sessions, "SubSessionCheckBox", true);
+            SessionTypeHistory = WebReportXml.SessionTypes(sessions, "SessionTypesEditControl1", SessionType.All);
+            XmlNode options = WebReportXml.Section(xmlDocument, "optionsSection");
+            UserName = WebReportXml.Filter(options, "UserName");
+            DomainName = WebReportXml.Filter(options, "DomainName");
+            ComputerName = WebReportXml.Filter(options, "ComputerName");
+            ClientAddress = WebReportXml.Filter(options, "ClientAdress");
+            ClientName = WebReportXml.Filter(options, "ClientName");
+            WebReportXml.ReadTime(this, xmlDocument);
+            WebReportXml.ReadGroup(this, xmlDocument);
+            ReportExportPdf = (ObtaTia.DocumentConfigurations.EventReportBase)GetDocument();
+        }
+
+
         public SessionHistoryConfig(String connectionString)
             : this()
         {

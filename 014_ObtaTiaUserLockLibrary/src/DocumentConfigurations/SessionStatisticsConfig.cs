@@ -84,6 +84,29 @@ GROUP BY {3}, LogonTable.UserDomain
             this.ServerNameSelected = "";
             this.GroupProtectedSelected = "";
         }
+
+        /// <summary>
+        /// Builds the configuration from the settings of the web console, then makes the PDF export
+        /// report at once.
+        /// </summary>
+        public SessionStatisticsConfig(XmlDocument xmlDocument)
+            : this()
+        {
+            m_ConnectionString = WebReportXml.ConnectionString(xmlDocument);
+            m_DatabaseProvider = GetDatabaseProvider(m_ConnectionString);
+            ServerNameSelected = WebReportXml.ServerName(xmlDocument);
+            GroupProtectedSelected = WebReportXml.ProtectedGroup(xmlDocument);
+            SubSession = XmlDataHelper.ReadBool(WebReportXml.Section(xmlDocument, "sessionsSection"), "SubSessionCheckBox", false);
+            XmlNode options = WebReportXml.Section(xmlDocument, "optionsSection");
+            ViewType = XmlDataHelper.ReadInt(options, "ViewTypeComboBox", 0);
+            UserName = WebReportXml.Filter(options, "UserName");
+            DomainName = WebReportXml.Filter(options, "DomainName");
+            ComputerName = WebReportXml.Filter(options, "ComputerName");
+            WebReportXml.ReadTime(this, xmlDocument);
+            WebReportXml.ReadGroup(this, xmlDocument);
+            ReportExportPdf = (ObtaTia.DocumentConfigurations.EventReportBase)GetDocument();
+        }
+
         #endregion
 
         /// <summary>

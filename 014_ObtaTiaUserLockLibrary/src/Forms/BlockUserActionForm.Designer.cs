@@ -184,6 +184,8 @@ namespace ObtaTia.UserLockLibrary.Forms
             this.tableLayoutOption.Controls.Add(this.groupControlActionSessions, 0, 0);
             this.tableLayoutOption.Controls.Add(this.checkBoxPermanent, 0, 1);
             this.tableLayoutOption.Controls.Add(this.labelControlPermanent, 1, 1);
+            this.tableLayoutOption.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutOption.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 26F));
             this.tableLayoutOption.Name = "tableLayoutOption";
             // 
             // BlockUserActionForm

@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
+using System.Web.WebPages;
 using ObtaTia.DocumentLibrary;
 using System.Web.Routing;
 using DevExpress.Web.Mvc;

@@ -27,25 +27,25 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "InstallAgent":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.Install;
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.Install;
                         // The browser title pairs the section name with the action, e.g.
                         // "{section} - {action}", while the master title shows the action alone.
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.AgentDistribution, Properties.Resources.Install);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.AgentDistribution, global::ObtaTia.UserLockLibrary.Properties.Resources.Install);
                         break;
                     case "UninstallAgent":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.Uninstall;
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.AgentDistribution, Properties.Resources.Uninstall);
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.Uninstall;
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.AgentDistribution, global::ObtaTia.UserLockLibrary.Properties.Resources.Uninstall);
                         break;
                     case "Restart":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.Reboot;
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.AgentDistribution, Properties.Resources.Reboot);
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.Reboot;
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.AgentDistribution, global::ObtaTia.UserLockLibrary.Properties.Resources.Reboot);
                         break;
                     case "Shutdown":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.Shutdown;
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.AgentDistribution, Properties.Resources.Shutdown);
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.Shutdown;
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.AgentDistribution, global::ObtaTia.UserLockLibrary.Properties.Resources.Shutdown);
                         break;
                 }
             }
@@ -57,33 +57,33 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "LockSession":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.Lock;
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Sessions, Properties.Resources.Lock);
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.Lock;
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Sessions, global::ObtaTia.UserLockLibrary.Properties.Resources.Lock);
                         break;
                     case "CloseSession":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.Logoff;
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Sessions, Properties.Resources.Logoff);
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.Logoff;
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Sessions, global::ObtaTia.UserLockLibrary.Properties.Resources.Logoff);
                         break;
                     case "ResetSession":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.Reset;
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Sessions, Properties.Resources.Reset);
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.Reset;
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Sessions, global::ObtaTia.UserLockLibrary.Properties.Resources.Reset);
                         break;
                     case "SendPopup":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = Properties.Resources.SendPopup;
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Sessions, Properties.Resources.SendPopup);
+                        ((Popup)Master).Title.Text = global::ObtaTia.UserLockLibrary.Properties.Resources.SendPopup;
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Sessions, global::ObtaTia.UserLockLibrary.Properties.Resources.SendPopup);
                         break;
                     case "Generate":
                         // The machine id is read from the posted event argument, so it comes from
                         // the client request and may be null or any text.
                         var idMachine = Request[postEventArgumentID];
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} {1} {2}", Properties.Resources.GeneratingReport, Properties.Resources.For, Server.HtmlEncode(idMachine));
+                        ((Popup)Master).Title.Text = string.Format("{0} {1} {2}", global::ObtaTia.UserLockLibrary.Properties.Resources.GeneratingReport, global::ObtaTia.UserLockLibrary.Properties.Resources.For, Server.HtmlEncode(idMachine));
                         // The browser title omits the machine id and shows only the generic report
                         // label.
-                        Page.Title = Properties.Resources.GeneratingReport;
+                        Page.Title = global::ObtaTia.UserLockLibrary.Properties.Resources.GeneratingReport;
                         break;
                 }
             }
@@ -95,8 +95,8 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "Generate":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.SessionsHistory);
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.SessionsHistory);
+                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.SessionsHistory);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.SessionsHistory);
                         break;
                 }
             }
@@ -106,8 +106,8 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "Generate":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.SessionsStatistic);
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.SessionsStatistic);
+                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.SessionsStatistic);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.SessionsStatistic);
                         break;
                 }
             }
@@ -117,8 +117,8 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "Generate":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.Dashboard);
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.Dashboard);
+                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.Dashboard);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.Dashboard);
                         break;
                 }
             }
@@ -128,8 +128,8 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "Generate":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.SessionEvolutionConfig_Title);
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.SessionEvolutionConfig_Title);
+                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.SessionEvolutionConfig_Title);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.SessionEvolutionConfig_Title);
                         break;
                 }
             }
@@ -139,8 +139,8 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "Generate":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.RasSessionHistoryConfig_Title);
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.RasSessionHistoryConfig_Title);
+                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.RasSessionHistoryConfig_Title);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.RasSessionHistoryConfig_Title);
                         break;
                 }
             }
@@ -150,8 +150,8 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "Generate":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.RasSessionStatisticsConfig_Title);
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.RasSessionStatisticsConfig_Title);
+                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.RasSessionStatisticsConfig_Title);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.RasSessionStatisticsConfig_Title);
                         break;
                 }
             }
@@ -161,8 +161,8 @@ namespace UserlockWebAdmin.AgentDistribution
                 {
                     case "Generate":
                         ((Popup)Master).popupContainerCell.Width = popupWidth;
-                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.RasSessionStatisticsEvolutionConfig_Title);
-                        Page.Title = string.Format("{0} - {1}", Properties.Resources.Report, Properties.Resources.RasSessionStatisticsEvolutionConfig_Title);
+                        ((Popup)Master).Title.Text = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.RasSessionStatisticsEvolutionConfig_Title);
+                        Page.Title = string.Format("{0} - {1}", global::ObtaTia.UserLockLibrary.Properties.Resources.Report, global::ObtaTia.UserLockLibrary.Properties.Resources.RasSessionStatisticsEvolutionConfig_Title);
                         break;
                 }
             }

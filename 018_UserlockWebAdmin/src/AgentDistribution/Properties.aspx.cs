@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.Administration;
 using System.Web.UI.WebControls;
 
 namespace UserlockWebAdmin.AgentDistribution

@@ -8,9 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Configuration;
-using ObtaTia.UserLockLibrary.ConfigurationSections.Center;
 using DevExpress.Web.ASPxHiddenField;
-using ObtaTia.UserLockLibrary.Windows7.ConfigurationStrings;
 
 namespace UserlockWebAdmin.Reports
 {

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DevExpress.XtraReports.UI;
-using ObtaTia.UserLockLibrary.ConfigurationSections.Center;
 using DevExpress.XtraReports.Configuration;
 using DevExpress.Web.ASPxHiddenField;
 

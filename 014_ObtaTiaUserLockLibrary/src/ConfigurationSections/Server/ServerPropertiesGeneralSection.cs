@@ -322,6 +322,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
             this.tableLayoutLogoffExceedingSessions.Controls.Add(this.pictureEditAllowedClientSessions, 1, 0);
             this.tableLayoutLogoffExceedingSessions.Controls.Add(this.checkComboConfigExceedingSessionsOrder, 0, 1);
             this.tableLayoutLogoffExceedingSessions.Controls.Add(this.checkBoxConfigLogoffExceedingSessions, 0, 0);
+            this.tableLayoutLogoffExceedingSessions.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutLogoffExceedingSessions.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutLogoffExceedingSessions.Name = "tableLayoutLogoffExceedingSessions";
             // 
             // pictureEditAllowedClientSessions

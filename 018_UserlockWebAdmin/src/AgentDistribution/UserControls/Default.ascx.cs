@@ -474,7 +474,7 @@ namespace UserlockWebAdmin.AgentDistribution.UserControls
                 case "AgentStatus":
                     e.DisplayText = EnumTranlater.Translate((AgentStatus)e.Value);        
                     break;
-                case "IsServer":
+                case "Roles":
                     e.DisplayText = EnumTranlater.Translate((MachineState.ServerLevel)e.Value);    
                     break;
                 case "LastCheckTime":

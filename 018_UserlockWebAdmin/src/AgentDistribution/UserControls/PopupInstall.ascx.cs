@@ -13,7 +13,6 @@ using System.Xml;
 using DevExpress.XtraReports.UI;
 using System.IO;
 using UserlockWebAdmin.UserSessions;
-using ObtaTia.UserLockLibrary.Service;
 
 namespace UserlockWebAdmin.AgentDistribution.UserControls
 {
@@ -35,14 +34,14 @@ namespace UserlockWebAdmin.AgentDistribution.UserControls
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Page.PreviousPage is Default || Page.PreviousPage is UserSessionDefault || Page.PreviousPage is StatisticReport || Page.PreviousPage is HistoryReport ||
+            if (Page.PreviousPage is AgentDistribution.Default || Page.PreviousPage is UserSessionDefault || Page.PreviousPage is StatisticReport || Page.PreviousPage is HistoryReport ||
                 Page.PreviousPage is DashboardReport || Page.PreviousPage is SessionEvolutionReport || Page.PreviousPage is RasSessionHistoryReport ||
                 Page.PreviousPage is RasSessionStatisticsReport || Page.PreviousPage is RasSessionStatisticsEvolutionReport)
             {
-                if (Page.PreviousPage is Default)
+                if (Page.PreviousPage is AgentDistribution.Default)
                 {
-                    ActionToDo = ((Default)Page.PreviousPage).ActionToDo;
-                    _SelectedRows = ((Default)Page.PreviousPage).Selection;
+                    ActionToDo = ((AgentDistribution.Default)Page.PreviousPage).ActionToDo;
+                    _SelectedRows = ((AgentDistribution.Default)Page.PreviousPage).Selection;
                 }
                 else if (Page.PreviousPage is UserSessionDefault)
                 {
@@ -350,9 +349,9 @@ namespace UserlockWebAdmin.AgentDistribution.UserControls
         {
             string Result = Request.ServerVariables["PATH_TRANSLATED"];
 
-            if (Result.LastIndexOf("\\") > 0)
+            if (Result.LastIndexOf(Path.DirectorySeparatorChar) > 0)
             {
-                Result = Result.Remove(Result.LastIndexOf("\\"));
+                Result = Result.Remove(Result.LastIndexOf(Path.DirectorySeparatorChar));
             }
 
             return Result + "\\";

@@ -33,7 +33,7 @@ namespace UserlockWebAdmin.Message.UserControls
 
             // On an agent-mode server the command column is hidden, so messages can be viewed but
             // not edited.
-            if (UserLockServer.ServerType == ServerMode.Agent)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 var commandColumn = MessageGridView.Columns[0] as GridViewCommandColumn;
                 if (commandColumn != null)

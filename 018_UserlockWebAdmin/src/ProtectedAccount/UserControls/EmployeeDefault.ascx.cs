@@ -41,7 +41,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
             // In WPH server mode, accounts can only be viewed here. Delete and New are hidden, and
             // the actions column is narrowed to fit what remains.
-            if (UserLockServer.ServerType == ServerMode.WPH)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 GridViewCommandColumn commandCol = ProtectedAccountGridView.Columns[0] as GridViewCommandColumn;
                 if(commandCol!=null){

@@ -21,7 +21,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
         {
             // In AgentActiveDirectory server mode every per-type concurrent-session cap is
             // read-only; values still load and apply as usual.
-            if(UserLockServer.ServerType == ServerMode.AgentActiveDirectory)
+            if(UserLockServer.ServerType == ServerMode.Backup)
             {
                 checkEditGroupAllowedInteractiveSessions.Enabled = false;
                 textEditGroupAllowedInteractiveSessions.Enabled = false;

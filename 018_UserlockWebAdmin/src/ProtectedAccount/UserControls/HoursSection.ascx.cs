@@ -356,7 +356,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
                 if (period != TimeQuota.Period.All)
                 {
                     ListEditItem item2 = comboBox.Items.Add(EnumTranlater.Translate(period));
-                    if ((quota.Periodicity == period) || (period == TimeQuota.Period.Unknown))
+                    if ((quota.Periodicity == period) || (period == TimeQuota.Period.None))
                     {
                         item = item2;
                     }

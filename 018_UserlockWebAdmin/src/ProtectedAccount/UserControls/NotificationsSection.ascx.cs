@@ -16,7 +16,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
         {
             // In remote administration mode the recipients and notification boxes are disabled, so
             // the settings can be viewed but not changed.
-            if (UserLockServer.ServerType == ServerMode.RemoteAdministration)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 textEditRecipientEmail.Enabled = false;
                 textEditRecipientPopup.Enabled = false;

@@ -150,7 +150,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
             // In remote administration mode the section is read-only: editors are disabled and the
             // grid's command column is hidden, and the custom limits are not kept in view state.
-            if (UserLockServer.ServerType == ServerMode.RemoteAdministration)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 textEditAccountName.Enabled = false;
                 textEditAllowedTerminalSessions.Enabled = false;
@@ -243,7 +243,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
             // Taken in OnInit, before Page_Load and data source creation, so the helper always
             // wraps the account the page is editing; the page must be a Properties page.
-            ProtectedAccount = (Page as Properties)._ProtectedAccount;
+            ProtectedAccount = (Page as UserlockWebAdmin.ProtectedAccount.Properties)._ProtectedAccount;
         }
 
         /// <summary>

@@ -240,7 +240,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
             ViewState["OuRestrictions"] = ProtectedAccount.OuRestrictions;
 
             // Remove edit buttons when in DC Mode
-            if (UserLockServer.ServerType == ServerMode.DC)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 this.comboBoxEditLoggedOn.Enabled = false;
                 CommandColumnInvisible(GridWorkstation);
@@ -326,7 +326,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
             // The account comes from the hosting Properties page. It must be set here, in OnInit,
             // before Page_Load and the data sources use it.
-            ProtectedAccount = (Page as Properties)._ProtectedAccount;
+            ProtectedAccount = (Page as UserlockWebAdmin.ProtectedAccount.Properties)._ProtectedAccount;
         }
 
         public override void LoadProperties(object propertyObject)

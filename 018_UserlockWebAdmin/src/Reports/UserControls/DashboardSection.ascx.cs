@@ -21,7 +21,7 @@ namespace UserlockWebAdmin.Reports.UserControls
         protected void Page_Load(object sender, System.EventArgs e)
         {
             var show = true;
-            if (UserLockServer.ServerType == ObtaTia.UserLockLibrary.ServerMode.Client || UserLockServer.ServerType == ObtaTia.UserLockLibrary.ServerMode.Standalone)
+            if (UserLockServer.ServerType == ObtaTia.UserLockLibrary.ServerMode.Backup || UserLockServer.ServerType == ObtaTia.UserLockLibrary.ServerMode.StandaloneTS)
             {
                 show = false;
             }

@@ -2,7 +2,6 @@ using ObtaTia.DocumentConfigurations;
 using System;
 using DevExpress.XtraReports.Configuration;
 using ObtaTia.UserLockLibrary.Properties;
-using ObtaTia.UserLockLibrary.Windows7.ConfigurationStrings;
 
 namespace UserlockWebAdmin.Reports.UserControls
 {

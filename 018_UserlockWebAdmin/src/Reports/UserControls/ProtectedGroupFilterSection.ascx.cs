@@ -32,7 +32,7 @@ namespace UserlockWebAdmin.Reports.UserControls
             foreach(ObtaTia.UserLockLibrary.ProtectedAccount protectedAccount in UserLockServer.ProtectedAccounts)
             {
                 if(protectedAccount.Type == ProtectedAccountType.Group ||
-                   protectedAccount.Type == ProtectedAccountType.WebGroup)
+                   protectedAccount.Type == ProtectedAccountType.Group)
                 {
                     GroupProtectedComboBox.Items.Add(protectedAccount.DisplayAccountName, protectedAccount.AccountName);
                 }

@@ -104,7 +104,7 @@ namespace UserlockWebAdmin.Reports.UserControls
         }
         protected override Type WinFormControlType
         {
-            get { return typeof(EventReportSortSection); }
+            get { return typeof(ObtaTia.DocumentConfigurations.ConfigurationSections.EventReportSortSection); }
         }
     }
     public partial class EvolutionSection : SectionControlBase

@@ -64,7 +64,7 @@ namespace UserlockWebAdmin.Server.UserControls
             // The typed values are pushed into the properties first so the test uses what the user
             // entered, not what was loaded.
             ApplyProperties();
-            labelControlResult.Text = ULServerProperties.GetSmtpTest(buttonEditTest.Text);
+            labelControlResult.Text = ULServerProperties.GetSmtpTest(buttonEditTest.Text, out _);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace UserlockWebAdmin.Server.UserControls
         {
             // On a Client server the key, users and expiration boxes are read-only; maintenance
             // stays editable.
-            if(UserLockServer.ServerType == ObtaTia.UserLockLibrary.ServerMode.Client)
+            if(UserLockServer.ServerType == ObtaTia.UserLockLibrary.ServerMode.Backup)
             {
                 textEditExpiration.Enabled = false;
                 textEditLicenceKey.Enabled = false;

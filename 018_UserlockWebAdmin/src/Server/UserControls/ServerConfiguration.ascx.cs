@@ -21,12 +21,12 @@ namespace UserlockWebAdmin.Server.UserControls
             AddSection(Resources.LicenceInformation, "licenceSection", "../Server/UserControls/LicenceGeneralSection.ascx");
             // The terminal server section is added only in terminal server mode, and
             // synchronisation only in stand-alone mode.
-            if (UserLockServer.ServerType == ServerMode.TerminalServer)
+            if (UserLockServer.ServerType == ServerMode.StandaloneTS)
             {
                 AddSection(Resources.TerminalServer, "terminalSection", "../Server/UserControls/ServerPropertiesTerminalServerSection.ascx");
             }
             AddSection(Resources.Logs, "logsSection", "../Server/UserControls/ServerPropertiesLogsSection.ascx");
-            if (UserLockServer.ServerType == ServerMode.StandAlone )
+            if (UserLockServer.ServerType == ServerMode.Backup )
             {
                 AddSection(Resources.Synchronisation, "synchroSection", "../Server/UserControls/ServerPropertiesSynchronisationSection.ascx");
             }

@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.XtraCharts.Web;
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.Administration;
 using Properties = ObtaTia.UserLockLibrary.Properties;
 
 namespace UserlockWebAdmin.Server.UserControls
@@ -58,7 +57,7 @@ namespace UserlockWebAdmin.Server.UserControls
 
             // Agent and AgentConsultation servers have no machine or agent charts, so the second
             // dashboard row is hidden and those charts are never filled.
-            if (UserLockServer.ServerType == ServerMode.Agent || UserLockServer.ServerType == ServerMode.AgentConsultation)
+            if (UserLockServer.ServerType == ServerMode.Backup || UserLockServer.ServerType == ServerMode.StandaloneTS)
             {
                 TableDashboard.Rows[1].Visible = false;
                 return;

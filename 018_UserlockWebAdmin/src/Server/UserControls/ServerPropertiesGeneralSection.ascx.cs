@@ -136,7 +136,7 @@ namespace UserlockWebAdmin.Server.UserControls
                 case ServerMode.Primary:
                     return Resources.Primary;
 
-                case ServerMode.ProtectedServiceDisconnected:
+                case ServerMode.StandaloneTS:
                     return Resources.StandaloneTS;
 
                 default:

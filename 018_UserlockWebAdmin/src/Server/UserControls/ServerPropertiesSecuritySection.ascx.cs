@@ -43,7 +43,7 @@ namespace UserlockWebAdmin.Server.UserControls
             PermissionsGridView = SetStyles(PermissionsGridView);
             // A stand-alone server shows the grid read-only: the command column and its buttons
             // are hidden, so no row can be added, edited or deleted.
-            if (UserLockServer.ServerType == ServerMode.StandAlone)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 var commandColumn = PermissionsGridView.Columns[0] as GridViewCommandColumn;
                 if (commandColumn != null) {
@@ -185,7 +185,7 @@ namespace UserlockWebAdmin.Server.UserControls
             // The command column takes cell 0 unless it is hidden on a stand-alone server, so the
             // account name moves from cell 1 to cell 0.
             var columnNumber = 1;
-            if (UserLockServer.ServerType == ServerMode.StandAlone)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 columnNumber=0;
             }
@@ -226,10 +226,10 @@ namespace UserlockWebAdmin.Server.UserControls
                         case UserLockRights.AllAccess:
                             SqlGenerator.MergeWithComa(ref result, Properties.Resources.AllUserLockRights);
                             break;
-                        case UserLockRights.Customs:
+                        case UserLockRights.Messages:
                             SqlGenerator.MergeWithComa(ref result, Properties.Resources.Messages);
                             break;
-                        case UserLockRights.Guest:
+                        case UserLockRights.None:
                             SqlGenerator.MergeWithComa(ref result, Properties.Resources.None);
                             break;
                         case UserLockRights.Permissions:
@@ -238,7 +238,7 @@ namespace UserlockWebAdmin.Server.UserControls
                         case UserLockRights.ProtectedAccounts:
                             SqlGenerator.MergeWithComa(ref result, Properties.Resources.ProtectedAccounts);
                             break;
-                        case UserLockRights.ServerConfiguration:
+                        case UserLockRights.ServerProperties:
                             SqlGenerator.MergeWithComa(ref result, Properties.Resources.ServerConfiguration);
                             break;
                         case UserLockRights.UserSessions:
@@ -284,7 +284,7 @@ namespace UserlockWebAdmin.Server.UserControls
             public void Delete(string accountName)
             {
                 _UserLockServer.Properties.RemovePermissionEntry(accountName);
-                _UserLockServer.Properties.SetInfo(ServerPropertyList.Permissions);
+                _UserLockServer.Properties.SetInfo(ServerPropertyList.Security);
             }
 
             public void Update(string accountName, bool allowServerProperties, bool allowProtectedAccounts, bool allowMessages, bool allowUserSessions, bool allowAgentDistribution, bool allowPermissions, bool denyProtectedAccounts, bool denyMessages, bool denyUserSessions, bool denyAgentDistribution, bool denyServerProperties, bool denyPermissions)
@@ -293,8 +293,8 @@ namespace UserlockWebAdmin.Server.UserControls
                 Permission permission = _UserLockServer.Properties.Permissions.FindPermission(accountName);
                 if (permission != null)
                 {
-                    permission.Update(allowServerProperties, allowProtectedAccounts, allowMessages, allowUserSessions, allowAgentDistribution, allowPermissions, denyProtectedAccounts, denyMessages, denyUserSessions, denyAgentDistribution, denyServerProperties, denyPermissions, permission);
-                    _UserLockServer.Properties.SetInfo(ServerPropertyList.Permissions);
+                    permission.Update(allowServerProperties, allowProtectedAccounts, allowMessages, allowUserSessions, allowAgentDistribution, allowPermissions, denyProtectedAccounts, denyMessages, denyUserSessions, denyAgentDistribution, denyServerProperties, denyPermissions, permission.AllowServerPropertiesRO, permission.AllowProtectedAccountsRO, permission.AllowMessagesRO, permission.AllowUserSessionsRO, permission.AllowAgentDistributionRO, permission.AllowPermissionsRO, permission.DenyProtectedAccountsRO, permission.DenyMessagesRO, permission.DenyUserSessionsRO, permission.DenyAgentDistributionRO, permission.DenyServerPropertiesRO, permission.DenyPermissionsRO, permission);
+                    _UserLockServer.Properties.SetInfo(ServerPropertyList.Security);
                 }
             }
 
@@ -304,8 +304,8 @@ namespace UserlockWebAdmin.Server.UserControls
             /// </summary>
             public void Insert(string accountName, bool allowServerProperties, bool allowProtectedAccounts, bool allowMessages, bool allowUserSessions, bool allowAgentDistribution, bool allowPermissions, bool denyProtectedAccounts, bool denyMessages, bool denyUserSessions, bool denyAgentDistribution, bool denyServerProperties, bool denyPermissions)
             {
-                var use = (Enum)NativeLibrary.SidNameUse.Unknown;
-                var sid = NativeLibrary.SystemRoutines.GetAccountSid(accountName, out use, _UserLockServer.Properties.UserLockServer.ServerName);
+                var use = (Enum)NativeLibrary.SidNameUse.SidTypeUnknown;
+                var sid = NativeLibrary.SystemRoutines.GetAccountSid(accountName, ref use, _UserLockServer.Properties.UserLockServer.ServerName);
                 if (sid != null)
                 {
                     if (_UserLockServer.Properties.Permissions.FindPermission(sid) != null)
@@ -314,14 +314,14 @@ namespace UserlockWebAdmin.Server.UserControls
 
                     // Any account type other than User, including an unknown one, is stored as a
                     // group and gets the group icon.
-                    bool isUser = (NativeLibrary.SidNameUse.User == (NativeLibrary.SidNameUse)use);
-                    var perm = new Permission(accountName, sid, isUser);
+                    bool isUser = (NativeLibrary.SidNameUse.SidTypeUser == (NativeLibrary.SidNameUse)use);
+                    var perm = new Permission(accountName, sid, isUser, 0, 0);
 
                     if (perm != null)
                     {
-                        perm.Update(allowServerProperties, allowProtectedAccounts, allowMessages, allowUserSessions, allowAgentDistribution, allowPermissions, denyProtectedAccounts, denyMessages, denyUserSessions, denyAgentDistribution, denyServerProperties, denyPermissions, perm);
+                        perm.Update(allowServerProperties, allowProtectedAccounts, allowMessages, allowUserSessions, allowAgentDistribution, allowPermissions, denyProtectedAccounts, denyMessages, denyUserSessions, denyAgentDistribution, denyServerProperties, denyPermissions, perm.AllowServerPropertiesRO, perm.AllowProtectedAccountsRO, perm.AllowMessagesRO, perm.AllowUserSessionsRO, perm.AllowAgentDistributionRO, perm.AllowPermissionsRO, perm.DenyProtectedAccountsRO, perm.DenyMessagesRO, perm.DenyUserSessionsRO, perm.DenyAgentDistributionRO, perm.DenyServerPropertiesRO, perm.DenyPermissionsRO, perm);
                         _UserLockServer.Properties.Permissions.Add(perm);
-                        _UserLockServer.Properties.SetInfo(ServerPropertyList.Permissions);
+                        _UserLockServer.Properties.SetInfo(ServerPropertyList.Security);
                     }
                 }
             }

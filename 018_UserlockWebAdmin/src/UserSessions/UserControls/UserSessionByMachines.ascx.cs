@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.Controls;
 using ObtaTia.UserLockLibrary.Properties;
+using Properties = ObtaTia.UserLockLibrary.Properties;
 using ObtaTia.DocumentLibrary;
 using DevExpress.Web.ASPxTreeList;
 using DevExpress.Web.ASPxEditors;

@@ -47,7 +47,7 @@ namespace UserlockWebAdmin.UserSessions.UserControls
         {
             // In standalone mode the by-machines view is hidden on the client only; the radio
             // still exists server-side.
-            if (UserLockServer.ServerType == ServerMode.Standalone)
+            if (UserLockServer.ServerType == ServerMode.StandaloneTS)
             {
                 this.ViewByMachinesRadio.ClientVisible = false;
             }

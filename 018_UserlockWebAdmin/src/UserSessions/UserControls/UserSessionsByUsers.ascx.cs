@@ -120,7 +120,7 @@ namespace UserlockWebAdmin.UserSessions.UserControls
             UserSessionGridView.Columns["SessionKeyName"].Caption = GetString("colSessionKeyName.Caption");
             UserSessionGridView.Columns["Ou"].Caption = GetString("colOuUser.Caption");
 
-            if (UserLockServer.ServerType == ServerMode.Intranet)
+            if (UserLockServer.ServerType == ServerMode.Backup)
             {
                 UserSessionGridView.Columns["colActions"].Visible = false;
             }

@@ -774,6 +774,9 @@ namespace DevExpress.XtraEditors
         protected override object ParseEditValue(string text)
         {
             if (string.IsNullOrEmpty(text)) return null;
+            // A duration (TimeSpan value) stays a duration: "1:30" is one hour and a half.
+            TimeSpan span;
+            if (EditValue is TimeSpan && TimeSpan.TryParse(text, CultureInfo.CurrentCulture, out span)) return span;
             DateTime date;
             DateTime current = Time == DateTime.MinValue ? DateTime.Today : Time;
             string format = TimeFormat;

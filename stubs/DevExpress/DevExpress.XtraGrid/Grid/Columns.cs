@@ -213,8 +213,15 @@ namespace DevExpress.XtraGrid.Columns
 
         public string Name { get; set; }
 
-        /// <summary>A number that identifies the column among the columns of its view.</summary>
-        public int ColumnHandle { get; private set; }
+        /// <summary>A number that identifies the column among the columns of its view: its index there
+        /// (0 for the first column), as DevExpress gives bound columns.</summary>
+        public int ColumnHandle
+        {
+            get { return View != null ? View.Columns.IndexOf(this) : handle; }
+            private set { handle = value; }
+        }
+
+        int handle;
 
         public int AbsoluteIndex { get { return View != null ? View.Columns.IndexOf(this) : -1; } }
 

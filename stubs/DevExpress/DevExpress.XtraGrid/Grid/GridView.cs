@@ -179,10 +179,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             RepositoryItem item = column != null ? column.ColumnEdit : null;
             CustomRowCellEditEventHandler handler = CustomRowCellEdit;
             if (handler == null || column == null || !IsDataRow(rowHandle)) return item;
-            CustomRowCellEditEventArgs e = new CustomRowCellEditEventArgs(rowHandle, column, item, GetRowCellValue(rowHandle, column));
+            // DevExpress hands the handler the column's default editor when it has none of its own;
+            // a handler that keeps it leaves the cell to the column's own formatting here.
+            RepositoryItem defaultEdit = item;
+            if (defaultEdit == null && !defaultEdits.TryGetValue(column, out defaultEdit))
+                defaultEdits[column] = defaultEdit = new RepositoryItemTextEdit();
+            CustomRowCellEditEventArgs e = new CustomRowCellEditEventArgs(rowHandle, column, defaultEdit, GetRowCellValue(rowHandle, column));
             handler(this, e);
-            return e.RepositoryItem;
+            return e.RepositoryItem == defaultEdit ? item : e.RepositoryItem;
         }
+
+        readonly Dictionary<GridColumn, RepositoryItem> defaultEdits = new Dictionary<GridColumn, RepositoryItem>();
 
         public RepositoryItem GetRowCellRepositoryItem(int rowHandle, string fieldName)
         {

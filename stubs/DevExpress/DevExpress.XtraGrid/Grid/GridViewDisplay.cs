@@ -429,6 +429,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                     grid.CurrentCell = grid.Rows[index].Cells[columnIndex];
                 }
                 catch (InvalidOperationException) { }
+                // Mono's DataGridView may still hold a current row of the rows it had before.
+                catch (ArgumentOutOfRangeException) { }
             }
         }
 

@@ -302,7 +302,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         public ActionResult AutomaticMode(bool refresh = false, int widthBrowser = 0, string option = "", string option2 = "", string option3 = "", string direction = "")
         {
             _UserLockServer.AgentDistributionProperties.AutoMode = !_UserLockServer.AgentDistributionProperties.AutoMode;
-            _UserLockServer.AgentDistributionProperties.SetInfo(AgentDistributionProperties.PropertyList.AutoDistribute);
+            _UserLockServer.AgentDistributionProperties.SetInfo(AgentDistributionProperties.PropertyList.AutoMode);
             return Json(_UserLockServer.AgentDistributionProperties.AutoMode);
         }
 

@@ -10,16 +10,17 @@ using System.Threading;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.WebPages;
-using ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator;
+using static ObtaTia.DocumentLibrary.DatabaseHelper.SqlGenerator;
 using ObtaTia.UserLockLibrary;
 using DevExpress.Data;
 using DevExpress.Web.Mvc;
-using ObtaTia.UserLockLibrary.UserLockServer;
+using static ObtaTia.UserLockLibrary.UserLockServer;
 using Newtonsoft.Json;
 using System.Data.Common;
 using System.Data;
 using NativeLibrary;
 using ObtaTia.UserLockMvcAdmin.Models;
+using Filter = ObtaTia.UserLockMvcAdmin.Models.Filter;
 
 namespace ObtaTia.UserLockMvcAdmin.Controllers
 {
@@ -287,9 +288,9 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
             if (Request.IsAjaxRequest())
             {
                 if ((_PermissionsRights.Sessions != PermissionsRights.PermissionType.Write &&
-                    (asyncAction == OperationType.Logoff || asyncAction == OperationType.Lock || asyncAction == OperationType.SendPopup || asyncAction == OperationType.Reset)) ||
+                    (asyncAction == OperationType.LogoffAnySession || asyncAction == OperationType.LockAnySession || asyncAction == OperationType.SendPopup || asyncAction == OperationType.ResetAnySession)) ||
                     (_PermissionsRights.AgentDistribution != PermissionsRights.PermissionType.Write &&
-                    (asyncAction == OperationType.InstallAgent || asyncAction == OperationType.UnistallAgent || asyncAction == OperationType.Reboot || asyncAction == OperationType.Shutdown || asyncAction == OperationType.WakeUp)))
+                    (asyncAction == OperationType.InstallAnyAgent || asyncAction == OperationType.UninstallAnyAgent || asyncAction == OperationType.Reboot || asyncAction == OperationType.Shutdown || asyncAction == OperationType.WakeUp)))
                 {
                     if (this._DeviceType == DeviceTypeEnum.Desktop)
                     {
@@ -316,22 +317,22 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                 TaskAsync task = null;
                 switch (asyncAction)
                 {
-                    case OperationType.Logoff:
+                    case OperationType.LogoffAnySession:
                         task = UserLockServer.LogoffAsync(itemSelectedListSplited);
                         break;
-                    case OperationType.Lock:
+                    case OperationType.LockAnySession:
                         task = UserLockServer.LockAsync(itemSelectedListSplited);
                         break;
                     case OperationType.SendPopup:
                         task = UserLockServer.SendPopupAsync(itemSelectedListSplited, sendMessage, sendTitle);
                         break;
-                    case OperationType.Reset:
+                    case OperationType.ResetAnySession:
                         task = UserLockServer.ResetAnySessionAsync(itemSelectedListSplited);
                         break;
-                    case OperationType.InstallAgent:
+                    case OperationType.InstallAnyAgent:
                         task = UserLockServer.InstallAnyAgentAsync(itemSelectedListSplited);
                         break;
-                    case OperationType.UnistallAgent:
+                    case OperationType.UninstallAnyAgent:
                         task = UserLockServer.UninstallAnyAgentAsync(itemSelectedListSplited);
                         break;
                     case OperationType.Reboot:
@@ -658,12 +659,12 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         {
             switch (dbImplementation)
             {
-                case (DbImplementation.SqlServer):
+                case (DbImplementation.SQLServer):
                     return string.Format("{0} > GETDATE() - {1}", field, days);
                 case (DbImplementation.MySQL):
                     return string.Format("{0} > DATE_SUB(NOW(), INTERVAL {1} DAY)", field, days);
 
-                case (DbImplementation.Generic):
+                case (DbImplementation.Other):
                 default:
                     return string.Format("{0} > DATE() - {1}", field, days);
 

@@ -43,7 +43,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers {
 			((SessionHistoryConfig)config).LogonDeniedWindows = Convert.ToBoolean(optionList["LogonDeniedByWindows"]);
 			((SessionHistoryConfig)config).SubSession = Convert.ToBoolean(optionList["SubSession"]);
 
-            if (_TypeServer == ObtaTia.UserLockLibrary.ServerMode.NET && optionList["User"].ToString().Contains("\\"))
+            if (_TypeServer == ObtaTia.UserLockLibrary.ServerMode.StandaloneTS && optionList["User"].ToString().Contains("\\"))
             {
                 optionList["User"] = optionList["User"].ToString().Remove(0, (optionList["User"].ToString().IndexOf("\\") + 1));
             }

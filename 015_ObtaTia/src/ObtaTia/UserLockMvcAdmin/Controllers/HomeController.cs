@@ -230,29 +230,29 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
 				{
 					switch ((UserStatus)temp)
 					{
-						case UserStatus.AutoLocked:
+						case UserStatus.Unprotected:
 							// Each status writes to a fixed slot rather than its enum order, which
 							// sets the display order. These slots must stay inside the number of
 							// enum values, because the list is pre-sized to that count. A status
 							// not matched here reuses the running index.
 							index = 0;
 							break;
-						case UserStatus.AutoUnlocked:
+						case UserStatus.Risk:
 							index = 4;
 							break;
-						case UserStatus.Locked:
+						case UserStatus.New:
 							index = 3;
 							break;
-						case UserStatus.Unlocked:
+						case UserStatus.Protected:
 							index = 1;
 							break;
-						case UserStatus.ScheduledUnLock:
+						case UserStatus.Inactive:
 							index = 2;
 							break;
-						case UserStatus.UnLocked:
+						case UserStatus.HighRisk:
 							index = 5;
 							break;
-						case UserStatus.Undefined:
+						case UserStatus.Unknown:
 							index = 6;
 							break;
 						default:

@@ -25,7 +25,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
             string CacheListKey = string.Format("MachinesList_{0}", ServerDisplayName);
             if (refresh)
             {
-                UserLockServer.Refresh(ServerDataElement.MachineSessions);
+                UserLockServer.Refresh(ServerDataElement.UserSessions);
                 System.Web.HttpRuntime.Cache.Remove(CacheListKey);
             }
             IQueryable<ReportedMachineSession> query = null;
@@ -322,7 +322,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
             string CacheListKey = string.Format("MachinesList_{0}", ServerName);
             if (refresh)
             {
-                UserLockServer.Refresh(ServerDataElement.MachineSessions);
+                UserLockServer.Refresh(ServerDataElement.UserSessions);
                 System.Web.HttpRuntime.Cache.Remove(CacheListKey);
             }
 
@@ -389,7 +389,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
             var gridViewModel = GetGridViewModel("GridViewSessionList", session);
 
             List<MachineState> buffer = new List<MachineState>();
-            if (_PermissionsRights.AgentDistribution != 0 && _TypeServer == ServerMode.Public)
+            if (_PermissionsRights.AgentDistribution != 0 && _TypeServer == ServerMode.Primary)
             {
                 var distributions = UserLockServer.AgentDistribution.AsQueryable<MachineState>();
                 buffer = distributions.Where(m => m.MachineName == option).ToList<MachineState>();
@@ -489,10 +489,29 @@ GROUP BY CAST(FLOOR(CAST(UlOn.EventTime AS FLOAT)) AS smallDateTime)
 ORDER BY TheDate DESC
 ", computerName);
 
+            // MySQL/MariaDB has neither INT() nor DATE() without argument: the same statistics in its
+            // dialect, the computer name bound to the ? placeholder.
+            var mysqlScript = @"
+SELECT   DATE(UlOn.EventTime) as TheDate
+	   , COUNT(UlOff.EventTime) as SessionCount
+  	   , SUM(TIMESTAMPDIFF(SECOND, UlOn.EventTime, UlOff.EventTime) / 86400) as SessionTime
+	   , COUNT(DISTINCT UlOn.UserAccount) as UserAccountCount
+FROM UserLogonEvents as UlOn
+		JOIN UserLogonEvents as UlOff
+		ON UlOn.SessionId = UlOff.SessionId
+WHERE UlOn.EventTime > DATE_SUB(NOW(), INTERVAL 31 DAY)
+AND UlOn.ComputerName = ?
+AND UlOn.EventType IN (1)
+AND UlOff.EventType IN (0)
+GROUP BY DATE(UlOn.EventTime)
+ORDER BY TheDate DESC
+";
+
             const string DbProviderFactoryName = "System.Data.Odbc";
             var _DatabaseImplementation = SqlGenerator.GetDatabaseImplementation(DbProviderFactoryName, UserLockServer.GetConnectionString());
 
-            var ds = GetDataSource(UserLockServer.GetConnectionString(), _DatabaseImplementation == SqlGenerator.DbImplementation.MsSql ? mssqlScript : StasticsList, DbProviderFactoryName);
+            var ds = _DatabaseImplementation == SqlGenerator.DbImplementation.MySQL ? SessionsController.GetOdbcDataSource(UserLockServer.GetConnectionString(), mysqlScript, option ?? "") :
+                GetDataSource(UserLockServer.GetConnectionString(), _DatabaseImplementation == SqlGenerator.DbImplementation.SQLServer ? mssqlScript : StasticsList, DbProviderFactoryName);
             ViewBag.LoadCharts = false;
             var tuple = new Tuple<System.Data.DataTable>(ds.Tables["QueryResult"]);
             if (Request.IsAjaxRequest())

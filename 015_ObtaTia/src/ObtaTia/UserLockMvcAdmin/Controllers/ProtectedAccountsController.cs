@@ -68,7 +68,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
             foreach (ProtectedAccount a in listProtectedAccounts)
             {
                 PaAdditionalInfo paInfo = new PaAdditionalInfo(UserLockServer, a);
-                if (a.IsLockedByUserlock) paInfo.Type = PaAdditionalInfo.AccountType.LockedByUserlock;
+                if (a.IsLockedByUserlock) paInfo.Type = PaAdditionalInfo.AccountType.UserBlocked;
                 lmodel.Add(new ProtectedAccountModel
                 {
                     AccountName = a.AccountName,
@@ -255,8 +255,8 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                         case "AllActiveAccounts":
 
                             List<CriteriaOperator> lstOrCriteria = new List<CriteriaOperator>();
-                            lstOrCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.Unlocked));
-                            lstOrCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.ActiveTemporary));
+                            lstOrCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.Permanent));
+                            lstOrCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.ActiveTempo));
                             lstCriteria.Add(CriteriaOperator.Or(lstOrCriteria.ToArray()));
 
                             break;
@@ -267,10 +267,10 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                             lstCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "IsTemporary"), true));
                             break;
                         case "OnlyActiveTemporary":
-                            lstCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.ActiveTemporary));
+                            lstCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.ActiveTempo));
                             break;
                         case "OnlyInactiveTemporary":
-                            lstCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.InactiveTemporary));
+                            lstCriteria.Add(CriteriaOperator.Parse(string.Format("[{0}] = ?", "AccountType"), PaAdditionalInfo.AccountType.FutureTempo));
                             break;
                     }
 
@@ -551,14 +551,14 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
 
                     switch (paInfo.Type)
                     {
-                        case PaAdditionalInfo.AccountType.Unlocked:
+                        case PaAdditionalInfo.AccountType.Permanent:
 
                             PaAdditionalInfo paInfoLinked = new PaAdditionalInfo(UserLockServer, paInfo.PaLink);
-                            temporarySection.AccountType = paInfoLinked.Type == PaAdditionalInfo.AccountType.InactiveTemporary ? PaAdditionalInfo.AccountType.InactiveTemporary : PaAdditionalInfo.AccountType.ExpiredTemporary;
+                            temporarySection.AccountType = paInfoLinked.Type == PaAdditionalInfo.AccountType.FutureTempo ? PaAdditionalInfo.AccountType.FutureTempo : PaAdditionalInfo.AccountType.ExpiredTempo;
 
-                            temporarySection.Title = paInfoLinked.Type == PaAdditionalInfo.AccountType.InactiveTemporary ? Resources.PermanentWithFuture : Resources.ExpiredTempo;
+                            temporarySection.Title = paInfoLinked.Type == PaAdditionalInfo.AccountType.FutureTempo ? Resources.PermanentWithFuture : Resources.ExpiredTempo;
                             temporarySection.AccountTypeClassColor = temporarySection.AccountType.ToString().ToLower();
-                            temporarySection.Description = paInfoLinked.Type == PaAdditionalInfo.AccountType.InactiveTemporary ? string.Format(Resources.PermanentWithFuture_Message, paInfo.StartDate) : Resources.PermanentWithExpire_Message;
+                            temporarySection.Description = paInfoLinked.Type == PaAdditionalInfo.AccountType.FutureTempo ? string.Format(Resources.PermanentWithFuture_Message, paInfo.StartDate) : Resources.PermanentWithExpire_Message;
                             break;
 
                         case PaAdditionalInfo.AccountType.InactivePermanent:
@@ -566,21 +566,21 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                             temporarySection.Description = string.Format(Resources.InactivePermanent_Message, paInfo.EndDate);
                             break;
 
-                        case PaAdditionalInfo.AccountType.Locked:
+                        case PaAdditionalInfo.AccountType.LockPermanent:
                             temporarySection.Title = "Lock";
                             temporarySection.Description = "Lock";
                             break;
 
-                        case PaAdditionalInfo.AccountType.ActiveTemporary:
+                        case PaAdditionalInfo.AccountType.ActiveTempo:
                             temporarySection.Title = Resources.ActiveTempo;
                             temporarySection.Description = paInfo.PaLink != null ? string.Format(Resources.ActiveTempo_Message1, paInfo.PaLink.AccountName.ToUpper(), paInfo.EndDate) : string.Format(Resources.ActiveTempo_Message2, paInfo.EndDate);
                             break;
 
-                        case PaAdditionalInfo.AccountType.InactiveTemporary:
+                        case PaAdditionalInfo.AccountType.FutureTempo:
                             temporarySection.Title = Resources.FutureTempo;
                             temporarySection.Description = paInfo.PaLink != null ? string.Format(Resources.FutureTempo_Message1, paInfo.PaLink.AccountName.ToUpper(), paInfo.StartDate) : string.Format(Resources.FutureTempo_Message2, paInfo.StartDate);
                             break;
-                        case PaAdditionalInfo.AccountType.ExpiredTemporary:
+                        case PaAdditionalInfo.AccountType.ExpiredTempo:
                             temporarySection.Title = Resources.ExpiredTempo;
                             temporarySection.Description = paInfo.PaLink != null ? string.Format(Resources.ExpiredTempo_Message1, paInfo.PaLink.AccountName.ToUpper()) : Resources.ExpiredTempo_Message2;
                             break;
@@ -825,7 +825,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         [HttpPost]
         public ActionResult GridViewProtectedItemPartialAdd([ModelBinder(typeof(DevExpressEditorsBinder))] ProtectedItemModel item, string SessionName)
         {
-            if (ModelState.IsValid && item.SessionTypes != SessionType.none)
+            if (ModelState.IsValid && item.SessionTypes != SessionType.None)
             {
                 switch (SessionName)
                 {
@@ -879,7 +879,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         [HttpPost, ValidateInput(false)]
         public ActionResult GridViewProtectedItemPartialUpdate([ModelBinder(typeof(DevExpressEditorsBinder))] ProtectedItemModel item, string SessionName)
         {
-            if (ModelState.IsValid && item.SessionTypes != SessionType.none)
+            if (ModelState.IsValid && item.SessionTypes != SessionType.None)
             {
                 switch (SessionName)
                 {
@@ -1003,7 +1003,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         [ValidateInput(false), HttpPost]
         public ActionResult GridViewTimeFramePartialAdd([ModelBinder(typeof(DevExpressEditorsBinder))] TimeFrameItem item, string SessionName)
         {
-            if (ModelState.IsValid && item.SessionTypes != SessionType.none)
+            if (ModelState.IsValid && item.SessionTypes != SessionType.None)
             {
                 if (item.MinutesFrom < item.MinutesTo || (item.MinutesFrom >= item.MinutesTo && item.MinutesTo == 0))
                 {
@@ -1029,7 +1029,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         [HttpPost, ValidateInput(false)]
         public ActionResult GridViewTimeFramePartialUpdate([ModelBinder(typeof(DevExpressEditorsBinder))] TimeFrameItem item, string SessionName)
         {
-            if (ModelState.IsValid && item.SessionTypes != SessionType.none)
+            if (ModelState.IsValid && item.SessionTypes != SessionType.None)
             {
                 if (item.MinutesFrom < item.MinutesTo || (item.MinutesFrom >= item.MinutesTo && item.MinutesTo == 0))
                 {
@@ -1076,7 +1076,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         [ValidateInput(false), HttpPost]
         public ActionResult GridViewTimeQuotaPartialAdd([ModelBinder(typeof(DevExpressEditorsBinder))] TimeQuotaItem item, string SessionName)
         {
-            if (ModelState.IsValid && item.SessionTypes != SessionType.none)
+            if (ModelState.IsValid && item.SessionTypes != SessionType.None)
             {
                 _TimeQuotasList.AddProtectedItem(item);
             }
@@ -1092,7 +1092,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         [HttpPost, ValidateInput(false)]
         public ActionResult GridViewTimeQuotaPartialUpdate([ModelBinder(typeof(DevExpressEditorsBinder))] TimeQuotaItem item, string SessionName)
         {
-            if (ModelState.IsValid && item.SessionTypes != SessionType.none)
+            if (ModelState.IsValid && item.SessionTypes != SessionType.None)
             {
                 _TimeQuotasList.UpdateProtectedItem(item);
             }

@@ -10,7 +10,6 @@ using DevExpress.Web.Mvc;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.UserLockMvcAdmin.Models;
-using ObtaTia.UserLockMvcAdmin.Models.Mapping;
 
 namespace ObtaTia.UserLockMvcAdmin.Controllers
 {
@@ -117,7 +116,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
 
             if(refresh)
             {
-                UserLockServer.Refresh(ServerDataElement.Sessions);
+                UserLockServer.Refresh(ServerDataElement.UserSessions);
             }
 
 
@@ -149,7 +148,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         public ActionResult LoadGridViewSessionDetails(bool refresh = false, int widthBrowser = 0, string option = "", string option2 = "")
         {
 
-            if(_TypeServer == ServerMode.ActiveDirectory)
+            if(_TypeServer == ServerMode.StandaloneTS)
             {
                 if(option.Contains(@"\"))
                 {
@@ -173,7 +172,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
 SELECT {0} EventType
 	   , EventTime
 	   , ClientAddress
-	   , (UserDomain + '\' + UserAccount) as UserName
+	   , {3} as UserName
 	   , ComputerName
 	   , ClientName
        , LogonInfo
@@ -183,7 +182,9 @@ AND ComputerName = ?
 {1}
 ORDER BY EventTime DESC
 {2}
-", sqlTop[0], sqlTop[1], sqlTop[2]);
+", sqlTop[0], sqlTop[1], sqlTop[2],
+                // MySQL/MariaDB joins strings with CONCAT, and a backslash escapes the quote after it.
+                dbImplementation == SqlGenerator.DbImplementation.MySQL ? @"CONCAT(UserDomain, '\\', UserAccount)" : @"(UserDomain + '\' + UserAccount)");
 
 
             // The order matters: option fills UserAccount = ? and option2 fills ComputerName = ?.
@@ -219,7 +220,7 @@ ORDER BY EventTime DESC
 
         public ActionResult SessionDetailsHistory(string type, string value)
         {
-            if(_TypeServer == ServerMode.ActiveDirectory)
+            if(_TypeServer == ServerMode.StandaloneTS)
             {
                 // Only user lookups are trimmed. A computer name is passed unchanged because it is
                 // matched against ComputerName.
@@ -294,7 +295,7 @@ ORDER BY EventTime DESC
             });
         }
 
-        private static DataSet GetOdbcDataSource(string connectionString, string querySql, params string[] values)
+        internal static DataSet GetOdbcDataSource(string connectionString, string querySql, params string[] values)
         {
             var dataSet = new DataSet();
             // The connection is opened by Fill and closed when these using blocks end. The filled

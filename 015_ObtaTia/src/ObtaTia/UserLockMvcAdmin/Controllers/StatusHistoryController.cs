@@ -64,7 +64,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
 
             DocumentConfigurations.DocumentConfigurations.EventReportConfiguration reportConfiguration = new UserStatusHistoryConfig(UserLockServer.GetConnectionString());
 
-            if (_TypeServer == ServerMode.ActiveDirectory && optionList["User"].ToString().Contains("\\"))
+            if (_TypeServer == ServerMode.StandaloneTS && optionList["User"].ToString().Contains("\\"))
             {
                 optionList["User"] = optionList["User"].ToString().Remove(0, optionList["User"].ToString().IndexOf("\\") + 1);
             }

@@ -4,9 +4,7 @@ using System.Web.Mvc;
 using System.Net.NetworkInformation;
 using System.Data.SqlClient;
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockMvcAdmin.ViewModels;
 using System.Web.Security;
-using ObtaTia.NativeLibrary;
 
 namespace ObtaTia.UserLockMvcAdmin.Controllers
 {
@@ -61,7 +59,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
             get
             {
                 if (UserLockServer == null)
-                    return ServerMode.None;
+                    return ServerMode.Invalid;
                 return UserLockServer.ServerType;
             }
         }

@@ -684,7 +684,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         public ActionResult DetailsStatistics(bool refresh = false, int widthBrowser = 0, string option = "")
         {
             // Terminal server
-            if (_TypeServer == ServerMode.TerminalServer && option.Contains("\\"))
+            if (_TypeServer == ServerMode.StandaloneTS && option.Contains("\\"))
             {
                 // Remove domain
                 option = option.Remove(0, option.IndexOf("\\") + 1);
@@ -1043,7 +1043,7 @@ ORDER BY EventTime ASC
                 p = _UserLockServer.ProtectedAccounts.Find(account => account.Name == option);
 
                 // Add an permanent protected account
-                if (p == null && UserLockServer.AddProtectedAccount(option, ProtectedAccountType.UlProtected, string.Empty))
+                if (p == null && UserLockServer.AddProtectedAccount(option, ProtectedAccountType.User, string.Empty))
                 {
                     // Query database
                     p = _UserLockServer.ProtectedAccounts.Find(account => account.Name == option);

@@ -69,22 +69,22 @@ namespace ObtaTia.UserLockMvcAdmin.Models
                 string result = "{0} {{0}} {1}{{1}}";
                 switch (this.AsyncAction)
                 {
-                    case OperationType.Lock:
+                    case OperationType.LockAnySession:
                         result = string.Format(result, Properties.Resources.Lock, Properties.Resources.Session);
                         break;
-                    case OperationType.Logoff:
+                    case OperationType.LogoffAnySession:
                         result = string.Format(result, Properties.Resources.Logoff, Properties.Resources.Session);
                         break;
-                    case OperationType.Reset:
+                    case OperationType.ResetAnySession:
                         result = string.Format(result, Properties.Resources.Reset, Properties.Resources.Session);
                         break;
-                    case OperationType.SendMessage:
+                    case OperationType.SendPopup:
                         result = string.Format(result, Properties.Resources.Send, Properties.Resources.Message);
                         break;
-                    case OperationType.InstallAgent:
+                    case OperationType.InstallAnyAgent:
                         result = string.Format(result, Properties.Resources.Install, Properties.Resources.Agent);
                         break;
-                    case OperationType.UninstallAgent:
+                    case OperationType.UninstallAnyAgent:
                         result = string.Format(result, Properties.Resources.Uninstall, Properties.Resources.Agent);
                         break;
                     case OperationType.Reboot:

@@ -51,12 +51,12 @@ namespace ObtaTia.UserLockMvcAdmin.Models
         public PermissionsRights(UserLockServer userLockServer)
         {
             this._UserLockServer = userLockServer;
-            this.ProtectedAccount = GetPermission(UserLockRights.ProtectedAccountW, UserLockRights.ProtectedAccountRO);
-            this.Messages = GetPermission(UserLockRights.MessagingW, UserLockRights.MessagingRO);
-            this.Sessions = GetPermission(UserLockRights.SessionW, UserLockRights.SessionRO);
-            this.AgentDistribution = GetPermission(UserLockRights.AgentDistributionW, UserLockRights.AgentDistributionRO);
-            this.ServerProperties = GetPermission(UserLockRights.ServerPropertiesW, UserLockRights.ServerPropertiesRO);
-            this.Security = GetPermission(UserLockRights.SecurityW, UserLockRights.SecurityRO);
+            this.ProtectedAccount = GetPermission(UserLockRights.ProtectedAccounts, UserLockRights.ProtectedAccountsRO);
+            this.Messages = GetPermission(UserLockRights.Messages, UserLockRights.MessagesRO);
+            this.Sessions = GetPermission(UserLockRights.UserSessions, UserLockRights.UserSessionsRO);
+            this.AgentDistribution = GetPermission(UserLockRights.AgentDistribution, UserLockRights.AgentDistributionRO);
+            this.ServerProperties = GetPermission(UserLockRights.ServerProperties, UserLockRights.ServerPropertiesRO);
+            this.Security = GetPermission(UserLockRights.Permissions, UserLockRights.PermissionsRO);
         }
         /// <summary>
         /// Returns a value indicating if an authorization identifies with the specified right.

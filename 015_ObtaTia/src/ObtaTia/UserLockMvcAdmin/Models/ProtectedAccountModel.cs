@@ -1,9 +1,6 @@
 using DevExpress.Web.Mvc;
 using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.Constants;
 using ObtaTia.UserLockLibrary.Controls;
-using ObtaTia.UserLockLibrary.Utilities;
-using ObtaTia.UserLockMvcAdmin.Utilities;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;

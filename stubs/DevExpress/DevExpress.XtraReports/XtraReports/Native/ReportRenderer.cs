@@ -356,7 +356,9 @@ namespace DevExpress.XtraReports.Native
             List<ReportBlock> blocks = new List<ReportBlock>();
             if (band == null || !band.Visible)
                 return blocks;
-            ApplyBindings(band);
+            // The row's values are bound to every control of the band before any BeforePrint runs, so a
+            // handler can read a sibling's bound Text.
+            ApplyBindingsDeep(band);
             System.Drawing.Printing.PrintEventArgs e = new System.Drawing.Printing.PrintEventArgs();
             band.OnBeforePrint(e);
             if (e.Cancel || !band.Visible)
@@ -592,6 +594,13 @@ namespace DevExpress.XtraReports.Native
         #endregion
 
         #region Bindings
+
+        private static void ApplyBindingsDeep(XRControl control)
+        {
+            ApplyBindings(control);
+            foreach (XRControl child in control.Controls)
+                ApplyBindingsDeep(child);
+        }
 
         /// <summary>Sets the bound properties of a control from the current row of its report.</summary>
         internal static void ApplyBindings(XRControl control)

@@ -54,7 +54,7 @@ namespace UserlockWebAdmin.UserSessions
                 }
             }
             //Remove unused usercontrol
-            if (UserSessionDefault1.ViewByMachinesRadio.Checked && UserLockServer.ServerType != ServerMode.Standalone)
+            if (UserSessionDefault1.ViewByMachinesRadio.Checked && UserLockServer.ServerType != ServerMode.StandaloneTS)
             {
                 UserSessionsByUsers1.Parent.Controls.Remove(UserSessionsByUsers1);
                 this.Page.Title = string.Format("{0} - {1}", ObtaTia.UserLockLibrary.Properties.Resources.UserSessions, Resources.ViewByMachines);

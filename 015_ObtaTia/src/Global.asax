@@ -1,0 +1,1 @@
+<%@ Application Inherits="UserLockMvcAdmin.MvcApplication" Language="C#" %>

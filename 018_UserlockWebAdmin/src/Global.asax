@@ -1,0 +1,1 @@
+<%@ Application Inherits="UserlockWebAdmin.Global" Language="C#" %>

@@ -1,0 +1,344 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraTreeList.Nodes;
+using ObtaTia.DocumentLibrary;
+using ObtaTia.DocumentLibrary.DocumentConfigurations;
+using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.UserLockLibrary;
+using ObtaTia.UserLockLibrary.DocumentConfigurations;
+
+namespace Security.Tests.Console_A
+{
+    /// <summary>
+    /// The admin console's main window as 011's Program.Execute and MainForm build it: Global set
+    /// up for "UserLock", a MainFormBase whose tree holds 014's document configurations, the user
+    /// settings file listing the local server. It runs on its own UI thread; the tests act through
+    /// its tree, action panel and dialogs, answering the dialogs they expect.
+    /// </summary>
+    public sealed class ConsoleHost : IDisposable
+    {
+        class HostForm : ObtaTia.DocumentLibrary.Forms.MainFormBase
+        {
+            public override string DefaultNodeName
+            {
+                get { return typeof(DashBoardConfig).FullName; }
+            }
+
+            protected override void LoadIntegratedConfigurations(TreeListNode root, ref List<IContainerConfiguration> containers)
+            {
+                LoadDocumentConfigurations(typeof(UserLockFolderEnumeration).Assembly, root, ref containers);
+                DocumentTreeHelper.DocumentTree[typeof(ObtaTia.DocumentConfigurations.DocumentConfigurations.EmailNotificationConfiguration).FullName] =
+                    typeof(ObtaTia.DocumentConfigurations.DocumentConfigurations.EmailNotificationConfiguration).Assembly;
+            }
+        }
+
+        readonly List<Func<Form, bool>> _Answers = new List<Func<Form, bool>>();
+        readonly HashSet<Form> _Seen = new HashSet<Form>();
+        readonly Thread _Thread;
+        HostForm _Form;
+        Exception _StartError;
+
+        /// <summary>Text of every dialog that came up (caption: message or controls).</summary>
+        public readonly List<string> Dialogs = new List<string>();
+
+        /// <summary>A connection of its own to the stand-in server, to check the effects.</summary>
+        public UserLockServer Checker { get; private set; }
+
+        public Form Form { get { return _Form; } }
+
+        public ConsoleHost(string serverList = ".")
+        {
+            StandInServer.Ensure();
+            var started = new ManualResetEvent(false);
+            _Thread = new Thread(() =>
+            {
+                try
+                {
+                    Start(serverList);
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) => AnswerDialogs();
+                    timer.Start();
+                    _Form.Shown += (s, e) => started.Set();
+                    Application.Run(_Form);
+                }
+                catch (Exception ex)
+                {
+                    _StartError = ex;
+                    started.Set();
+                }
+            });
+            _Thread.IsBackground = true;
+            _Thread.SetApartmentState(ApartmentState.STA);
+            _Thread.Start();
+            if (!started.WaitOne(TimeSpan.FromSeconds(60)) || _StartError != null)
+                throw new InvalidOperationException("The console did not start", _StartError);
+            Run(() =>
+            {
+                Pump(300);
+                // The actions panel may come back auto-hidden from a saved layout: pinned open.
+                for (Control c = ActionPanelHelper.NavBarControl; c != null; c = c.Parent)
+                {
+                    var dock = c as DockPanel;
+                    if (dock != null && dock.Visibility != DockVisibility.Visible)
+                        dock.Visibility = DockVisibility.Visible;
+                }
+                Pump(200);
+            });
+            Checker = new UserLockServer(".");
+        }
+
+        void Start(string serverList)
+        {
+            // What 011's Program.Execute sets up before the main window.
+            Application.ThreadException += (s, e) => Global.DisplayException(e.Exception);
+            try { Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException); } catch (InvalidOperationException) { }
+            Global.ApplicationName = "UserLock";
+            try { Global.InitEvenLog("UL2000"); } catch (Exception) { }
+            Global.InitRegistryKeys();
+            Global.InitCulture();
+            Global.InitApplicationDataFolder();
+            Global.InitCommonApplicationDataFolder(true);
+            // Laid down by the product's installer: the folder of the scheduled tasks, which the
+            // Scheduler node lists (focus lands there when the server node above it is removed).
+            Directory.CreateDirectory(TaskSchedulerHelper.GetFolder());
+            // The user settings of the test window live apart from the user's own console.
+            Global.ApplicationDataFolder = Path.Combine(Path.GetTempPath(), "Console_A_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Global.ApplicationDataFolder);
+            File.WriteAllText(Path.Combine(Global.ApplicationDataFolder, "Default.xml"),
+                "<Configuration><UserLockServers><ServerList>" + serverList + "</ServerList></UserLockServers></Configuration>");
+            Global.InitLogFile(false, "Log", false);
+            System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(_Trace));
+            ObtaTia.DocumentLibrary.DatabaseHelper.QueryDataSetBase.Manual = true;
+            _Form = new HostForm();
+        }
+
+        /// <summary>Runs on the console's UI thread.</summary>
+        public void Run(Action action)
+        {
+            _Form.Invoke(action);
+        }
+
+        public T Run<T>(Func<T> func)
+        {
+            return (T)_Form.Invoke(func);
+        }
+
+        /// <summary>Answers the next dialog of type T (on the UI thread, inside its modal loop).</summary>
+        public void Answer<T>(Action<T> answer) where T : Form
+        {
+            lock (_Answers)
+                _Answers.Add(f =>
+                {
+                    var t = f as T;
+                    if (t == null)
+                        return false;
+                    answer(t);
+                    return true;
+                });
+        }
+
+        /// <summary>Answers the next message box by its button.</summary>
+        public void AnswerMessage(string button)
+        {
+            lock (_Answers)
+                _Answers.Add(f => f.GetType().Name == "MessageBoxForm" && Click(f, button));
+        }
+
+        void AnswerDialogs()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Modal || !f.Visible || _Seen.Contains(f))
+                    continue;
+                _Seen.Add(f);
+                Dialogs.Add(f.Text + ": " + Describe(f));
+                Func<Form, bool> answer;
+                lock (_Answers)
+                    answer = _Answers.FirstOrDefault(a => a(f));
+                if (answer != null)
+                {
+                    lock (_Answers)
+                        _Answers.Remove(answer);
+                    continue;
+                }
+                // Not expected: closed as the user would dismiss it.
+                var button = f.CancelButton ?? f.AcceptButton;
+                if (button != null)
+                    button.PerformClick();
+                else
+                    f.Close();
+            }
+        }
+
+        /// <summary>The message of a message box, or the texts of a dialog's controls.</summary>
+        static string Describe(Form f)
+        {
+            var message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (message != null)
+                return (string)message.GetValue(f);
+            return string.Join(" | ", All<Control>(f).Where(c => !string.IsNullOrEmpty(c.Text)).Select(c => c.Text));
+        }
+
+        readonly StringWriter _Trace = new StringWriter();
+
+        /// <summary>
+        /// The error boxes Global.DisplayException showed ("an error occured"), with what was traced
+        /// (the exceptions behind them).
+        /// </summary>
+        public IEnumerable<string> Errors
+        {
+            get
+            {
+                var errors = Dialogs.Where(d => d.Contains(ObtaTia.DocumentLibrary.Properties.Resources.ErrorOccured)).ToList();
+                if (errors.Count > 0)
+                    errors.Add(_Trace.ToString());
+                return errors;
+            }
+        }
+
+        /// <summary>Fails with the traced exceptions when an error box came up.</summary>
+        public void AssertNoErrors()
+        {
+            var errors = Errors.ToList();
+            Xunit.Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static List<T> All<T>(Control root) where T : Control
+        {
+            var found = new List<T>();
+            Walk(root, c =>
+            {
+                if (c is T)
+                    found.Add((T)c);
+            });
+            return found;
+        }
+
+        static void Walk(Control c, Action<Control> action)
+        {
+            action(c);
+            foreach (Control child in c.Controls)
+                Walk(child, action);
+        }
+
+        /// <summary>The control of this name under root.</summary>
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            var found = root.Controls.Find(name, true);
+            Assert(found.Length > 0, "no control " + name);
+            return (T)found[0];
+        }
+
+        /// <summary>Clicks the enabled, visible button with this text.</summary>
+        public static bool Click(Control root, string text)
+        {
+            var button = All<Control>(root).FirstOrDefault(c => c is IButtonControl && c.Visible && c.Enabled && c.Text.Replace("&", "") == text);
+            if (button == null)
+                return false;
+            ((IButtonControl)button).PerformClick();
+            return true;
+        }
+
+        /// <summary>Clicks the enabled link with this caption in the action panel.</summary>
+        public static void Action(string caption)
+        {
+            foreach (NavBarGroup group in ActionPanelHelper.NavBarControl.Groups)
+                foreach (NavBarItemLink link in group.ItemLinks)
+                    if (link.Item.Caption == caption && link.Item.Enabled)
+                    {
+                        typeof(NavBarItem).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link.Item, new object[] { link });
+                        Pump(300);
+                        return;
+                    }
+            throw new InvalidOperationException("No action \"" + caption + "\" in " + Actions());
+        }
+
+        public static string Actions()
+        {
+            return string.Join("; ", ActionPanelHelper.NavBarControl.Groups.Cast<NavBarGroup>()
+                .Select(g => g.Caption + ": " + string.Join(", ", g.ItemLinks.Cast<NavBarItemLink>().Select(l => l.Item.Caption))));
+        }
+
+        /// <summary>Selects the tree node of this key as a click would.</summary>
+        public static TreeListNode Select(string key)
+        {
+            var node = DocumentTreeHelper.FindNode(key);
+            Assert(node != null, "no tree node " + key);
+            return Select(node);
+        }
+
+        public static TreeListNode Select(TreeListNode node)
+        {
+            node.TreeList.FocusedNode = node;
+            Pump(500);
+            return node;
+        }
+
+        public static TreeListNode ServerNode
+        {
+            get
+            {
+                var servers = DocumentTreeHelper.FindNode(typeof(ServersConfig).FullName);
+                return servers.Nodes.Count > 0 ? servers.Nodes[0] : null;
+            }
+        }
+
+        /// <summary>The child of the server node for this component (e.g. "ProtectedAccounts").</summary>
+        public static TreeListNode ServerChild(string component)
+        {
+            foreach (TreeListNode node in ServerNode.Nodes)
+                if (((string)node.GetValue("Key")).EndsWith("_" + component))
+                    return node;
+            throw new InvalidOperationException("no " + component + " under the server");
+        }
+
+        /// <summary>The MDI document opened last of this type.</summary>
+        public T Document<T>() where T : Form
+        {
+            return _Form.MdiChildren.OfType<T>().LastOrDefault();
+        }
+
+        static void Assert(bool condition, string message)
+        {
+            if (!condition)
+                throw new InvalidOperationException(message);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (Checker != null)
+                    Checker.Dispose();
+            }
+            catch (Exception) { }
+            try
+            {
+                // Disposed, not closed: closing would write its dock layout to the user's registry.
+                _Form.Invoke(new Action(() =>
+                {
+                    _Form.Dispose();
+                    Application.ExitThread();
+                }));
+            }
+            catch (Exception) { }
+        }
+    }
+}

@@ -1,0 +1,223 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using ObtaTia.UserLockLibrary;
+using Xunit;
+
+namespace Security.Tests.WebAdmin
+{
+    /// <summary>
+    /// The web console (018) served by .ci/web against the stand-in server: each job requests its page
+    /// from the running application, posts its forms like a browser and reads the answer; the
+    /// stand-in's state after an action is read back through the page (and the server API).
+    /// </summary>
+    public class WebAdminTests : IClassFixture<WebAdminHost>
+    {
+        const string Popup = "PopupInstall.aspx";
+        readonly WebAdminHost host;
+
+        public WebAdminTests(WebAdminHost host)
+        {
+            this.host = host;
+        }
+
+        [Fact]
+        public void ChooseServer_LeadsToTheServerPageWithItsFourCharts()
+        {
+            var browser = new Browser(host);
+            string chooser = browser.Get("");
+            Assert.Contains("serverConnectChoice1", chooser);
+            string page = browser.Post("Server/ServerPage.aspx", chooser, Browser.Name(chooser, "ServerConnectionButton"), "Connect");
+            Assert.Contains("ServerNameLabel\">" + new UserLockServer(".").DisplayName + "<", page);
+            Assert.Equal(4, Regex.Matches(page, "src=\"data:image/png;base64,").Count);
+            // The choice is kept: the next visit goes straight to the server page.
+            Assert.Contains("ServerNameLabel", browser.Get(""));
+        }
+
+        [Fact]
+        public void ServerConfiguration_AppliesTestsSmtpCreatesTablesAndListsPermissions()
+        {
+            var browser = Browser.OnLocalServer(host);
+            string page = browser.Get("Server/ServerConfiguration.aspx");
+            string port = Browser.Value(page, "textEditPort");
+            browser.Post("Server/ServerConfiguration.aspx", page, Browser.Button(page, "Apply"), "Apply", Browser.Name(page, "textEditPort"), "2526");
+            page = browser.Get("Server/ServerConfiguration.aspx");
+            Assert.Equal("2526", Browser.Value(page, "textEditPort"));
+            page = browser.Post("Server/ServerConfiguration.aspx", page, Browser.Button(page, "Apply"), "Apply", Browser.Name(page, "textEditPort"), port);
+            Assert.Equal(port, new UserLockServer(".").Properties.SmtpPort.ToString());
+
+            string test = Browser.Name(page, "buttonEditTest");
+            page = browser.Post("Server/ServerConfiguration.aspx", page, test, "admin@example.com", test + "$B0", "...");
+            Assert.Matches("labelControlResult\">[^<]*admin@example.com", page);
+
+            page = browser.Post("Server/ServerConfiguration.aspx", page, Browser.Name(page, "EditCreateTablesButton"), "Create");
+            page = browser.Post("Server/ServerConfiguration.aspx", page, "ctl00$ErrorPopup$ConfirmYes", "Yes");
+            Assert.Matches("(OkPopupContent|ErrorPopupContent)\">[^<]*UserLogonEvents", page);
+            Assert.Contains("All UserLock rights", page);
+        }
+
+        [Fact]
+        public void ProtectedAccounts_AddsDeletesAndAppliesProperties()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string list = "ProtectedAccount/ProtectedAccountDefault.aspx";
+            string page = browser.Get(list);
+            string grid = Browser.Name(page, "ProtectedAccountGridView$DXKeys").Replace("$DXKeys", "");
+            Assert.Contains(">jdoe<", page);
+            page = browser.Post(list, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "ADDNEWROW");
+            browser.Post(list, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT", Browser.Name(page, "AccountNameTextBox"), "cwhite");
+            Assert.Contains(new UserLockServer(".").ProtectedAccounts.Cast<ProtectedAccount>(), a => a.AccountName == "cwhite");
+            page = browser.Get(list);
+            Assert.Contains(">cwhite<", page);
+            page = browser.Post(list, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "DELETEROW|cwhite");
+            Assert.DoesNotContain(">cwhite<", browser.Get(list));
+
+            page = browser.Post("ProtectedAccount/Properties.aspx", page, "__EVENTTARGET", Browser.Name(page, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
+            Assert.Contains("Properties of jdoe", page);
+            string logins = Browser.Value(page, "textEditAllowedInteractiveSessions");
+            page = browser.Post("ProtectedAccount/Properties.aspx", page, Browser.Button(page, "Apply"), "Apply",
+                Browser.Name(page, "checkEditAllowedInteractiveSessions"), "on", Browser.Name(page, "textEditAllowedInteractiveSessions"), "7");
+            Assert.Contains(">jdoe</td><td>7<", Cells(browser.Get(list)));
+            browser.Post("ProtectedAccount/Properties.aspx", page, Browser.Button(page, "Apply"), "Apply",
+                Browser.Name(page, "checkEditAllowedInteractiveSessions"), "on", Browser.Name(page, "textEditAllowedInteractiveSessions"), logins);
+        }
+
+        [Fact]
+        public void Messages_AreListedAndEdited()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string path = "Message/MessagesDefault.aspx";
+            string page = browser.Get(path);
+            string grid = Browser.Name(page, "MessageGridView$DXKeys").Replace("$DXKeys", "");
+            string before = new UserLockServer(".").Messages.First(m => m.MessageId == "CUSTOM_MESSAGE_WELCOME").Value;
+            Assert.Contains(WebUtilityEncode(before), page);
+            page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|CUSTOM_MESSAGE_WELCOME");
+            string memo = Browser.Name(page, "NewMessageValue");
+            page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT", memo, "Welcome from the web console");
+            Assert.Contains("Welcome from the web console", browser.Get(path));
+            page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|CUSTOM_MESSAGE_WELCOME");
+            browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT", memo, before);
+        }
+
+        [Fact]
+        public void UserSessions_ByUsersAndMachines_LockThroughThePopupAndHistoryReport()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string path = "UserSessions/UserSessionDefault.aspx";
+            string page = browser.Get(path);
+            ReportedUserSession session = new UserLockServer(".").AllUserSessions
+                .First(s => s.SessionType == SessionType.Workstation && !s.IsLockedOrDisconnected && s.ComputerAvailable);
+            Assert.Contains("value=\"" + session.SessionUniversalKeyName + "\"", page);
+            string machines = browser.Post(path, page, "__EVENTTARGET", Browser.Name(page, "ViewBy").Replace("ViewBy", "ViewByMachinesRadio"),
+                Browser.Name(page, "ViewBy"), "ViewByMachinesRadio");
+            Assert.Contains("UserSessionsByMachines1", machines);
+
+            string popup = browser.Post(Popup, page, Browser.Name(page, "UserSessionGridView$DXSel"), session.SessionUniversalKeyName,
+                Browser.Name(page, "LockButton"), "Lock");
+            Assert.Contains("row0", popup);
+            Assert.Contains("lock done", browser.Callback(popup, "0"));
+            Assert.Contains(new UserLockServer(".").AllUserSessions, s => s.SessionUniversalKeyName == session.SessionUniversalKeyName && s.IsLockedOrDisconnected);
+
+            popup = browser.Post(Popup, page, "__EVENTTARGET", Browser.Name(page, "ASPxButtonDisplayHistory"), "__EVENTARGUMENT", session.UserName);
+            Assert.Contains("/Data/HistoryReport1_.pdf", browser.Callback(popup, "0"));
+            Assert.True(File.Exists(Path.Combine(host.Root, "Data", "HistoryReport1_.pdf")));
+        }
+
+        [Fact]
+        public void ConsumedTime_ResetsTheDayOfASessionType()
+        {
+            var browser = Browser.OnLocalServer(host);
+            string sessions = browser.Get("UserSessions/UserSessionDefault.aspx");
+            const string path = "UserSessions/TimeQuotasStatusDefault.aspx";
+            string page = browser.Post(path, sessions, "__EVENTTARGET", "", "__EVENTARGUMENT", "jdoe");
+            Assert.Contains("Consumed time of jdoe", page);
+            Assert.Contains("Effective time quotas", page);
+            string grid = Browser.Name(page, "ConsumedTimeGridView$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|Workstation");
+            page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT",
+                Browser.Name(page, "checkEditDay"), "on", Browser.Name(page, "checkBoxConfirm"), "on");
+            Assert.Contains(">Workstation</td><td>0:00:00<", Cells(page));
+            Assert.True(new UserLockServer(".").GetUserQuotaStatus("jdoe").First(c => c.SessionType == SessionType.Workstation).Day.TotalMinutes < 1);
+        }
+
+        [Fact]
+        public void AgentDistribution_InstallsUninstallsSwitchesAutomaticModeAndAppliesProperties()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string path = "AgentDistribution/Default.aspx";
+            string page = browser.Get(path);
+            Assert.Contains(">WKS-003<", Cells(page));
+            string selection = Browser.Name(page, "AgentDistributionGrid$DXSel");
+            string popup = browser.Post(Popup, page, selection, "WKS-003,0", Browser.Name(page, "InstallAgentButton"), "Install");
+            Assert.Contains("deploy done on WKS-003", browser.Callback(popup, "0"));
+            Assert.Contains(">WKS-003</td><td>Desktop</td><td>Installed<", Cells(browser.Get(path)));
+            popup = browser.Post(Popup, page, selection, "WKS-003,0", Browser.Name(page, "UninstallAgentButton"), "Uninstall");
+            Assert.Contains("undeploy done on WKS-003", browser.Callback(popup, "0"));
+
+            bool automatic = new UserLockServer(".").AgentDistributionProperties.AutoMode;
+            page = browser.Post(path, page, Browser.Name(page, "AutomaticModeButton"), "Switch");
+            Assert.NotEqual(automatic, new UserLockServer(".").AgentDistributionProperties.AutoMode);
+            page = browser.Post(path, page, Browser.Name(page, "AutomaticModeButton"), "Switch");
+            Assert.Equal(automatic, new UserLockServer(".").AgentDistributionProperties.AutoMode);
+
+            page = browser.Post("AgentDistribution/Properties.aspx", page, Browser.Name(page, "PropertiesButton"), "Properties");
+            string timeout = Browser.Value(page, "textEditRebootTimeOut");
+            page = browser.Post("AgentDistribution/Properties.aspx", page, Browser.Button(page, "Apply"), "Apply", Browser.Name(page, "textEditRebootTimeOut"), "7");
+            Assert.Equal(7, new UserLockServer(".").AgentDistributionProperties.RebootTimeOut);
+            browser.Post("AgentDistribution/Properties.aspx", page, Browser.Button(page, "Apply"), "Apply", Browser.Name(page, "textEditRebootTimeOut"), timeout);
+        }
+
+        [Fact]
+        public void Reports_GenerateTheirPdfIntoData()
+        {
+            var browser = Browser.OnLocalServer(host);
+            foreach (string report in new[] { "HistoryReport", "StatisticReport", "SessionEvolutionReport", "RasSessionHistoryReport",
+                "RasSessionStatisticsReport", "RasSessionStatisticsEvolutionReport", "DashboardReport" })
+            {
+                string page = browser.Get("Reports/" + report + ".aspx");
+                string popup = browser.Post(Popup, page, Browser.Name(page, "GenerateButton1$ASPxButtonGenerate"), "Generate");
+                Assert.Equal("0|/Data/" + report + "1_.pdf", browser.Callback(popup, "0"));
+                byte[] pdf = browser.Download("Data/" + report + "1_.pdf", null);
+                Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+            }
+        }
+
+        [Fact]
+        public void GridExportAndOptions_WriteTheListFilterAndPageIt()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string path = "AgentDistribution/Default.aspx";
+            string page = browser.Get(path);
+            string sizes = Browser.Name(page, "NbItemsComboBox");
+            string menu = sizes.Replace("GridviewOptions1$NbItemsComboBox", "ExportList1$ASPxMenuExport");
+            string[] starts = { "\u00EF\u00BB\u00BFMachine name", "%PDF", "{\\rtf1", "\u00D0\u00CF\u0011\u00E0" };
+            for (int i = 0; i < 4; i++)
+            {
+                var form = Browser.Form(page);
+                form["__EVENTTARGET"] = menu;
+                form["__EVENTARGUMENT"] = "0/" + i;
+                Assert.StartsWith(starts[i], Encoding.GetEncoding("ISO-8859-1").GetString(browser.Download(path, form)));
+            }
+
+            page = browser.Post(path, page, "__EVENTTARGET", sizes, sizes, "All");
+            Assert.Equal(new UserLockServer(".").AgentDistribution.Count, Regex.Matches(page, "data-dxsel=\"1\"").Count);
+            page = browser.Post(path, page, Browser.Name(page, "ShowFilterButton"), "Filter");
+            string grid = Browser.Name(page, "AgentDistributionGrid$DXSel").Replace("$DXSel", "");
+            page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "APPLYFILTER", grid + "$DXFR1", "WKS-00");
+            Assert.Equal(new UserLockServer(".").AgentDistribution.Count(m => m.MachineName.StartsWith("WKS-00")), Regex.Matches(page, "data-dxsel=\"1\"").Count);
+        }
+
+        /// <summary>The page with the attributes of its table cells removed (the borders and colours the
+        /// grid events set).</summary>
+        static string Cells(string page)
+        {
+            return Regex.Replace(page, "<td[^>]*>", "<td>");
+        }
+
+        static string WebUtilityEncode(string text)
+        {
+            return System.Net.WebUtility.HtmlEncode(text);
+        }
+    }
+}
