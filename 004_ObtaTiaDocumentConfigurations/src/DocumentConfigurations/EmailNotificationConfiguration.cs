@@ -37,6 +37,13 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
         private string m_bcc;
         private string m_subject;
         private string m_body;
+        /// <summary>
+        /// Task steps are built from their type name (command-line mode), with no arguments.
+        /// </summary>
+        public EmailNotificationConfiguration()
+            : this(null, null)
+        {
+        }
         public EmailNotificationConfiguration(IScheduler scheduler, string taskName)
             : base()
         {

@@ -38,6 +38,8 @@ namespace ObtaTia.UserLockLibrary.DatabaseHelper
 
 		public override void Load(XmlDocument configuration)
 		{
+			// Adding the pages names the table (AddPages); a task run in command-line mode adds none itself.
+			var pages = ConfigurationPagesList;
 			base.Load(configuration);
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Odbc;
 using System.IO;
 using ObtaTia.DocumentLibrary;
@@ -25,8 +26,11 @@ namespace Security.Tests.ReportsTests
         {
             StandInServer.Ensure();
             Global.ApplicationName = "UserLock";
+            Global.InitCulture();
             Global.InitApplicationDataFolder();
             Global.InitCommonApplicationDataFolder(true);
+            // As the console's Program does: designed reports do not query on their own.
+            ObtaTia.DocumentLibrary.DatabaseHelper.QueryDataSetBase.Manual = true;
             using (var server = new UserLockServer("."))
             {
                 server.CreateTable();
@@ -80,11 +84,21 @@ namespace Security.Tests.ReportsTests
         {
             string folder = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
+            lock (Folders)
+                Folders.Add(folder);
             return folder;
         }
 
+        static readonly List<string> Folders = new List<string>();
+
         public void Dispose()
         {
+            lock (Folders)
+            {
+                foreach (string folder in Folders)
+                    Directory.Delete(folder, true);
+                Folders.Clear();
+            }
             Execute("DELETE FROM UserLogonEvents WHERE UserAccount = ?", User);
             Execute("DELETE FROM UserStatus WHERE UserAccount = ?", User);
         }

@@ -1,0 +1,125 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObtaTia.ConfigurationItems;
+using ObtaTia.DocumentLibrary;
+using ObtaTia.UserLockLibrary;
+using ObtaTia.UserLockLibrary.DocumentConfigurations;
+using ObtaTia.UserLockLibrary.Forms;
+using Security.Tests.Console_A;
+using Xunit;
+
+namespace Security.Tests.Console_B
+{
+    /// <summary>
+    /// The console's Tools and Help menus as 011's MainForm opens them: Options, Advanced settings
+    /// (F7), Check updates and About.
+    /// </summary>
+    public class ToolsTests
+    {
+        [Fact]
+        public void Options_SaveTheEmailSettings_ReportLogo_AndCommands()
+        {
+            using (var options = new CommonOptions())
+            using (var console = new ConsoleHost())
+            {
+                console.Answer<OptionsForm>(f => f.BeginInvoke((MethodInvoker)(() =>
+                {
+                    var server = (CheckValueConfig)ConsoleB.Field(f.ConfigurationSections["EmailSettings"], "Server");
+                    server.Checked = true;
+                    server.TextValue = "smtp.example.test";
+                    ConsoleHost.Find<Control>(f.ConfigurationSections["CustomizeLogoReports"], "PathHeaderLogo").Text = "/tmp/logo.png";
+                    typeof(ObtaTia.UserLockLibrary.ConfigurationSections.CommandSection).GetMethod("Add", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(f.ConfigurationSections["ComputerCommands"], null);
+                    ConsoleHost.Click(f, "Ok");
+                })));
+                console.Answer<CommandForm>(f =>
+                {
+                    f.CommandName = "Ping once";
+                    f.Executable = "ping";
+                    f.Arguments = "-c 1 {ComputerName}";
+                    ConsoleHost.Click(f, "Ok");
+                });
+                // As MainForm.DisplayOptions opens it.
+                var result = console.Run(() => new OptionsForm(new OptionsConfig()).ShowDialog(console.Form));
+
+                Assert.Equal(DialogResult.OK, result);
+                var saved = new System.Xml.XmlDocument();
+                saved.LoadXml(options.Text);
+                Assert.Equal("smtp.example.test", saved.SelectSingleNode("Configuration/EmailSettingsSection/SmtpServer").InnerText);
+                Assert.Equal("/tmp/logo.png", saved.SelectSingleNode("Configuration/CustomizeLogoReportsSection/PathHeaderLogo").InnerText);
+                Assert.Equal("-c 1 {ComputerName}", saved.SelectSingleNode("Configuration/CommandSection/Commands/ComputerCommand[CommandName='Ping once']/Arguments").InnerText);
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void AdvancedSettings_AreSavedOnTheServer()
+        {
+            string old = UserSessionsTests.Server(s => s.Connection.GetString("SERVER GET WAITBETWEENCHECK"));
+            try
+            {
+                using (var console = new ConsoleHost())
+                {
+                    string[] shown = null;
+                    console.Answer<AdvancedSettingsForm>(f =>
+                    {
+                        var grid = ConsoleHost.All<PropertyGrid>(f).Single();
+                        shown = TypeDescriptor.GetProperties(grid.SelectedObject, grid.BrowsableAttributes.Cast<Attribute>().ToArray()).Cast<PropertyDescriptor>().Select(p => p.Name).ToArray();
+                        TypeDescriptor.GetProperties(grid.SelectedObject)["WaitBetweenCheck"].SetValue(grid.SelectedObject, 90);
+                        ConsoleHost.Click(f, ObtaTia.UserLockLibrary.Properties.Resources.OK);
+                    });
+                    // As MainForm opens it on F7, for the server of the node shown.
+                    console.Run(() =>
+                    {
+                        ConsoleB.Open("UserSessions");
+                        new AdvancedSettingsForm().ShowDialog(console.Form);
+                    });
+                    Assert.Contains("WaitBetweenCheck", shown);
+                    Assert.Equal("90", UserSessionsTests.Server(s => s.Connection.GetString("SERVER GET WAITBETWEENCHECK")));
+                    console.AssertNoErrors();
+                }
+            }
+            finally
+            {
+                UserSessionsTests.Server(s => s.Connection.GetString("SERVER SET WAITBETWEENCHECK " + old));
+            }
+        }
+
+        [Fact]
+        public void CheckUpdates_ReportsThatTheSiteCannotBeReached()
+        {
+            using (var console = new ConsoleHost())
+            {
+                // As MainForm.DisplayCheckUpdates does.
+                console.Run(() => Global.DisplayNewVersion(Global.MainForm, UserLockGlobal.CheckForNewVersion()));
+                Assert.Contains(console.Dialogs, d => d.Contains(ObtaTia.DocumentLibrary.Properties.Resources.CheckNewVersionErrorInternet));
+            }
+        }
+
+        [Fact]
+        public void About_ShowsTheProductAndItsVersion()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Security.sln")))
+                dir = Path.GetDirectoryName(dir);
+            var admin = Assembly.LoadFrom(Path.Combine(dir, "011_ObtaTiaUserLockAdmin", "bin", "Debug", "UserLockAdmin.exe"));
+            using (var console = new ConsoleHost())
+            {
+                string text = null;
+                console.Answer<Form>(f =>
+                {
+                    text = string.Join(" | ", ConsoleHost.All<Control>(f).Select(c => c.Text));
+                    f.Close();
+                });
+                // As MainForm.DisplayAbout opens it.
+                console.Run(() => ((Form)Activator.CreateInstance(admin.GetType("ObtaTia.UserLockAdmin.AboutForm"))).ShowDialog());
+                // The version is the running program's (UserLockAdmin.exe in the console).
+                Assert.Contains("UserLock " + System.Diagnostics.FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion, text);
+            }
+        }
+    }
+}

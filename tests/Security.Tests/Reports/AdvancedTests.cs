@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using DevExpress.XtraGrid.Views.Grid;
+using ObtaTia.DocumentConfigurations.DatabaseManager;
+using ObtaTia.DocumentLibrary;
+using ObtaTia.DocumentLibrary.DatabaseHelper;
+using ObtaTia.DocumentLibrary.DocumentConfigurations;
+using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.UserLockLibrary.DatabaseHelper;
+using ObtaTia.UserLockLibrary.DocumentConfigurations;
+using Xunit;
+
+namespace Security.Tests.ReportsTests
+{
+    /// <summary>
+    /// The Advanced nodes of the console on the MariaDB event database: the raw tables and the SQL
+    /// query shown in their data grid form and exported, and the logon cleaner.
+    /// </summary>
+    public class AdvancedTests : IClassFixture<EventRows>
+    {
+        readonly EventRows rows;
+
+        public AdvancedTests(EventRows rows)
+        {
+            this.rows = rows;
+        }
+
+        /// <summary>The document of the configuration as its data grid form shows it (Launch).</summary>
+        static GridView Launch(DocumentConfiguration configuration, out DataGridForm form)
+        {
+            if (BarManagerHelper.BarManager == null)
+                BarManagerHelper.BarManager = new DevExpress.XtraBars.BarManager();
+            form = (DataGridForm)configuration.GetDocumentForm();
+            form.DocumentConfig = configuration;
+            form.Show();
+            form.ShowDocument();
+            var view = (GridView)form.GridControl.MainView;
+            for (int i = 0; i < 300 && (form.IsBusy || form.GridControl.DataSource == null); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Application.DoEvents();
+            return view;
+        }
+
+        static List<string> Column(GridView view, string field)
+        {
+            var values = new List<string>();
+            for (int i = 0; i < view.RowCount; i++)
+                values.Add(Convert.ToString(view.GetRowCellValue(view.GetVisibleRowHandle(i), field)));
+            return values;
+        }
+
+        [Fact]
+        public void EventTables_AndSqlQuery_AreShownInTheGrid_AndExported()
+        {
+            DataGridForm form;
+            GridView events = Launch(ReportTests.Saved<UserLogonEventsConfig>(rows.ConnectionString, null, null), out form);
+            Assert.Equal(7, Column(events, "UserAccount").Count(u => u == rows.User));
+            string csv = Path.Combine(EventRows.NewFolder(), "events.csv");
+            form.GridControl.ExportToCsv(csv);
+            Assert.Contains(EventRows.RasPort, File.ReadAllText(csv));
+            form.Close();
+
+            GridView status = Launch(ReportTests.Saved<UserStatusConfig>(rows.ConnectionString, null, null), out form);
+            Assert.Contains(rows.User, Column(status, "UserAccount"));
+            form.Close();
+
+            var query = new SQLQueryConfig { ConnectionString = rows.ConnectionString, DatabaseProvider = "System.Data.Odbc" };
+            XmlDocument document;
+            query.Save(out document);
+            XmlDataHelper.WriteString(XmlDataHelper.GetCreateNode(document.DocumentElement, "SQLQuerySection"), "MemoEditQuery",
+                "SELECT ComputerName, COUNT(*) AS Events FROM UserLogonEvents WHERE UserAccount = '" + rows.User + "' GROUP BY ComputerName ORDER BY ComputerName");
+            query = new SQLQueryConfig();
+            query.Load(document);
+            GridView result = Launch(query, out form);
+            Assert.Equal(new[] { "RAS-SRV", EventRows.Computer1, EventRows.Computer2 }, Column(result, "ComputerName"));
+            Assert.Equal(new[] { "2", "3", "2" }, Column(result, "Events"));
+            form.Close();
+        }
+
+        [Fact]
+        public void LogonCleaner_ShowsCountAndOldestEvent_AndPurgesOlderEvents()
+        {
+            rows.Execute("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, ComputerName) VALUES (?, 1, ?, ?, ?)",
+                rows.Now.AddDays(-500), rows.User, EventRows.Domain, EventRows.Computer1);
+            rows.Execute("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, ComputerName) VALUES (?, 0, ?, ?, ?)",
+                rows.Now.AddDays(-400), rows.User, EventRows.Domain, EventRows.Computer1);
+
+            var cleaner = new LogonCleanerConfig { Operation = EventCleanOperation.RemoveOlderThan, DaysToKeep = 300 };
+            XmlDocument document;
+            cleaner.Save(out document);
+            XmlNode database = XmlDataHelper.GetCreateNode(document.DocumentElement, "DatabaseSection");
+            XmlDataHelper.WriteString(database, "ConnectionString", rows.ConnectionString);
+            XmlDataHelper.WriteString(database, "DatabaseProvider", "System.Data.Odbc");
+            cleaner = new LogonCleanerConfig();
+            cleaner.Load(document);
+
+            string before, after, interval;
+            DateTime oldest, newest;
+            using (DbConnectionEx connection = new DatabaseConnectionSettings(rows.ConnectionString, "System.Data.Odbc").GetConnectionEx())
+                EventCleanerConfigBase.GetDatabaseInformation(connection, cleaner.TableName, out before, out oldest, out newest, out interval);
+            Assert.True(oldest <= rows.Now.AddDays(-500), oldest.ToString());
+            Assert.True(newest >= rows.Now.AddHours(-1), newest.ToString());
+
+            // Run as a scheduled step (command-line mode).
+            var files = new List<string>();
+            cleaner.GenerateDocuments(ref files);
+
+            using (DbConnectionEx connection = new DatabaseConnectionSettings(rows.ConnectionString, "System.Data.Odbc").GetConnectionEx())
+                EventCleanerConfigBase.GetDatabaseInformation(connection, cleaner.TableName, out after, out oldest, out newest, out interval);
+            Assert.True(int.Parse(after) <= int.Parse(before) - 2, before + " -> " + after);
+            Assert.True(oldest > rows.Now.AddDays(-300), oldest.ToString());
+            Assert.Equal(7L, Convert.ToInt64(rows.Scalar("SELECT COUNT(*) FROM UserLogonEvents WHERE UserAccount = ?", rows.User)));
+        }
+
+        [Fact]
+        public void DatabaseWizard_MySqlOdbcForm_BuildsAWorkingConnectionString()
+        {
+            // The form takes the first installed ODBC driver named MySQL (.ci/install registers the MariaDB one so).
+            Assert.True(new ODBCInformation(DatabaseWizard.DbSourceEnumeration.MySql).IsDriverOdbcMySql);
+            using (var form = new ObtaTia.DocumentLibrary.Forms.DBMySQLForm(DatabaseWizard.ProviderTypeEnumeration.Odbc))
+            {
+                form.Show();
+                form.Controls.Find("textEditHostname", true)[0].Text = "localhost";
+                form.Controls.Find("textEditPort", true)[0].Text = "3306";
+                form.Controls.Find("textEditUsername", true)[0].Text = "userlock";
+                form.Controls.Find("textEditPassword", true)[0].Text = "userlock";
+                // The drop-down lists the databases of the server (through the MySQL ODBC driver).
+                var databases = (DevExpress.XtraEditors.ComboBoxEdit)form.Controls.Find("comboBoxEditDatabase", true)[0];
+                databases.DroppedDown = true;
+                databases.SelectedItem = "userlock";
+                databases.DroppedDown = false;
+                ((DevExpress.XtraEditors.SimpleButton)form.Controls.Find("simpleButtonOk", true)[0]).PerformClick();
+
+                // The password is kept apart from the string, which holds a mask in its place.
+                Assert.Contains("********", form.ConnectionString);
+                // A report node's database section with what the form built.
+                var events = new UserLogonEventsConfig { ConnectionString = form.ConnectionString, DatabaseProvider = "System.Data.Odbc", Password = form.Password };
+                var table = (DataTable)events.GetDocument();
+                Assert.Equal(7, table.Select("UserAccount = '" + rows.User + "'").Length);
+            }
+        }
+    }
+}

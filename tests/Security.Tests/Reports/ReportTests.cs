@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using DevExpress.XtraReports.UI;
+using ObtaTia.DocumentConfigurations.DocumentConfigurations;
+using ObtaTia.DocumentLibrary;
+using ObtaTia.DocumentLibrary.DocumentConfigurations;
+using ObtaTia.UserLockLibrary;
+using ObtaTia.UserLockLibrary.DocumentConfigurations;
+using Xunit;
+
+namespace Security.Tests.ReportsTests
+{
+    /// <summary>
+    /// The report nodes of the console (Reports and Reports/Server): a configuration saved the way
+    /// the console saves it, loaded back and generated to files, on the events of a test user in
+    /// the MariaDB event database and on the stand-in server's sessions, agents and statistics.
+    /// </summary>
+    public class ReportTests : IClassFixture<EventRows>
+    {
+        readonly EventRows rows;
+
+        public ReportTests(EventRows rows)
+        {
+            this.rows = rows;
+        }
+
+        /// <summary>The configuration as saved (set, then section values as its form writes them) and loaded again.</summary>
+        internal static T Saved<T>(string connectionString, Action<T> set, string section, params string[] checkedOptions) where T : DatabaseReportConfiguration, new()
+        {
+            var configuration = new T { ConnectionString = connectionString, DatabaseProvider = "System.Data.Odbc" };
+            if (set != null)
+                set(configuration);
+            XmlDocument document;
+            configuration.Save(out document);
+            if (section != null)
+                foreach (string option in checkedOptions)
+                    XmlDataHelper.WriteBool(XmlDataHelper.GetCreateNode(document.DocumentElement, section), option, true);
+            var loaded = new T();
+            loaded.Load(document);
+            return loaded;
+        }
+
+        internal static TypeBoolString Filter(string value)
+        {
+            return new TypeBoolString { Enabled = true, Value = value };
+        }
+
+        /// <summary>Document generation of the configuration into one file; its text (CSV) or the file name.</summary>
+        static string Generate(ReportConfiguration configuration, string extension)
+        {
+            string file = Path.Combine(EventRows.NewFolder(), configuration.GetType().Name + extension);
+            configuration.FileToGenerate1 = new TypeBool<string> { Enabled = true, Value = file };
+            var files = new List<string>();
+            configuration.GenerateDocuments(ref files);
+            Assert.Equal(new[] { file }, files.ToArray());
+            Assert.True(new FileInfo(file).Length > 0, file);
+            return extension == ".csv" ? File.ReadAllText(file) : file;
+        }
+
+        /// <summary>The rows a chart report is drawn from.</summary>
+        static DataTable ChartRows(ReportConfiguration configuration)
+        {
+            using (var report = (XtraReport)configuration.GetDocument())
+            {
+                report.CreateDocument();
+                var data = (DataSet)report.DataSource;
+                return data.Tables[0];
+            }
+        }
+
+        static void AssertPdf(string file)
+        {
+            byte[] head = new byte[5];
+            using (var stream = File.OpenRead(file))
+                stream.Read(head, 0, 5);
+            Assert.Equal("%PDF-", System.Text.Encoding.ASCII.GetString(head));
+        }
+
+        [Fact]
+        public void DatabaseReports_ShowTheEventsOfTheDatabase()
+        {
+            string user = rows.User;
+
+            string history = Generate(Saved<SessionHistoryConfig>(rows.ConnectionString, c => c.UserName = Filter(user), null), ".csv");
+            Assert.Contains(user + "," + EventRows.Domain + "," + EventRows.Computer1, history);
+            Assert.Contains(user + "," + EventRows.Domain + "," + EventRows.Computer2, history);
+            AssertPdf(Generate(Saved<SessionHistoryConfig>(rows.ConnectionString, c => c.UserName = Filter(user), null), ".pdf"));
+
+            string status = Generate(Saved<UserStatusHistoryConfig>(rows.ConnectionString, c => c.UserName = Filter(user), null), ".csv");
+            Assert.Contains(user + ",Report Tester," + EventRows.Domain, status);
+
+            string statistics = Generate(Saved<SessionStatisticsConfig>(rows.ConnectionString, c => c.UserName = Filter(user), null), ".csv");
+            Assert.Contains(user + "," + EventRows.Domain + ",2,", statistics);
+
+            DataTable evolution = ChartRows(Saved<SessionEvolutionConfig>(rows.ConnectionString, c => c.UserName = Filter(user), null));
+            Assert.Equal(1, evolution.Rows.Cast<DataRow>().Max(r => Convert.ToInt32(r["SessionCountMax"])));
+
+            string ras = Generate(Saved<RasSessionHistoryConfig>(rows.ConnectionString, null, "RasSessionHistorySection", "FullSessions", "LogonWithoutLogoff"), ".csv");
+            Assert.Contains(user, ras);
+            Assert.Contains(EventRows.RasPort, ras);
+
+            string rasStatistics = Generate(Saved<RasSessionStatisticsConfig>(rows.ConnectionString, null, null), ".csv");
+            Assert.Contains(user + ",1,00:30:00", rasStatistics);
+
+            DataTable rasEvolution = ChartRows(Saved<RasSessionStatisticsEvolutionConfig>(rows.ConnectionString, null, null));
+            Assert.NotEmpty(rasEvolution.Rows);
+        }
+
+        [Fact]
+        public void ServerReports_ShowTheSessionsAgentsAndStatisticsOfTheServer()
+        {
+            using (var server = new UserLockServer("."))
+            {
+                string sessions = Generate(Saved<ServerUserSessionConfig>(rows.ConnectionString, null, null), ".csv");
+                foreach (var session in server.AllUserSessions)
+                    Assert.Contains(session.UserName, sessions);
+
+                string agents = Generate(Saved<ServerAgentDistributionConfig>(rows.ConnectionString, null, null), ".csv");
+                foreach (var machine in server.AgentDistribution)
+                    Assert.Contains(machine.MachineName, agents);
+
+                var dashboard = Saved<ServerServerPieStatisticConfig>(rows.ConnectionString, null, null);
+                DataTable pies = ChartRows(dashboard);
+                Assert.Equal(server.SessionStatistics.Select(s => s.Count).OrderBy(n => n),
+                    pies.Rows.Cast<DataRow>().Where(r => (string)r["Pie"] == "SessionStatistics").Select(r => (int)r["Count"]).OrderBy(n => n));
+                AssertPdf(Generate(dashboard, ".pdf"));
+            }
+        }
+    }
+}
