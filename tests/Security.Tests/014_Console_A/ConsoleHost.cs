@@ -40,6 +40,7 @@ namespace Security.Tests.Console_A
         }
 
         readonly List<Func<Form, bool>> _Answers = new List<Func<Form, bool>>();
+        readonly List<Exception> _AnswerErrors = new List<Exception>();
         readonly HashSet<Form> _Seen = new HashSet<Form>();
         readonly Thread _Thread;
         HostForm _Form;
@@ -119,15 +120,27 @@ namespace Security.Tests.Console_A
             _Form = new HostForm();
         }
 
-        /// <summary>Runs on the console's UI thread.</summary>
+        /// <summary>Runs on the console's UI thread; fails when it has not ended within two minutes.</summary>
         public void Run(Action action)
         {
-            _Form.Invoke(action);
+            Run<object>(() =>
+            {
+                action();
+                return null;
+            });
         }
 
         public T Run<T>(Func<T> func)
         {
-            return (T)_Form.Invoke(func);
+            var call = _Form.BeginInvoke(func);
+            if (!call.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("The console did not finish; open windows: " +
+                    string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")) +
+                    "\nDialogs: " + string.Join("\n", Dialogs));
+            var result = (T)_Form.EndInvoke(call);
+            if (_AnswerErrors.Count > 0)
+                throw new InvalidOperationException("A dialog was not answered as expected", _AnswerErrors[0]);
+            return result;
         }
 
         /// <summary>Answers the next dialog of type T (on the UI thread, inside its modal loop).</summary>
@@ -160,14 +173,27 @@ namespace Security.Tests.Console_A
                 _Seen.Add(f);
                 Dialogs.Add(f.Text + ": " + Describe(f));
                 Func<Form, bool> answer;
-                lock (_Answers)
-                    answer = _Answers.FirstOrDefault(a => a(f));
+                try
+                {
+                    lock (_Answers)
+                        answer = _Answers.FirstOrDefault(a => a(f));
+                }
+                catch (Exception ex)
+                {
+                    // A failed answer: recorded for Run to throw, the dialog dismissed below.
+                    _AnswerErrors.Add(ex);
+                    lock (_Answers)
+                        _Answers.Clear();
+                    answer = null;
+                }
                 if (answer != null)
                 {
                     lock (_Answers)
                         _Answers.Remove(answer);
                     continue;
                 }
+                if (!f.Visible)
+                    continue;
                 // Not expected: closed as the user would dismiss it.
                 var button = f.CancelButton ?? f.AcceptButton;
                 if (button != null)
@@ -332,11 +358,11 @@ namespace Security.Tests.Console_A
             try
             {
                 // Disposed, not closed: closing would write its dock layout to the user's registry.
-                _Form.Invoke(new Action(() =>
+                _Form.BeginInvoke(new Action(() =>
                 {
                     _Form.Dispose();
                     Application.ExitThread();
-                }));
+                })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20));
             }
             catch (Exception) { }
         }
