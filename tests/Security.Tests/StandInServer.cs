@@ -34,18 +34,6 @@ namespace Security.Tests
                 System.Threading.Thread.Sleep(250);
         }
 
-        /// <summary>
-        /// Starts a new stand-in server from its data file, for tests that read its first state.
-        /// </summary>
-        public static void Restart()
-        {
-            using (var kill = Process.Start("pkill", "-f bin/UserLockServer.exe"))
-                kill.WaitForExit();
-            for (int i = 0; i < 20 && Answers(); i++)
-                System.Threading.Thread.Sleep(250);
-            Ensure();
-        }
-
         static bool Answers()
         {
             try

@@ -22,7 +22,7 @@ namespace Security.Tests.WebAdmin
 
         public WebAdminHost()
         {
-            StandInServer.Restart();
+            StandInServer.Ensure();
             string repo = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(repo, "Security.sln")))
                 repo = Path.GetDirectoryName(repo);
