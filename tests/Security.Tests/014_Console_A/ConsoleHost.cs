@@ -95,6 +95,13 @@ namespace Security.Tests.Console_A
             Checker = new UserLockServer(".");
         }
 
+        /// <summary>A new checker connection, after the console made a new connection of its own.</summary>
+        public void RenewChecker()
+        {
+            Checker.Dispose();
+            Checker = new UserLockServer(".");
+        }
+
         void Start(string serverList)
         {
             // What 011's Program.Execute sets up before the main window.
@@ -109,13 +116,16 @@ namespace Security.Tests.Console_A
             // Laid down by the product's installer: the folder of the scheduled tasks, which the
             // Scheduler node lists (focus lands there when the server node above it is removed).
             Directory.CreateDirectory(TaskSchedulerHelper.GetFolder());
+            _ListenersBefore = System.Diagnostics.Trace.Listeners.Cast<System.Diagnostics.TraceListener>().ToList();
             // The user settings of the test window live apart from the user's own console.
             Global.ApplicationDataFolder = Path.Combine(Path.GetTempPath(), "Console_A_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Global.ApplicationDataFolder);
+            _DataFolder = Global.ApplicationDataFolder;
             File.WriteAllText(Path.Combine(Global.ApplicationDataFolder, "Default.xml"),
                 "<Configuration><UserLockServers><ServerList>" + serverList + "</ServerList></UserLockServers></Configuration>");
             Global.InitLogFile(false, "Log", false);
             System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(_Trace));
+            _Listeners = System.Diagnostics.Trace.Listeners.Cast<System.Diagnostics.TraceListener>().Except(_ListenersBefore).ToList();
             ObtaTia.DocumentLibrary.DatabaseHelper.QueryDataSetBase.Manual = true;
             _Form = new HostForm();
         }
@@ -213,6 +223,8 @@ namespace Security.Tests.Console_A
         }
 
         readonly StringWriter _Trace = new StringWriter();
+        List<System.Diagnostics.TraceListener> _ListenersBefore, _Listeners;
+        string _DataFolder;
 
         /// <summary>
         /// The error boxes Global.DisplayException showed ("an error occured"), with what was traced
@@ -363,6 +375,18 @@ namespace Security.Tests.Console_A
                     _Form.Dispose();
                     Application.ExitThread();
                 })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20));
+            }
+            catch (Exception) { }
+            try
+            {
+                // The log file and the trace of this window.
+                foreach (System.Diagnostics.TraceListener listener in _Listeners ?? new List<System.Diagnostics.TraceListener>())
+                {
+                    System.Diagnostics.Trace.Listeners.Remove(listener);
+                    listener.Dispose();
+                }
+                if (_DataFolder != null)
+                    Directory.Delete(_DataFolder, true);
             }
             catch (Exception) { }
         }

@@ -25,6 +25,7 @@ namespace Security.Tests.Console_B
     {
         internal static T Server<T>(Func<UserLockServer, T> read)
         {
+            StandInServer.Ensure();
             using (var server = new UserLockServer("."))
                 return read(server);
         }
