@@ -54,7 +54,7 @@ namespace Security.Tests.WebAdmin
             page = browser.Post("Server/ServerConfiguration.aspx", page, Browser.Name(page, "EditCreateTablesButton"), "Create");
             page = browser.Post("Server/ServerConfiguration.aspx", page, "ctl00$ErrorPopup$ConfirmYes", "Yes");
             Assert.Matches("(OkPopupContent|ErrorPopupContent)\">[^<]*UserLogonEvents", page);
-            Assert.Contains("All UserLock rights", page);
+            Assert.Matches("/>[^<]+</td><td>All UserLock rights</td><td>", page);
         }
 
         [Fact]

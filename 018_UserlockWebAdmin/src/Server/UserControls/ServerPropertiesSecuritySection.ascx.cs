@@ -196,10 +196,9 @@ namespace UserlockWebAdmin.Server.UserControls
             {
                 var permission = (Permission)PermissionsGridView.GetRow(e.VisibleIndex);
                 e.Row.Cells[columnNumber].Text = ("<img src=\"" + UserLockWebPage.GetUrl(String.Format("/images/icons/{0}.png", permission.IsUser ? "user" : "group")) + "\" align=\"left\" style=\"margin:0 5px 0 0;\" />" + permission.AccountName);
-                // Column VisibleIndex minus one gives the cell index. If the column order or the
-                // command column visibility changes, this offset must change too.
-                e.Row.Cells[PermissionsGridView.Columns["AllowedRights"].VisibleIndex-1].Text = GetULRightsTraduction(permission.AllowedRights);
-                e.Row.Cells[PermissionsGridView.Columns["DeniedRights"].VisibleIndex - 1].Text = GetULRightsTraduction(permission.DeniedRights);
+                // A column's VisibleIndex is its cell index, the command column shown or not.
+                e.Row.Cells[PermissionsGridView.Columns["AllowedRights"].VisibleIndex].Text = GetULRightsTraduction(permission.AllowedRights);
+                e.Row.Cells[PermissionsGridView.Columns["DeniedRights"].VisibleIndex].Text = GetULRightsTraduction(permission.DeniedRights);
 
             }
         }
