@@ -194,6 +194,10 @@ namespace UserlockWebAdmin
                         Server.Transfer(Request.AppRelativeCurrentExecutionFilePath);
                     }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw; // the end of the request by Server.Transfer, which Mono does not always raise again after the catch below
+            }
             catch (Exception ex)
             {
                 ServerConnectionLabel.Text = UserLockWebPage.GetConnectionErrorMessage(ex);
