@@ -171,7 +171,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
 
                 Dictionary<string, WildcardPattern>.ValueCollection dictNames1 = dictNames.Values;
-                foreach (UserLockLibrary.ProtectedAccount protectedAccount in server.ProtectedAccounts)
+                foreach (UserLockLibrary.ProtectedAccount protectedAccount in server.ProtectedAccounts.ToArray())
                 {
                     // Accounts whose type is not among the requested types are skipped before any
                     // name matching.
