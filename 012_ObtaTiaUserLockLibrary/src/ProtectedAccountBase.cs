@@ -136,7 +136,7 @@ namespace ObtaTia.UserLockLibrary
             All = TimeQuotas | TimeFrames | ClientRestrictions | LockedByUserLock | GroupRestrictions,
             // Names the callers use for the same masks.
             IsLockedByUserlock = LockedByUserLock,
-            WorkstationGroupEffRestNoOU = ClientRestrictions,
+            WorkstationGroupEffRestNoOU = All,
             AllComplexEffRestsProperties = All
         }
 
