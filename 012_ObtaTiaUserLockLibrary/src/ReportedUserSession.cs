@@ -18,6 +18,7 @@ namespace ObtaTia.UserLockLibrary
         {
             _Session = session;
             _SessionCount = reportedUser.SessionCount;
+            if (session != null) session.SetUserDisplayName(reportedUser.DisplayName);
         }
 
         public Session Session

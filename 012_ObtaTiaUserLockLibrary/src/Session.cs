@@ -73,6 +73,8 @@ namespace ObtaTia.UserLockLibrary
             return fields;
         }
 
+        internal void SetUserDisplayName(String userDisplayName) { _UserDisplayName = userDisplayName; }
+
         /// <summary>
         /// OLE Automation date with '.' as decimal point; 0 is 1899-12-30, which means never.
         /// </summary>
