@@ -39,6 +39,7 @@ namespace Security.Tests.UserLockDiagTests
                 Assert.True(p.WaitForExit(120000));
             }
 
+            Assert.Contains("UserLock version = ", output);
             using (var server = new UserLockServer("."))
             {
                 Assert.Contains(string.Format("License {0}/{1}", server.TotalSessionCount, server.MaxSessionCount), output);
