@@ -167,8 +167,8 @@ namespace UserLockServer
         /// <summary>Default values of an account created by ADD; -2 = not configured.</summary>
         public static readonly string[,] AccountDefaults = {
             { "LOGINS", "-2" }, { "LOGINS WORKSTATION", "-2" }, { "LOGINS TERMINAL", "-2" }, { "CONCURRENT_CLIENTS", "-2" },
-            { "RASLOGINS LOGINS", "-2" }, { "IISCONFIG LOGINS", "-2" }, { "MAX_SESSION_LENGTH", "0" }, { "HOURS COUNTDOWN", "0" },
-            { "HOURS MAX_INACTIVITY", "0" }, { "LOGINS GROUP", "-2" }, { "LOGINS GROUP_WORKSTATION", "-2" }, { "LOGINS GROUP_TERMINAL", "-2" },
+            { "RASLOGINS LOGINS", "-2" }, { "IISCONFIG LOGINS", "-2" }, { "MAX_SESSION_LENGTH", "-2" }, { "HOURS COUNTDOWN", "-2" },
+            { "HOURS MAX_INACTIVITY", "-2" }, { "LOGINS GROUP", "-2" }, { "LOGINS GROUP_WORKSTATION", "-2" }, { "LOGINS GROUP_TERMINAL", "-2" },
             { "RASLOGINS GROUP_RASLOGINS", "-2" }, { "IISCONFIG GROUP_IISLOGINS", "-2" }, { "SUBAUTH_ZONE_RESTRICTION", "0" },
             { "DISPLAY_WELCOME_MESSAGE", "-2" }, { "ALLOW_LOGOFF_PREVIOUS", "-2" }, { "ONLY_ONE_ACTIVE_SESSION", "-2" },
             { "WORKSTATIONS EXCEPT", "-2" }, { "HOURS EXCEPT", "-2" }, { "HOURS ACTION", "-2" },
