@@ -134,7 +134,7 @@ namespace ObtaTia.UserLockLibrary
         }
 
         /// <summary>
-        /// Matches on Identifier without regard to case. When the identifier is not a SID, it also
+        /// Matches on Identifier without regard to case. When the identifier is a SID, it also
         /// matches a temporary account by its SID-based temporary name, or a plain account by its
         /// SID.
         /// </summary>
@@ -145,7 +145,7 @@ namespace ObtaTia.UserLockLibrary
                 if (account.Identifier.ToUpper() == identifer.ToUpper())
                     return account;
 
-                if (identifer.StartsWith("S-1-") == false)
+                if (identifer.StartsWith("S-1-") == true)
                 {
                     if (account.IsTemporary == true)
                     {

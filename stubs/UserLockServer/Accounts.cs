@@ -121,6 +121,12 @@ namespace UserLockServer
             var name = t[2].Trim();
             if (name.Length == 0)
                 return Ko("Empty account name");
+            // A SID of a known user or group protects that account, under its name.
+            var sid = new Account { Name = name }.BaseName;
+            var known = type == Codes.User ? _S.Users.Where(u => u.Sid == sid).Select(u => u.Name).FirstOrDefault()
+                : _S.Groups.FirstOrDefault(g => type == Codes.Group && _S.AccountSid(new Account { Name = g, Type = type }) == sid);
+            if (known != null)
+                name = known + name.Substring(sid.Length);
             if (_S.FindAccount(name) != null)
                 return Ko(string.Format("The account {0} is already protected", name));
             var probe = new Account { Name = name, Type = type };

@@ -329,7 +329,7 @@ namespace UserLockServer
         {
             id = (id ?? "").Trim();
             var found = Accounts.FirstOrDefault(x => string.Equals(x.Name, id, StringComparison.OrdinalIgnoreCase))
-                ?? Accounts.FirstOrDefault(x => string.Equals(AccountSid(x), id, StringComparison.OrdinalIgnoreCase));
+                ?? Accounts.FirstOrDefault(x => string.Equals(AccountSid(x) + x.Name.Substring(x.BaseName.Length), id, StringComparison.OrdinalIgnoreCase));
             if (found != null || id.Length == 0)
                 return found;
             var type = Codes.User;
