@@ -372,25 +372,37 @@ namespace UserLockServer
             return Ok(0);
         }
 
-        /// <summary>Four lines (interactive, Wi-Fi/VPN, IIS, total), each min,max for day, week, month,
-        /// quarter, semester, year and since the start: the counts seen since this server started.</summary>
+        /// <summary>Four lines (interactive, Wi-Fi/VPN, IIS, total), each min,max for the day, week, month,
+        /// quarter, semester and year in progress and since the installation: the counts seen in each
+        /// period, the count in force when it began included (none before the first session seen).</summary>
         string MinMaxSessionCounts()
         {
-            return string.Join("\n", Enumerable.Range(0, 4).Select(i => string.Join(",", Enumerable.Repeat(_MinCounts[i] + "," + _MaxCounts[i], 7))));
+            var today = DateTime.Today;
+            var month = new DateTime(today.Year, today.Month, 1);
+            var starts = new[] { today, today.AddDays(-(((int)today.DayOfWeek - (int)CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek + 7) % 7)),
+                month, month.AddMonths(-((today.Month - 1) % 3)), month.AddMonths(-((today.Month - 1) % 6)), month.AddMonths(1 - today.Month), DateTime.MinValue };
+            return string.Join("\n", Enumerable.Range(0, 4).Select(i => string.Join(",", starts.Select(start =>
+            {
+                var before = _Seen.LastOrDefault(x => x.Key <= start).Value;
+                var seen = _Seen.Where(x => x.Key > start).Select(x => x.Value[i]).Concat(new[] { before == null ? 0 : before[i] }).ToList();
+                return seen.Min() + "," + seen.Max();
+            }))));
         }
 
-        readonly int[] _MinCounts = { int.MaxValue, int.MaxValue, int.MaxValue, int.MaxValue };
-        readonly int[] _MaxCounts = new int[4];
+        /// <summary>The session counts (interactive, Wi-Fi/VPN, IIS, total) each time they changed; the
+        /// sessions of the start state from their logon on.</summary>
+        readonly List<KeyValuePair<DateTime, int[]>> _Seen = new List<KeyValuePair<DateTime, int[]>>();
 
         void CountSessions()
         {
-            var now = new[] { _S.Sessions.Count(x => (x.Type & Codes.Interactive) != 0), _S.Sessions.Count(x => x.Type == Codes.Ras),
-                _S.Sessions.Count(x => x.Type == Codes.Iis), _S.Sessions.Count };
-            for (int i = 0; i < 4; i++)
-            {
-                _MinCounts[i] = Math.Min(_MinCounts[i], now[i]);
-                _MaxCounts[i] = Math.Max(_MaxCounts[i], now[i]);
-            }
+            Func<IEnumerable<Session>, int[]> count = ss => new[] { ss.Count(x => (x.Type & Codes.Interactive) != 0), ss.Count(x => x.Type == Codes.Ras),
+                ss.Count(x => x.Type == Codes.Iis), ss.Count() };
+            if (_Seen.Count == 0)
+                foreach (var s in _S.Sessions.OrderBy(x => x.Logon))
+                    _Seen.Add(new KeyValuePair<DateTime, int[]>(s.Logon, count(_S.Sessions.Where(x => x.Logon <= s.Logon))));
+            var now = count(_S.Sessions);
+            if (_Seen.Count == 0 || !_Seen[_Seen.Count - 1].Value.SequenceEqual(now))
+                _Seen.Add(new KeyValuePair<DateTime, int[]>(DateTime.Now, now));
         }
 
         string TsAgentCfg(List<string> t)
