@@ -19,7 +19,7 @@ namespace Security.Tests.UserLockPowerShellTests
             StandInServer.Ensure();
         }
 
-        static string Pwsh(string script, bool connected = true)
+        static string Pwsh(string script, bool connected = true, string tmpDir = null)
         {
             string prologue = "$ErrorActionPreference = 'Stop'; Import-Module '" + Module + "'; ";
             if (connected)
@@ -32,6 +32,8 @@ namespace Security.Tests.UserLockPowerShellTests
                 RedirectStandardError = true,
             };
             psi.EnvironmentVariables["NO_COLOR"] = "1";
+            if (tmpDir != null)
+                psi.EnvironmentVariables["TMPDIR"] = tmpDir;
             using (var p = Process.Start(psi))
             {
                 p.StandardInput.WriteLine(prologue + script);
@@ -65,6 +67,89 @@ namespace Security.Tests.UserLockPowerShellTests
             Assert.Contains("read=Carol White", output);
             Assert.Contains("effective=1", output);
             Assert.Contains("left=0", output);
+        }
+
+        [Fact]
+        public void ProtectedAccounts_PipedFromGet_AreAllRemoved()
+        {
+            const string Window = "-StartDate '2031-01-01' -EndDate '2031-01-02'";
+            string output = Pwsh(
+                "New-UserLockProtectedAccount -Name bmartin,cwhite " + Window + " -Force -ErrorAction SilentlyContinue; " +
+                "Get-UserLockProtectedAccount bmartin,cwhite " + Window + " | Remove-UserLockProtectedAccount -Force; " +
+                "'left=' + @(Get-UserLockProtectedAccount bmartin,cwhite " + Window + ").Count");
+            Assert.Contains("left=0", output);
+        }
+
+        [Fact]
+        public void EffectiveRestrictions_ReadEveryPart()
+        {
+            string output = Pwsh("'sales=' + (Get-UserLockProtectedAccountEffective -Name jdoe).GroupRestsEff.GroupRestEffectiveInt['SALES']");
+            Assert.Contains("sales=10", output);
+        }
+
+        [Fact]
+        public void Sessions_ShowTheUsersFullName()
+        {
+            string output = Pwsh("'name=' + (Get-UserLockSession | Where-Object UserName -eq 'jdoe' | Select-Object -First 1).UserDisplayName");
+            Assert.Contains("name=John Doe", output);
+        }
+
+        [Fact]
+        public void NewAccount_TakesItsOusSessionLength()
+        {
+            string output = Pwsh(
+                "New-UserLockProtectedAccount -Name bmartin -Type User -Force -ErrorAction SilentlyContinue; " +
+                "'same=' + ((Get-UserLockProtectedAccountEffective -Name bmartin).MaxSessionLength -eq (Get-UserLockProtectedAccount 'OU=Support,DC=example,DC=local').MaxSessionLength); " +
+                "Remove-UserLockProtectedAccount -Name bmartin -Force");
+            Assert.Contains("same=True", output);
+        }
+
+        [Fact]
+        public void PipedAccount_IsProtectedUnderItsName()
+        {
+            // The piped account is added by its SID.
+            const string Window = "-StartDate '2032-01-01' -EndDate '2032-01-02'";
+            string output = Pwsh(
+                "New-UserLockProtectedAccount -Name cwhite " + Window + " -Force -ErrorAction SilentlyContinue; " +
+                "$a = Get-UserLockProtectedAccount cwhite " + Window + "; Remove-UserLockProtectedAccount -Name cwhite " + Window + " -Force; " +
+                "$a | New-UserLockProtectedAccount -Force; " +
+                "'id=' + (Get-UserLockProtectedAccount cwhite " + Window + ").Identifier; " +
+                "Remove-UserLockProtectedAccount -Name cwhite " + Window + " -Force");
+            Assert.Contains("id=cwhite_Temporary_20320101000000_20320102000000", output);
+        }
+
+        [Fact]
+        public void MinMaxSessionCounts_AreThoseOfEachPeriod()
+        {
+            // A stand-in server of its own (its pipe under its own TMPDIR): one session from before
+            // this year, one from now.
+            string dir = Path.Combine(Path.GetTempPath(), "minmax" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "server.xml"), "<UserLockServer><Computer name='WKS-9' /><User name='u9' />" +
+                "<Session user='u9' computer='WKS-9' minutesAgo='600000' /><Session user='u9' computer='WKS-9' minutesAgo='0' /></UserLockServer>");
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Security.sln")))
+                root = Path.GetDirectoryName(root);
+            var psi = new ProcessStartInfo("mono", "bin/UserLockServer.exe 'userlock\\admin' " + Path.Combine(dir, "server.xml"))
+            {
+                WorkingDirectory = Path.Combine(root, "stubs", "UserLockServer"),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            psi.EnvironmentVariables["TMPDIR"] = dir;
+            using (var server = Process.Start(psi))
+                try
+                {
+                    server.StandardOutput.ReadLine();
+                    string output = Pwsh("$c = $UserLockServer.MinMaxSessionCounts.Total; " +
+                        "'counts=' + (($c.Day, $c.Year, $c.SinceUserLockInstallion | ForEach-Object { '' + $_.Min + '-' + $_.Max }) -join ',')", tmpDir: dir);
+                    Assert.Contains("counts=1-2,1-2,0-2", output);
+                }
+                finally
+                {
+                    server.Kill();
+                    Directory.Delete(dir, true);
+                }
         }
 
         [Fact]
