@@ -1,11 +1,15 @@
 // Stands in for the Windows native module (Module1 of the C++/CLI NativeLibrary): its computer
 // browser, which walked the domains, organizational units and computers of the Windows network.
 // This stand-in knows the one computer it runs on: its name, its DNS domain (or WORKGROUP when it
-// has none) and its host name. It has no directory, so it lists no organizational unit.
+// has none) and its host name. Its directory is the data file of the server stand-in
+// (stubs/UserLockServer/UserLockServer.xml), whose users, computers and accounts name their OUs.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
+using System.Xml;
 
 namespace NativeLibrary
 {
@@ -49,10 +53,44 @@ namespace NativeLibrary
             return new List<string[]>(_BrowsedComputers);
         }
 
-        /// <summary>Canonical path to distinguished name of each organizational unit: none without a directory.</summary>
+        /// <summary>
+        /// Canonical path to distinguished name of each organizational unit of the directory, its
+        /// parent units included: "example.local/Sales/East" to "OU=East,OU=Sales,DC=example,DC=local".
+        /// </summary>
         public static SortedList<string, string> GetOrganizationalUnits()
         {
-            return new SortedList<string, string>();
+            var units = new SortedList<string, string>();
+            string file = DirectoryFile;
+            if (file == null)
+                return units;
+            var document = new XmlDocument();
+            document.Load(file);
+            foreach (XmlNode name in document.SelectNodes("//@ou | //Account[@type='OU']/@name"))
+            {
+                string[] parts = name.Value.Split(',').Select(p => p.Trim()).ToArray();
+                string domain = string.Join(".", parts.Where(p => p.StartsWith("DC=", StringComparison.OrdinalIgnoreCase)).Select(p => p.Substring(3)));
+                for (int i = 0; i < parts.Length && parts[i].StartsWith("OU=", StringComparison.OrdinalIgnoreCase); i++)
+                {
+                    string path = domain + "/" + string.Join("/", parts.Skip(i).TakeWhile(p => p.StartsWith("OU=", StringComparison.OrdinalIgnoreCase)).Reverse().Select(p => p.Substring(3)));
+                    units[path] = string.Join(",", parts.Skip(i));
+                }
+            }
+            return units;
+        }
+
+        /// <summary>The server stand-in's data file, looked for above the program's folder; null when none.</summary>
+        static string DirectoryFile
+        {
+            get
+            {
+                for (var folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); folder != null; folder = folder.Parent)
+                {
+                    string file = Path.Combine(folder.FullName, "stubs", "UserLockServer", "UserLockServer.xml");
+                    if (File.Exists(file))
+                        return file;
+                }
+                return null;
+            }
         }
 
         /// <summary>
