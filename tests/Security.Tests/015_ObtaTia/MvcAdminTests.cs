@@ -238,6 +238,26 @@ namespace Security.Tests.MvcAdminTests
         }
 
         [Fact]
+        public void Home_AServerThatCannotBeReached_ShowsTheCodesMessage()
+        {
+            using (var client = _Host.NewClient())
+                Assert.Contains("The web server sees you as " + Environment.UserName + ".", client.Ajax("Home/ServerConnect", "option", "Distant", "option2", "NOSUCHSRV"));
+        }
+
+        [Fact]
+        public void Users_SearchListsTheMatchingUsersOnly()
+        {
+            var expected = Server(s => s.AllUserSessions.Where(u => u.DisplayName.ToUpper().Contains("DOE")).Select(u => u.UserName).Distinct().ToList());
+            using (var client = _Host.NewClient())
+            {
+                // The Search button as the page gives it, after a plain visit filled the list's cache.
+                Match button = Regex.Match(client.Page("Users/List"), "<button type=\"submit\"(?: name=\"(\\w+)\" value=\"(\\w+)\")?>Search</button>");
+                string found = client.Page("Users/List?option=doe" + (button.Groups[1].Success ? "&" + button.Groups[1].Value + "=" + button.Groups[2].Value : ""));
+                Assert.Equal(expected, Regex.Matches(found, "<tr data-key=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value));
+            }
+        }
+
+        [Fact]
         public void Users_DetailsStatisticsAndProtectedAccount()
         {
             var user = Server(s => s.AllUserSessions.First(u => u.SessionCount > 0));
@@ -292,6 +312,33 @@ namespace Security.Tests.MvcAdminTests
                 string statistics = client.Ajax("Machines/DetailsStatistics?option=ZZ-PC");
                 Assert.Contains("<th>SessionCount</th>", statistics);
                 Assert.Matches("<tr>\\s*<td>[^<]*</td>\\s*<td>1</td>", statistics);
+            }
+        }
+
+        [Fact]
+        public void Machines_AgentGridSorts()
+        {
+            var agents = Server(s => s.AgentDistribution.GroupBy(a => a.MachineName).First(g => g.Count() > 1).ToList());
+            using (var client = _Host.NewClient())
+            {
+                // The AgentType header clicked twice: ascending, then descending.
+                string grid = client.Page("Machines/Details?option=" + agents[0].MachineName);
+                for (int i = 0; i < 2; i++)
+                    grid = client.Page(WebUtility.HtmlDecode(Regex.Match(grid, "href=\"/(Machines/GridViewAgentListSortingAction\\?FieldName=AgentType&[^\"]*)\"").Groups[1].Value));
+                Assert.Equal(agents.Select(a => a.AgentType).OrderByDescending(t => t).Select(t => t.ToString()), RowKeys(grid));
+            }
+        }
+
+        [Fact]
+        public void Sessions_EventsGridPages()
+        {
+            using (var client = _Host.NewClient())
+            using (new SessionEvents())
+            {
+                string grid = client.Ajax("Sessions/LoadGridViewSessionDetails?option=zz_mvc_user&option2=ZZ-PC");
+                string paged = client.Page("Sessions/GridViewSessionDetailsPagingAction?PageIndex=0&PageSize=10&" + GridState(grid));
+                Assert.Contains("\"ps\":10", GridStateText(paged));
+                Assert.Equal(RowKeys(grid), RowKeys(paged));
             }
         }
 
@@ -419,9 +466,10 @@ namespace Security.Tests.MvcAdminTests
         {
             using (var client = _Host.NewClient())
             {
-                // This computer has no directory: the tree the native browser gives is empty.
+                // The directory is the stand-in server's data file: its OUs under their domain.
                 Assert.Contains("<div class=\"ou-browse\" data-input=\"Name\">", client.Page("ProtectedAccounts/TreeViewOuBrowsePartial?inputName=Name"));
-                Assert.Equal("", client.Page("ProtectedAccounts/GetOrganizationalUnit"));
+                Assert.Contains("<span class='root'>example.local</span><ul><li><a id='selected-ou' data-filter='OU=Sales,DC=example,DC=local' data-default='true'>Sales</a>",
+                    client.Page("ProtectedAccounts/GetOrganizationalUnit"));
             }
         }
 
@@ -483,6 +531,30 @@ namespace Security.Tests.MvcAdminTests
                     client.Ajax("Notification/DeleteNotificationAction", "identifier", Regex.Match(back, "\"id\":(\\d+)").Groups[1].Value);
                 }
                 Assert.Matches(row + agent.AgentStatus + "</td>", client.Page("AgentDistribution/List"));
+            }
+        }
+
+        [Fact]
+        public void AsyncCommands_ALockStartedFromTheUserPage()
+        {
+            // A session locked already, so that the state others read stays as it is.
+            var session = Server(s => s.AllUserSessions.First(u => u.SessionStatus == "Locked"));
+            using (var client = _Host.NewClient())
+            {
+                string page = client.Page("Users/Details?option=" + session.UserName);
+                Match form = Regex.Match(page, "<form id=\"command-sessions\" method=\"post\" action=\"([^\"]*)\"[^>]*data-result=\"([^\"]*)\"");
+                Assert.Contains("name=\"item\" value=\"" + WebUtility.HtmlEncode(session.SessionUniversalKeyName) + "\"", page);
+                string started = client.Ajax(form.Groups[1].Value.Substring(1), "itemSelectedList", session.SessionUniversalKeyName, "asyncAction", "LockAnySession", "sendTitle", "", "sendMessage", "");
+                string id = Regex.Match(started, "\"id\":(\\d+)").Groups[1].Value;
+                try
+                {
+                    client.Ajax(form.Groups[2].Value.Substring(1), "identifier", id, "type", Regex.Match(started, "\"type\":(\\d+)").Groups[1].Value, "action", "LockAnySession", "count", "1", "itemList", session.SessionUniversalKeyName);
+                    Assert.Contains("1 succeeded, 0 failed, 0 remaining", client.Page("Notification/NotificationItem?identifier=" + id));
+                }
+                finally
+                {
+                    client.Ajax("Notification/DeleteNotificationAction", "identifier", id);
+                }
             }
         }
 

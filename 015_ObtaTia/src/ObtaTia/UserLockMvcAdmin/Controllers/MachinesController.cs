@@ -394,6 +394,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                 var distributions = UserLockServer.AgentDistribution.AsQueryable<MachineState>();
                 buffer = distributions.Where(m => m.MachineName == option).ToList<MachineState>();
             }
+            ViewBag.GridViewAgentList = GetGridViewModel("GridViewAgentList", buffer.AsQueryable());
             var tuple = new Tuple<IQueryable<ReportedMachineSession>, List<ReportedMachineSession>, List<MachineState>, GridViewModel>(
                 queryPage,
                 session.ToList(),

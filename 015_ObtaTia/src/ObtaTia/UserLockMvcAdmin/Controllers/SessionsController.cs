@@ -108,6 +108,47 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
 
         }
 
+        public ActionResult GridViewSessionDetailsPagingAction(GridViewPagerState pager)
+        {
+            GridViewModel model = GridViewExtension.GetViewModel("dxGridView");
+
+            if (_DeviceType == DeviceTypeEnum.Phone)
+            {
+                pager.PageIndex = 0;
+                pager.PageSize = pager.PageSize + 50; // view more
+            }
+            model.Pager.Assign(pager);
+
+            return PartialView("GridViewSessionDetailsPartial", GridViewModelCustomActionCore(model, "GridViewSessionDetails"));
+        }
+
+        public ActionResult GridViewSessionDetailsSortingAction(GridViewColumnState column, bool reset)
+        {
+            GridViewModel model = GridViewExtension.GetViewModel("dxGridView");
+
+            model.SortBy(column, reset);
+
+            return PartialView("GridViewSessionDetailsPartial", GridViewModelCustomActionCore(model, "GridViewSessionDetails"));
+        }
+
+        public ActionResult GridViewSessionDetailsGroupingAction(GridViewColumnState column)
+        {
+            GridViewModel model = GridViewExtension.GetViewModel("dxGridView");
+
+            model.Columns[column.FieldName].Assign(column);
+
+            return PartialView("GridViewSessionDetailsPartial", GridViewModelCustomActionCore(model, "GridViewSessionDetails"));
+        }
+
+        public ActionResult GridViewSessionDetailsFilteringAction(GridViewColumnState column)
+        {
+            GridViewModel model = GridViewExtension.GetViewModel("dxGridView");
+
+            model.Columns[column.FieldName].Assign(column);
+
+            return PartialView("GridViewSessionDetailsPartial", GridViewModelCustomActionCore(model, "GridViewSessionDetails"));
+        }
+
         public ActionResult Details(bool refresh = false, int widthBrowser = 0, string option = "", string option2 = "")
         {
             // The browser width and option can turn this into a refresh, which reloads session

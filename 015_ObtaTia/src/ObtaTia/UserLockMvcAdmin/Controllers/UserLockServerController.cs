@@ -156,8 +156,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         {
             get
             {
-                var sid = System.Security.Principal.WindowsIdentity.GetCurrent().User;    
-                return (sid.Translate(typeof(System.Security.Principal.NTAccount)).Value);
+                return System.Security.Principal.WindowsIdentity.GetCurrent().Name;
             }
         }
         public string GetDeniedErrorMessage(UserLockServer userLockServer)
