@@ -9,42 +9,27 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList.Nodes;
 using ObtaTia.DocumentLibrary;
-using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.UserLockAdmin;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 
 namespace Security.Tests.Console_A
 {
     /// <summary>
-    /// The admin console's main window as 011's Program.Execute and MainForm build it: Global set
-    /// up for "UserLock", a MainFormBase whose tree holds 014's document configurations, the user
-    /// settings file listing the local server. It runs on its own UI thread; the tests act through
-    /// its tree, action panel and dialogs, answering the dialogs they expect.
+    /// The admin console as it is started: 011's Program.Main (no argument) sets it up and runs its
+    /// MainForm, here on a UI thread of its own, with the user settings file listing the local
+    /// server in an application data folder apart. The tests act through its tree, action panel
+    /// and dialogs, answering the dialogs they expect.
     /// </summary>
     public sealed class ConsoleHost : IDisposable
     {
-        class HostForm : ObtaTia.DocumentLibrary.Forms.MainFormBase
-        {
-            public override string DefaultNodeName
-            {
-                get { return typeof(DashBoardConfig).FullName; }
-            }
-
-            protected override void LoadIntegratedConfigurations(TreeListNode root, ref List<IContainerConfiguration> containers)
-            {
-                LoadDocumentConfigurations(typeof(UserLockFolderEnumeration).Assembly, root, ref containers);
-                DocumentTreeHelper.DocumentTree[typeof(ObtaTia.DocumentConfigurations.DocumentConfigurations.EmailNotificationConfiguration).FullName] =
-                    typeof(ObtaTia.DocumentConfigurations.DocumentConfigurations.EmailNotificationConfiguration).Assembly;
-            }
-        }
-
         readonly List<Func<Form, bool>> _Answers = new List<Func<Form, bool>>();
         readonly List<Exception> _AnswerErrors = new List<Exception>();
         readonly HashSet<Form> _Seen = new HashSet<Form>();
         readonly Thread _Thread;
-        HostForm _Form;
-        Exception _StartError;
+        readonly string _ConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        MainForm _Form;
 
         /// <summary>Text of every dialog that came up (caption: message or controls).</summary>
         public readonly List<string> Dialogs = new List<string>();
@@ -57,29 +42,47 @@ namespace Security.Tests.Console_A
         public ConsoleHost(string serverList = ".")
         {
             StandInServer.Ensure();
+            // Laid down by the product's installer: the folder of the scheduled tasks, which the
+            // Scheduler node lists (focus lands there when the server node above it is removed).
+            Directory.CreateDirectory(TaskSchedulerHelper.GetFolder());
+            // The user settings of the test window live apart from the user's own console: under
+            // Mono the application data folder is XDG_CONFIG_HOME.
+            _DataFolder = Path.Combine(Path.GetTempPath(), "Console_A_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(_DataFolder, "ObtaTia", "UserLock"));
+            File.WriteAllText(Path.Combine(_DataFolder, "ObtaTia", "UserLock", "Default.xml"),
+                "<Configuration><UserLockServers><ServerList>" + serverList + "</ServerList></UserLockServers></Configuration>");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _DataFolder);
+            var before = Global.MainForm;
             var started = new ManualResetEvent(false);
+            EventHandler shown = null;
+            shown = (s, e) =>
+            {
+                // The main window is up once its message loop is idle.
+                if (Global.MainForm == before)
+                    return;
+                Application.Idle -= shown;
+                _Form = (MainForm)Global.MainForm;
+                started.Set();
+            };
             _Thread = new Thread(() =>
             {
-                try
-                {
-                    Start(serverList);
-                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                    timer.Tick += (s, e) => AnswerDialogs();
-                    timer.Start();
-                    _Form.Shown += (s, e) => started.Set();
-                    Application.Run(_Form);
-                }
-                catch (Exception ex)
-                {
-                    _StartError = ex;
-                    started.Set();
-                }
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) => AnswerDialogs();
+                timer.Start();
+                Application.Idle += shown;
+                System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(_Trace));
+                typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+                timer.Dispose();
+                started.Set();
             });
             _Thread.IsBackground = true;
             _Thread.SetApartmentState(ApartmentState.STA);
             _Thread.Start();
-            if (!started.WaitOne(TimeSpan.FromSeconds(60)) || _StartError != null)
-                throw new InvalidOperationException("The console did not start", _StartError);
+            if (!started.WaitOne(TimeSpan.FromSeconds(60)) || _Form == null)
+            {
+                Dispose();
+                throw new InvalidOperationException("The console did not start; dialogs: " + string.Join("\n", Dialogs));
+            }
             Run(() =>
             {
                 Pump(300);
@@ -100,34 +103,6 @@ namespace Security.Tests.Console_A
         {
             Checker.Dispose();
             Checker = new UserLockServer(".");
-        }
-
-        void Start(string serverList)
-        {
-            // What 011's Program.Execute sets up before the main window.
-            Application.ThreadException += (s, e) => Global.DisplayException(e.Exception);
-            try { Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException); } catch (InvalidOperationException) { }
-            Global.ApplicationName = "UserLock";
-            try { Global.InitEvenLog("UL2000"); } catch (Exception) { }
-            Global.InitRegistryKeys();
-            Global.InitCulture();
-            Global.InitApplicationDataFolder();
-            Global.InitCommonApplicationDataFolder(true);
-            // Laid down by the product's installer: the folder of the scheduled tasks, which the
-            // Scheduler node lists (focus lands there when the server node above it is removed).
-            Directory.CreateDirectory(TaskSchedulerHelper.GetFolder());
-            _ListenersBefore = System.Diagnostics.Trace.Listeners.Cast<System.Diagnostics.TraceListener>().ToList();
-            // The user settings of the test window live apart from the user's own console.
-            Global.ApplicationDataFolder = Path.Combine(Path.GetTempPath(), "Console_A_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Global.ApplicationDataFolder);
-            _DataFolder = Global.ApplicationDataFolder;
-            File.WriteAllText(Path.Combine(Global.ApplicationDataFolder, "Default.xml"),
-                "<Configuration><UserLockServers><ServerList>" + serverList + "</ServerList></UserLockServers></Configuration>");
-            Global.InitLogFile(false, "Log", false);
-            System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(_Trace));
-            _Listeners = System.Diagnostics.Trace.Listeners.Cast<System.Diagnostics.TraceListener>().Except(_ListenersBefore).ToList();
-            ObtaTia.DocumentLibrary.DatabaseHelper.QueryDataSetBase.Manual = true;
-            _Form = new HostForm();
         }
 
         /// <summary>Runs on the console's UI thread; fails when it has not ended within two minutes.</summary>
@@ -223,8 +198,8 @@ namespace Security.Tests.Console_A
         }
 
         readonly StringWriter _Trace = new StringWriter();
-        List<System.Diagnostics.TraceListener> _ListenersBefore, _Listeners;
-        string _DataFolder;
+        readonly List<System.Diagnostics.TraceListener> _ListenersBefore = System.Diagnostics.Trace.Listeners.Cast<System.Diagnostics.TraceListener>().ToList();
+        readonly string _DataFolder;
 
         /// <summary>
         /// The error boxes Global.DisplayException showed ("an error occured"), with what was traced
@@ -374,19 +349,20 @@ namespace Security.Tests.Console_A
                 {
                     _Form.Dispose();
                     Application.ExitThread();
-                })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20));
+                }));
+                _Thread.Join(TimeSpan.FromSeconds(20));
             }
             catch (Exception) { }
             try
             {
                 // The log file and the trace of this window.
-                foreach (System.Diagnostics.TraceListener listener in _Listeners ?? new List<System.Diagnostics.TraceListener>())
+                foreach (System.Diagnostics.TraceListener listener in System.Diagnostics.Trace.Listeners.Cast<System.Diagnostics.TraceListener>().Except(_ListenersBefore).ToList())
                 {
                     System.Diagnostics.Trace.Listeners.Remove(listener);
                     listener.Dispose();
                 }
-                if (_DataFolder != null)
-                    Directory.Delete(_DataFolder, true);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _ConfigHome);
+                Directory.Delete(_DataFolder, true);
             }
             catch (Exception) { }
         }

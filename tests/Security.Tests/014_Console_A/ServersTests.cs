@@ -1,9 +1,13 @@
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.DocumentLibrary.Forms;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Forms;
 using Xunit;
@@ -82,8 +86,13 @@ namespace Security.Tests.Console_A
                 });
                 var afterAdd = console.Run(() =>
                 {
-                    ConsoleHost.Select(typeof(ServersConfig).FullName);
-                    ConsoleHost.Action("Add a server");
+                    // Servers takes no focus (MainForm): its menu, as a right click on it opens it.
+                    var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    typeof(MainFormBase).GetMethod("PopupConfigTree", flags).Invoke(console.Form, new object[] { DocumentTreeHelper.FindNode(typeof(ServersConfig).FullName), Point.Empty });
+                    var menu = (PopupMenu)typeof(MainFormBase).GetField("popupMenuConfigTree", flags).GetValue(console.Form);
+                    ((IDXDropDownControl)menu).Hide();
+                    var link = menu.ItemLinks.Cast<BarItemLink>().Single(l => l.Item.Caption == "Add a server");
+                    link.Item.PerformClick(link);
                     ConsoleHost.Pump(1000);
                     var node = ConsoleHost.ServerNode;
                     Assert.True(node != null, "No server added; dialogs: " + string.Join("\n", console.Dialogs) + "\n" + string.Join("\n", console.Errors));

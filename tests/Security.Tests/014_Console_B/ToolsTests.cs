@@ -1,13 +1,12 @@
 using System;
 using System.ComponentModel;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using ObtaTia.ConfigurationItems;
-using ObtaTia.DocumentLibrary;
-using ObtaTia.UserLockLibrary;
-using ObtaTia.UserLockLibrary.DocumentConfigurations;
+using ObtaTia.DocumentLibrary.Forms;
+using ObtaTia.UserLockAdmin;
 using ObtaTia.UserLockLibrary.Forms;
 using Security.Tests.Console_A;
 using Xunit;
@@ -43,8 +42,7 @@ namespace Security.Tests.Console_B
                     f.Arguments = "-c 1 {ComputerName}";
                     ConsoleHost.Click(f, "Ok");
                 });
-                // As MainForm.DisplayOptions opens it.
-                var result = console.Run(() => new OptionsForm(new OptionsConfig()).ShowDialog(console.Form));
+                var result = console.Run(() => ((MainForm)console.Form).DisplayOptions());
 
                 Assert.Equal(DialogResult.OK, result);
                 var saved = new System.Xml.XmlDocument();
@@ -72,11 +70,12 @@ namespace Security.Tests.Console_B
                         TypeDescriptor.GetProperties(grid.SelectedObject)["WaitBetweenCheck"].SetValue(grid.SelectedObject, 90);
                         ConsoleHost.Click(f, ObtaTia.UserLockLibrary.Properties.Resources.OK);
                     });
-                    // As MainForm opens it on F7, for the server of the node shown.
+                    // F7, for the server of the node shown.
                     console.Run(() =>
                     {
                         ConsoleB.Open("UserSessions");
-                        new AdvancedSettingsForm().ShowDialog(console.Form);
+                        var key = System.Windows.Forms.Message.Create(console.Form.Handle, 0x100, (IntPtr)Keys.F7, IntPtr.Zero);
+                        console.Form.PreProcessMessage(ref key);
                     });
                     Assert.Contains("WaitBetweenCheck", shown);
                     Assert.Equal("90", UserSessionsTests.Server(s => s.Connection.GetString("SERVER GET WAITBETWEENCHECK")));
@@ -94,8 +93,7 @@ namespace Security.Tests.Console_B
         {
             using (var console = new ConsoleHost())
             {
-                // As MainForm.DisplayCheckUpdates does.
-                console.Run(() => Global.DisplayNewVersion(Global.MainForm, UserLockGlobal.CheckForNewVersion()));
+                console.Run(() => Menu(console, "barButtonItemCheckUpdates"));
                 Assert.Contains(console.Dialogs, d => d.Contains(ObtaTia.DocumentLibrary.Properties.Resources.CheckNewVersionErrorInternet));
             }
         }
@@ -103,10 +101,6 @@ namespace Security.Tests.Console_B
         [Fact]
         public void About_ShowsTheProductAndItsVersion()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Security.sln")))
-                dir = Path.GetDirectoryName(dir);
-            var admin = Assembly.LoadFrom(Path.Combine(dir, "011_ObtaTiaUserLockAdmin", "bin", "Debug", "UserLockAdmin.exe"));
             using (var console = new ConsoleHost())
             {
                 string text = null;
@@ -115,11 +109,16 @@ namespace Security.Tests.Console_B
                     text = string.Join(" | ", ConsoleHost.All<Control>(f).Select(c => c.Text));
                     f.Close();
                 });
-                // As MainForm.DisplayAbout opens it.
-                console.Run(() => ((Form)Activator.CreateInstance(admin.GetType("ObtaTia.UserLockAdmin.AboutForm"))).ShowDialog());
+                console.Run(() => Menu(console, "barButtonItemAbout"));
                 // The version is the running program's (UserLockAdmin.exe in the console).
                 Assert.Contains("UserLock " + System.Diagnostics.FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion, text);
             }
+        }
+
+        /// <summary>Clicks the menu item of the main window held in this field.</summary>
+        static void Menu(ConsoleHost console, string item)
+        {
+            ((BarItem)typeof(MainFormBase).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(console.Form)).PerformClick(null);
         }
     }
 }
