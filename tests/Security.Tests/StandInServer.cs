@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Pipes;
+using System.Runtime.InteropServices;
 using Xunit;
 
 // The tests share the pipe userlock\admin (the stand-in server's, or a test's own peer): one at a time.
@@ -11,10 +12,15 @@ namespace Security.Tests
 {
     /// <summary>
     /// Makes sure the stand-in server (stubs/UserLockServer) answers on userlock\admin, starting it
-    /// when nothing does (a test's own pipe peer replaces the socket of a server started before).
+    /// when nothing does; the one it started ends with the test run.
     /// </summary>
     public static class StandInServer
     {
+        static Process _Server;
+
+        /// <summary>Under Mono the pipe is this socket; a test's own pipe peer sets it aside (SetAside, PutBack).</summary>
+        static readonly string Socket = Path.Combine(Path.GetTempPath(), @"CoreFxPipe_userlock\admin");
+
         public static void Ensure()
         {
             if (Answers())
@@ -29,10 +35,42 @@ namespace Security.Tests
                 UseShellExecute = false,
             };
             psi.EnvironmentVariables["USERLOCK_SMTP_PORT"] = "2525";
-            Process.Start(psi);
+            if (_Server == null)
+            {
+                AppDomain.CurrentDomain.DomainUnload += Stop;
+                AppDomain.CurrentDomain.ProcessExit += Stop;
+            }
+            else
+                Stop(null, null);
+            _Server = Process.Start(psi);
             for (int i = 0; i < 40 && !Answers(); i++)
                 System.Threading.Thread.Sleep(250);
         }
+
+        static void Stop(object sender, EventArgs e)
+        {
+            if (!_Server.HasExited)
+            {
+                _Server.Kill();
+                _Server.WaitForExit();
+            }
+        }
+
+        /// <summary>Moves the socket of the server that answers aside, for a test's own peer.</summary>
+        public static void SetAside()
+        {
+            rename(Socket, Socket + ".aside");
+        }
+
+        /// <summary>Puts the socket set aside back in place of the peer's.</summary>
+        public static void PutBack()
+        {
+            rename(Socket + ".aside", Socket);
+        }
+
+        // The C library's: MONO_IOMAP would map the backslash of the socket's name.
+        [DllImport("libc")]
+        static extern int rename(string from, string to);
 
         static bool Answers()
         {

@@ -244,6 +244,7 @@ namespace Security.Tests.UserLockLibraryTests
             public PipePeer(IDictionary<string, string> replies)
             {
                 _Replies = replies;
+                StandInServer.SetAside();
                 Listen();
             }
 
@@ -308,6 +309,7 @@ namespace Security.Tests.UserLockLibraryTests
                 lock (_Pipes)
                     foreach (var pipe in _Pipes)
                         pipe.Dispose();
+                StandInServer.PutBack();
             }
         }
     }
