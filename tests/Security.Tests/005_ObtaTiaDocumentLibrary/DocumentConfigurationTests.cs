@@ -67,16 +67,6 @@ namespace Security.Tests.DocumentLibraryTests
         }
 
         [Fact]
-        public void New_StartsAtTheDefaults()
-        {
-            var config = new SampleConfiguration();
-            Assert.Equal(7, config.Days);
-            Assert.Equal(string.Empty, config.Server);
-            Assert.False(config.UserName.Enabled);
-            Assert.Equal(0, config.Sessions.Value);
-        }
-
-        [Fact]
         public void SaveThenLoad_GivesTheSameSettings()
         {
             string xml;

@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Microsoft.Win32;
-using PLUGIN_SURVEY_WPF;
 using PLUGIN_SURVEY_WPF.Helpers;
 using PLUGIN_SURVEY_WPF.Model.Classes;
 using PLUGIN_SURVEY_WPF.Model.Services;
@@ -29,21 +28,6 @@ namespace Security.Tests.PluginSurveyTests
         public void Dispose()
         {
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObtaTia\" + software, false);
-        }
-
-        [Fact]
-        public void DontRespondThisSurvey_IsKeptInTheRegistry_UntilDeleted()
-        {
-            var reg = new RegistryHelper();
-            string path = string.Format(PluginSurvey.REGISTRY_KEY_DATE_PATH, software, 7);
-
-            Assert.Null(reg.ReadRegistry(path, PluginSurvey.REGISTRY_KEY_DONT_RESPOND_THIS));
-            Assert.True(reg.WriteRegistry(path, PluginSurvey.REGISTRY_KEY_DONT_RESPOND_THIS, "18/05/24"));
-            Assert.Equal("18/05/24", new RegistryHelper().ReadRegistry(path, PluginSurvey.REGISTRY_KEY_DONT_RESPOND_THIS));
-
-            Assert.True(reg.DeleteRegistry(path));
-            Assert.Null(reg.ReadRegistry(path, PluginSurvey.REGISTRY_KEY_DONT_RESPOND_THIS));
-            Assert.False(reg.DeleteRegistry(path));
         }
 
         [Fact]

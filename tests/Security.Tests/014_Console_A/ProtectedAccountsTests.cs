@@ -441,6 +441,7 @@ namespace Security.Tests.Console_A
                         console.Document<ReportForm>().Report.ExportToText(file);
                     });
                     var text = File.ReadAllText(file);
+                    Assert.NotEmpty(console.Checker.ProtectedAccounts);
                     foreach (var account in console.Checker.ProtectedAccounts)
                         Assert.Contains(account.DisplayAccountName, text);
                     console.AssertNoErrors();

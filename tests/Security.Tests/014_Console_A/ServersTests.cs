@@ -1,7 +1,10 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
@@ -29,9 +32,16 @@ namespace Security.Tests.Console_A
                     return list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
                 });
 
+                // The users and computers of the stand-in's data file; its sessions as it lists them
+                // (other tests end some).
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "Security.sln")))
+                    dir = Path.GetDirectoryName(dir);
+                var data = XDocument.Load(Path.Combine(dir, "stubs", "UserLockServer", "UserLockServer.xml")).Root;
                 var server = console.Checker;
-                Assert.Equal(new[] { server.DisplayName, "Connected", server.UserStatistics[0].Total.ToString(),
-                    server.SessionStatistics[0].Total.ToString(), server.MachineStatistics[0].Total.ToString() }, row);
+                int sessions = new[] { "", " RAS", " IIS" }.Sum(kind => server.Connection.GetStringList("REPORTSESSIONS" + kind).Count);
+                Assert.Equal(new[] { server.DisplayName, "Connected", data.Elements("User").Count().ToString(),
+                    sessions.ToString(), data.Elements("Computer").Count().ToString() }, row);
             }
         }
 
