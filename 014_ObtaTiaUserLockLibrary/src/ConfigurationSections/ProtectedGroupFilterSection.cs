@@ -202,7 +202,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
                     {
                         // Only security groups and aliases are offered; other protected account
                         // types are skipped.
-                        if ((protectedAccount.Type == ProtectedAccountType.Group) || (protectedAccount.Type == ProtectedAccountType.Group))
+                        if (protectedAccount.Type == ProtectedAccountType.Group)
                         {
                             int index = GroupProtectedEx.ComboBoxItems.Add(protectedAccount.DisplayAccountName);
                             _GroupProtectedList.Add(index, new string[] { protectedAccount.AccountName, protectedAccount.DisplayAccountName });

@@ -115,9 +115,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
         {
             bool enabled = false;
             if ((SessionTypeHistory.SessionTypeSelectedItems & 
-                (SessionType.Workstation | SessionType.Terminal | SessionType.Workstation | SessionType.Terminal |
-                 SessionType.Workstation |
-                 SessionType.Terminal)) != 0)
+                (SessionType.Workstation | SessionType.Terminal)) != 0)
             {
                 enabled = true;
             }

@@ -114,7 +114,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 					tableLayoutPanelBase.Visible = true;
 
 					// All four statistic sets are fetched in one call before any chart reads them.
-					UserLockServer.Refresh(ServerDataElement.UserSessions | ServerDataElement.UserSessions | ServerDataElement.UserSessions | ServerDataElement.AgentDistribution);
+					UserLockServer.Refresh(ServerDataElement.UserSessions | ServerDataElement.AgentDistribution);
 
 					DisplayPieStatistic(chartControlUserStatistic);
 					DisplayPieStatistic(chartControlSessionStatistic);

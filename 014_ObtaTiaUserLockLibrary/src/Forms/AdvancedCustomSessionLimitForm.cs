@@ -240,7 +240,7 @@ namespace ObtaTia.UserLockLibrary.Forms
         /// </summary>
         private bool VerifTypeOnlyProhibit(CustomSessionLimit customSessionLimit )
         {
-            if (customSessionLimit.SessionTypes.Equals(SessionType.RAS) || customSessionLimit.SessionTypes.Equals(SessionType.Network) || customSessionLimit.SessionTypes.Equals(SessionType.IIS) || customSessionLimit.SessionTypes.Equals(SessionType.IIS))
+            if (customSessionLimit.SessionTypes.Equals(SessionType.RAS) || customSessionLimit.SessionTypes.Equals(SessionType.Network) || customSessionLimit.SessionTypes.Equals(SessionType.IIS))
             {
                 return true;
             }

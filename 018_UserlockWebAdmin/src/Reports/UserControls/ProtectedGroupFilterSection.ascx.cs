@@ -31,8 +31,7 @@ namespace UserlockWebAdmin.Reports.UserControls
             // one protected group.
             foreach(ObtaTia.UserLockLibrary.ProtectedAccount protectedAccount in UserLockServer.ProtectedAccounts)
             {
-                if(protectedAccount.Type == ProtectedAccountType.Group ||
-                   protectedAccount.Type == ProtectedAccountType.Group)
+                if(protectedAccount.Type == ProtectedAccountType.Group)
                 {
                     GroupProtectedComboBox.Items.Add(protectedAccount.DisplayAccountName, protectedAccount.AccountName);
                 }
