@@ -4,8 +4,7 @@ namespace ObtaTia.Support
 {
     /// <summary>
     /// The licence check of the document generation and e-mail steps: the component licence of
-    /// this class must be granted (for the .lic file provider, a "ObtaTia.Support.DetectLicense.lic"
-    /// file beside the assembly), otherwise a LicenseException stops the step from being built.
+    /// this class must be granted, otherwise a LicenseException stops the step from being built.
     /// </summary>
     [LicenseProvider(typeof(LicFileLicenseProvider))]
     public class DetectLicense
