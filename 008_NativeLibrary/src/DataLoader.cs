@@ -54,7 +54,7 @@ namespace NativeLibrary
 		/// <summary>
 		/// An open FileHandle takes precedence over FilePath; if neither is set nothing is loaded.
 		/// </summary>
-		protected override void SourceRoutine()
+		public override void SourceRoutine()
         {
                 SafeFileHandle handle;
                 handle = FileHandle;

@@ -248,7 +248,7 @@ namespace ObtaTia.Base
         /// <summary>
         ///  Abstract routine
         /// </summary>
-        protected abstract void SourceRoutine();
+        public abstract void SourceRoutine();
 
         /// <summary>
         /// Record count as data is being transferred
