@@ -1,9 +1,16 @@
+using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.DocumentLibrary.Forms;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Forms;
 using Xunit;
@@ -25,9 +32,16 @@ namespace Security.Tests.Console_A
                     return list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
                 });
 
+                // The users and computers of the stand-in's data file; its sessions as it lists them
+                // (other tests end some).
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "Security.sln")))
+                    dir = Path.GetDirectoryName(dir);
+                var data = XDocument.Load(Path.Combine(dir, "stubs", "UserLockServer", "UserLockServer.xml")).Root;
                 var server = console.Checker;
-                Assert.Equal(new[] { server.DisplayName, "Connected", server.UserStatistics[0].Total.ToString(),
-                    server.SessionStatistics[0].Total.ToString(), server.MachineStatistics[0].Total.ToString() }, row);
+                int sessions = new[] { "", " RAS", " IIS" }.Sum(kind => server.Connection.GetStringList("REPORTSESSIONS" + kind).Count);
+                Assert.Equal(new[] { server.DisplayName, "Connected", data.Elements("User").Count().ToString(),
+                    sessions.ToString(), data.Elements("Computer").Count().ToString() }, row);
             }
         }
 
@@ -82,8 +96,13 @@ namespace Security.Tests.Console_A
                 });
                 var afterAdd = console.Run(() =>
                 {
-                    ConsoleHost.Select(typeof(ServersConfig).FullName);
-                    ConsoleHost.Action("Add a server");
+                    // Servers takes no focus (MainForm): its menu, as a right click on it opens it.
+                    var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    typeof(MainFormBase).GetMethod("PopupConfigTree", flags).Invoke(console.Form, new object[] { DocumentTreeHelper.FindNode(typeof(ServersConfig).FullName), Point.Empty });
+                    var menu = (PopupMenu)typeof(MainFormBase).GetField("popupMenuConfigTree", flags).GetValue(console.Form);
+                    ((IDXDropDownControl)menu).Hide();
+                    var link = menu.ItemLinks.Cast<BarItemLink>().Single(l => l.Item.Caption == "Add a server");
+                    link.Item.PerformClick(link);
                     ConsoleHost.Pump(1000);
                     var node = ConsoleHost.ServerNode;
                     Assert.True(node != null, "No server added; dialogs: " + string.Join("\n", console.Dialogs) + "\n" + string.Join("\n", console.Errors));
