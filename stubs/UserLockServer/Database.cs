@@ -59,7 +59,8 @@ namespace UserLockServer
             {
                 var b = new OdbcConnectionStringBuilder(_ConnectionString);
                 foreach (var k in PasswordKeys)
-                    b.Remove(k);
+                    if (b.ContainsKey(k))
+                        b[k] = "********";
                 return b.ConnectionString;
             }
         }

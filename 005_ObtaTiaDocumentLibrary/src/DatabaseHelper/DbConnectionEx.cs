@@ -29,9 +29,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             _dbConnection.ConnectionString = GetConnectionStringWithPassword(connectionString, password);
             _connectionString = connectionString;
             _databaseProvider = databaseProvider;
-            // Detection gets the masked string, so the ODBC detection path opens its connection
-            // without the real password.
-            _dbImplementation = SqlGenerator.GetDatabaseImplementation(databaseProvider, connectionString);
+            _dbImplementation = SqlGenerator.GetDatabaseImplementation(databaseProvider, GetConnectionStringWithPassword(connectionString, password));
             // The constructor opens the connection, so a failed open throws before any caller can
             // use this object.
             _dbConnection.Open();

@@ -86,6 +86,20 @@ namespace Security.Tests.ReportsTests
         }
 
         [Fact]
+        public void ServersConnectionString_WithItsPassword_OpensTheEventDatabase()
+        {
+            // A report node's database section as ServersConfig writes it: the string with the mask, the password apart.
+            DatabaseConnectionSettings settings;
+            using (var server = new ObtaTia.UserLockLibrary.UserLockServer("."))
+                settings = new DatabaseConnectionSettings(server.ConnectionStringWithoutPassword, "System.Data.Odbc") { Password = server.GetDatabasePassword() };
+            string count, interval;
+            DateTime oldest, newest;
+            using (DbConnectionEx connection = settings.GetConnectionEx())
+                EventCleanerConfigBase.GetDatabaseInformation(connection, "UserLogonEvents", out count, out oldest, out newest, out interval);
+            Assert.True(int.Parse(count) >= 7, count);
+        }
+
+        [Fact]
         public void LogonCleaner_ShowsCountAndOldestEvent_AndPurgesOlderEvents()
         {
             rows.Execute("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, ComputerName) VALUES (?, 1, ?, ?, ?)",
