@@ -58,6 +58,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
 
         protected override void OnCompleted()
         {
+            gridViewDocument.Columns.Clear();
             DataSet dataSet = _Document as DataSet;
             if (dataSet != null)
                 gridControlDocument.DataSource = dataSet.Tables.Contains("QueryResult") ? dataSet.Tables["QueryResult"] : (dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null);

@@ -36,8 +36,14 @@ namespace Security.Tests.ReportsTests
             if (BarManagerHelper.BarManager == null)
                 BarManagerHelper.BarManager = new DevExpress.XtraBars.BarManager();
             form = (DataGridForm)configuration.GetDocumentForm();
-            form.DocumentConfig = configuration;
             form.Show();
+            return Display(form, configuration);
+        }
+
+        /// <summary>Display of the configuration in the form's tab (ConfigForm reuses an open one so).</summary>
+        static GridView Display(DataGridForm form, DocumentConfiguration configuration)
+        {
+            form.DocumentConfig = configuration;
             form.ShowDocument();
             var view = (GridView)form.GridControl.MainView;
             for (int i = 0; i < 300 && (form.IsBusy || form.GridControl.DataSource == null); i++)
@@ -82,6 +88,17 @@ namespace Security.Tests.ReportsTests
             GridView result = Launch(query, out form);
             Assert.Equal(new[] { "RAS-SRV", EventRows.Computer1, EventRows.Computer2 }, Column(result, "ComputerName"));
             Assert.Equal(new[] { "2", "3", "2" }, Column(result, "Events"));
+            form.Close();
+        }
+
+        [Fact]
+        public void ReusedTab_ShowsTheColumnsOfTheTableDisplayedInIt()
+        {
+            DataGridForm form;
+            Launch(ReportTests.Saved<UserLogonEventsConfig>(rows.ConnectionString, null, null), out form);
+            GridView status = Display(form, ReportTests.Saved<UserStatusConfig>(rows.ConnectionString, null, null));
+            Assert.NotNull(status.Columns["OldStatus"]);
+            Assert.Null(status.Columns["EventType"]);
             form.Close();
         }
 
