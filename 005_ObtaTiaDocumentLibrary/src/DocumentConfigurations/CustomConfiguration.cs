@@ -29,11 +29,6 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
                 DisplayName = sourceConfiguration.Title;
         }
 
-        public override string Description
-        {
-            get { return _SourceConfiguration != null ? _SourceConfiguration.Description : string.Empty; }
-        }
-
         public override string DescriptionReportFooter
         {
             get { return _SourceConfiguration != null ? _SourceConfiguration.DescriptionReportFooter : string.Empty; }
