@@ -36,8 +36,14 @@ namespace Security.Tests.ReportsTests
             if (BarManagerHelper.BarManager == null)
                 BarManagerHelper.BarManager = new DevExpress.XtraBars.BarManager();
             form = (DataGridForm)configuration.GetDocumentForm();
-            form.DocumentConfig = configuration;
             form.Show();
+            return Display(form, configuration);
+        }
+
+        /// <summary>Display of the configuration in the form's tab (ConfigForm reuses an open one so).</summary>
+        static GridView Display(DataGridForm form, DocumentConfiguration configuration)
+        {
+            form.DocumentConfig = configuration;
             form.ShowDocument();
             var view = (GridView)form.GridControl.MainView;
             for (int i = 0; i < 300 && (form.IsBusy || form.GridControl.DataSource == null); i++)
@@ -83,6 +89,43 @@ namespace Security.Tests.ReportsTests
             Assert.Equal(new[] { "RAS-SRV", EventRows.Computer1, EventRows.Computer2 }, Column(result, "ComputerName"));
             Assert.Equal(new[] { "2", "3", "2" }, Column(result, "Events"));
             form.Close();
+        }
+
+        [Fact]
+        public void ReusedTab_ShowsTheColumnsOfTheTableDisplayedInIt()
+        {
+            DataGridForm form;
+            Launch(ReportTests.Saved<UserLogonEventsConfig>(rows.ConnectionString, null, null), out form);
+            GridView status = Display(form, ReportTests.Saved<UserStatusConfig>(rows.ConnectionString, null, null));
+            Assert.NotNull(status.Columns["OldStatus"]);
+            Assert.Null(status.Columns["EventType"]);
+            form.Close();
+        }
+
+        [Fact]
+        public void PrintOfATable_MakesItsReport()
+        {
+            DataGridForm form;
+            GridView status = Launch(ReportTests.Saved<UserStatusConfig>(rows.ConnectionString, null, null), out form);
+            // The grid and the form's table configuration, as PrintCustomHelper hands them over.
+            var print = new CustomConfiguration(new Dictionary<object, GridView> { { form.GridControl.DataSource, status } }, null, form.DocumentConfig, false, null);
+            using (var report = (ObtaTia.DocumentConfigurations.ReportBase)print.GetDocument())
+                Assert.Equal(form.DocumentConfig.Title, report.Title);
+            form.Close();
+        }
+
+        [Fact]
+        public void ServersConnectionString_WithItsPassword_OpensTheEventDatabase()
+        {
+            // A report node's database section as ServersConfig writes it: the string with the mask, the password apart.
+            DatabaseConnectionSettings settings;
+            using (var server = new ObtaTia.UserLockLibrary.UserLockServer("."))
+                settings = new DatabaseConnectionSettings(server.ConnectionStringWithoutPassword, "System.Data.Odbc") { Password = server.GetDatabasePassword() };
+            string count, interval;
+            DateTime oldest, newest;
+            using (DbConnectionEx connection = settings.GetConnectionEx())
+                EventCleanerConfigBase.GetDatabaseInformation(connection, "UserLogonEvents", out count, out oldest, out newest, out interval);
+            Assert.True(int.Parse(count) >= 7, count);
         }
 
         [Fact]
