@@ -563,7 +563,7 @@ namespace ObtaTia.DocumentLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to an error occured.
+        ///   Looks up a localized string similar to An error occurred: {0}.
         /// </summary>
         public static string ErrorOccured {
             get {
@@ -752,7 +752,7 @@ namespace ObtaTia.DocumentLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Error an error has occurred..
+        ///   Looks up a localized string similar to A database error has occurred: {0}.
         /// </summary>
         public static string GenericDatabaseError {
             get {

@@ -7,8 +7,11 @@ using System.Xml;
 using DevExpress.XtraReports.UI;
 using ObtaTia.DocumentConfigurations.DocumentConfigurations;
 using ObtaTia.DocumentLibrary;
+using ObtaTia.DocumentLibrary.ConfigurationControls;
 using ObtaTia.DocumentLibrary.DocumentConfigurations;
+using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary;
+using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using Xunit;
 
@@ -108,6 +111,46 @@ namespace Security.Tests.ReportsTests
 
             DataTable rasEvolution = ChartRows(Saved<RasSessionStatisticsEvolutionConfig>(rows.ConnectionString, null, null));
             Assert.NotEmpty(rasEvolution.Rows);
+        }
+
+        /// <summary>
+        /// The configuration as the console's form keeps it: the section of the report's page loads
+        /// the user node, where other reports' sections saved theirs, and saves into it.
+        /// </summary>
+        static T Shown<T>(XmlDocument user, string page, string connectionString) where T : DocumentConfiguration, new()
+        {
+            ConfigurationSection section = DocumentForm.CreateConfigurationSection(new T().ConfigurationPagesList.First(p => p.InternalName == page));
+            section.LoadSection(user.DocumentElement);
+            section.SaveConfig(user.DocumentElement);
+            var configuration = new T();
+            configuration.Load(user);
+            var database = configuration as DatabaseReportConfiguration;
+            if (database != null)
+            {
+                database.ConnectionString = connectionString;
+                database.DatabaseProvider = "System.Data.Odbc";
+            }
+            return configuration;
+        }
+
+        [Fact]
+        public void SessionReports_AfterAReportWithoutSortFields_SortOnTheirOwnFields()
+        {
+            var user = new XmlDocument();
+            user.LoadXml("<Configuration/>");
+            Shown<SessionEvolutionConfig>(user, "SortSection", rows.ConnectionString);
+            var statistics = Shown<SessionStatisticsConfig>(user, "SortSection", rows.ConnectionString);
+            statistics.UserName = Filter(rows.User);
+            Assert.Contains(rows.User + "," + EventRows.Domain + ",", Generate(statistics, ".csv"));
+        }
+
+        [Fact]
+        public void ServerReports_OnTheirDefaultSettings_ShowTheirRowsUnderTheirHeadings()
+        {
+            var user = new XmlDocument();
+            user.LoadXml("<Configuration><UserLockServers><ServerList>.</ServerList></UserLockServers></Configuration>");
+            Assert.Contains("User name", Generate(Shown<ServerUserSessionConfig>(user, "ReportConfig", null), ".csv"));
+            Assert.Contains("Machine name", Generate(Shown<ServerAgentDistributionConfig>(user, "ReportConfig", null), ".csv"));
         }
 
         [Fact]
