@@ -202,14 +202,16 @@ namespace Security.Tests.Console_A
         readonly string _DataFolder;
 
         /// <summary>
-        /// The error boxes Global.DisplayException showed ("an error occured"), with what was traced
+        /// The error boxes Global.DisplayException showed (its error and database error texts), with what was traced
         /// (the exceptions behind them).
         /// </summary>
         public IEnumerable<string> Errors
         {
             get
             {
-                var errors = Dialogs.Where(d => d.Contains(ObtaTia.DocumentLibrary.Properties.Resources.ErrorOccured)).ToList();
+                var boxes = new[] { ObtaTia.DocumentLibrary.Properties.Resources.ErrorOccured, ObtaTia.DocumentLibrary.Properties.Resources.GenericDatabaseError }
+                    .Select(text => text.Substring(0, text.IndexOf("{0}")));
+                var errors = Dialogs.Where(d => boxes.Any(d.Contains)).ToList();
                 if (errors.Count > 0)
                     errors.Add(_Trace.ToString());
                 return errors;
