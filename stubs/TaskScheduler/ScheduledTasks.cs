@@ -67,19 +67,6 @@ namespace TaskScheduler
             return true;
         }
 
-        public string[] GetTaskNames()
-        {
-            CheckDisposed();
-            if (!Directory.Exists(TasksFolder))
-                return new string[0];
-
-            string[] files = Directory.GetFiles(TasksFolder, "*.job.xml");
-            string[] names = new string[files.Length];
-            for (int i = 0; i < files.Length; i++)
-                names[i] = Path.GetFileName(files[i]).Substring(0, Path.GetFileName(files[i]).Length - ".job.xml".Length);
-            return names;
-        }
-
         private void CheckDisposed()
         {
             if (_Disposed)

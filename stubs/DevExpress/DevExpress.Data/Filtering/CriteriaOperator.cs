@@ -93,8 +93,6 @@ namespace DevExpress.Data.Filtering
             return ReferenceEquals(criteria, null) ? string.Empty : criteria.ToString();
         }
 
-        public static bool ReferenceEqualsNull(CriteriaOperator criteria) { return ReferenceEquals(criteria, null); }
-
         /// <summary>The criteria text (the same syntax Parse reads).</summary>
         public override string ToString()
         {

@@ -100,9 +100,6 @@ namespace DevExpress.XtraEditors
         public LineLocation LineLocation { get; set; }
         public LabelLineOrientation LineOrientation { get; set; }
         public bool LineVisible { get; set; }
-        public DashStyleValue LineStyle { get; set; }
-
-        public enum DashStyleValue { Solid, Dash, Dot }
 
         public StyleController StyleController
         {
@@ -273,7 +270,6 @@ namespace DevExpress.XtraEditors
         public DefaultBoolean AllowHtmlDraw { get; set; }
         public bool AllowFocus { get { return TabStop; } set { TabStop = value; } }
         public StyleController StyleController { get; set; }
-        public int ImageIndex2 { get; set; }
 
         public UserLookAndFeel LookAndFeel
         {
@@ -353,11 +349,6 @@ namespace DevExpress.XtraEditors
             if (DropDownControl != null) DropDownControl.Show(this, new Point(0, Height));
         }
 
-        public void HideDropDown()
-        {
-            if (DropDownControl != null) DropDownControl.Hide();
-        }
-
         protected override void OnMouseUp(MouseEventArgs mevent)
         {
             base.OnMouseUp(mevent);
@@ -409,10 +400,6 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
 
-        public bool AllowFormSkin { get; set; }
-
-        public DefaultBoolean AllowMdiBar { get; set; }
-
         /// <summary>The painter of the form's border and caption, created with the handle.</summary>
         protected internal DevExpress.Skins.XtraForm.FormPainter FormPainter { get { return painter; } }
 
@@ -459,8 +446,6 @@ namespace DevExpress.XtraEditors
 
         public UserLookAndFeel LookAndFeel { get; private set; }
 
-        public bool AlwaysScrollActiveControlIntoView { get; set; }
-
         public void BeginInit() { }
 
         public void EndInit() { }
@@ -491,8 +476,6 @@ namespace DevExpress.XtraEditors
                 base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : EditorHelper.ToBorderStyle(value);
             }
         }
-
-        public bool ContentImage { get; set; }
 
         void ApplyAppearance()
         {

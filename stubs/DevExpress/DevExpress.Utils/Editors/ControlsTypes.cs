@@ -159,16 +159,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public bool Contains(EditorButton button) { return List.Contains(button); }
 
-        public int VisibleCount
-        {
-            get
-            {
-                int count = 0;
-                foreach (EditorButton button in List) if (button.Visible) count++;
-                return count;
-            }
-        }
-
         public void Assign(EditorButtonCollection source)
         {
             Clear();
@@ -529,12 +519,6 @@ namespace DevExpress.XtraEditors.Controls
                 if (item.CheckState == CheckState.Checked) values.Add(item.Value);
             return values;
         }
-
-        public void SetCheckState(object value, CheckState state)
-        {
-            CheckedListBoxItem item = this[value];
-            if (item != null) item.CheckState = state;
-        }
     }
 
     /// <summary>An item of an image list box: its value and image index.</summary>
@@ -884,39 +868,6 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
-
-    public partial class ConvertEditValueEventArgs : EventArgs
-    {
-        public ConvertEditValueEventArgs(object value) { Value = value; }
-
-        public object Value { get; set; }
-        public bool Handled { get; set; }
-    }
-
-    public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
-
-    public partial class ListBoxDrawItemEventArgs : EventArgs
-    {
-        public ListBoxDrawItemEventArgs(Graphics graphics, AppearanceObject appearance, Rectangle bounds, object item, int index, DrawItemState state)
-        {
-            Graphics = graphics;
-            Appearance = appearance;
-            Bounds = bounds;
-            Item = item;
-            Index = index;
-            State = state;
-        }
-
-        public Graphics Graphics { get; private set; }
-        public AppearanceObject Appearance { get; private set; }
-        public Rectangle Bounds { get; private set; }
-        public object Item { get; private set; }
-        public int Index { get; private set; }
-        public DrawItemState State { get; private set; }
-        public bool Handled { get; set; }
-    }
-
-    public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Mask

@@ -80,6 +80,19 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The index of the selected item; an index outside the items clears the value.</summary>
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set
+            {
+                if (value < 0 || value >= Items.Count)
+                    EditValue = null;
+                else
+                    base.SelectedIndex = value;
+            }
+        }
+
         bool SetEditValueCore(object value)
         {
             ChangingEventArgs changing = new ChangingEventArgs(editValue, value);
@@ -408,18 +421,6 @@ namespace DevExpress.XtraEditors
             set { SelectedIndex = value; }
         }
 
-        /// <summary>The data source row of the edit value.</summary>
-        public object GetSelectedDataRow() { return properties.FindRow(editValue); }
-
-        public string GetColumnValue(string fieldName)
-        {
-            object row = GetSelectedDataRow();
-            if (row == null) return null;
-            PropertyDescriptor property = TypeDescriptor.GetProperties(row).Find(fieldName, true);
-            object value = property == null ? null : property.GetValue(row);
-            return value == null ? null : value.ToString();
-        }
-
         void ShowValue()
         {
             updating++;
@@ -537,8 +538,6 @@ namespace DevExpress.XtraEditors
 
         public StyleController StyleController { get; set; }
 
-        public bool HotTrackItems { get; set; }
-
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
 
         public new BorderStyles BorderStyle
@@ -562,13 +561,6 @@ namespace DevExpress.XtraEditors
         {
             if (SelectionMode == SelectionMode.One || SelectionMode == SelectionMode.None) return;
             for (int i = 0; i < Items.Count; i++) SetSelected(i, true);
-        }
-
-        /// <summary>The index of the item at <paramref name="point"/> (client coordinates), or -1.</summary>
-        public int IndexFromPointEx(Point point)
-        {
-            int index = IndexFromPoint(point);
-            return index == NoMatches ? -1 : index;
         }
 
         public void BeginInit() { }
@@ -711,8 +703,6 @@ namespace DevExpress.XtraEditors
 
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
 
-        public bool HotTrackItems { get; set; }
-
         public StyleController StyleController { get; set; }
 
         public new BorderStyles BorderStyle
@@ -729,25 +719,12 @@ namespace DevExpress.XtraEditors
             set { Sorted = value != SortOrder.None; }
         }
 
-        public void UnCheckAll() { SetAll(CheckState.Unchecked); }
-
-        public void CheckAll() { SetAll(CheckState.Checked); }
-
-        void SetAll(CheckState state)
-        {
-            foreach (CheckedListBoxItem item in items) if (item.Enabled) item.CheckState = state;
-        }
-
         /// <summary>The check state of the item at <paramref name="index"/> in Items.</summary>
         public new CheckState GetItemCheckState(int index) { return items[index].CheckState; }
 
         public new void SetItemCheckState(int index, CheckState state) { items[index].CheckState = state; }
 
-        public new bool GetItemChecked(int index) { return items[index].CheckState == CheckState.Checked; }
-
         public new void SetItemChecked(int index, bool value) { SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked); }
-
-        public object GetItemValue(int index) { return items[index].Value; }
 
         public void UnSelectAll() { ClearSelected(); }
 

@@ -62,7 +62,6 @@ namespace DevExpress.XtraEditors.Filtering
         public abstract string FieldName { get; }
         public abstract string ColumnCaption { get; }
         public abstract Type ColumnType { get; }
-        public abstract RepositoryItem ColumnEditor { get; }
         public virtual Image Image { get { return null; } }
 
         public override string ToString() { return ColumnCaption; }
@@ -116,8 +115,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 if (!string.IsNullOrEmpty(GetError(child)) || HasErrorsIn(child)) return true;
             return false;
         }
-
-        public void ClearErrors() { Clear(); }
     }
 }
 
@@ -164,6 +161,4 @@ namespace DevExpress.XtraEditors.Helpers
 namespace DevExpress.XtraTab
 {
     public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InTabControlHeader, InActiveTabPageAndTabControlHeader, InAllTabPagesAndTabControlHeader, InActiveTabPageHeaderAndOnMouseHover, InAllTabPagesAndOnMouseHover }
-
-    public enum TabHeaderLocation { Top, Bottom, Left, Right }
 }

@@ -95,8 +95,6 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The editor these properties belong to (null for a grid/bar column editor).</summary>
         public Control OwnerEdit { get; internal set; }
 
-        public bool IsLoading { get { return initCount > 0; } }
-
         /// <summary>The name of the editor class this item configures.</summary>
         public virtual string EditorTypeName { get { return "BaseEdit"; } }
 
@@ -359,7 +357,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AcceptsReturn { get; set; } = true;
         public bool WordWrap { get { return wordWrap; } set { wordWrap = value; OnPropertiesChanged(); } }
         public ScrollBars ScrollBars { get { return scrollBars; } set { scrollBars = value; OnPropertiesChanged(); } }
-        public int LinesCount { get; set; }
 
         public override Control CreateEditor()
         {
@@ -590,7 +587,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public event EventHandler SelectedIndexChanged;
-        public event EventHandler SelectedValueChanged;
 
         public override string EditorTypeName { get { return "ComboBoxEdit"; } }
 
@@ -603,18 +599,10 @@ namespace DevExpress.XtraEditors.Repository
         public bool CaseSensitiveSearch { get; set; }
         public bool AutoComplete { get; set; } = true;
         public bool ImmediatePopup { get; set; }
-        public bool HighlightedItemStyle { get; set; }
-        public int DropDownItemHeight { get; set; }
 
         protected internal virtual void RaiseSelectedIndexChanged(object sender, EventArgs e)
         {
             EventHandler handler = SelectedIndexChanged;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaiseSelectedValueChanged(object sender, EventArgs e)
-        {
-            EventHandler handler = SelectedValueChanged;
             if (handler != null) handler(sender, e);
         }
 
@@ -640,7 +628,6 @@ namespace DevExpress.XtraEditors.Repository
                 AutoComplete = source.AutoComplete;
                 ImmediatePopup = source.ImmediatePopup;
                 SelectedIndexChanged += source.SelectedIndexChanged;
-                SelectedValueChanged += source.SelectedValueChanged;
             }
             EndUpdate();
         }
@@ -713,7 +700,6 @@ namespace DevExpress.XtraEditors.Repository
         public CheckedListBoxItemCollection Items { get; private set; }
         public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
         public char SeparatorChar { get; set; }
-        public bool SelectAllItemVisible { get; set; }
         public object DataSource { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
@@ -918,9 +904,7 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject AppearanceWeekNumber { get; private set; }
         public DateTime MinValue { get; set; }
         public DateTime MaxValue { get; set; }
-        public DefaultBoolean CalendarTimeEditing { get; set; }
         public bool ShowToday { get; set; } = true;
-        public bool ShowClear { get; set; } = true;
         public bool ShowWeekNumbers { get; set; }
         public DayOfWeek FirstDayOfWeek { get; set; }
 
@@ -994,7 +978,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
         public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
         public bool IsFloatValue { get { return isFloatValue; } set { isFloatValue = value; OnPropertiesChanged(); } }
-        public bool AllowNullValue { get; set; }
 
         protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
         {
@@ -1054,9 +1037,6 @@ namespace DevExpress.XtraEditors.Repository
         public object ValueChecked { get { return valueChecked; } set { valueChecked = value; } }
         public object ValueUnchecked { get { return valueUnchecked; } set { valueUnchecked = value; } }
         public object ValueGrayed { get { return valueGrayed; } set { valueGrayed = value; } }
-        public Image PictureChecked { get; set; }
-        public Image PictureUnchecked { get; set; }
-        public Image PictureGrayed { get; set; }
 
         /// <summary>The check state an edit value stands for.</summary>
         public CheckState GetStateByValue(object value)
@@ -1185,7 +1165,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public RadioGroupItemCollection Items { get; private set; }
         public int Columns { get { return columns; } set { columns = value; OnPropertiesChanged(); } }
-        public bool EnableFocusRect { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
 
         public override string GetDisplayText(object editValue)
@@ -1295,8 +1274,6 @@ namespace DevExpress.XtraEditors.Repository
         public PictureSizeMode SizeMode { get { return sizeMode; } set { sizeMode = value; OnPropertiesChanged(); } }
         public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public bool ShowMenu { get; set; } = true;
-        public Image ErrorImage { get; set; }
-        public Image InitialImage { get; set; }
 
         public override Control CreateEditor()
         {
@@ -1341,8 +1318,6 @@ namespace DevExpress.XtraEditors.Repository
         public int Step { get { return step; } set { step = value; OnPropertiesChanged(); } }
         public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
-        public Color StartColor { get; set; }
-        public Color EndColor { get; set; }
 
         /// <summary>The value shown as a percent of the range (when PercentView) or as is.</summary>
         public override string GetDisplayText(object editValue)

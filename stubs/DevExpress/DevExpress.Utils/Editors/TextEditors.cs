@@ -227,14 +227,6 @@ namespace DevExpress.XtraEditors
             set { properties.ReadOnly = value; }
         }
 
-        /// <summary>Commits the typed text as the edit value.</summary>
-        public virtual bool DoValidate()
-        {
-            CancelEventArgs e = new CancelEventArgs();
-            OnValidating(e);
-            return !e.Cancel;
-        }
-
         public void Reset()
         {
             EditValue = null;
@@ -670,19 +662,6 @@ namespace DevExpress.XtraEditors
         }
 
         public override string GetDisplayText(object value) { return Properties.GetCheckedItemsText(); }
-
-        /// <summary>Checks every item.</summary>
-        public void CheckAll() { SetAll(CheckState.Checked); }
-
-        public void SetEditValue(object value) { EditValue = value; }
-
-        void SetAll(CheckState state)
-        {
-            syncing = true;
-            try { foreach (CheckedListBoxItem item in Properties.Items) item.CheckState = state; }
-            finally { syncing = false; }
-            SyncValueFromItems();
-        }
 
         protected override Control GetPopupControl()
         {

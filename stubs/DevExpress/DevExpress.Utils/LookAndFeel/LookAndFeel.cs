@@ -10,8 +10,6 @@ namespace DevExpress.LookAndFeel
 {
     public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
 
-    public enum ActiveLookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
-
     /// <summary>The style and skin name a control (or the whole application) is painted with.</summary>
     public partial class UserLookAndFeel : DevExpress.Skins.ISkinProvider
     {
@@ -57,29 +55,7 @@ namespace DevExpress.LookAndFeel
             set { useDefaultLookAndFeel = value; OnStyleChanged(); }
         }
 
-        public bool UseWindowsXPTheme
-        {
-            get { return useWindowsXPTheme; }
-            set { useWindowsXPTheme = value; OnStyleChanged(); }
-        }
-
-        public ActiveLookAndFeelStyle ActiveStyle
-        {
-            get { return UseWindowsXPTheme ? ActiveLookAndFeelStyle.WindowsXP : (ActiveLookAndFeelStyle)Enum.Parse(typeof(ActiveLookAndFeelStyle), Style.ToString()); }
-        }
-
-        public string ActiveSkinName { get { return SkinName; } }
-
         string DevExpress.Skins.ISkinProvider.SkinName { get { return SkinName; } }
-
-        public void SetSkinStyle(string skinName)
-        {
-            this.skinName = skinName;
-            style = LookAndFeelStyle.Skin;
-            useWindowsXPTheme = false;
-            useDefaultLookAndFeel = false;
-            OnStyleChanged();
-        }
 
         public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel)
         {
@@ -88,10 +64,6 @@ namespace DevExpress.LookAndFeel
             this.useDefaultLookAndFeel = useDefaultLookAndFeel;
             OnStyleChanged();
         }
-
-        public void SetFlatStyle() { SetStyle(LookAndFeelStyle.Flat, false, false); }
-
-        public void SetDefaultStyle() { SetStyle(LookAndFeelStyle.Skin, false, true); }
 
         public void Assign(UserLookAndFeel source)
         {
@@ -138,23 +110,12 @@ namespace DevExpress.Skins
     {
         static readonly SkinManager defaultManager = new SkinManager();
         static bool formSkinsEnabled;
-        static bool mdiFormSkinsEnabled;
 
         readonly List<Assembly> assemblies = new List<Assembly>();
 
         public static SkinManager Default { get { return defaultManager; } }
 
-        public static bool AllowFormSkins { get { return formSkinsEnabled; } }
-
-        public static bool AllowMdiFormSkins { get { return mdiFormSkinsEnabled; } }
-
         public static void EnableFormSkins() { formSkinsEnabled = true; }
-
-        public static void DisableFormSkins() { formSkinsEnabled = false; }
-
-        public static void EnableMdiFormSkins() { mdiFormSkinsEnabled = true; }
-
-        public IList<Assembly> RegisteredAssemblies { get { return assemblies.AsReadOnly(); } }
 
         public void RegisterAssembly(Assembly assembly)
         {

@@ -125,24 +125,6 @@ namespace DevExpress.XtraPrinting
             }
         }
 
-        /// <summary>The format of a file name's extension (.txt, .csv, .htm(l), .mht, .rtf, .pdf, .xls, .xlsx).</summary>
-        public static ExportFormat FormatOf(string path)
-        {
-            switch ((Path.GetExtension(path) ?? string.Empty).ToLowerInvariant())
-            {
-                case ".csv": return ExportFormat.Csv;
-                case ".htm":
-                case ".html": return ExportFormat.Html;
-                case ".mht":
-                case ".mhtml": return ExportFormat.Mht;
-                case ".rtf": return ExportFormat.Rtf;
-                case ".pdf": return ExportFormat.Pdf;
-                case ".xls": return ExportFormat.Xls;
-                case ".xlsx": return ExportFormat.Xlsx;
-                default: return ExportFormat.Txt;
-            }
-        }
-
         // ---- text ----
 
         /// <summary>One line per row, cells separated by the separator; values holding it are quoted when asked.</summary>

@@ -254,11 +254,7 @@ namespace DevExpress.Utils
             Assign(new AppearanceObject());
         }
 
-        public Color GetBackColor() { return backColor; }
-
         public Color GetForeColor() { return foreColor.IsEmpty ? SystemColors.ControlText : foreColor; }
-
-        public Font GetFont() { return Font; }
 
         public StringFormat GetStringFormat() { return TextOptions.GetStringFormat(); }
 
@@ -366,8 +362,6 @@ namespace DevExpress.Utils
 
         public PointF ToPointF() { return new PointF(X, Y); }
 
-        public Point ToPoint() { return new Point((int)Math.Round(X), (int)Math.Round(Y)); }
-
         public static implicit operator PointF(PointFloat p) { return p.ToPointF(); }
 
         public override string ToString() { return "{X=" + X + ", Y=" + Y + "}"; }
@@ -407,7 +401,6 @@ namespace DevExpress.Utils
 
         public string Link { get; set; }
         public string Text { get; set; }
-        public System.Windows.Forms.MouseEventArgs MouseArgs { get; set; }
     }
 
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
@@ -466,14 +459,10 @@ namespace DevExpress.Utils.Drawing
 
         public GraphicsClip(GraphicsCache cache) { this.cache = cache; }
 
-        public RectangleF MaximumBounds { get { return cache.Graphics.ClipBounds; } }
-
         public void SetClip(Rectangle bounds) { cache.Graphics.SetClip(bounds); }
 
         public void ExcludeClip(Rectangle bounds) { cache.Graphics.ExcludeClip(bounds); }
 
         public void ResetClip() { cache.Graphics.ResetClip(); }
     }
-
-    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
 }

@@ -221,16 +221,6 @@ namespace DevExpress.Utils
             return null;
         }
 
-        /// <summary>Returns the size of the images of an ImageCollection or ImageList.</summary>
-        public static Size GetImageListSize(object images)
-        {
-            ImageCollection collection = images as ImageCollection;
-            if (collection != null) return collection.ImageSize;
-            ImageList list = images as ImageList;
-            if (list != null) return list.ImageSize;
-            return Size.Empty;
-        }
-
         public void BeginInit() { }
 
         public void EndInit() { OnChanged(); }

@@ -78,12 +78,6 @@ namespace DevExpress.Utils.Menu
         public object Tag { get; set; }
         public System.Windows.Forms.Shortcut Shortcut { get; set; }
 
-        /// <summary>Raises Click as choosing the item in the menu does.</summary>
-        public void GenerateClickEvent()
-        {
-            OnClick();
-        }
-
         protected virtual void OnClick()
         {
             EventHandler handler = Click;

@@ -27,13 +27,10 @@ namespace DevExpress.Utils
         public string Text { get; set; }
         public Image Image { get; set; }
         public AppearanceObject Appearance { get; private set; }
-        public int LeftIndent { get; set; }
         public bool AllowHtmlText { get; set; }
     }
 
     public partial class ToolTipTitleItem : ToolTipItem { }
-
-    public partial class ToolTipSeparatorItem : ToolTipItem { }
 
     public partial class ToolTipItemCollection : CollectionBase
     {
@@ -56,13 +53,6 @@ namespace DevExpress.Utils
             List.Add(item);
             return item;
         }
-
-        public ToolTipSeparatorItem AddSeparator()
-        {
-            ToolTipSeparatorItem item = new ToolTipSeparatorItem();
-            List.Add(item);
-            return item;
-        }
     }
 
     /// <summary>A tool tip made of a title and text blocks.</summary>
@@ -72,8 +62,6 @@ namespace DevExpress.Utils
         [NonSerialized] ToolTipItemCollection items = new ToolTipItemCollection();
 
         public ToolTipItemCollection Items { get { return items ?? (items = new ToolTipItemCollection()); } }
-
-        public int MaxWidth { get; set; }
 
         public bool AllowHtmlText { get; set; }
 
@@ -159,29 +147,16 @@ namespace DevExpress.Utils
 
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
-    public partial class ToolTipControllerShowEventArgs : EventArgs
-    {
-        public string ToolTip { get; set; }
-        public string Title { get; set; }
-        public ToolTipIconType IconType { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public Control SelectedControl { get; set; }
-        public object SelectedObject { get; set; }
-    }
-
     /// <summary>
     /// Shows tool tips for the controls given to it (SetToolTip/SetTitle…), and for client controls asks
     /// GetActiveObjectInfo which text belongs to the point under the mouse.
     /// </summary>
     public partial class ToolTipController : Component
     {
-        static ToolTipController defaultController;
-
         readonly ToolTip toolTip = new ToolTip();
         readonly Dictionary<Control, string> titles = new Dictionary<Control, string>();
         readonly Dictionary<Control, string> texts = new Dictionary<Control, string>();
         readonly Dictionary<Control, ToolTipIconType> icons = new Dictionary<Control, ToolTipIconType>();
-        readonly Dictionary<Control, SuperToolTip> superTips = new Dictionary<Control, SuperToolTip>();
         readonly Dictionary<Control, DefaultBoolean> allowHtml = new Dictionary<Control, DefaultBoolean>();
         readonly List<Control> clients = new List<Control>();
         Control activeControl;
@@ -204,11 +179,6 @@ namespace DevExpress.Utils
             if (container != null) container.Add(this);
         }
 
-        public static ToolTipController DefaultController
-        {
-            get { return defaultController ?? (defaultController = new ToolTipController()); }
-        }
-
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
         public event EventHandler BeforeShow;
@@ -217,9 +187,7 @@ namespace DevExpress.Utils
         public AppearanceObject AppearanceTitle { get; private set; }
         public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
         public bool ShowShadow { get; set; }
-        public bool Rounded { get; set; }
         public bool AllowHtmlText { get; set; }
-        public bool ShowBeak { get; set; }
         public ToolTipStyle ToolTipStyle { get; set; }
         public ToolTipType ToolTipType { get; set; }
         public ToolTipIconType IconType { get; set; }
@@ -227,7 +195,6 @@ namespace DevExpress.Utils
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
         public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
         public int ReshowDelay { get { return toolTip.ReshowDelay; } set { toolTip.ReshowDelay = value; } }
-        public bool KeepWhileHovered { get; set; }
 
         public void SetToolTip(Control control, string text)
         {
@@ -262,19 +229,6 @@ namespace DevExpress.Utils
             Apply(control);
         }
 
-        public void SetSuperTip(Control control, SuperToolTip superTip)
-        {
-            if (control == null) return;
-            superTips[control] = superTip;
-            Apply(control);
-        }
-
-        public SuperToolTip GetSuperTip(Control control)
-        {
-            SuperToolTip tip;
-            return control != null && superTips.TryGetValue(control, out tip) ? tip : null;
-        }
-
         public void SetAllowHtmlText(Control control, DefaultBoolean allow)
         {
             if (control == null) return;
@@ -285,8 +239,6 @@ namespace DevExpress.Utils
         void Apply(Control control)
         {
             string text = GetToolTip(control);
-            SuperToolTip superTip = GetSuperTip(control);
-            if (string.IsNullOrEmpty(text) && superTip != null) text = superTip.Text;
             toolTip.SetToolTip(control, text ?? string.Empty);
         }
 

@@ -66,12 +66,6 @@ namespace DevExpress.Web.ASPxEditors
             return item;
         }
 
-        public ListEditItem FindByValue(object value)
-        {
-            int index = IndexOfValue(value);
-            return index < 0 ? null : this[index];
-        }
-
         public ListEditItem FindByText(string text)
         {
             foreach (ListEditItem item in this)

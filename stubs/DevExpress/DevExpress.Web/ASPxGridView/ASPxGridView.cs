@@ -648,11 +648,6 @@ namespace DevExpress.Web.ASPxGridView
             return row == null ? null : KeyToString(KeyOf(row, visibleIndex));
         }
 
-        public int FindVisibleIndexByKeyValue(object keyValue)
-        {
-            return FindVisibleIndexByKeyString(KeyToString(keyValue));
-        }
-
         int FindVisibleIndexByKeyString(string key)
         {
             PrepareRows();
@@ -782,11 +777,6 @@ namespace DevExpress.Web.ASPxGridView
         public bool IsEditing
         {
             get { return editing; }
-        }
-
-        public bool IsNewRowEditing
-        {
-            get { return editing && newRowEditing; }
         }
 
         /// <summary>The visible index of the edited row; -1 when no row or a new row is edited.</summary>

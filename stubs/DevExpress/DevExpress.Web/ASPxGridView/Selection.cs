@@ -34,11 +34,6 @@ namespace DevExpress.Web.ASPxGridView
             return key != null && keys.Contains(key);
         }
 
-        public bool IsRowSelectedByKey(object keyValue)
-        {
-            return keys.Contains(ASPxGridView.KeyToString(keyValue));
-        }
-
         public void SelectRow(int visibleIndex)
         {
             SetSelection(visibleIndex, true);
@@ -61,11 +56,6 @@ namespace DevExpress.Web.ASPxGridView
         public void SelectRowByKey(object keyValue)
         {
             SetSelectionByKeyString(ASPxGridView.KeyToString(keyValue), true);
-        }
-
-        public void UnselectRowByKey(object keyValue)
-        {
-            SetSelectionByKeyString(ASPxGridView.KeyToString(keyValue), false);
         }
 
         public void SelectAll()

@@ -87,7 +87,6 @@ namespace DevExpress.Web.ASPxGridView
         public bool ShowPreview { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowFooter { get; set; }
-        public bool ShowTitlePanel { get; set; }
     }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
@@ -98,7 +97,6 @@ namespace DevExpress.Web.ASPxGridView
         public bool AllowDragDrop { get; set; } = true;
         public bool AllowFocusedRow { get; set; }
         public bool AllowSelectByRowClick { get; set; }
-        public bool AllowMultiSelection { get; set; } = true;
         public bool AutoExpandAllGroups { get; set; }
         public bool ConfirmDelete { get; set; }
     }
@@ -165,8 +163,6 @@ namespace DevExpress.Web.ASPxGridView
         public AppearanceStyle EmptyDataRow { get; } = new AppearanceStyle();
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public AppearanceStyle EditForm { get; } = new AppearanceStyle();
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        public AppearanceStyle PagerBottomPanel { get; } = new AppearanceStyle();
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public AppearanceStyle LoadingPanel { get; } = new AppearanceStyle();
     }

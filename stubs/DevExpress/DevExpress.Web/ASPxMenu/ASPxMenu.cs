@@ -103,18 +103,6 @@ namespace DevExpress.Web.ASPxMenu
             return item;
         }
 
-        public MenuItem FindByName(string name)
-        {
-            foreach (MenuItem item in this)
-            {
-                if (item.Name == name)
-                {
-                    return item;
-                }
-            }
-            return null;
-        }
-
         protected override void InsertItem(int index, MenuItem item)
         {
             item.Parent = owner;

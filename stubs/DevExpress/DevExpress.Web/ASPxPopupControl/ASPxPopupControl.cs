@@ -45,18 +45,6 @@ namespace DevExpress.Web.ASPxPopupControl
             Add(window);
             return window;
         }
-
-        public PopupWindow FindByName(string name)
-        {
-            foreach (PopupWindow window in this)
-            {
-                if (window.Name == name)
-                {
-                    return window;
-                }
-            }
-            return null;
-        }
     }
 
     public enum PopupHorizontalAlign { NotSet, Center, LeftSides, RightSides, OutsideLeft, OutsideRight, WindowCenter }

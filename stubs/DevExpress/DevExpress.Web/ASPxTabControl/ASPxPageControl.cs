@@ -37,18 +37,6 @@ namespace DevExpress.Web.ASPxTabControl
             Add(page);
             return page;
         }
-
-        public TabPage FindByName(string name)
-        {
-            foreach (TabPage page in this)
-            {
-                if (page.Name == name)
-                {
-                    return page;
-                }
-            }
-            return null;
-        }
     }
 
     [ParseChildren(true)]
@@ -87,15 +75,6 @@ namespace DevExpress.Web.ASPxTabControl
                 {
                     pendingActiveIndex = value;
                 }
-            }
-        }
-
-        public TabPage ActiveTabPage
-        {
-            get
-            {
-                int index = ActiveTabIndex;
-                return index < 0 || index >= tabPages.Count ? null : tabPages[index];
             }
         }
 

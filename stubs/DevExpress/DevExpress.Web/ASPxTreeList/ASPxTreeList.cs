@@ -364,7 +364,6 @@ namespace DevExpress.Web.ASPxTreeList
     public class TreeListSettings
     {
         public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowTreeLines { get; set; } = true;
     }
 
     public class TreeListClientSideEvents : ClientSideEvents

@@ -81,7 +81,6 @@ namespace DevExpress.Web.Data
 
         public int AffectedRecords { get; private set; }
         public Exception Exception { get; private set; }
-        public bool ExceptionHandled { get; set; }
     }
 
     public delegate void ASPxDataInsertingEventHandler(object sender, ASPxDataInsertingEventArgs e);

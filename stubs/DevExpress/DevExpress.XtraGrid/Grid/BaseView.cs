@@ -68,20 +68,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool IsDetailView { get { return ParentView != null; } }
 
-        public bool IsLevelDefault
-        {
-            get { return gridControl != null && gridControl.MainView == this; }
-        }
-
         /// <summary>True while the view is the one the grid shows or one of its shown detail views.</summary>
         public bool IsVisible
         {
             get { return gridControl != null && (gridControl.MainView == this || ParentView != null); }
-        }
-
-        public bool IsFocusedView
-        {
-            get { return gridControl != null && gridControl.FocusedView == this; }
         }
 
         public bool IsInitializing { get { return initCount > 0; } }
@@ -109,8 +99,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (updateCount > 0) updateCount--;
             if (updateCount == 0) LayoutChanged();
         }
-
-        public bool IsLockUpdate { get { return updateCount > 0 || initCount > 0; } }
 
         /// <summary>Redraws the view after its layout changed.</summary>
         public virtual void LayoutChanged() { }
@@ -145,9 +133,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
         public event MouseEventHandler MouseMove;
-        public event MouseEventHandler MouseWheel;
-        public event EventHandler MouseEnter;
-        public event EventHandler MouseLeave;
         public event EventHandler GotFocus;
         public event EventHandler LostFocus;
 
@@ -159,9 +144,6 @@ namespace DevExpress.XtraGrid.Views.Base
         protected internal virtual void RaiseMouseDown(MouseEventArgs e) { MouseEventHandler h = MouseDown; if (h != null) h(this, e); }
         protected internal virtual void RaiseMouseUp(MouseEventArgs e) { MouseEventHandler h = MouseUp; if (h != null) h(this, e); }
         protected internal virtual void RaiseMouseMove(MouseEventArgs e) { MouseEventHandler h = MouseMove; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseWheel(MouseEventArgs e) { MouseEventHandler h = MouseWheel; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseEnter(EventArgs e) { EventHandler h = MouseEnter; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseLeave(EventArgs e) { EventHandler h = MouseLeave; if (h != null) h(this, e); }
         protected internal virtual void RaiseGotFocus(EventArgs e) { EventHandler h = GotFocus; if (h != null) h(this, e); }
         protected internal virtual void RaiseLostFocus(EventArgs e) { EventHandler h = LostFocus; if (h != null) h(this, e); }
 

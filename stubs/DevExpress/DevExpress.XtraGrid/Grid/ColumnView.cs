@@ -50,8 +50,6 @@ namespace DevExpress.XtraGrid.Views.Base
             this.view = view;
         }
 
-        public IList ListSource { get { return view.List; } }
-
         public int ListSourceRowCount { get { return view.List != null ? view.List.Count : 0; } }
 
         public bool IsCurrentRowEditing { get; private set; }
@@ -62,26 +60,6 @@ namespace DevExpress.XtraGrid.Views.Base
             IEditableObject row = view.GetRow(view.FocusedRowHandle) as IEditableObject;
             if (row != null) row.BeginEdit();
             IsCurrentRowEditing = true;
-        }
-
-        public void EndCurrentRowEdit()
-        {
-            IEditableObject row = view.GetRow(view.FocusedRowHandle) as IEditableObject;
-            if (row != null) row.EndEdit();
-            IsCurrentRowEditing = false;
-        }
-
-        public void CancelCurrentRowEdit()
-        {
-            IEditableObject row = view.GetRow(view.FocusedRowHandle) as IEditableObject;
-            if (row != null) row.CancelEdit();
-            IsCurrentRowEditing = false;
-        }
-
-        public object GetListSourceRow(int listSourceRowIndex)
-        {
-            IList list = view.List;
-            return list != null && listSourceRowIndex >= 0 && listSourceRowIndex < list.Count ? list[listSourceRowIndex] : null;
         }
     }
 
@@ -306,11 +284,6 @@ namespace DevExpress.XtraGrid.Views.Base
             RebuildRows(true);
         }
 
-        public void RefreshRow(int rowHandle)
-        {
-            InvalidateRow(rowHandle);
-        }
-
         public virtual void BeginDataUpdate()
         {
             dataUpdate++;
@@ -325,10 +298,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 RefreshData();
             }
         }
-
-        public void BeginSort() { BeginDataUpdate(); }
-
-        public void EndSort() { EndDataUpdate(); }
 
         #endregion
 
@@ -639,8 +608,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool IsFilterRow(int rowHandle) { return rowHandle == AutoFilterRowHandle; }
 
-        public bool IsNewItemRow(int rowHandle) { return rowHandle == NewItemRowHandle; }
-
         /// <summary>The grouping level of a row (group rows: their level; data rows: the number of groups).</summary>
         public int GetRowLevel(int rowHandle)
         {
@@ -675,27 +642,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return listToHandle.TryGetValue(dataSourceIndex, out handle) ? handle : InvalidRowHandle;
         }
 
-        public int GetParentRowHandle(int rowHandle)
-        {
-            GroupRowData group = GetParentGroup(rowHandle);
-            return group != null ? group.Handle : InvalidRowHandle;
-        }
-
-        public int GetChildRowCount(int rowHandle)
-        {
-            GroupRowData group = GetGroup(rowHandle);
-            if (group == null) return 0;
-            return group.Children.Count > 0 ? group.Children.Count : group.DataHandles.Count;
-        }
-
-        public int GetChildRowHandle(int rowHandle, int childIndex)
-        {
-            GroupRowData group = GetGroup(rowHandle);
-            if (group == null || childIndex < 0) return InvalidRowHandle;
-            if (group.Children.Count > 0) return childIndex < group.Children.Count ? group.Children[childIndex].Handle : InvalidRowHandle;
-            return childIndex < group.DataHandles.Count ? group.DataHandles[childIndex] : InvalidRowHandle;
-        }
-
         public bool GetRowExpanded(int rowHandle)
         {
             GroupRowData group = GetGroup(rowHandle);
@@ -723,23 +669,6 @@ namespace DevExpress.XtraGrid.Views.Base
             group.Expanded = expanded;
             collapsedGroups[GroupPath(group)] = !expanded;
             if (recursive) foreach (GroupRowData child in group.Children) SetExpanded(child, expanded, true);
-        }
-
-        public void ExpandAllGroups()
-        {
-            foreach (GroupRowData group in groupRows) SetExpanded(group, true, false);
-            BuildVisibleRows();
-            OnRowsChanged();
-            RaiseRowCountChangedIfNeeded();
-        }
-
-        public void CollapseAllGroups()
-        {
-            foreach (GroupRowData group in groupRows) SetExpanded(group, false, false);
-            BuildVisibleRows();
-            if (!IsRowVisibleInGroups(focusedRowHandle)) SetFocusedRowCore(GetVisibleRowHandle(0), false);
-            OnRowsChanged();
-            RaiseRowCountChangedIfNeeded();
         }
 
         void RaiseRowCountChangedIfNeeded()
@@ -910,12 +839,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual bool ShowGroupedColumnsCore { get { return false; } }
 
-        public GridColumn GetVisibleColumn(int visibleIndex)
-        {
-            List<GridColumn> shown = GetShownColumns();
-            return visibleIndex >= 0 && visibleIndex < shown.Count ? shown[visibleIndex] : null;
-        }
-
         public List<GridColumn> VisibleColumns { get { return GetShownColumns(); } }
 
         internal virtual int GetShownColumnWidth(GridColumn column) { return -1; }
@@ -1009,19 +932,9 @@ namespace DevExpress.XtraGrid.Views.Base
             FindFilterText = string.Empty;
         }
 
-        public void ClearColumnsFilter()
-        {
-            ActiveFilter.Clear();
-        }
-
         public void ClearSorting()
         {
             SortInfo.ClearSorting();
-        }
-
-        public void ClearGrouping()
-        {
-            SetGroupCount(0);
         }
 
         #endregion
@@ -1065,10 +978,6 @@ namespace DevExpress.XtraGrid.Views.Base
             PropertyDescriptor property = FindProperty(fieldName);
             return property != null ? property.GetValue(list[index]) : null;
         }
-
-        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(focusedRowHandle, column); }
-
-        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(focusedRowHandle, fieldName); }
 
         public object GetListSourceRowCellValue(int listSourceRowIndex, GridColumn column)
         {
@@ -1116,10 +1025,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
         }
-
-        public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(focusedRowHandle, column, value); }
-
-        public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(focusedRowHandle, fieldName, value); }
 
         /// <summary>Converts an entered value (often a text) to the type of a field.</summary>
         internal static object ConvertValue(object value, Type type)
@@ -1215,11 +1120,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(focusedRowHandle, column); }
 
         public string GetFocusedRowCellDisplayText(string fieldName) { return GetRowCellDisplayText(focusedRowHandle, fieldName); }
-
-        public string GetFocusedDisplayText()
-        {
-            return focusedColumn != null ? GetRowCellDisplayText(focusedRowHandle, focusedColumn) : string.Empty;
-        }
 
         internal string GetDisplayTextCore(int rowHandle, int listIndex, GridColumn column, object value)
         {
@@ -1344,10 +1244,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual void OnFocusedColumnChanged(GridColumn oldColumn, GridColumn newColumn) { }
 
-        public bool IsFirstRow { get { return GetVisibleIndex(focusedRowHandle) == 0; } }
-
-        public bool IsLastRow { get { return visibleRows.Count > 0 && GetVisibleIndex(focusedRowHandle) == visibleRows.Count - 1; } }
-
         /// <summary>The number of rows one page (the shown part of the grid) holds.</summary>
         protected virtual int PageRowCount { get { return 10; } }
 
@@ -1373,10 +1269,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void MoveNextPage() { MoveTo(FocusedVisibleIndex + PageRowCount); }
 
         public void MovePrevPage() { MoveTo(Math.Max(0, FocusedVisibleIndex - PageRowCount)); }
-
-        public void MoveBy(int delta) { MoveTo(FocusedVisibleIndex + delta); }
-
-        public int TopRowIndex { get; set; }
 
         #endregion
 
@@ -1430,12 +1322,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public void InvertRowSelection(int rowHandle)
-        {
-            if (IsRowSelected(rowHandle)) UnselectRow(rowHandle);
-            else SelectRow(rowHandle);
-        }
-
         public void SelectRange(int startRowHandle, int endRowHandle)
         {
             if (!IsMultiSelect) return;
@@ -1445,8 +1331,6 @@ namespace DevExpress.XtraGrid.Views.Base
             Invalidate();
             RaiseSelectionChanged(CollectionChangeAction.Refresh, InvalidRowHandle);
         }
-
-        public void SelectRows(int startRowHandle, int endRowHandle) { SelectRange(startRowHandle, endRowHandle); }
 
         public void SelectAll()
         {
@@ -1586,15 +1470,6 @@ namespace DevExpress.XtraGrid.Views.Base
             IEditableObject row = GetRow(focusedRowHandle) as IEditableObject;
             if (row != null && !DataController.IsCurrentRowEditing) DataController.BeginCurrentRowEdit();
             InvalidateRow(focusedRowHandle);
-        }
-
-        public bool FocusedRowModified
-        {
-            get
-            {
-                DataRowView row = GetRow(focusedRowHandle) as DataRowView;
-                return row != null && (row.IsEdit || row.IsNew);
-            }
         }
 
         #endregion

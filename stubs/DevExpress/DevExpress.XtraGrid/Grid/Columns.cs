@@ -20,8 +20,6 @@ namespace DevExpress.XtraGrid
 
     public enum ColumnSortMode { Default, Value, DisplayText, Custom }
 
-    public enum ColumnGroupInterval { Default, Value, Date, DateMonth, DateYear, DateRange, Alphabetical, DisplayText }
-
     /// <summary>A summary shown for a column or a group (sum, count, average … of its values).</summary>
     public class GridSummaryItem
     {
@@ -173,7 +171,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public bool AllowFilter { get; set; }
         public bool AllowAutoFilter { get; set; }
-        public bool ImmediateUpdateAutoFilter { get; set; }
     }
 
     /// <summary>A column of a grid view.</summary>
@@ -302,8 +299,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public int MinWidth { get; set; }
 
-        public int MaxWidth { get; set; }
-
         /// <summary>The width the column takes on screen (0 for a hidden column).</summary>
         public int VisibleWidth
         {
@@ -341,15 +336,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumnSummaryItemCollection Summary { get; private set; }
 
-        public GridColumnSummaryItem SummaryItem
-        {
-            get
-            {
-                if (Summary.Count == 0) Summary.Add(new GridColumnSummaryItem());
-                return Summary[0];
-            }
-        }
-
         /// <summary>The editor that shows (and edits) the values of the column.</summary>
         public RepositoryItem ColumnEdit
         {
@@ -365,16 +351,12 @@ namespace DevExpress.XtraGrid.Columns
 
         public ColumnSortMode SortMode { get; set; }
 
-        public ColumnGroupInterval GroupInterval { get; set; }
-
         public FixedStyle Fixed { get; set; }
 
         public object Tag { get; set; }
 
         /// <summary>How the column's values are got when it is not bound to a field of the data source.</summary>
         public UnboundColumnType UnboundType { get; set; }
-
-        public string UnboundExpression { get; set; }
 
         /// <summary>The type of the column's values.</summary>
         public Type ColumnType
@@ -473,11 +455,6 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public void ClearFilter()
-        {
-            if (View != null) View.ActiveFilter.Remove(this);
-        }
-
         void Changed()
         {
             if (View != null) View.OnColumnChanged(this);
@@ -558,13 +535,6 @@ namespace DevExpress.XtraGrid.Columns
         {
             foreach (GridColumn column in List)
                 if (column.Name == columnName) return column;
-            return null;
-        }
-
-        public GridColumn ColumnByHandle(int columnHandle)
-        {
-            foreach (GridColumn column in List)
-                if (column.ColumnHandle == columnHandle) return column;
             return null;
         }
 

@@ -80,15 +80,6 @@ namespace DevExpress.XtraGrid.Controls
 
         public object Properties { get; private set; }
 
-        /// <summary>The text typed in the find box.</summary>
-        public string FindText
-        {
-            get { return teFind.Text; }
-            set { teFind.Text = value ?? string.Empty; }
-        }
-
-        public TextEdit FindEdit { get { return teFind; } }
-
         void TeFind_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
@@ -124,11 +115,6 @@ namespace DevExpress.XtraGrid.Controls
             if (gridView != null) gridView.HideFindPanel();
         }
 
-        public void FocusFindEdit()
-        {
-            teFind.Focus();
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing) delay.Dispose();
@@ -139,29 +125,6 @@ namespace DevExpress.XtraGrid.Controls
 
 namespace DevExpress.XtraGrid
 {
-    /// <summary>A grid column seen by the filter builder.</summary>
-    internal class GridFilterColumn : FilterColumn
-    {
-        readonly GridColumn column;
-
-        GridFilterColumn(GridColumn column)
-        {
-            this.column = column;
-        }
-
-        public static FilterColumn Create(GridColumn column) { return new GridFilterColumn(column); }
-
-        public GridColumn Column { get { return column; } }
-
-        public override string FieldName { get { return column.FieldName; } }
-
-        public override string ColumnCaption { get { return column.GetTextCaption(); } }
-
-        public override Type ColumnType { get { return column.ColumnType; } }
-
-        public override RepositoryItem ColumnEditor { get { return column.ColumnEdit; } }
-    }
-
     /// <summary>The drop-down list of a column's values; choosing one filters the view by it.</summary>
     internal static class FilterPopup
     {
@@ -556,13 +519,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBand this[int index] { get { return (GridBand)List[index]; } }
 
         public int Add(GridBand band) { return List.Add(band); }
-
-        public GridBand AddBand(string caption)
-        {
-            GridBand band = new GridBand { Caption = caption };
-            Add(band);
-            return band;
-        }
 
         public void AddRange(GridBand[] bands)
         {

@@ -106,8 +106,6 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The row the text is for (a group row handle when IsForGroupRow).</summary>
         public int RowHandle { get; private set; }
 
-        public int GroupRowHandle { get { return RowHandle < 0 ? RowHandle : GridControl.InvalidRowHandle; } }
-
         public bool IsForGroupRow { get { return RowHandle < 0 && RowHandle != GridControl.InvalidRowHandle; } }
 
         public int ListSourceRowIndex { get; private set; }

@@ -268,8 +268,6 @@ namespace DevExpress.XtraGrid
         public GridLevelNode Parent { get; internal set; }
 
         public GridLevelNodeCollection Nodes { get; private set; }
-
-        public bool IsRootLevel { get { return Parent == null; } }
     }
 
     public class GridLevelNodeCollection : CollectionBase
@@ -613,13 +611,6 @@ namespace DevExpress.XtraGrid
             navigatable.OnPositionChanged();
         }
 
-        public void ForceInitialize()
-        {
-            if (initCount > 0) return;
-            ColumnView view = mainView as ColumnView;
-            if (view != null && view.DataSource != dataSource) view.SetDataSource(dataSource, dataMember);
-        }
-
         #endregion
 
         #region Navigator, find panel, loading panel
@@ -669,12 +660,6 @@ namespace DevExpress.XtraGrid
             shownFindPanel.Visible = false;
             Controls.Remove(shownFindPanel);
             shownFindPanel = null;
-        }
-
-        internal bool IsFindPanelShown(GridView view)
-        {
-            FindControl panel;
-            return findPanels.TryGetValue(view, out panel) && panel == shownFindPanel && panel.Visible;
         }
 
         internal void ShowLoadingPanel(bool show)

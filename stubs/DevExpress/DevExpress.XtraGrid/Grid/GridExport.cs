@@ -103,18 +103,11 @@ namespace DevExpress.XtraGrid
 
         public void ExportToCsv(string filePath, CsvExportOptions options) { Export(filePath, ExportFormat.Csv, options); }
 
-        public bool IsPrintingAvailable { get { return true; } }
-
         /// <summary>Shows the print preview of the main view's rows.</summary>
         public void ShowPrintPreview()
         {
             using (TablePrintDocument document = new TablePrintDocument(CreateExportTable()))
                 document.ShowPreview(FindForm());
-        }
-
-        public void ShowRibbonPrintPreview()
-        {
-            ShowPrintPreview();
         }
 
         /// <summary>Prints the main view's rows (after the print dialog).</summary>

@@ -97,16 +97,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             set { rowHeight = value; OnOptionsChanged(); }
         }
 
-        public int GroupRowHeight { get; set; }
-
         /// <summary>The height of the column header row (-1: the height the font needs).</summary>
         public int ColumnPanelRowHeight
         {
             get { return columnPanelRowHeight; }
             set { columnPanelRowHeight = value; OnOptionsChanged(); }
         }
-
-        public int RowSeparatorHeight { get; set; }
 
         /// <summary>The text of group rows: {0} the column caption, {1} the value, {2} the summary.</summary>
         public string GroupFormat
@@ -119,8 +115,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int DetailVerticalIndent { get; set; }
 
-        public int DetailHeight { get; set; }
-
         public DrawFocusRectStyle FocusRectStyle { get; set; }
 
         public ScrollVisibility VertScrollVisibility { get; set; }
@@ -130,10 +124,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object Images { get; set; }
 
         public string ViewCaption { get; set; }
-
-        public string NewItemRowText { get; set; }
-
-        public int IndicatorWidth { get; set; }
 
         public override bool IsEditing { get { return IsEditingCore; } }
 
@@ -154,7 +144,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
-        public event RowCellCustomDrawEventHandler CustomDrawRowIndicator;
         public event RowCellStyleEventHandler RowCellStyle;
         public event RowStyleEventHandler RowStyle;
         public event GroupLevelStyleEventHandler GroupLevelStyle;
@@ -166,8 +155,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomFilterDialogEventHandler CustomFilterDialog;
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
         public event FilterPopupCheckedListBoxEventHandler ShowFilterPopupCheckedListBox;
-        public event RowObjectCustomDrawEventHandler GroupRowExpanded;
-        public event RowObjectCustomDrawEventHandler GroupRowCollapsed;
 
         #endregion
 
@@ -246,13 +233,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return row != null ? row.Row.Table.ChildRelations.Count : 0;
         }
 
-        public string GetRelationName(int rowHandle, int relationIndex)
-        {
-            DataRowView row = GetMasterRowView(rowHandle);
-            if (row == null || relationIndex < 0 || relationIndex >= row.Row.Table.ChildRelations.Count) return string.Empty;
-            return row.Row.Table.ChildRelations[relationIndex].RelationName;
-        }
-
         public bool IsMasterRow(int rowHandle) { return GetRelationCount(rowHandle) > 0; }
 
         public bool IsMasterRowEmpty(int rowHandle) { return IsMasterRowEmptyEx(rowHandle, 0); }
@@ -271,21 +251,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             return row != null && details.ContainsKey(row);
         }
 
-        public int GetMasterRowExpandedRelation(int rowHandle)
-        {
-            object row = GetRow(rowHandle);
-            DetailState state;
-            return row != null && details.TryGetValue(row, out state) ? state.RelationIndex : -1;
-        }
-
         public void SetMasterRowExpanded(int rowHandle, bool expand)
         {
             SetMasterRowExpandedEx(rowHandle, 0, expand);
-        }
-
-        public void SetMasterRowExpanded(int rowHandle, int relationIndex, bool expand)
-        {
-            SetMasterRowExpandedEx(rowHandle, relationIndex, expand);
         }
 
         /// <summary>Shows (below the row) or hides the child rows of a master row in one of its relations.</summary>
@@ -325,17 +293,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (expanded != null) expanded(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
         }
 
-        public void ExpandMasterRow(int rowHandle) { SetMasterRowExpanded(rowHandle, true); }
-
-        public void CollapseMasterRow(int rowHandle) { SetMasterRowExpanded(rowHandle, false); }
-
-        public void CollapseAllDetails()
-        {
-            foreach (DetailState state in details.Values) state.View.Dispose();
-            details.Clear();
-            RefreshDisplayRows();
-        }
-
         /// <summary>The shown detail view of an expanded master row (null when the row is not expanded).</summary>
         public BaseView GetDetailView(int rowHandle, int relationIndex)
         {
@@ -343,13 +300,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             DetailState state;
             if (row != null && details.TryGetValue(row, out state) && state.RelationIndex == relationIndex) return state.View;
             return null;
-        }
-
-        public BaseView GetVisibleDetailView(int rowHandle)
-        {
-            object row = GetRow(rowHandle);
-            DetailState state;
-            return row != null && details.TryGetValue(row, out state) ? state.View : null;
         }
 
         GridView CreateDetailView(int rowHandle, int relationIndex)
@@ -498,11 +448,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (GridControl != null) GridControl.HideFindPanel(this);
         }
 
-        public bool IsFindPanelVisible
-        {
-            get { return GridControl != null && GridControl.IsFindPanelShown(this); }
-        }
-
         /// <summary>Opens the custom filter dialog of a column (CustomFilterDialog may handle it instead).</summary>
         public void ShowCustomFilterDialog(GridColumn column)
         {
@@ -521,30 +466,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (dialog.ShowDialog(GridControl != null ? GridControl.FindForm() : null) == DialogResult.OK)
                     column.FilterInfo = dialog.FilterInfo;
             }
-        }
-
-        /// <summary>Opens the filter builder over every filterable column.</summary>
-        public void ShowFilterEditor(GridColumn defaultColumn)
-        {
-            FilterColumnCollection filterColumns = new FilterColumnCollection();
-            FilterColumn defaultFilterColumn = null;
-            foreach (GridColumn column in Columns)
-            {
-                if (!column.OptionsFilter.AllowFilter) continue;
-                FilterColumn filterColumn = GridFilterColumn.Create(column);
-                filterColumns.Add(filterColumn);
-                if (column == defaultColumn) defaultFilterColumn = filterColumn;
-            }
-            using (Form dialog = CreateFilterBuilderDialog(filterColumns, defaultFilterColumn))
-            {
-                if (dialog != null) dialog.ShowDialog(GridControl != null ? GridControl.FindForm() : null);
-            }
-        }
-
-        /// <summary>Opens the filter popup of a column (values list, or the date popup for date columns).</summary>
-        public void ShowFilterPopup(GridColumn column)
-        {
-            ShowFilterPopupCore(column);
         }
 
         internal bool RaiseShowFilterPopupListBox(FilterPopupListBoxEventArgs e)

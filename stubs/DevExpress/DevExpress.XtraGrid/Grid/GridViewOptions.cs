@@ -15,8 +15,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum GroupDrawMode { Default, Standard, Office2003, Office }
 
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-
     public enum NewItemRowPosition { None, Top, Bottom }
 
     /// <summary>Base of the option groups: tells the view when a value changes.</summary>
@@ -71,11 +69,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get { return editable; } set { editable = value; OnChanged(); } }
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnChanged(); } }
         public EditorShowMode EditorShowMode { get { return editorShowMode; } set { editorShowMode = value; OnChanged(); } }
-        public bool AllowIncrementalSearch { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; }
         public bool AutoPopulateColumns { get; set; }
-        public bool AutoSelectAllInEditor { get; set; }
-        public bool SmartVertScrollBar { get; set; }
     }
 
     public class GridOptionsCustomization : ViewOptionsBase
@@ -92,8 +86,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowSort { get { return allowSort; } set { allowSort = value; OnChanged(); } }
         public bool AllowColumnResizing { get { return allowColumnResizing; } set { allowColumnResizing = value; OnChanged(); } }
         public bool AllowQuickHideColumns { get; set; }
-        public bool AllowRowSizing { get; set; }
-        public bool AllowChangeColumnParent { get; set; }
     }
 
     public class GridOptionsDetail : ViewOptionsBase
@@ -106,8 +98,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableMasterViewMode { get { return enableMasterViewMode; } set { enableMasterViewMode = value; OnChanged(); } }
         public bool ShowDetailTabs { get { return showDetailTabs; } set { showDetailTabs = value; OnChanged(); } }
         public DetailExpandButtonMode SmartDetailExpandButtonMode { get { return smartDetailExpandButtonMode; } set { smartDetailExpandButtonMode = value; OnChanged(); } }
-        public bool SmartDetailExpand { get; set; }
-        public bool AllowZoomDetail { get; set; }
     }
 
     public class ColumnViewOptionsFind : ViewOptionsBase
@@ -129,8 +119,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowClearButton { get; set; }
         public bool ShowFindButton { get; set; }
         public int FindDelay { get; set; }
-        public string FindFilterColumns { get; set; }
-        public string FindNullPrompt { get; set; }
     }
 
     public class OptionsLayoutColumns : ViewOptionsBase
@@ -145,8 +133,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AddNewColumns { get; set; }
         public bool RemoveOldColumns { get; set; }
         public bool StoreLayout { get; set; }
-        public bool StoreAppearance { get; set; }
-        public bool StoreAllOptions { get; set; }
     }
 
     public class OptionsLayoutGrid : ViewOptionsBase
@@ -161,8 +147,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public OptionsLayoutColumns Columns { get; private set; }
         public bool StoreDataSettings { get; set; }
         public bool StoreVisualOptions { get; set; }
-        public bool StoreAppearance { get; set; }
-        public bool StoreAllOptions { get; set; }
     }
 
     public class GridOptionsMenu : ViewOptionsBase
@@ -177,7 +161,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableColumnMenu { get; set; }
         public bool EnableFooterMenu { get; set; }
         public bool EnableGroupPanelMenu { get; set; }
-        public bool ShowGroupSummaryEditorItem { get; set; }
     }
 
     public class GridOptionsNavigation : ViewOptionsBase
@@ -207,7 +190,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceHideSelection { get { return enableAppearanceHideSelection; } set { enableAppearanceHideSelection = value; OnChanged(); } }
         public bool MultiSelect { get { return multiSelect; } set { multiSelect = value; OnChanged(); } }
         public bool UseIndicatorForSelection { get; set; }
-        public GridMultiSelectMode MultiSelectMode { get; set; }
         public bool InvertSelection { get; set; }
     }
 
@@ -246,9 +228,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowFooter { get { return showFooter; } set { showFooter = value; OnChanged(); } }
         public DefaultBoolean ShowHorizontalLines { get { return showHorizontalLines; } set { showHorizontalLines = value; OnChanged(); } }
         public DefaultBoolean ShowVerticalLines { get { return showVerticalLines; } set { showVerticalLines = value; OnChanged(); } }
-        public bool ShowGroupExpandCollapseButtons { get; set; }
         public bool ShowPreview { get; set; }
-        public bool ShowViewCaption { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
     }
 

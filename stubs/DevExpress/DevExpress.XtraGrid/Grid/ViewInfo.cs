@@ -123,8 +123,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public Rectangle IndentRect { get; set; }
 
         public Rectangle ButtonBounds { get; set; }
-
-        public Rectangle GroupValueContentBounds { get; set; }
     }
 
     /// <summary>The layout of a cell of a data row.</summary>
@@ -175,8 +173,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         /// <summary>The height of the column header row.</summary>
         public int ColumnRowHeight { get { return View.GetColumnHeaderHeight(); } }
 
-        public Rectangle ViewRects { get { return Bounds; } }
-
         /// <summary>The layout of the cell of a row and column, or null when it is not shown.</summary>
         public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
         {
@@ -186,11 +182,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridCellInfo GetGridCellInfo(GridHitInfo hitInfo)
         {
             return hitInfo == null ? null : GetGridCellInfo(hitInfo.RowHandle, hitInfo.Column);
-        }
-
-        public GridRowInfo GetGridRowInfo(int rowHandle)
-        {
-            return View.CreateRowInfo(rowHandle);
         }
 
         public GridHitInfo CalcHitInfo(Point point)
@@ -231,10 +222,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
 
-        public bool InGroupRow { get { return InRow && View != null && View.IsGroupRow(RowHandle); } }
-
-        public bool InDataRow { get { return InRow && View != null && View.IsDataRow(RowHandle); } }
-
         public bool InColumn { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnFilterButton || HitTest == GridHitTest.ColumnEdge; } }
 
         public bool InColumnPanel
@@ -245,8 +232,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InGroupPanel { get { return HitTest == GridHitTest.GroupPanel || HitTest == GridHitTest.GroupPanelColumn; } }
 
         public bool InFilterPanel { get { return HitTest == GridHitTest.FilterPanel || HitTest == GridHitTest.FilterPanelCloseButton; } }
-
-        public bool InFooter { get { return HitTest == GridHitTest.Footer || HitTest == GridHitTest.RowFooter; } }
     }
 }
 

@@ -30,7 +30,6 @@ namespace DevExpress.XtraTreeList
         public bool ImmediateEditor { get; set; }
         public bool KeepSelectedOnClick { get; set; }
         public bool AllowExpandOnDblClick { get; set; }
-        public bool AutoSelectAllInEditor { get; set; }
     }
 
     public class TreeListOptionsSelection
@@ -70,8 +69,6 @@ namespace DevExpress.XtraTreeList
         public bool ShowVertLines { get; set; }
         public bool ShowIndicator { get; set; }
         public bool ShowIndentAsRowStyle { get; set; }
-        public bool ShowSummaryFooter { get; set; }
-        public bool AutoWidth { get; set; }
 
         public bool ShowRoot
         {
@@ -166,8 +163,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNodesIterator NodesIterator { get; private set; }
 
         public TreeListViewInfo ViewInfo { get; private set; }
-
-        public int AllNodesCount { get { return nodesById.Count; } }
 
         public new BorderStyles BorderStyle
         {
@@ -331,11 +326,6 @@ namespace DevExpress.XtraTreeList
                 if (found != null) return found;
             }
             return null;
-        }
-
-        public TreeListNode FindNodeByKeyID(object keyID)
-        {
-            return keyID is int ? FindNodeByID((int)keyID) : null;
         }
 
         /// <summary>The position of a node among its siblings.</summary>

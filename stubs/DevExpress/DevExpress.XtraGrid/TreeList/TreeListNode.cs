@@ -236,8 +236,6 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public TreeListNode FirstNode { get { return list.Count > 0 ? list[0] : null; } }
 
-        public TreeListNode LastNode { get { return list.Count > 0 ? list[list.Count - 1] : null; } }
-
         TreeNodeCollection BaseNodes
         {
             get { return parent != null ? parent.TreeNode.Nodes : treeList.BaseNodes; }
@@ -388,11 +386,6 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             Visit(nodes, operation);
             operation.FinalizeOperation();
-        }
-
-        public void DoLocalOperation(Operations.TreeListOperation operation, TreeListNodes nodes)
-        {
-            DoOperation(nodes, operation);
         }
 
         bool Visit(TreeListNodes nodes, Operations.TreeListOperation operation)

@@ -144,11 +144,6 @@ namespace DevExpress.XtraCharts
             }
         }
 
-        public string[] PaletteNames
-        {
-            get { return new List<string>(palettes.Keys).ToArray(); }
-        }
-
         /// <summary>Adds (or replaces) a palette under <paramref name="name"/>.</summary>
         public void Add(string name, Palette palette)
         {

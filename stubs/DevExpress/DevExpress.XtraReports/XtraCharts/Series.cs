@@ -37,11 +37,6 @@ namespace DevExpress.XtraCharts
         /// <summary>The argument as given (text, number or date).</summary>
         public object ArgumentValue { get; set; }
 
-        public DateTime DateTimeArgument
-        {
-            get { return ArgumentValue is DateTime ? (DateTime)ArgumentValue : DateTime.MinValue; }
-        }
-
         public double[] Values { get; set; }
 
         public object Tag { get; set; }
@@ -562,8 +557,6 @@ namespace DevExpress.XtraCharts
         public AxisX AxisX { get; private set; }
 
         public AxisY AxisY { get; private set; }
-
-        public bool Rotated { get; set; }
 
         public void BeginInit()
         {

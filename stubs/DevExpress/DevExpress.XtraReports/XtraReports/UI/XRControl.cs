@@ -192,11 +192,6 @@ namespace DevExpress.XtraReports.UI
             set { height = value; }
         }
 
-        public float RightF
-        {
-            get { return LeftF + WidthF; }
-        }
-
         public float BottomF
         {
             get { return TopF + HeightF; }
@@ -261,18 +256,6 @@ namespace DevExpress.XtraReports.UI
             get { return new Size(Width, Height); }
             set
             {
-                WidthF = value.Width;
-                HeightF = value.Height;
-            }
-        }
-
-        public RectangleF BoundsF
-        {
-            get { return new RectangleF(LeftF, TopF, WidthF, HeightF); }
-            set
-            {
-                LeftF = value.X;
-                TopF = value.Y;
                 WidthF = value.Width;
                 HeightF = value.Height;
             }

@@ -116,22 +116,12 @@ namespace DevExpress.XtraReports.UI
         {
             return CurrentData == null ? null : CurrentData.GetValue(CurrentRowIndex, columnName);
         }
-
-        /// <summary>The row being printed.</summary>
-        public object GetCurrentRow()
-        {
-            return CurrentData == null ? null : CurrentData[CurrentRowIndex];
-        }
     }
 
     /// <summary>Which printer settings replace the report's when it is printed.</summary>
     public partial class PrinterSettingsUsing
     {
-        public bool UseMargins { get; set; }
-
         public bool UsePaperKind { get; set; }
-
-        public bool UseLandscape { get; set; }
     }
 
     public partial class XtraReport : XtraReportBase, IReport
