@@ -1,7 +1,9 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using ObtaTia.UserLockLibrary;
 using Xunit;
 
@@ -206,6 +208,66 @@ namespace Security.Tests.WebAdmin
             string grid = Browser.Name(page, "AgentDistributionGrid$DXSel").Replace("$DXSel", "");
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "APPLYFILTER", grid + "$DXFR1", "WKS-00");
             Assert.Equal(new UserLockServer(".").AgentDistribution.Count(m => m.MachineName.StartsWith("WKS-00")), Regex.Matches(page, "data-dxsel=\"1\"").Count);
+        }
+
+        [Fact]
+        public void UserSessions_InABrowserTheRowActionsFollowTheTicksAndEachRowIsCalledBackOnce()
+        {
+            string[] keys = new UserLockServer(".").AllUserSessions.Where(s => s.SessionType == SessionType.Workstation || s.SessionType == SessionType.Terminal)
+                .Select(s => s.SessionUniversalKeyName).Take(2).ToArray();
+            File.WriteAllText(Path.Combine(host.Root, "ticks.html"), TicksPage);
+            string result = Chromium(host.Url + "ticks.html?" + System.Uri.EscapeDataString(string.Join("|", keys)));
+            Assert.StartsWith("sent 0,1 ", result);
+            Assert.Equal(2, Regex.Matches(result, "sendpopup done").Count);
+        }
+
+        /// <summary>Ticks the sessions named in its query on the sessions page and sends them a popup; logs
+        /// whether the button followed the ticks, else the rows the popup page called back for.</summary>
+        const string TicksPage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f'), keys = decodeURIComponent(location.search.substring(1)).split('|');
+f.onload = function () {
+  var w = f.contentWindow, d = f.contentDocument, button = d.querySelector('[id$=SendPopupButton]');
+  if (button) {
+    var before = button.disabled;
+    keys.forEach(function (k) { d.querySelector('input[value=""' + k.replace(/\\/g, '\\\\') + '""]').click(); });
+    if (!before || button.disabled) return console.log('RESULT button ' + before + ' ' + button.disabled);
+    w.ulNewWindow = function () { };
+    button.click();
+    d.querySelector('[id$=ButtonOk]').click();
+  } else {
+    var send = w.ASPxCallback1.SendCallback, sent = ['0'];
+    w.ASPxCallback1.SendCallback = function (p) { sent.push(p); send(p); };
+    w.setTimeout(function () { console.log('RESULT sent ' + sent + ' ' + d.body.innerText.replace(/\s+/g, ' ')); }, 3000);
+  }
+};
+f.src = 'UserSessions/UserSessionDefault.aspx';
+</script>";
+
+        /// <summary>What the page opened in headless Chromium logs after "RESULT " (null if nothing within a minute).</summary>
+        string Chromium(string url)
+        {
+            var start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --no-first-run --enable-logging=stderr --v=0 --user-data-dir="
+                + Path.Combine(host.Root, "chromium") + " " + url) { UseShellExecute = false, RedirectStandardError = true };
+            using (Process chromium = Process.Start(start))
+            using (new Timer(_ => Kill(chromium), null, 60000, Timeout.Infinite))
+            {
+                string line;
+                while ((line = chromium.StandardError.ReadLine()) != null && !line.Contains("\"RESULT ")) { }
+                Kill(chromium);
+                return line == null ? null : Regex.Match(line, "\"RESULT (.*)\", source").Groups[1].Value;
+            }
+        }
+
+        static void Kill(Process process)
+        {
+            try
+            {
+                process.Kill();
+            }
+            catch (System.InvalidOperationException)
+            {
+            }
         }
 
         /// <summary>The page with the attributes of its table cells removed (the borders and colours the

@@ -5,16 +5,16 @@
 <dxe:ASPxLabel ID="AutomaticModeLabel" runat="server" />
 <dxe:ASPxButton ID="AutomaticModeButton" runat="server" OnClick="AutomaticModeButton_Click" />
 <div class="toolbar">
-    <dxe:ASPxButton ID="InstallAgentButton" runat="server" OnClick="InstallAgentButton_Click" PostBackUrl="~/PopupInstall.aspx">
+    <dxe:ASPxButton ID="InstallAgentButton" runat="server" ClientInstanceName="InstallAgentButton" OnClick="InstallAgentButton_Click" PostBackUrl="~/PopupInstall.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); }" />
     </dxe:ASPxButton>
-    <dxe:ASPxButton ID="UninstallAgentButton" runat="server" OnClick="UninstallAgentButton_Click" PostBackUrl="~/PopupInstall.aspx">
+    <dxe:ASPxButton ID="UninstallAgentButton" runat="server" ClientInstanceName="UninstallAgentButton" OnClick="UninstallAgentButton_Click" PostBackUrl="~/PopupInstall.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); }" />
     </dxe:ASPxButton>
-    <dxe:ASPxButton ID="RestartButton" runat="server" OnClick="RestartButton_Click" PostBackUrl="~/PopupInstall.aspx">
+    <dxe:ASPxButton ID="RestartButton" runat="server" ClientInstanceName="RestartButton" OnClick="RestartButton_Click" PostBackUrl="~/PopupInstall.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); }" />
     </dxe:ASPxButton>
-    <dxe:ASPxButton ID="ShutdownButton" runat="server" OnClick="ShutdownButton_Click" PostBackUrl="~/PopupInstall.aspx">
+    <dxe:ASPxButton ID="ShutdownButton" runat="server" ClientInstanceName="ShutdownButton" OnClick="ShutdownButton_Click" PostBackUrl="~/PopupInstall.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); }" />
     </dxe:ASPxButton>
     <dxe:ASPxButton ID="PropertiesButton" runat="server" PostBackUrl="~/AgentDistribution/Properties.aspx">
@@ -55,6 +55,8 @@
                 OnHtmlDataCellPrepared="AgentDistributionGrid_HtmlDataCellPrepared" OnHtmlCommandCellPrepared="AgentDistributionGrid_HtmlCommandCellPrepared"
                 OnHtmlRowPrepared="AgentDistributionGrid_HtmlRowPrepared" OnPageIndexChanged="AgentDistributionGrid_PageIndexChanged"
                 OnCustomColumnDisplayText="AgentDistributionGrid_CustomColumnDisplayText">
+                <ClientSideEvents SelectionChanged="function(s, e) { var selected = s.GetSelectedRowCount() > 0; InstallAgentButton.SetEnabled(selected);
+                    UninstallAgentButton.SetEnabled(selected); RestartButton.SetEnabled(selected); ShutdownButton.SetEnabled(selected); }" />
                 <Columns>
                     <dxwgv:GridViewCommandColumn ShowSelectCheckbox="true">
                         <ClearFilterButton Visible="true" />

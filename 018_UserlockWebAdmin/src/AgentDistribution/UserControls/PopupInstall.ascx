@@ -17,7 +17,8 @@
             return;
         }
         row.innerHTML = result;
-        ulRunRow(parseInt(index, 10) + 1);
+        // The next row's callback starts after this one has completed.
+        window.setTimeout(function () { ulRunRow(parseInt(index, 10) + 1); }, 0);
     }
     window.addEventListener('load', function () { ulRunRow(0); });
 </script>

@@ -22,6 +22,7 @@
             <dxwgv:ASPxGridView ID="UserSessionGridView" runat="server" ClientInstanceName="grid" DataSourceID="ObjectDataSource1" KeyFieldName="SessionUniversalKeyName"
                 OnHtmlRowPrepared="UserSessionGridView_HtmlRowPrepared" OnHtmlDataCellPrepared="UserSessionGridView_HtmlDataCellPrepared"
                 OnHtmlCommandCellPrepared="UserSessionGridView_HtmlCommandCellPrepared" OnPageIndexChanged="UserSessionGridView_PageIndexChanged">
+                <ClientSideEvents SelectionChanged="function(s, e) { ulSessionSelectionChanged(s); }" />
                 <Columns>
                     <dxwgv:GridViewDataColumn FieldName="MachineName" />
                     <dxwgv:GridViewDataColumn FieldName="SessionCount" />

@@ -4,17 +4,24 @@
 <h1><asp:Label ID="LabelUserSessions" runat="server" /></h1>
 <dxe:ASPxRadioButton ID="ViewByUsersRadio" runat="server" GroupName="ViewBy" AutoPostBack="true" OnCheckedChanged="ViewByRadio_CheckedChanged" />
 <dxe:ASPxRadioButton ID="ViewByMachinesRadio" runat="server" GroupName="ViewBy" AutoPostBack="true" OnCheckedChanged="ViewByRadio_CheckedChanged" />
+<script type="text/javascript">
+    // The row actions follow the selection of the grid shown.
+    function ulSessionSelectionChanged(grid) {
+        var selected = grid.GetSelectedRowCount() > 0;
+        CloseButton.SetEnabled(selected); LockButton.SetEnabled(selected); ResetButton.SetEnabled(selected); SendPopupButton.SetEnabled(selected);
+    }
+</script>
 <div class="toolbar">
-    <dxe:ASPxButton ID="CloseButton" runat="server" OnClick="CloseButton_Click" PostBackUrl="~/PopupInstall.aspx">
+    <dxe:ASPxButton ID="CloseButton" runat="server" ClientInstanceName="CloseButton" OnClick="CloseButton_Click" PostBackUrl="~/PopupInstall.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); }" />
     </dxe:ASPxButton>
-    <dxe:ASPxButton ID="LockButton" runat="server" OnClick="LockButton_Click" PostBackUrl="~/PopupInstall.aspx">
+    <dxe:ASPxButton ID="LockButton" runat="server" ClientInstanceName="LockButton" OnClick="LockButton_Click" PostBackUrl="~/PopupInstall.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); }" />
     </dxe:ASPxButton>
-    <dxe:ASPxButton ID="ResetButton" runat="server" OnClick="ResetButton_Click" PostBackUrl="~/PopupInstall.aspx">
+    <dxe:ASPxButton ID="ResetButton" runat="server" ClientInstanceName="ResetButton" OnClick="ResetButton_Click" PostBackUrl="~/PopupInstall.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); }" />
     </dxe:ASPxButton>
-    <dxe:ASPxButton ID="SendPopupButton" runat="server" AutoPostBack="false">
+    <dxe:ASPxButton ID="SendPopupButton" runat="server" ClientInstanceName="SendPopupButton" AutoPostBack="false">
         <ClientSideEvents Click="function(s, e) { SendPopupSession.Show(); }" />
     </dxe:ASPxButton>
     <uc:ExportList ID="ExportList1" runat="server" GridView="UserSessionGridView" />

@@ -24,6 +24,7 @@
                 OnHtmlRowPrepared="ASPxGridView1_HtmlRowPrepared" OnHtmlDataCellPrepared="UserSessionGridView_HtmlDataCellPrepared"
                 OnHtmlCommandCellPrepared="UserSessionGridView_HtmlCommandCellPrepared" OnPageIndexChanged="UserSessionGridView_PageIndexChanged"
                 OnCustomColumnDisplayText="UserSessionGridView_CustomColumnDisplayText">
+                <ClientSideEvents SelectionChanged="function(s, e) { ulSessionSelectionChanged(s); }" />
                 <Columns>
                     <dxwgv:GridViewCommandColumn Name="colActions"><ClearFilterButton Visible="true" /></dxwgv:GridViewCommandColumn>
                     <dxwgv:GridViewDataColumn FieldName="DisplayName" />

@@ -101,8 +101,10 @@ var dxw = window.dxw || (window.dxw = {
     o.SetWindowHeaderText = function(w, t) { var e = dxw.el(id + '_W' + w.index + '_H'); if (e) e.innerHTML = t; };
     return dxw.reg(name, o);
   },
-  grid: function(id, name) {
+  grid: function(id, name, events) {
     var o = dxw.base(id);
+    var g = dxw.el(id);
+    if (g) g.addEventListener('change', function(ev) { if (ev.target.getAttribute('data-dxsel') == '1') dxw.raise(o, events.SelectionChanged, {}); });
     var boxes = function() { var r = [], e = dxw.el(id); if (!e) return r; var l = e.getElementsByTagName('input'); for (var i = 0; i < l.length; i++) if (l[i].getAttribute('data-dxsel') == '1') r.push(l[i]); return r; };
     o.SelectAllRowsOnPage = function() { var b = boxes(); for (var i = 0; i < b.length; i++) b[i].checked = true; };
     o.UnselectAllRowsOnPage = function() { var b = boxes(); for (var i = 0; i < b.length; i++) b[i].checked = false; };

@@ -39,6 +39,7 @@ namespace DevExpress.Web.ASPxGridView
         ASPxGridViewTextSettings settingsText = new ASPxGridViewTextSettings();
         GridViewStyles styles = new GridViewStyles();
         readonly GridViewTemplates templates = new GridViewTemplates();
+        readonly GridViewClientSideEvents clientSideEvents = new GridViewClientSideEvents();
         ASPxSummaryItemCollection totalSummary = new ASPxSummaryItemCollection();
 
         // State kept across postbacks (control state).
@@ -159,6 +160,13 @@ namespace DevExpress.Web.ASPxGridView
         public ASPxSummaryItemCollection TotalSummary
         {
             get { return totalSummary; }
+        }
+
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridViewClientSideEvents ClientSideEvents
+        {
+            get { return clientSideEvents; }
         }
 
         public GridViewSelection Selection
@@ -1803,7 +1811,7 @@ namespace DevExpress.Web.ASPxGridView
             RenderHiddenFields(writer);
             writer.RenderEndTag();
             ClientScripts.Register(this, writer,
-                "dxw.grid(" + ClientScripts.Quote(ClientID) + ", " + ClientScripts.Quote(ClientScripts.InstanceName(ClientInstanceName, this)) + ");");
+                "dxw.grid(" + ClientScripts.Quote(ClientID) + ", " + ClientScripts.Quote(ClientScripts.InstanceName(ClientInstanceName, this)) + ", " + clientSideEvents.ToScript() + ");");
         }
 
         #endregion

@@ -171,6 +171,16 @@ namespace DevExpress.Web.ASPxGridView
         public AppearanceStyle LoadingPanel { get; } = new AppearanceStyle();
     }
 
+    public class GridViewClientSideEvents : ClientSideEvents
+    {
+        /// <summary>Raised when a select check box is ticked or cleared.</summary>
+        public string SelectionChanged
+        {
+            get { return GetEventHandler("SelectionChanged"); }
+            set { SetEventHandler("SelectionChanged", value); }
+        }
+    }
+
     public class GridViewTemplates
     {
         /// <summary>The form shown in place of the edited (or new) row; its controls are found with
