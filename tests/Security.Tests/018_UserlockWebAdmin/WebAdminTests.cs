@@ -211,6 +211,34 @@ namespace Security.Tests.WebAdmin
         }
 
         [Fact]
+        public void ProtectedAccountSections_AddAComputerAndATimeQuotaThroughTheirPopupForms()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string list = "ProtectedAccount/ProtectedAccountDefault.aspx", properties = "ProtectedAccount/Properties.aspx";
+            string page = browser.Get(list);
+            string accounts = Browser.Name(page, "ProtectedAccountGridView$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(list, page, "__EVENTTARGET", accounts, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(list, page, "__EVENTTARGET", accounts, "__EVENTARGUMENT", "UPDATEEDIT", Browser.Name(page, "AccountNameTextBox"), "dlee");
+            page = browser.Post(properties, page, "__EVENTTARGET", Browser.Name(page, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "dlee");
+
+            string computers = Browser.Name(page, "GridWorkstation$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", computers, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(properties, page, "__EVENTTARGET", computers, "__EVENTARGUMENT", "UPDATEEDIT",
+                Browser.Name(page, "ComputerNameTextBox"), "WKS-009", Browser.Name(page, "SessionTypesEditControlComputer$TerminalCheckBox"), "on");
+            string quotas = Browser.Name(page, "GridViewTimeQuotas$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "UPDATEEDIT", Browser.Name(page, "comboBoxPeriodicity"), "Week",
+                Browser.Name(page, "spinEditHour"), "3", Browser.Name(page, "SessionTypesEditControlQuota$WorkstationCheckBox"), "on");
+            browser.Post(properties, page, Browser.Button(page, "Apply"), "Apply");
+
+            ProtectedAccount account = new UserLockServer(".").GetProtectedAccount("dlee");
+            Assert.Contains(account.Computers, c => c.ComputerName == "WKS-009" && c.SessionTypes == SessionType.Terminal);
+            Assert.Contains(account.TimeQuotas, q => q.Periodicity == TimeQuota.Period.Week && q.MinutesFormated == "3:00" && q.SessionTypes == SessionType.Workstation);
+            page = browser.Get(list);
+            browser.Post(list, page, "__EVENTTARGET", accounts, "__EVENTARGUMENT", "DELETEROW|dlee");
+        }
+
+        [Fact]
         public void UserSessions_InABrowserTheRowActionsFollowTheTicksAndEachRowIsCalledBackOnce()
         {
             string[] keys = new UserLockServer(".").AllUserSessions.Where(s => s.SessionType == SessionType.Workstation || s.SessionType == SessionType.Terminal)

@@ -56,6 +56,7 @@ namespace DevExpress.Web.ASPxGridView
         int rowsOffset;
         int rowCount;
         Table table;
+        TableRow popupForm;
         GridViewEditFormTemplateContainer editContainer;
         bool editFormFresh;
         string errorText;
@@ -1264,6 +1265,11 @@ namespace DevExpress.Web.ASPxGridView
                     OnHtmlEditFormCreated(new ASPxGridViewEditFormEventArgs(editCell));
                 }
             }
+            popupForm = editing && settingsEditing.Mode == GridViewEditingMode.PopupEditForm ? CreateEditFormRow(1) : null;
+            if (popupForm != null)
+            {
+                OnHtmlEditFormCreated(new ASPxGridViewEditFormEventArgs(popupForm.Cells[0]));
+            }
         }
 
         /// <summary>A row with every field of the grid's rows set to null, for a new row's edit form.</summary>
@@ -1801,12 +1807,13 @@ namespace DevExpress.Web.ASPxGridView
             {
                 RenderPager(writer);
             }
-            if (editing && settingsEditing.Mode == GridViewEditingMode.PopupEditForm)
+            if (popupForm != null)
             {
                 writer.Write("<div class=\"dxgvPopupEditForm\" style=\"position:fixed;z-index:10000;left:50%;top:30%;transform:translate(-50%,-30%);background:#fff;border:1px solid #8a8a8a;\">");
                 writer.Write("<div style=\"padding:4px 6px;background:#e8ecef;font-weight:bold\">" + HttpUtility.HtmlEncode(settingsText.PopupEditFormCaption) + "</div><div style=\"padding:8px\">");
-                RenderEditForm(writer);
-                writer.Write("</div></div>");
+                writer.Write("<table>");
+                popupForm.RenderControl(writer);
+                writer.Write("</table></div></div>");
             }
             RenderHiddenFields(writer);
             writer.RenderEndTag();
