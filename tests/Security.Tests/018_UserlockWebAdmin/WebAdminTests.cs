@@ -239,6 +239,19 @@ namespace Security.Tests.WebAdmin
         }
 
         [Fact]
+        public void ServerConfiguration_ShowsAndKeepsTheExceedingSessionsOrder()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string path = "Server/ServerConfiguration.aspx";
+            string page = browser.Get(path);
+            string order = Browser.Name(page, "checkComboConfigExceedingSessionsOrder");
+            browser.Post(path, page, Browser.Button(page, "Apply"), "Apply", order, "1");
+            page = browser.Get(path);
+            Assert.Equal("1", Browser.Form(page)[order]);
+            browser.Post(path, page, Browser.Button(page, "Apply"), "Apply", order, "0");
+        }
+
+        [Fact]
         public void UserSessions_InABrowserTheRowActionsFollowTheTicksAndEachRowIsCalledBackOnce()
         {
             string[] keys = new UserLockServer(".").AllUserSessions.Where(s => s.SessionType == SessionType.Workstation || s.SessionType == SessionType.Terminal)

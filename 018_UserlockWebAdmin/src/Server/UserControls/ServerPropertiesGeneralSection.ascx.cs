@@ -46,9 +46,6 @@ namespace UserlockWebAdmin.Server.UserControls
             checkComboConfigExceedingSessionsOrder.Items.Clear();
             checkComboConfigExceedingSessionsOrder.Items.Add(Resources.OldestFirst, 0);
             checkComboConfigExceedingSessionsOrder.Items.Add(Resources.NewestFirst, 1);
-            // This default is replaced by the server value in LoadProperties when properties are
-            // loaded after this point.
-            checkComboConfigExceedingSessionsOrder.SelectedIndex = 0;
             LabelQuotas.Text = GetString("groupControlQuotas.Text");
             checkBoxConfigCarryOverUnusedTimeCount.Text = GetString("checkBoxConfigCarryOverUnusedTimeCount.CheckBoxText");
             labelTimeQuotasLogoffCountDown.Text = GetString("labelTimeQuotasLogoffCountDown.Text");
