@@ -96,8 +96,9 @@ namespace Security.Tests.WebAdmin
             Assert.Contains(WebUtilityEncode(before), page);
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|CUSTOM_MESSAGE_WELCOME");
             string memo = Browser.Name(page, "NewMessageValue");
+            Assert.Equal(before, Browser.Form(page)[memo]);
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT", memo, "Welcome from the web console");
-            Assert.Contains("Welcome from the web console", browser.Get(path));
+            Assert.Contains(">Welcome from the web console<", Cells(page));
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|CUSTOM_MESSAGE_WELCOME");
             browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT", memo, before);
         }

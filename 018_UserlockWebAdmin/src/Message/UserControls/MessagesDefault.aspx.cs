@@ -154,6 +154,7 @@ namespace UserlockWebAdmin.Message.UserControls
             public void Update(string messageId, string value)
             {
                 _UserLockServer.Connection.SetString("MESSAGE SET " + messageId, value);
+                _UserLockServer.Refresh(ServerDataElement.Messages);
             }
         }
 

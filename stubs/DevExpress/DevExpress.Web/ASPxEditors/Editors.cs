@@ -99,6 +99,16 @@ namespace DevExpress.Web.ASPxEditors
         {
             TextMode = TextBoxMode.MultiLine;
         }
+
+        /// <summary>The text goes into the text area as it is: the writer's indentation would post back
+        /// as part of it.</summary>
+        protected override void Render(HtmlTextWriter writer)
+        {
+            int indent = writer.Indent;
+            writer.Indent = 0;
+            base.Render(writer);
+            writer.Indent = indent;
+        }
     }
 
     public enum SpinEditNumberType { Float, Integer }
