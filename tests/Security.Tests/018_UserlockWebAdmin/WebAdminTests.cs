@@ -133,6 +133,8 @@ namespace Security.Tests.WebAdmin
             var browser = Browser.OnLocalServer(host);
             string sessions = browser.Get("UserSessions/UserSessionDefault.aspx");
             const string path = "UserSessions/TimeQuotasStatusDefault.aspx";
+            // What the Quotas button of jdoe's row posts.
+            Assert.Contains("WebForm_DoPostback(null,\\&quot;jdoe\\&quot;,\\&quot;/" + path, sessions);
             string page = browser.Post(path, sessions, "__EVENTTARGET", "", "__EVENTARGUMENT", "jdoe");
             Assert.Contains("Consumed time of jdoe", page);
             Assert.Contains("Effective time quotas", page);

@@ -371,7 +371,7 @@ namespace UserlockWebAdmin.UserSessions.UserControls
             e.Cell.BackColor = previousColor;
             e.Cell.BorderColor = Color.FromArgb(94, 94, 94);
 
-            if (e.CommandColumn.Name == "colActions" && e.CommandCellType == GridViewTableCommandCellType.Filter)
+            if (e.CommandColumn.Name == "colActions" && e.CommandCellType == GridViewTableCommandCellType.Data)
             {
                 e.Cell.CssClass = "dxgv linkButton";
                 ASPxButton ASPxButtonMessages = new ASPxButton();
@@ -384,8 +384,6 @@ namespace UserlockWebAdmin.UserSessions.UserControls
                 ReportedUserSession session = UserSessionGridView.GetRow(e.VisibleIndex) as ReportedUserSession;
 
                 System.Web.UI.PostBackOptions options = new System.Web.UI.PostBackOptions(ASPxButtonMessages);
-                // When there is no row, which happens in the filter row, the argument is an empty
-                // string.
                 options.Argument = session != null ? session.UserName : "";
                 options.RequiresJavaScriptProtocol = true;
                 options.PerformValidation = true;
