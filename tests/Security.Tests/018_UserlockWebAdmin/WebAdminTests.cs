@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -311,6 +312,28 @@ f.src = 'UserSessions/UserSessionDefault.aspx';
             }
             catch (System.InvalidOperationException)
             {
+            }
+        }
+
+        [Fact]
+        public void SessionEvolutionReport_DrawsTheChartOfItsDefaultGrouping()
+        {
+            using (new ReportsTests.EventRows())
+            {
+                var browser = Browser.OnLocalServer(host);
+                string page = browser.Get("Reports/SessionEvolutionReport.aspx");
+                string popup = browser.Post(Popup, page, Browser.Name(page, "GenerateButton1$ASPxButtonGenerate"), "Generate");
+                browser.Callback(popup, "0");
+                // The first page is one RGB picture: its header and configuration take a seventh of it,
+                // the chart drawn from the events as much again.
+                byte[] pdf = browser.Download("Data/SessionEvolutionReport1_.pdf", null);
+                Match image = Regex.Match(Encoding.GetEncoding("ISO-8859-1").GetString(pdf), "/Length (\\d+)/Filter/FlateDecode/Width[^>]*>>\\s*stream\r?\n");
+                var pixels = new MemoryStream();
+                using (var inflate = new DeflateStream(new MemoryStream(pdf, image.Index + image.Length + 2, int.Parse(image.Groups[1].Value) - 2), CompressionMode.Decompress))
+                    inflate.CopyTo(pixels);
+                byte[] rgb = pixels.ToArray();
+                int inked = Enumerable.Range(0, rgb.Length / 3).Count(i => rgb[3 * i] + rgb[3 * i + 1] + rgb[3 * i + 2] < 765);
+                Assert.True(inked > rgb.Length / 3 / 4, inked + " of " + rgb.Length / 3 + " pixels drawn");
             }
         }
 

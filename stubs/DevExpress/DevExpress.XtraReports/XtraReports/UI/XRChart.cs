@@ -95,11 +95,15 @@ namespace DevExpress.XtraReports.UI
         }
 
         /// <summary>The chart drawn at its printed size (report units are hundredths of an inch; drawn at
-        /// 96 pixels per inch, twice as fine).</summary>
+        /// 96 pixels per inch, twice as fine), from its own data source or else from its report's.</summary>
         internal Image CreateImage()
         {
             Size size = new Size(Math.Max(1, (int)Math.Round(WidthF * 0.96F)), Math.Max(1, (int)Math.Round(HeightF * 0.96F)));
-            return model.CreateImage(size, 2F);
+            object own = model.DataSource;
+            model.DataSource = own ?? (Report == null ? null : Report.DataSource);
+            Image image = model.CreateImage(size, 2F);
+            model.DataSource = own;
+            return image;
         }
     }
 }
