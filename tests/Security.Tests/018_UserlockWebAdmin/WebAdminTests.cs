@@ -1,7 +1,10 @@
+using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using ObtaTia.UserLockLibrary;
 using Xunit;
 
@@ -94,8 +97,9 @@ namespace Security.Tests.WebAdmin
             Assert.Contains(WebUtilityEncode(before), page);
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|CUSTOM_MESSAGE_WELCOME");
             string memo = Browser.Name(page, "NewMessageValue");
+            Assert.Equal(before, Browser.Form(page)[memo]);
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT", memo, "Welcome from the web console");
-            Assert.Contains("Welcome from the web console", browser.Get(path));
+            Assert.Contains(">Welcome from the web console<", Cells(page));
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|CUSTOM_MESSAGE_WELCOME");
             browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT", memo, before);
         }
@@ -130,6 +134,8 @@ namespace Security.Tests.WebAdmin
             var browser = Browser.OnLocalServer(host);
             string sessions = browser.Get("UserSessions/UserSessionDefault.aspx");
             const string path = "UserSessions/TimeQuotasStatusDefault.aspx";
+            // What the Quotas button of jdoe's row posts.
+            Assert.Contains("WebForm_DoPostback(null,\\&quot;jdoe\\&quot;,\\&quot;/" + path, sessions);
             string page = browser.Post(path, sessions, "__EVENTTARGET", "", "__EVENTARGUMENT", "jdoe");
             Assert.Contains("Consumed time of jdoe", page);
             Assert.Contains("Effective time quotas", page);
@@ -206,6 +212,129 @@ namespace Security.Tests.WebAdmin
             string grid = Browser.Name(page, "AgentDistributionGrid$DXSel").Replace("$DXSel", "");
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "APPLYFILTER", grid + "$DXFR1", "WKS-00");
             Assert.Equal(new UserLockServer(".").AgentDistribution.Count(m => m.MachineName.StartsWith("WKS-00")), Regex.Matches(page, "data-dxsel=\"1\"").Count);
+        }
+
+        [Fact]
+        public void ProtectedAccountSections_AddAComputerAndATimeQuotaThroughTheirPopupForms()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string list = "ProtectedAccount/ProtectedAccountDefault.aspx", properties = "ProtectedAccount/Properties.aspx";
+            string page = browser.Get(list);
+            string accounts = Browser.Name(page, "ProtectedAccountGridView$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(list, page, "__EVENTTARGET", accounts, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(list, page, "__EVENTTARGET", accounts, "__EVENTARGUMENT", "UPDATEEDIT", Browser.Name(page, "AccountNameTextBox"), "dlee");
+            page = browser.Post(properties, page, "__EVENTTARGET", Browser.Name(page, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "dlee");
+
+            string computers = Browser.Name(page, "GridWorkstation$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", computers, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(properties, page, "__EVENTTARGET", computers, "__EVENTARGUMENT", "UPDATEEDIT",
+                Browser.Name(page, "ComputerNameTextBox"), "WKS-009", Browser.Name(page, "SessionTypesEditControlComputer$TerminalCheckBox"), "on");
+            string quotas = Browser.Name(page, "GridViewTimeQuotas$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "UPDATEEDIT", Browser.Name(page, "comboBoxPeriodicity"), "Week",
+                Browser.Name(page, "spinEditHour"), "3", Browser.Name(page, "SessionTypesEditControlQuota$WorkstationCheckBox"), "on");
+            browser.Post(properties, page, Browser.Button(page, "Apply"), "Apply");
+
+            ProtectedAccount account = new UserLockServer(".").GetProtectedAccount("dlee");
+            Assert.Contains(account.Computers, c => c.ComputerName == "WKS-009" && c.SessionTypes == SessionType.Terminal);
+            Assert.Contains(account.TimeQuotas, q => q.Periodicity == TimeQuota.Period.Week && q.MinutesFormated == "3:00" && q.SessionTypes == SessionType.Workstation);
+            page = browser.Get(list);
+            browser.Post(list, page, "__EVENTTARGET", accounts, "__EVENTARGUMENT", "DELETEROW|dlee");
+        }
+
+        [Fact]
+        public void ServerConfiguration_ShowsAndKeepsTheExceedingSessionsOrder()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string path = "Server/ServerConfiguration.aspx";
+            string page = browser.Get(path);
+            string order = Browser.Name(page, "checkComboConfigExceedingSessionsOrder");
+            browser.Post(path, page, Browser.Button(page, "Apply"), "Apply", order, "1");
+            page = browser.Get(path);
+            Assert.Equal("1", Browser.Form(page)[order]);
+            browser.Post(path, page, Browser.Button(page, "Apply"), "Apply", order, "0");
+        }
+
+        [Fact]
+        public void UserSessions_InABrowserTheRowActionsFollowTheTicksAndEachRowIsCalledBackOnce()
+        {
+            string[] keys = new UserLockServer(".").AllUserSessions.Where(s => s.SessionType == SessionType.Workstation || s.SessionType == SessionType.Terminal)
+                .Select(s => s.SessionUniversalKeyName).Take(2).ToArray();
+            File.WriteAllText(Path.Combine(host.Root, "ticks.html"), TicksPage);
+            string result = Chromium(host.Url + "ticks.html?" + System.Uri.EscapeDataString(string.Join("|", keys)));
+            Assert.StartsWith("sent 0,1 ", result);
+            Assert.Equal(2, Regex.Matches(result, "sendpopup done").Count);
+        }
+
+        /// <summary>Ticks the sessions named in its query on the sessions page and sends them a popup; logs
+        /// whether the button followed the ticks, else the rows the popup page called back for.</summary>
+        const string TicksPage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f'), keys = decodeURIComponent(location.search.substring(1)).split('|');
+f.onload = function () {
+  var w = f.contentWindow, d = f.contentDocument, button = d.querySelector('[id$=SendPopupButton]');
+  if (button) {
+    var before = button.disabled;
+    keys.forEach(function (k) { d.querySelector('input[value=""' + k.replace(/\\/g, '\\\\') + '""]').click(); });
+    if (!before || button.disabled) return console.log('RESULT button ' + before + ' ' + button.disabled);
+    w.ulNewWindow = function () { };
+    button.click();
+    d.querySelector('[id$=ButtonOk]').click();
+  } else {
+    var send = w.ASPxCallback1.SendCallback, sent = ['0'];
+    w.ASPxCallback1.SendCallback = function (p) { sent.push(p); send(p); };
+    w.setTimeout(function () { console.log('RESULT sent ' + sent + ' ' + d.body.innerText.replace(/\s+/g, ' ')); }, 3000);
+  }
+};
+f.src = 'UserSessions/UserSessionDefault.aspx';
+</script>";
+
+        /// <summary>What the page opened in headless Chromium logs after "RESULT " (null if nothing within a minute).</summary>
+        string Chromium(string url)
+        {
+            var start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --no-first-run --enable-logging=stderr --v=0 --user-data-dir="
+                + Path.Combine(host.Root, "chromium") + " " + url) { UseShellExecute = false, RedirectStandardError = true };
+            using (Process chromium = Process.Start(start))
+            using (new Timer(_ => Kill(chromium), null, 60000, Timeout.Infinite))
+            {
+                string line;
+                while ((line = chromium.StandardError.ReadLine()) != null && !line.Contains("\"RESULT ")) { }
+                Kill(chromium);
+                return line == null ? null : Regex.Match(line, "\"RESULT (.*)\", source").Groups[1].Value;
+            }
+        }
+
+        static void Kill(Process process)
+        {
+            try
+            {
+                process.Kill();
+            }
+            catch (System.InvalidOperationException)
+            {
+            }
+        }
+
+        [Fact]
+        public void SessionEvolutionReport_DrawsTheChartOfItsDefaultGrouping()
+        {
+            using (new ReportsTests.EventRows())
+            {
+                var browser = Browser.OnLocalServer(host);
+                string page = browser.Get("Reports/SessionEvolutionReport.aspx");
+                string popup = browser.Post(Popup, page, Browser.Name(page, "GenerateButton1$ASPxButtonGenerate"), "Generate");
+                browser.Callback(popup, "0");
+                // The first page is one RGB picture: its header and configuration take a seventh of it,
+                // the chart drawn from the events as much again.
+                byte[] pdf = browser.Download("Data/SessionEvolutionReport1_.pdf", null);
+                Match image = Regex.Match(Encoding.GetEncoding("ISO-8859-1").GetString(pdf), "/Length (\\d+)/Filter/FlateDecode/Width[^>]*>>\\s*stream\r?\n");
+                var pixels = new MemoryStream();
+                using (var inflate = new DeflateStream(new MemoryStream(pdf, image.Index + image.Length + 2, int.Parse(image.Groups[1].Value) - 2), CompressionMode.Decompress))
+                    inflate.CopyTo(pixels);
+                byte[] rgb = pixels.ToArray();
+                int inked = Enumerable.Range(0, rgb.Length / 3).Count(i => rgb[3 * i] + rgb[3 * i + 1] + rgb[3 * i + 2] < 765);
+                Assert.True(inked > rgb.Length / 3 / 4, inked + " of " + rgb.Length / 3 + " pixels drawn");
+            }
         }
 
         /// <summary>The page with the attributes of its table cells removed (the borders and colours the
