@@ -292,7 +292,7 @@ f.src = 'UserSessions/UserSessionDefault.aspx';
         /// <summary>What the page opened in headless Chromium logs after "RESULT " (null if nothing within a minute).</summary>
         string Chromium(string url)
         {
-            var start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --no-first-run --enable-logging=stderr --v=0 --user-data-dir="
+            var start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --disable-quic --no-first-run --disable-background-networking --disable-component-update --disable-sync --enable-logging=stderr --v=0 --user-data-dir="
                 + Path.Combine(host.Root, "chromium") + " " + url) { UseShellExecute = false, RedirectStandardError = true };
             using (Process chromium = Process.Start(start))
             using (new Timer(_ => Kill(chromium), null, 60000, Timeout.Infinite))
