@@ -8,8 +8,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
 {
     /// <summary>
     /// Property sheet of a document configuration: its pages edit the configuration's
-    /// PropertyObject. Apply writes the pages into the object and calls SaveProperties; OK applies
-    /// and closes; Cancel closes.
+    /// PropertyObject. Apply writes the modified pages into the object and calls SaveProperties;
+    /// OK applies and closes; Cancel closes.
     /// </summary>
     public class PropertyForm : DocumentForm
     {
@@ -40,7 +40,11 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             InitSections(_SectionsNode);
             object propertyObject = m_DocConfig.PropertyObject;
             foreach (PropertySection section in GetPropertySections())
+            {
                 section.LoadProperties(propertyObject);
+                // Loading changes nothing: a page is applied once it is modified.
+                section.IsModified = false;
+            }
 
             PrepareActionItems();
             ReadyNotification();
@@ -61,7 +65,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         }
 
         /// <summary>
-        /// Writes every page into PropertyObject and saves it through the configuration.
+        /// Writes the modified pages into PropertyObject and saves it through the configuration.
         /// </summary>
         public void ApplyProperties()
         {
@@ -71,7 +75,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             object propertyObject = m_DocConfig.PropertyObject;
             System.Collections.Generic.List<PropertySection> sections = GetPropertySections();
             foreach (PropertySection section in sections)
-                section.ApplyProperties(propertyObject);
+                if (section.IsModified)
+                    section.ApplyProperties(propertyObject);
 
             m_DocConfig.SaveProperties();
 

@@ -22,7 +22,7 @@ namespace Security.Tests.Console_A
     /// sheets of its actions. The accounts these tests protect (asmith, the Support group, OUs
     /// named ConsoleA) are removed again.
     /// </summary>
-    public class ProtectedAccountsTests
+    public partial class ProtectedAccountsTests
     {
         const string User = "asmith";
         const string Ou = "OU=ConsoleA,DC=example,DC=local";

@@ -89,6 +89,11 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
             tableLayoutPanel.Controls.Add(control, label != null ? 1 : 0, row);
             if (label == null)
                 tableLayoutPanel.SetColumnSpan(control, 2);
+            // A change marks the page modified: the property sheet applies the modified pages.
+            if (control is CheckEdit)
+                ((CheckEdit)control).CheckedChanged += delegate { IsModified = true; };
+            else
+                control.TextChanged += delegate { IsModified = true; };
         }
 
         private void InitializeComponent()

@@ -597,14 +597,22 @@ namespace DevExpress.XtraEditors
         int splitterPosition = 100;
         int initCount;
 
+        /// <summary>The WinForms split container inside; neither it nor its owner is a container control.</summary>
+        class SplitPanels : SplitContainer
+        {
+            public SplitPanels() { SetStyle(ControlStyles.ContainerControl, false); }
+        }
+
         public SplitContainerControl()
         {
+            // The controls inside reach their form as their container control.
+            SetStyle(ControlStyles.ContainerControl, false);
             Appearance = new AppearanceObject();
             Appearance.Changed += delegate { ApplyAppearance(); };
             LookAndFeel = new UserLookAndFeel(this);
             Panel1 = new SplitGroupPanel { Name = "Panel1" };
             Panel2 = new SplitGroupPanel { Name = "Panel2" };
-            split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, FixedPanel = System.Windows.Forms.FixedPanel.Panel1, SplitterWidth = 6 };
+            split = new SplitPanels { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, FixedPanel = System.Windows.Forms.FixedPanel.Panel1, SplitterWidth = 6 };
             split.Panel1.Controls.Add(Panel1);
             split.Panel2.Controls.Add(Panel2);
             split.SplitterMoved += Split_SplitterMoved;

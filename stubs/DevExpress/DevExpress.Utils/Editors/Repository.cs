@@ -112,7 +112,7 @@ namespace DevExpress.XtraEditors.Repository
             return RaiseCustomDisplayText(editValue, text);
         }
 
-        protected internal string RaiseCustomDisplayText(object value, string text)
+        public string RaiseCustomDisplayText(object value, string text)
         {
             CustomDisplayTextEventHandler handler = CustomDisplayText;
             if (handler == null) return text;

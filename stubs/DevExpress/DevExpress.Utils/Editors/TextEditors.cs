@@ -783,7 +783,8 @@ namespace DevExpress.XtraEditors
             if (format.Length > 1 && DateTime.TryParseExact(text, format, CultureInfo.CurrentCulture, DateTimeStyles.None, out date))
                 return current.Date + date.TimeOfDay;
             if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)) return current.Date + date.TimeOfDay;
-            return text;
+            // A half-typed time keeps the value held.
+            return EditValue;
         }
 
         protected override void OnButtonClick(EditorButton button)

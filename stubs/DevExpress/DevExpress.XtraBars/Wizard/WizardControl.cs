@@ -384,11 +384,12 @@ namespace DevExpress.XtraWizard
         public WizardControl()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
-            Pages = new WizardPageCollection(this);
             backButton = new WizardButton(this);
             nextButton = new WizardButton(this);
             finishButton = new WizardButton(this);
             cancelButton = new WizardButton(this);
+            // Set last: the layouts run while the buttons are added skip the wizard without pages.
+            Pages = new WizardPageCollection(this);
             backButton.Click += delegate { GoBack(); };
             nextButton.Click += delegate { GoNext(); };
             finishButton.Click += delegate { Finish(); };
@@ -490,9 +491,9 @@ namespace DevExpress.XtraWizard
             if (!form.Modal) form.Close();
         }
 
-        protected override void OnResize(EventArgs e)
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnResize(e);
+            base.OnLayout(e);
             LayoutWizard();
         }
 

@@ -366,8 +366,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (list != null)
                 {
                     List<int> indices = new List<int>();
+                    // While the rows are filtered, a row's handle is its index in the list.
+                    for (int i = 0; i < list.Count; i++) dataRows.Add(i);
                     for (int i = 0; i < list.Count; i++)
                         if (FitFilters(i)) indices.Add(i);
+                    dataRows.Clear();
                     List<GridColumn> groups = GetGroupedColumns();
                     List<GridColumn> sorts = GetSortedColumns();
                     if (groups.Count > 0 || sorts.Count > 0) SortIndices(indices, groups, sorts);
@@ -457,7 +460,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     bool found = false;
                     foreach (GridColumn column in GetShownColumns())
                     {
-                        string text = GetDisplayTextCore(InvalidRowHandle, listIndex, column, GetListValue(listIndex, row, column));
+                        string text = GetDisplayTextCore(listIndex, listIndex, column, GetListValue(listIndex, row, column));
                         if (text != null && text.IndexOf(find, StringComparison.CurrentCultureIgnoreCase) >= 0)
                         {
                             found = true;
@@ -1235,11 +1238,13 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The text of a value under the column's editor and display format.</summary>
         internal static string FormatValue(GridColumn column, RepositoryItem item, object value)
         {
-            if (item != null)
-            {
-                string itemText = EditorSupport.GetDisplayText(item, value);
-                if (itemText != null) return itemText;
-            }
+            if (item == null) return FormatValue(column, value);
+            // An editor without a text of its own shows the column's text through its CustomDisplayText.
+            return EditorSupport.GetDisplayText(item, value) ?? item.RaiseCustomDisplayText(value, FormatValue(column, value));
+        }
+
+        static string FormatValue(GridColumn column, object value)
+        {
             if (value == null || value is DBNull) return string.Empty;
             if (column != null && !column.DisplayFormat.IsEmpty)
             {
@@ -1467,7 +1472,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Replaces the selection by <paramref name="rows"/> (the grid view calls it on mouse and key selection).</summary>
         internal void SetSelection(IEnumerable<int> rows)
         {
-            HashSet<int> next = new HashSet<int>(rows);
+            HashSet<int> next = new HashSet<int>();
+            foreach (int handle in rows)
+                if (IsValidRowHandle(handle)) next.Add(handle);
             if (next.SetEquals(selected)) return;
             selected.Clear();
             foreach (int handle in next) selected.Add(handle);

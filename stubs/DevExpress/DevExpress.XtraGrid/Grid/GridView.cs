@@ -179,14 +179,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             RepositoryItem item = column != null ? column.ColumnEdit : null;
             CustomRowCellEditEventHandler handler = CustomRowCellEdit;
             if (handler == null || column == null || !IsDataRow(rowHandle)) return item;
-            // DevExpress hands the handler the column's default editor when it has none of its own;
-            // a handler that keeps it leaves the cell to the column's own formatting here.
+            // DevExpress hands the handler the column's default editor when it has none of its own.
             RepositoryItem defaultEdit = item;
             if (defaultEdit == null && !defaultEdits.TryGetValue(column, out defaultEdit))
-                defaultEdits[column] = defaultEdit = new RepositoryItemTextEdit();
+                defaultEdits[column] = defaultEdit = column.ColumnType == typeof(bool) ? (RepositoryItem)new RepositoryItemCheckEdit() : new RepositoryItemTextEdit();
             CustomRowCellEditEventArgs e = new CustomRowCellEditEventArgs(rowHandle, column, defaultEdit, GetRowCellValue(rowHandle, column));
             handler(this, e);
-            return e.RepositoryItem == defaultEdit ? item : e.RepositoryItem;
+            return e.RepositoryItem;
         }
 
         readonly Dictionary<GridColumn, RepositoryItem> defaultEdits = new Dictionary<GridColumn, RepositoryItem>();

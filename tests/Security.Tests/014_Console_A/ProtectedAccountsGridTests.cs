@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using ObtaTia.ConfigurationItems;
+using ObtaTia.DocumentLibrary;
+using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.UserLockLibrary;
+using ObtaTia.UserLockLibrary.Controls;
+using ObtaTia.UserLockLibrary.Forms;
+using Xunit;
+
+namespace Security.Tests.Console_A
+{
+    /// <summary>
+    /// The accounts grid, the protection wizard, the property sheet of an account that has a
+    /// temporary account and the dialog decreasing consumed time, as the console shows them.
+    /// </summary>
+    public partial class ProtectedAccountsTests
+    {
+        [Fact]
+        public void FindBox_FiltersTheAccounts()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var names = console.Run(() =>
+                {
+                    var view = OpenAccounts();
+                    view.FindFilterText = "sales";
+                    return Rows(view).Select(a => a.AccountName).ToList();
+                });
+                Assert.Contains("Sales", names);
+                Assert.True(names.Count < console.Checker.ProtectedAccounts.Count);
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void Selection_UnderTheFilterRow_ReachesTheSelectedAccount()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var selected = console.Run(() =>
+                {
+                    var view = OpenAccounts();
+                    ConsoleHost.Action("Enable the auto filter");
+                    var grid = ConsoleHost.All<DataGridView>(view.GridControl).Single();
+                    // The filter row is the first row shown; the user's selection takes it in.
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    grid.Rows[1 + Rows(view).FindIndex(a => a.AccountName == "Sales")].Selected = true;
+                    ConsoleHost.Action("Properties");
+                    return ((List<ProtectedAccount>)console.Document<PropertyForm>().DocumentConfig.PropertyObject).Select(a => a.AccountName).ToList();
+                });
+                Assert.Equal(new[] { "Sales" }, selected);
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void Grid_ShowsTheLimitCodesAsText()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var text = console.Run(() =>
+                {
+                    var view = OpenAccounts();
+                    int handle = view.GetVisibleRowHandle(Rows(view).FindIndex(a => a.AccountName == "Sales"));
+                    return view.GetRowCellDisplayText(handle, view.Columns.ColumnByFieldName("NbConcurrentTerminals"));
+                });
+                Assert.Equal(-2, console.Checker.ProtectedAccounts.Single(a => a.AccountName == "Sales").NbConcurrentTerminals);
+                Assert.Equal(ObtaTia.UserLockLibrary.Properties.Resources.NotDefined, text);
+            }
+        }
+
+        [Fact]
+        public void Wizard_ShowsItsButtonsInsideTheDialog()
+        {
+            using (var console = new ConsoleHost())
+            {
+                bool inside = false;
+                console.Answer<ObtaTia.UserLockLibrary.Wizard.ProtectedAccountWizardForm>(w =>
+                {
+                    var next = ConsoleHost.All<Control>(w).First(c => c is IButtonControl && c.Text == "Next >");
+                    inside = w.ClientRectangle.Contains(w.RectangleToClient(next.RectangleToScreen(next.ClientRectangle)));
+                    Assert.True(ConsoleHost.Click(w, "Cancel"));
+                });
+                console.Run(() =>
+                {
+                    OpenAccounts();
+                    var button = ConsoleHost.All<ButtonControl>(ActionPanelHelper.NavBarControl).Single();
+                    ConsoleHost.All<SimpleButton>(button).Single().PerformClick();
+                    ConsoleHost.Pump(500);
+                });
+                Assert.True(inside);
+            }
+        }
+
+        [Fact]
+        public void DecreaseConsumedTime_KeepsATypedTime()
+        {
+            Global.ApplicationName = "UserLock";
+            using (var form = new DecreaseConsumedTimeForm())
+            {
+                var time = ConsoleHost.Find<TimeEdit>(form, "timeEditTime");
+                // Typed one key at a time, through texts that are no time yet.
+                foreach (int length in Enumerable.Range(1, 8))
+                    time.Text = "00:30:00".Substring(0, length);
+                Assert.Equal(30, EnumTranlater.TimeFormated(form.TimeDecrease).TotalMinutes);
+            }
+        }
+
+        [Fact]
+        public void Properties_OfAnAccountWithATemporaryAccountAreSaved()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                Assert.True(console.Checker.AddTemporaryProtectedAccount(User, DateTime.Today.AddDays(3), DateTime.Today.AddDays(4), ProtectedAccountType.User));
+                console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), User);
+                    ConsoleHost.Action("Properties");
+                    SetLimit(Page(console.Document<PropertyForm>(), "ProtectedAccountGeneralSection"), "AllowedWorkstationSessions", 3);
+                    ConsoleHost.Action("Ok");
+                });
+                Assert.Equal(3, console.Checker.Connection.GetInt("GET \"" + User + "\"", "LOGINS WORKSTATION"));
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void Properties_OfATemporaryAccountSaveItsPeriod()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                DateTime end = DateTime.Today.AddDays(4);
+                Assert.True(console.Checker.AddTemporaryProtectedAccount(User, DateTime.Today.AddDays(3), end, ProtectedAccountType.User));
+                console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), a => a.AccountName == User && a.IsTemporary);
+                    ConsoleHost.Action("Properties");
+                    ConsoleHost.Find<DateTimeConfig>(Page(console.Document<PropertyForm>(), "TemporarySection"), "dateTimeConfigEnd").DateTime = end.AddDays(1);
+                    ConsoleHost.Action("Ok");
+                });
+                console.Checker.Refresh(ServerDataElement.ProtectedAccounts);
+                Assert.Equal(end.AddDays(1), console.Checker.ProtectedAccounts.OfType<ProtectedAccountTemporary>().Single(a => a.AccountName == User).EndDate);
+                console.AssertNoErrors();
+            }
+        }
+    }
+}
