@@ -36,6 +36,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
         private void MessagesControl_Load(object sender, EventArgs e)
         {
+            headerControl1.LabelControlName = GetMainNodeConfig().Title;
             PrepareActionItems();
             RefreshView();
         }
@@ -131,6 +132,9 @@ namespace ObtaTia.UserLockLibrary.Controls
             colValue.VisibleIndex = 1;
             colValue.Width = 500;
 
+            splitContainerMain1.Dock = DockStyle.Fill;
+            splitContainerMain1.Panel1Collapsed = true;
+            splitContainerMain2.Dock = DockStyle.Fill;
             splitContainerMain2.Panel2.Controls.Add(gridControlMessages);
             Name = "MessagesControl";
             Load += MessagesControl_Load;
