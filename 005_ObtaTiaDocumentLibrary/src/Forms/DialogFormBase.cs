@@ -113,6 +113,12 @@ namespace ObtaTia.DocumentLibrary.Forms
 
         protected override void OnLoad(EventArgs e)
         {
+            // Mono keeps the buttons where they are when a dialog sets its size with its layout
+            // suspended: they are put at the bottom right of the size the dialog has.
+            if (simpleButtonCancel.Parent == this)
+                simpleButtonCancel.Location = new Point(ClientSize.Width - 12 - simpleButtonCancel.Width, ClientSize.Height - 12 - simpleButtonCancel.Height);
+            if (simpleButtonOk.Parent == this)
+                simpleButtonOk.Location = new Point(simpleButtonCancel.Left - 6 - simpleButtonOk.Width, ClientSize.Height - 12 - simpleButtonOk.Height);
             if (LicenseManager.UsageMode != LicenseUsageMode.Designtime && Global.UserConfigNode != null)
                 LoadConfig(Global.UserConfigNode);
             base.OnLoad(e);
