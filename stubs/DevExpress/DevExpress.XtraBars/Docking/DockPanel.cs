@@ -434,6 +434,12 @@ namespace DevExpress.XtraBars.Docking
             base.SetBoundsCore(x, y, width, height, specified);
         }
 
+        /// <summary>A tab of a container panel takes its bounds from the container, which scales itself.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, ParentPanel != null ? BoundsSpecified.None : specified);
+        }
+
         void MakeFloating()
         {
             if (floatForm != null || ParentPanel != null) return;
