@@ -1,0 +1,249 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using DevExpress.XtraNavBar;
+using ObtaTia.DocumentLibrary;
+using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.DocumentLibrary.Forms;
+using ObtaTia.UserLockLibrary.DocumentConfigurations;
+using ObtaTia.UserLockLibrary.Forms;
+using Xunit;
+
+namespace Security.Tests.Console_A
+{
+    /// <summary>
+    /// The screens whose layouts come from the port's .resx files: each control the code uses is
+    /// shown whole at the screen's size.
+    /// </summary>
+    public class LayoutTests
+    {
+        /// <summary>The named controls that do not show whole inside their parents up to root, or overlap a sibling.</summary>
+        static string[] Hidden(Control root, params string[] names)
+        {
+            return names.Where(name =>
+            {
+                var control = ConsoleHost.Find<Control>(root, name);
+                var bounds = control.Bounds;
+                if (control.Parent.Controls.Cast<Control>().Any(s => s != control && s.Visible && s.Bounds.IntersectsWith(bounds)))
+                    return true;
+                for (var c = control; c != root; c = c.Parent)
+                {
+                    if (!c.Visible || !c.Parent.ClientRectangle.Contains(bounds))
+                        return true;
+                    bounds.Offset(c.Parent.Location);
+                }
+                return false;
+            }).ToArray();
+        }
+
+        static Control Open(string component)
+        {
+            ConsoleHost.Select(ConsoleHost.ServerChild(component));
+            return ConfigForm.CurrentControl;
+        }
+
+        static bool Fills(Control grid, Control document)
+        {
+            return grid.Width > document.Width / 2 && grid.Height > document.Height / 2;
+        }
+
+        [Fact]
+        public void UserSessionsAndAgentDistribution_GridsFillTheDocument()
+        {
+            using (var console = new ConsoleHost())
+            {
+                Assert.True(console.Run(() =>
+                {
+                    var sessions = Open("UserSessions");
+                    bool sessionsFill = Fills(ConsoleHost.Find<Control>(sessions, "gridControlUserSessions"), sessions);
+                    var agents = Open("AgentDistribution");
+                    return sessionsFill && Fills(ConsoleHost.Find<Control>(agents, "gridControlAgentDistribution"), agents);
+                }));
+            }
+        }
+
+        [Fact]
+        public void Messages_GridFillsTheDocumentUnderItsTitle()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var shown = console.Run(() =>
+                {
+                    // Titled as its sibling nodes are.
+                    string sessions = ConsoleHost.Find<Control>(Open("UserSessions"), "labelControlName").Text;
+                    var messages = Open("Messages");
+                    return new
+                    {
+                        Fills = Fills(ConsoleHost.Find<Control>(messages, "gridControlMessages"), messages),
+                        Title = ConsoleHost.Find<Control>(messages, "labelControlName").Text,
+                        Sessions = sessions,
+                    };
+                });
+                Assert.True(shown.Fills);
+                Assert.Equal(shown.Sessions, shown.Title);
+            }
+        }
+
+        [Fact]
+        public void ServerNode_ChartsLieSideBySide()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var charts = console.Run(() =>
+                {
+                    ConsoleHost.Select(ConsoleHost.ServerNode);
+                    return ConsoleHost.All<ChartControl>(ConfigForm.CurrentControl).Select(c => c.Bounds).ToList();
+                });
+                Assert.Equal(4, charts.Count);
+                Assert.False(Enumerable.Range(0, 4).Any(i => Enumerable.Range(0, i).Any(j => charts[i].IntersectsWith(charts[j]))), string.Join(" ", charts));
+            }
+        }
+
+        static Control GeneralPage(ConsoleHost console)
+        {
+            ConsoleHost.Select(ConsoleHost.ServerNode);
+            ConsoleHost.Action("Properties");
+            ConsoleHost.Pump(500);
+            foreach (NavBarGroup group in ConsoleHost.All<NavBarControl>(console.Document<PropertyForm>()).First().Groups)
+                if (group.ControlContainer.Controls[0].Name == "ServerPropertiesGeneralSection")
+                {
+                    group.Expanded = true;
+                    ConsoleHost.Pump(200);
+                    return group.ControlContainer.Controls[0];
+                }
+            return null;
+        }
+
+        /// <summary>
+        /// The section filling a window of its own size, as a property sheet docks it in a page of
+        /// its size; the main window's panels leave the sheet a width of their own.
+        /// </summary>
+        static string[] HiddenInSection(Control section, params string[] names)
+        {
+            using (var form = new Form { ClientSize = section.Size })
+            {
+                section.Dock = DockStyle.Fill;
+                form.Controls.Add(section);
+                form.Show();
+                ConsoleHost.Pump(200);
+                return Hidden(section, names);
+            }
+        }
+
+        [Fact]
+        public void ServerGeneral_ShowsAllItsSettings()
+        {
+            using (var console = new ConsoleHost())
+                Assert.Empty(console.Run(() => HiddenInSection(new ObtaTia.UserLockLibrary.ConfigurationSections.Server.ServerPropertiesGeneralSection(),
+                    "radioGroupPolicy", "textEditLocalizationMask", "buttonAddFile", "buttonDeleteFile", "checkBoxConfigLogoffExceedingSessions",
+                    "checkBoxConfigWakeupWhenNeeded", "spinEditTimeQuotasLogoffCountDown", "checkBoxConfigCarryOverUnusedTimeCount", "checkBoxConfigLocalTime")));
+        }
+
+        [Fact]
+        public void ServerGeneral_PolicyChosenWithItsRadioButtonIsSaved()
+        {
+            using (var console = new ConsoleHost())
+            {
+                bool before = console.Checker.Connection.GetBool("SERVER GET", "POLICY");
+                try
+                {
+                    console.Run(() =>
+                    {
+                        var radio = ConsoleHost.Find<Control>(GeneralPage(console), "radioGroupPolicy");
+                        // The first button is the most restrictive policy, the second the liberal one.
+                        ((RadioButton)radio.Controls[before ? 1 : 0]).PerformClick();
+                        ConsoleHost.Action("Apply");
+                    });
+                    Assert.Equal(!before, console.Checker.Connection.GetBool("SERVER GET", "POLICY"));
+                    Assert.DoesNotContain("InvalidCast", string.Join("\n", console.Errors));
+                }
+                finally
+                {
+                    console.Checker.Connection.SetBool("SERVER SET", "POLICY", before);
+                }
+            }
+        }
+
+        [Fact]
+        public void TemporaryAccount_ShowsItsFieldsAndOk()
+        {
+            using (var console = new ConsoleHost())
+            {
+                string[] hidden = null;
+                console.Answer<ObtaTia.UserLockLibrary.Wizard.ProtectedAccountWizardForm>(w => ConsoleHost.Click(w, "Advanced"));
+                console.Answer<TemporaryForm>(f =>
+                {
+                    f.IsTemporary = true;
+                    ConsoleHost.Pump(200);
+                    hidden = Hidden(f, "buttonEditAccountName", "imageComboBoxAccountType", "imageComboBoxPaSetting",
+                        "radioAccount", "dateTimeConfigStart", "dateTimeConfigEnd", "simpleButtonOk");
+                    ConsoleHost.Click(f, "Cancel");
+                });
+                console.Run(() =>
+                {
+                    ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
+                    ConsoleHost.All<SimpleButton>(ActionPanelHelper.NavBarControl).Single().PerformClick();
+                    ConsoleHost.Pump(500);
+                });
+                Assert.Empty(hidden);
+            }
+        }
+
+        [Fact]
+        public void Options_ShowTheirFieldsAndButtons()
+        {
+            using (var console = new ConsoleHost())
+            {
+                string[] hidden = null;
+                console.Answer<OptionsForm>(f =>
+                {
+                    var email = f.ConfigurationSections["EmailSettings"];
+                    var commands = f.ConfigurationSections["ComputerCommands"];
+                    hidden = Hidden(email, "From", "SmtpServer", "SmtpPort", "Authentication", "UserName", "Password", "simpleButtonTest")
+                        .Concat(Hidden(commands, "dropDownButtonAdd", "simpleButtonEdit", "simpleButtonDelete", "buttonClearAll"))
+                        .Concat(Hidden(f, "navBarControl1"))
+                        .Concat(new[] { "simpleButtonOk", "simpleButtonCancel" }.Where(b =>
+                            !ConsoleHost.Find<Control>(f, "panelControl1").Bounds.Contains(ConsoleHost.Find<Control>(f, b).Bounds))).ToArray();
+                    ConsoleHost.Click(f, "Cancel");
+                });
+                // As MainForm.DisplayOptions opens it.
+                console.Run(() => new OptionsForm(new OptionsConfig()).ShowDialog(console.Form));
+                Assert.Empty(hidden);
+            }
+        }
+
+        [Fact]
+        public void TaskName_HasOkAndCancelInside()
+        {
+            using (var console = new ConsoleHost())
+            {
+                string[] hidden = null;
+                console.Answer<TaskNameForm>(f =>
+                {
+                    hidden = Hidden(f, "textEditValue", "simpleButtonOk", "simpleButtonCancel");
+                    ConsoleHost.Click(f, "Cancel");
+                });
+                console.Run(() =>
+                {
+                    ConsoleHost.Select(typeof(UserLockSchedulerConfig).FullName);
+                    ConsoleHost.Click(ConfigForm.CurrentControl, "Add task");
+                });
+                Assert.Empty(hidden);
+            }
+        }
+
+        [Fact]
+        public void AgentDistributionProperties_ShowAllTheirSettings()
+        {
+            using (var console = new ConsoleHost())
+                Assert.Empty(console.Run(() => HiddenInSection(new ObtaTia.UserLockLibrary.ConfigurationSections.AgentDistribution.GeneralSection(),
+                    "textEditRebootTimeOut", "checkEditCloseApplicationsUnsaved", "checkEditForceReboot", "comboBoxEditDistribution",
+                    "checkEditCheckPreviousInstallAgent", "checkEditExcluseServersDeployment", "checkEditEnableRemoteRegistry")
+                    .Concat(HiddenInSection(new ObtaTia.UserLockLibrary.ConfigurationSections.AgentDistribution.AgentConfigurationSection(),
+                    "checkEditScreenSaverAsLock", "checkEditDisableRefusedConnections", "checkEditNotDisplayErrors", "comboBoxEditJoinMode",
+                    "labelControlTryJoin", "checkEditCheckNotProtectConsole")).ToArray()));
+        }
+    }
+}
