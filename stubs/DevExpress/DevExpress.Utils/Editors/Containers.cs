@@ -76,6 +76,7 @@ namespace DevExpress.XtraEditors
         StyleController styleController;
         LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
         BorderStyles borderStyle;
+        int fittedWidth;
 
         public LabelControl()
         {
@@ -143,6 +144,7 @@ namespace DevExpress.XtraEditors
             if (Width <= 0) return;
             Size size = TextRenderer.MeasureText(PlainText ?? string.Empty, Font, new Size(Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
             int height = size.Height + Padding.Vertical + 2;
+            fittedWidth = Width;
             if (Height != height) Height = height;
         }
 
@@ -155,7 +157,9 @@ namespace DevExpress.XtraEditors
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (autoSizeMode == LabelAutoSizeMode.Vertical) FitHeight();
+            // Refitted to a new width only: a height the parent's layout gives (a table cell
+            // lower than the text) is kept, not fought over resize after resize.
+            if (autoSizeMode == LabelAutoSizeMode.Vertical && Width != fittedWidth) FitHeight();
         }
 
         protected override void OnFontChanged(EventArgs e)
