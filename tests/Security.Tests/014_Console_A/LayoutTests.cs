@@ -208,8 +208,7 @@ namespace Security.Tests.Console_A
                             !ConsoleHost.Find<Control>(f, "panelControl1").Bounds.Contains(ConsoleHost.Find<Control>(f, b).Bounds))).ToArray();
                     ConsoleHost.Click(f, "Cancel");
                 });
-                // As MainForm.DisplayOptions opens it.
-                console.Run(() => new OptionsForm(new OptionsConfig()).ShowDialog(console.Form));
+                console.Run(() => ((ObtaTia.UserLockAdmin.MainForm)console.Form).DisplayOptions());
                 Assert.Empty(hidden);
             }
         }
