@@ -502,6 +502,18 @@ namespace Security.Tests.MvcAdminTests
         }
 
         [Fact]
+        public void History_TheFilterFormsKeepTheirWholeScript()
+        {
+            using (var client = _Host.NewClient())
+                foreach (string page in new[] { "History/SessionHistory", "StatusHistory/StatusHistory" })
+                {
+                    // The browser ends the attribute at its first double quote.
+                    string script = WebUtility.HtmlDecode(Regex.Match(client.Page(page), "onsubmit=\"([^\"]*)\"").Groups[1].Value);
+                    Assert.EndsWith("f.option.value = parts.join('|'); f.option2.value = '';", script);
+                }
+        }
+
+        [Fact]
         public void AsyncCommands_InstallOrUninstallAnAgent_WithTheirNotification()
         {
             // An available computer other than this one, its desktop agent switched one way and back.
