@@ -593,6 +593,33 @@ namespace Security.Tests.MvcAdminTests
         }
 
         [Fact]
+        public void AsyncCommands_CancelDuringThePollStopsTheItemsNotYetRun()
+        {
+            var computers = Server(s => s.MachineSessions.Where(m => m.Available).Select(m => m.MachineName).Distinct().ToList());
+            using (var client = _Host.NewClient())
+            {
+                // A session that holds data, as after a protected account's properties.
+                client.Page("ProtectedAccounts/Properties?option=" + Server(s => s.ProtectedAccounts.First().AccountName));
+                Match form = Regex.Match(client.Page("AgentDistribution/List"), "<form id=\"command-computers\" method=\"post\" action=\"/([^\"]*)\"[^>]*data-result=\"/([^\"]*)\" data-cancel=\"/([^\"]*)\"");
+                string started = client.Ajax(form.Groups[1].Value, "itemSelectedList", string.Join("|", computers), "asyncAction", "WakeUp", "sendTitle", "", "sendMessage", "");
+                string id = Regex.Match(started, "\"id\":(\\d+)").Groups[1].Value, type = Regex.Match(started, "\"type\":(\\d+)").Groups[1].Value;
+                try
+                {
+                    var poll = System.Threading.Tasks.Task.Run(() => client.Ajax(form.Groups[2].Value, "identifier", id, "type", type, "action", "WakeUp", "count", computers.Count.ToString(), "itemList", string.Join("|", computers)));
+                    for (int i = 0; i < 50 && !client.Page("Notification/NotificationItem?identifier=" + id).Contains("<li"); i++)
+                        System.Threading.Thread.Sleep(100);
+                    client.Ajax(form.Groups[3].Value, "identifier", id, "user", "", "type", type);
+                    poll.Wait();
+                    Assert.Contains("The task was cancelled", client.Page("Notification/NotificationItem?identifier=" + id));
+                }
+                finally
+                {
+                    client.Ajax("Notification/DeleteNotificationAction", "identifier", id);
+                }
+            }
+        }
+
+        [Fact]
         public void Notifications_ZoneItemBarCancelAndDelete()
         {
             string key = Server(s => s.AllUserSessions.First(u => u.SessionCount > 0).SessionUniversalKeyName);

@@ -9,6 +9,7 @@ using ObtaTia.UserLockLibrary;
 
 namespace ObtaTia.UserLockMvcAdmin.Controllers
 {
+	[SessionState(System.Web.SessionState.SessionStateBehavior.Disabled)]
 	public class HomeController : BaseController
 	{
 		public ActionResult Index()
