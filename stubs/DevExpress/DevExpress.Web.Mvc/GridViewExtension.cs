@@ -437,6 +437,10 @@ namespace DevExpress.Web.Mvc
             {
                 grid.SettingsPager.PageSize = model.Pager.PageSize;
             }
+            if (model.Pager.Paging)
+            {
+                grid.SettingsPager.Mode = GridViewPagerMode.ShowPager;
+            }
             if (!model.IsCustomBinding)
             {
                 grid.PageIndex = model.Pager.PageIndex;

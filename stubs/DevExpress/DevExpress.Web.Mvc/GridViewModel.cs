@@ -20,10 +20,15 @@ namespace DevExpress.Web.Mvc
 
         public int PageSize { get; set; } = 10;
 
+        /// <summary>A page size was chosen (a pager operation assigned this state): the grid then pages even where
+        /// its settings show all records.</summary>
+        internal bool Paging { get; set; }
+
         public void Assign(GridViewPagerState source)
         {
             PageIndex = source.PageIndex;
             PageSize = source.PageSize;
+            Paging = true;
         }
     }
 
@@ -324,6 +329,7 @@ namespace DevExpress.Web.Mvc
             public string f { get; set; }
             public int pi { get; set; }
             public int ps { get; set; }
+            public bool pp { get; set; }
             public List<ColumnText> c { get; set; }
             public List<SummaryText> t { get; set; }
         }
@@ -337,6 +343,7 @@ namespace DevExpress.Web.Mvc
                 f = filterExpression,
                 pi = pager.PageIndex,
                 ps = pager.PageSize,
+                pp = pager.Paging,
                 c = columns.Select(c => new ColumnText { n = c.FieldName, s = (int)c.SortOrder, i = c.SortIndex, g = c.GroupIndex, x = c.FilterExpression }).ToList(),
                 t = totalSummary.Select(t => new SummaryText { n = t.FieldName, t = (int)t.SummaryType }).ToList()
             };
@@ -355,6 +362,7 @@ namespace DevExpress.Web.Mvc
             model.FilterExpression = state.f ?? string.Empty;
             model.pager.PageIndex = state.pi;
             model.pager.PageSize = state.ps;
+            model.pager.Paging = state.pp;
             foreach (ColumnText column in state.c ?? new List<ColumnText>())
             {
                 model.columns.Add(new GridViewColumnState(column.n)

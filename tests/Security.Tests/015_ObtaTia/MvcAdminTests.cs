@@ -514,6 +514,29 @@ namespace Security.Tests.MvcAdminTests
         }
 
         [Fact]
+        public void History_ChoosingAPageSizePagesTheGrid()
+        {
+            Sql("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, UserFullName, ComputerName, ClientName, ClientAddress, ComputerSession, SessionId, SubSessionId, LogonInfo) VALUES " +
+                string.Join(", ", Enumerable.Range(1, 11).SelectMany(i => new[] { 1, 0 }.Select(type => "(NOW() - INTERVAL " + (2 * i + type) + " HOUR, " + type +
+                    ", 'zz_mvc_pages', 'ZZ', 'Zz Pages', 'ZZ-PC', '', '10.9.9.9', 'ZZ-PC', 'zz-pages-" + i + "', 0, 0)"))));
+            try
+            {
+                using (var client = _Host.NewClient())
+                {
+                    string grid = client.Ajax("History/LoadGridViewSessionHistory?option=zz_mvc_pages&option2=User");
+                    Assert.Equal(11, RowKeys(grid).Count);
+                    string paged = client.Page(WebUtility.HtmlDecode(Regex.Match(grid, "<a class=\"dxgvCommandLink\" href=\"/([^\"]*)\">10</a>").Groups[1].Value));
+                    Assert.Equal(10, RowKeys(paged).Count);
+                    Assert.Contains(">2</a>", paged);
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM UserLogonEvents WHERE UserAccount = 'zz_mvc_pages'");
+            }
+        }
+
+        [Fact]
         public void AsyncCommands_InstallOrUninstallAnAgent_WithTheirNotification()
         {
             // An available computer other than this one, its desktop agent switched one way and back.
