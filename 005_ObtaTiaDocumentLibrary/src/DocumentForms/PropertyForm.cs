@@ -72,17 +72,19 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             if (m_DocConfig == null)
                 return;
 
-            object propertyObject = m_DocConfig.PropertyObject;
             System.Collections.Generic.List<PropertySection> sections = GetPropertySections();
+            // Each page writes into the object the configuration holds now: a page may replace it
+            // (a temporary account's new period is a new account), and the pages after it and the
+            // save then reach the new one.
             foreach (PropertySection section in sections)
                 if (section.IsModified)
-                    section.ApplyProperties(propertyObject);
+                    section.ApplyProperties(m_DocConfig.PropertyObject);
 
             m_DocConfig.SaveProperties();
 
             foreach (PropertySection section in sections)
             {
-                section.OnPropertiesApplied(propertyObject);
+                section.OnPropertiesApplied(m_DocConfig.PropertyObject);
                 section.IsModified = false;
             }
             ReadyNotification();

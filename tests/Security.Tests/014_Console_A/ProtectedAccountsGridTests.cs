@@ -173,5 +173,30 @@ namespace Security.Tests.Console_A
                 console.AssertNoErrors();
             }
         }
+
+        [Fact]
+        public void Properties_OfATemporaryAccountSaveItsPeriodAndALimitTogether()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                DateTime end = DateTime.Today.AddDays(4);
+                Assert.True(console.Checker.AddTemporaryProtectedAccount(User, DateTime.Today.AddDays(3), end, ProtectedAccountType.User));
+                console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), a => a.AccountName == User && a.IsTemporary);
+                    ConsoleHost.Action("Properties");
+                    var sheet = console.Document<PropertyForm>();
+                    ConsoleHost.Find<DateTimeConfig>(Page(sheet, "TemporarySection"), "dateTimeConfigEnd").DateTime = end.AddDays(1);
+                    SetLimit(Page(sheet, "ProtectedAccountGeneralSection"), "AllowedWorkstationSessions", 5);
+                    ConsoleHost.Action("Apply");
+                });
+                console.Checker.Refresh(ServerDataElement.ProtectedAccounts);
+                var saved = console.Checker.ProtectedAccounts.OfType<ProtectedAccountTemporary>().Single(a => a.AccountName == User);
+                Assert.Equal(end.AddDays(1), saved.EndDate);
+                Assert.Equal(5, console.Checker.Connection.GetInt("GET \"" + saved.Identifier + "\"", "LOGINS WORKSTATION"));
+                console.AssertNoErrors();
+            }
+        }
     }
 }
