@@ -40,6 +40,7 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
             report.Title = Title;
             report.Description = Description;
             report.DescriptionReportFooter = DescriptionReportFooter;
+            report.PageFooterDescription = Title;
             report.ReportForm = DocumentForm;
             return report;
         }

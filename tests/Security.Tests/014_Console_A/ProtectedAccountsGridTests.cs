@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
+using DevExpress.XtraReports.Native;
 using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DocumentForms;
@@ -195,6 +197,42 @@ namespace Security.Tests.Console_A
                 var saved = console.Checker.ProtectedAccounts.OfType<ProtectedAccountTemporary>().Single(a => a.AccountName == User);
                 Assert.Equal(end.AddDays(1), saved.EndDate);
                 Assert.Equal(5, console.Checker.Connection.GetInt("GET \"" + saved.Identifier + "\"", "LOGINS WORKSTATION"));
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void PrintDataGrid_RowsHoldTheirWrappedTextAndTheFooterNamesTheTable()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var printed = console.Run(() =>
+                {
+                    OpenAccounts();
+                    ConsoleHost.Action("Print the data grid");
+                    var form = console.Document<ReportForm>();
+                    ReportDocument document = form.Report.Document;
+                    var bricks = document.Pages.SelectMany(p => p.Bricks).Where(b => b.HasText).ToList();
+                    // Each cell drawn at 150 pixels per inch, as the PDF is: its wrapped text stays inside it.
+                    var cut = new List<string>();
+                    using (var bitmap = new Bitmap(1, 1))
+                    using (var g = Graphics.FromImage(bitmap))
+                    {
+                        g.ScaleTransform(1.5F, 1.5F);
+                        foreach (ReportBrick brick in bricks.Where(b => !b.IsPageBand))
+                            using (var font = new Font(brick.Font.FontFamily, brick.Font.SizeInPoints * 100F / 72F, brick.Font.Style, GraphicsUnit.World))
+                            using (var format = new StringFormat(brick.WordWrap ? 0 : StringFormatFlags.NoWrap))
+                            {
+                                RectangleF content = brick.Padding.Deflate(brick.Bounds);
+                                if (g.MeasureString(brick.Text, font, new SizeF(content.Width, 100000F), format).Height > content.Height + 1)
+                                    cut.Add(brick.Text);
+                            }
+                    }
+                    return new { Cut = cut, Footer = bricks.Where(b => b.IsPageBand).Select(b => b.Text).ToList(), form.DocumentConfig.Title };
+                });
+                Assert.Empty(printed.Cut);
+                Assert.Contains(printed.Title, printed.Footer);
+                Assert.DoesNotContain("Short description", printed.Footer);
                 console.AssertNoErrors();
             }
         }

@@ -97,6 +97,25 @@ namespace DevExpress.XtraReports.Native
             }
         }
 
+        /// <summary>The height its text takes, wrapped in its width and drawn as on a page of 150 pixels per inch
+        /// (the PDF export), with its padding; 0 without text.</summary>
+        internal float MeasureHeight()
+        {
+            if (!HasText)
+                return 0;
+            RectangleF content = Padding.Deflate(Bounds);
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (StringFormat format = CreateFormat(Alignment, WordWrap))
+            using (Font font = WorldFont(Font ?? SystemFonts.DefaultFont))
+            {
+                g.PageUnit = GraphicsUnit.Pixel;
+                g.ScaleTransform(1.5F, 1.5F);
+                SizeF size = g.MeasureString(Text, font, new SizeF(Math.Max(1F, content.Width), 100000F), format);
+                return (float)Math.Ceiling(size.Height) + Bounds.Height - content.Height;
+            }
+        }
+
         /// <summary>The font sized in world units (hundredths of an inch), so it scales with the page drawing.</summary>
         internal static Font WorldFont(Font font)
         {

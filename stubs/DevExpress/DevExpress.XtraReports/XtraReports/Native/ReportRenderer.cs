@@ -450,7 +450,7 @@ namespace DevExpress.XtraReports.Native
             XRTable table = control as XRTable;
             if (table != null)
             {
-                RenderTable(table, rect, bricks, subreports);
+                printed.Height = RenderTable(table, rect, bricks, subreports);
                 return true;
             }
 
@@ -514,15 +514,18 @@ namespace DevExpress.XtraReports.Native
             return true;
         }
 
-        private void RenderTable(XRTable table, RectangleF rect, List<ReportBrick> bricks, List<KeyValuePair<RectangleF, List<ReportBlock>>> subreports)
+        /// <summary>Prints the rows of a table; a row grows to its tallest wrapped cell, moving the rows below
+        /// down. Returns the printed height of the table.</summary>
+        private float RenderTable(XRTable table, RectangleF rect, List<ReportBrick> bricks, List<KeyValuePair<RectangleF, List<ReportBlock>>> subreports)
         {
             List<XRTableRow> rows = table.Rows.Cast<XRTableRow>().ToList();
             double total = rows.Sum(r => RowWeight(r));
             float y = rect.Y;
+            float grown = 0;
             foreach (XRTableRow row in rows)
             {
                 float h = total > 0 ? (float)(rect.Height * RowWeight(row) / total) : 0;
-                RectangleF rowRect = new RectangleF(rect.X, y, rect.Width, h);
+                RectangleF rowRect = new RectangleF(rect.X, y + grown, rect.Width, h);
                 y += h;
                 if (!row.Visible)
                     continue;
@@ -534,6 +537,7 @@ namespace DevExpress.XtraReports.Native
                 List<XRTableCell> cells = row.Cells.Cast<XRTableCell>().ToList();
                 double cellTotal = cells.Sum(c => CellWeight(c));
                 float x = rowRect.X;
+                List<ReportBrick> cellBricks = new List<ReportBrick>();
                 foreach (XRTableCell cell in cells)
                 {
                     float w = cellTotal > 0 ? (float)(rowRect.Width * CellWeight(cell) / cellTotal) : 0;
@@ -550,13 +554,22 @@ namespace DevExpress.XtraReports.Native
                     brick.Text = cell.Text;
                     brick.WordWrap = cell.WordWrap || cell.Multiline;
                     bricks.Add(brick);
+                    cellBricks.Add(brick);
                     foreach (XRControl child in cell.Controls)
                     {
                         RectangleF childRect;
                         RenderControl(child, cellRect.Location, bricks, subreports, out childRect);
                     }
                 }
+                float height = cellBricks.Select(b => b.MeasureHeight()).DefaultIfEmpty(h).Max();
+                if (height > h)
+                {
+                    foreach (ReportBrick brick in cellBricks)
+                        brick.Bounds.Height = height;
+                    grown += height - h;
+                }
             }
+            return rect.Height + grown;
         }
 
         private static double RowWeight(XRTableRow row)
