@@ -16,6 +16,7 @@ namespace ObtaTia.DocumentConfigurations.DatabaseManager {
 
     public interface IEventCleanerConfig : IDatabaseConfiguration {
         string TableName { get; }
+        string Password { get; }
         int  DaysToKeep { get; set; }
         EventCleanOperation Operation { get; set; }
     }

@@ -45,10 +45,10 @@ namespace ObtaTia.DocumentConfigurations.DatabaseManager
 
             string errorMessage = string.Empty;
 
-            DbImplementation dbImp = SqlGenerator.GetDatabaseImplementation(eventCleanerConfig.DatabaseProvider, eventCleanerConfig.ConnectionString);
+            DbImplementation dbImp = SqlGenerator.GetDatabaseImplementation(eventCleanerConfig.DatabaseProvider, DbConnectionEx.GetConnectionStringWithPassword(eventCleanerConfig.ConnectionString, eventCleanerConfig.Password));
 
             DatabaseConnectionSettings dbConnectionSettings = new DatabaseConnectionSettings(eventCleanerConfig.ConnectionString, 
-                eventCleanerConfig.DatabaseProvider);
+                eventCleanerConfig.DatabaseProvider, eventCleanerConfig.Password);
 
 
             /*

@@ -35,6 +35,8 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
             set { m_ConnectionString = value; }
         }
 
+        public string Password { get; set; }
+
         public override void Load(XmlDocument configuration)
         {
             // Base loading runs first so the reads below see the loaded configuration.
@@ -44,10 +46,12 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
             // A missing DatabaseProvider entry falls back to ODBC; a missing connection string
             // becomes empty, not null.
             m_DatabaseProvider = base.ReadString("Configuration/DatabaseSection/DatabaseProvider", "System.Data.Odbc");
+            // The password is stored apart, encrypted under the section name.
+            Password = EncryptDecryptString(false, base.ReadString("Configuration/DatabaseSection/Password", ""), typeof(DatabaseSection).Name);
 
-            // Must run after both reads above, since the SQL implementation is chosen from the
-            // provider and connection string just loaded.
-            m_DatabaseImplementation = SqlGenerator.GetDatabaseImplementation(m_DatabaseProvider, m_ConnectionString);
+            // Must run after the reads above, since the SQL implementation is chosen from the
+            // provider and connection string just loaded (with the password put back).
+            m_DatabaseImplementation = SqlGenerator.GetDatabaseImplementation(m_DatabaseProvider, DbConnectionEx.GetConnectionStringWithPassword(m_ConnectionString, Password));
         }
     }
 }

@@ -164,6 +164,36 @@ namespace Security.Tests.ReportsTests
         }
 
         [Fact]
+        public void LogonCleaner_WithTheServersMaskedConnectionString_PurgesOlderEvents()
+        {
+            string user = "cln" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            rows.Execute("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, ComputerName) VALUES (?, 1, ?, ?, ?)",
+                rows.Now.AddDays(-700), user, EventRows.Domain, EventRows.Computer1);
+
+            // The database section as ServersConfig writes it: the string with the mask, the password apart.
+            var cleaner = new LogonCleanerConfig { Operation = EventCleanOperation.RemoveOlderThan, DaysToKeep = 600 };
+            XmlDocument document;
+            cleaner.Save(out document);
+            XmlNode database = XmlDataHelper.GetCreateNode(document.DocumentElement, "DatabaseSection");
+            using (var server = new ObtaTia.UserLockLibrary.UserLockServer("."))
+            {
+                Assert.Contains("********", server.ConnectionStringWithoutPassword);
+                XmlDataHelper.WriteString(database, "ConnectionString", server.ConnectionStringWithoutPassword);
+                XmlDataHelper.WriteString(database, "Password", ConfigurationBase.EncryptDecryptString(true, server.GetDatabasePassword(),
+                    typeof(ObtaTia.DocumentConfigurations.ConfigurationSections.DatabaseSection).Name));
+            }
+            XmlDataHelper.WriteString(database, "DatabaseProvider", "System.Data.Odbc");
+            cleaner = new LogonCleanerConfig();
+            cleaner.Load(document);
+
+            // Run as a scheduled step (command-line mode).
+            var files = new List<string>();
+            cleaner.GenerateDocuments(ref files);
+
+            Assert.Equal(0L, Convert.ToInt64(rows.Scalar("SELECT COUNT(*) FROM UserLogonEvents WHERE UserAccount = ?", user)));
+        }
+
+        [Fact]
         public void DatabaseWizard_MySqlOdbcForm_BuildsAWorkingConnectionString()
         {
             // The form takes the first installed ODBC driver named MySQL (.ci/install registers the MariaDB one so).
