@@ -337,6 +337,35 @@ f.src = 'UserSessions/UserSessionDefault.aspx';
             }
         }
 
+        [Fact]
+        public void ProtectedAccountProperties_APopupFormKeepsItsListsAndChoicesAfterAFailedCheck()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string properties = "ProtectedAccount/Properties.aspx";
+            string list = browser.Get("ProtectedAccount/ProtectedAccountDefault.aspx");
+            string page = browser.Post(properties, list, "__EVENTTARGET", Browser.Name(list, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
+            string hours = Browser.Name(page, "gridControlHours$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", hours, "__EVENTARGUMENT", "ADDNEWROW");
+            int options = Options(page, "beginHoursComboBox");
+            page = browser.Post(properties, page, "__EVENTTARGET", hours, "__EVENTARGUMENT", "UPDATEEDIT");
+            Assert.Contains("Select at least one day.", page);
+            Assert.Equal(options, Options(page, "beginHoursComboBox"));
+
+            page = browser.Post(properties, list, "__EVENTTARGET", Browser.Name(list, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
+            string quotas = Browser.Name(page, "GridViewTimeQuotas$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "UPDATEEDIT",
+                Browser.Name(page, "comboBoxPeriodicity"), "Week", Browser.Name(page, "spinEditHour"), "3");
+            Assert.Contains("Select at least one session type.", page);
+            Assert.Equal("Week", Browser.Form(page)[Browser.Name(page, "comboBoxPeriodicity")]);
+            Assert.Equal("3", Browser.Value(page, "spinEditHour"));
+        }
+
+        static int Options(string page, string id)
+        {
+            return Regex.Matches(Regex.Match(page, "<select[^>]*id=\"[^\"]*" + id + "\".*?</select>", RegexOptions.Singleline).Value, "<option").Count;
+        }
+
         /// <summary>The page with the attributes of its table cells removed (the borders and colours the
         /// grid events set).</summary>
         static string Cells(string page)

@@ -1225,6 +1225,9 @@ namespace DevExpress.Web.ASPxGridView
         protected internal void BuildAndPrepare()
         {
             PrepareRows();
+            // The form is created when it opens: its events run then, and later renders of the open
+            // form keep what its editors hold (their state and the posted values).
+            bool created = editFormFresh;
             if (editing && editContainer != null && editFormFresh)
             {
                 editFormFresh = false;
@@ -1250,13 +1253,13 @@ namespace DevExpress.Web.ASPxGridView
                     }
                 }
                 EditFormCell editCell = info.Type == GridViewRowType.EditForm && info.Row.Cells.Count > 0 ? info.Row.Cells[0] as EditFormCell : null;
-                if (editCell != null)
+                if (editCell != null && created)
                 {
                     OnHtmlEditFormCreated(new ASPxGridViewEditFormEventArgs(editCell));
                 }
             }
             popupForm = editing && settingsEditing.Mode == GridViewEditingMode.PopupEditForm ? CreateEditFormRow(1) : null;
-            if (popupForm != null)
+            if (popupForm != null && created)
             {
                 OnHtmlEditFormCreated(new ASPxGridViewEditFormEventArgs(popupForm.Cells[0]));
             }
