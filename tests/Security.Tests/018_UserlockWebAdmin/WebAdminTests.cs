@@ -366,6 +366,16 @@ f.src = 'UserSessions/UserSessionDefault.aspx';
             return Regex.Matches(Regex.Match(page, "<select[^>]*id=\"[^\"]*" + id + "\".*?</select>", RegexOptions.Singleline).Value, "<option").Count;
         }
 
+        [Fact]
+        public void ProtectedAccountProperties_TheSessionLimitBoxesShowTheirCaptions()
+        {
+            var browser = Browser.OnLocalServer(host);
+            string list = browser.Get("ProtectedAccount/ProtectedAccountDefault.aspx");
+            string page = browser.Post("ProtectedAccount/Properties.aspx", list, "__EVENTTARGET", Browser.Name(list, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
+            foreach (string type in new[] { "Interactive", "Workstation", "Terminal", "RAS", "Iis" })
+                Assert.Matches("checkEditAllowed" + type + "Sessions\">" + (type == "Iis" ? "IIS" : type) + " sessions<", page);
+        }
+
         /// <summary>The page with the attributes of its table cells removed (the borders and colours the
         /// grid events set).</summary>
         static string Cells(string page)
