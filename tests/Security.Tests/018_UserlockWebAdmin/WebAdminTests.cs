@@ -183,7 +183,7 @@ namespace Security.Tests.WebAdmin
             {
                 string page = browser.Get("Reports/" + report + ".aspx");
                 string popup = browser.Post(Popup, page, Browser.Name(page, "GenerateButton1$ASPxButtonGenerate"), "Generate");
-                Assert.Equal("0|/Data/" + report + "1_.pdf", browser.Callback(popup, "0"));
+                Assert.Equal("0|r/Data/" + report + "1_.pdf", browser.Callback(popup, "0"));
                 byte[] pdf = browser.Download("Data/" + report + "1_.pdf", null);
                 Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
             }
@@ -375,6 +375,48 @@ f.src = 'UserSessions/UserSessionDefault.aspx';
             foreach (string type in new[] { "Interactive", "Workstation", "Terminal", "RAS", "Iis" })
                 Assert.Matches("checkEditAllowed" + type + "Sessions\">" + (type == "Iis" ? "IIS" : type) + " sessions<", page);
         }
+
+        [Fact]
+        public void UserSessions_ARefusedLockAnswersTheCodesMessageAsACallbackError()
+        {
+            var browser = Browser.OnLocalServer(host);
+            string iis = new UserLockServer(".").AllUserSessions.First(s => s.SessionType == SessionType.IIS).SessionUniversalKeyName;
+            string page = browser.Get("UserSessions/UserSessionDefault.aspx");
+            string popup = browser.Post(Popup, page, Browser.Name(page, "UserSessionGridView$DXSel"), iis, Browser.Name(page, "LockButton"), "Lock");
+            // Mono's answer ("0|"), then the control's error mark and the message alone.
+            Assert.Equal("0|eThis operation is not supported for this kind of session.", browser.Callback(popup, "0"));
+        }
+
+        [Fact]
+        public void NavigationTree_WritesItsExpandGlyphWhateverTheCharset()
+        {
+            string page = Browser.OnLocalServer(host).Get("Server/ServerPage.aspx");
+            Assert.Contains(">&#8722;</a>", page);
+            Assert.DoesNotContain("\u2212", page);
+        }
+
+        [Fact]
+        public void ProtectedAccounts_InABrowserPropertiesFollowsTheTicks()
+        {
+            File.WriteAllText(Path.Combine(host.Root, "properties.html"), PropertiesPage);
+            Assert.Equal("true jdoe false", Chromium(host.Url + "properties.html"));
+        }
+
+        /// <summary>Ticks jdoe on the protected accounts page, then a second account: logs whether Properties
+        /// is enabled and the account it opens, then whether it is enabled with two ticks.</summary>
+        const string PropertiesPage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f');
+f.onload = function () {
+  var w = f.contentWindow, d = f.contentDocument, button = d.querySelector('[id$=PropertiesButton]');
+  var boxes = d.querySelectorAll('input[data-dxsel=""1""]:not([value=""jdoe""])');
+  d.querySelector('input[data-dxsel=""1""][value=""jdoe""]').click();
+  var one = !button.disabled + ' ' + w.ulSelectedAccount();
+  boxes[0].click();
+  console.log('RESULT ' + one + ' ' + !button.disabled);
+};
+f.src = 'ProtectedAccount/ProtectedAccountDefault.aspx';
+</script>";
 
         /// <summary>The page with the attributes of its table cells removed (the borders and colours the
         /// grid events set).</summary>

@@ -2,12 +2,12 @@
 <%@ Register TagPrefix="uc" TagName="GridviewOptions" Src="~/Controls/GridviewOptions.ascx" %>
 <%@ Register TagPrefix="uc" TagName="ExportList" Src="~/Controls/ExportList.ascx" %>
 <script type="text/javascript">
-    // The Properties button opens the properties of the one selected account.
-    function ulSelectedAccount() { return '<%= HttpUtility.JavaScriptStringEncode(SelectedAccount) %>'; }
+    // The Properties button opens the properties of the one ticked account, and follows the ticks.
+    function ulSelectedAccount() { var box = document.querySelector('#' + grid.id + ' input[data-dxsel="1"]:checked'); return box ? box.value : ''; }
 </script>
 <h1><asp:Label ID="LabelProtectedAccounts" runat="server" /></h1>
 <div class="toolbar">
-    <dxe:ASPxButton ID="PropertiesButton" runat="server" PostBackUrl="~/ProtectedAccount/Properties.aspx">
+    <dxe:ASPxButton ID="PropertiesButton" runat="server" ClientInstanceName="PropertiesButton" PostBackUrl="~/ProtectedAccount/Properties.aspx">
         <ClientSideEvents Click="function(s, e) { ulNewWindow(); document.forms[0].__EVENTARGUMENT.value = ulSelectedAccount(); }" />
     </dxe:ASPxButton>
     <uc:ExportList ID="ExportList1" runat="server" GridView="ProtectedAccountGridView" />
@@ -19,6 +19,7 @@
     OnHtmlCommandCellPrepared="ProtectedAccountGridView_HtmlCommandCellPrepared" OnHtmlDataCellPrepared="ProtectedAccountGridView_HtmlDataCellPrepared"
     OnCustomErrorText="ProtectedAccountGridView_CustomErrorText" OnRowDeleting="ProtectedAccountGridView_RowDeleting"
     OnHtmlEditFormCreated="ProtectedAccountGridView_HtmlEditFormCreated">
+    <ClientSideEvents SelectionChanged="function(s, e) { PropertiesButton.SetEnabled(s.GetSelectedRowCount() == 1); }" />
     <SettingsEditing Mode="PopupEditForm" />
     <Columns>
         <dxwgv:GridViewCommandColumn Name="colActions" ShowSelectCheckbox="true">

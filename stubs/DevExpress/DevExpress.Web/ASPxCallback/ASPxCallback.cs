@@ -66,6 +66,7 @@ namespace DevExpress.Web.ASPxCallback
     {
         CallbackClientSideEvents clientSideEvents;
         string result = string.Empty;
+        string error;
 
         public string ClientInstanceName { get; set; } = string.Empty;
 
@@ -89,13 +90,23 @@ namespace DevExpress.Web.ASPxCallback
         void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
         {
             CallbackEventArgs e = new CallbackEventArgs(eventArgument);
-            OnCallback(e);
+            // The control answers a failed handler with its message as a callback error of its own
+            // (Mono's page would add its answer's prefix to the message).
+            try
+            {
+                OnCallback(e);
+            }
+            catch (Exception x)
+            {
+                error = x.Message;
+            }
             result = e.Result ?? string.Empty;
         }
 
+        /// <summary>"r" and the result, or "e" and the handler's error message.</summary>
         string ICallbackEventHandler.GetCallbackResult()
         {
-            return result;
+            return error == null ? "r" + result : "e" + error;
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -116,7 +127,7 @@ namespace DevExpress.Web.ASPxCallback
             }
             EnsureID();
             string send = "function(p, done, failed) { "
-                + Page.ClientScript.GetCallbackEventReference(this, "p", "function(r) { done(r); }", "null", "function(m) { failed(m); }", true)
+                + Page.ClientScript.GetCallbackEventReference(this, "p", "function(r) { if (r.charAt(0) == 'e') failed(r.substring(1)); else done(r.substring(1)); }", "null", "function(m) { failed(m); }", true)
                 + "; }";
             ClientScripts.Register(this, writer,
                 "dxw.callback(" + ClientScripts.Quote(ClientID) + ", " + ClientScripts.Quote(ClientScripts.InstanceName(ClientInstanceName, this))

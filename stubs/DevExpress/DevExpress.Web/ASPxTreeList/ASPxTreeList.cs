@@ -636,19 +636,19 @@ namespace DevExpress.Web.ASPxTreeList
             }
         }
 
-        /// <summary>The ± of a node with children: hides or shows the rows below it, down to the next row of the same level.</summary>
+        /// <summary>The ± of a node with children (the minus written in ASCII, whatever charset the page is read in): hides or shows the rows below it, down to the next row of the same level.</summary>
         static string ToggleHtml(TreeListNode node, string rowId)
         {
             if (!node.HasChildren)
             {
                 return "<span style=\"display:inline-block;width:14px\"></span>";
             }
-            string script = "var r = document.getElementById('" + rowId + "'); var l = +r.getAttribute('data-level'); var show = this.innerHTML != '\u2212';"
-                + " this.innerHTML = show ? '\u2212' : '+'; for (var n = r.nextSibling; n; n = n.nextSibling) { if (!n.getAttribute) continue;"
+            string script = "var r = document.getElementById('" + rowId + "'); var l = +r.getAttribute('data-level'); var show = this.innerHTML != '\\u2212';"
+                + " this.innerHTML = show ? '\\u2212' : '+'; for (var n = r.nextSibling; n; n = n.nextSibling) { if (!n.getAttribute) continue;"
                 + " var nl = +n.getAttribute('data-level'); if (nl <= l) break; if (!show || nl == l + 1) n.style.display = show ? '' : 'none'; }"
                 + " if (event.stopPropagation) event.stopPropagation(); return false;";
             return "<a href=\"#\" style=\"display:inline-block;width:14px;text-decoration:none\" onclick=\"" + HttpUtility.HtmlAttributeEncode(script) + "\">"
-                + (node.Expanded ? "\u2212" : "+") + "</a>";
+                + (node.Expanded ? "&#8722;" : "+") + "</a>";
         }
 
         protected override void Render(HtmlTextWriter writer)
