@@ -418,6 +418,30 @@ f.onload = function () {
 f.src = 'ProtectedAccount/ProtectedAccountDefault.aspx';
 </script>";
 
+        [Fact]
+        public void ChooseServer_InABrowserAWrongNameShowsThePopupAgainWithTheMessage()
+        {
+            File.WriteAllText(Path.Combine(host.Root, "choose.html"), ChoosePage);
+            Assert.Matches("^true Unable to connect: .*nosuchhost", Chromium(host.Url + "choose.html"));
+        }
+
+        /// <summary>Chooses the server "nosuchhost" in the master's pop-up, then logs whether the pop-up
+        /// shows after the answer, and its message.</summary>
+        const string ChoosePage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f'), chosen = false;
+f.onload = function () {
+  var w = f.contentWindow, d = f.contentDocument;
+  if (chosen) return console.log('RESULT ' + w.ServerConnectionPopup.IsVisible() + ' ' + d.querySelector('[id$=ServerConnectionLabel]').innerText);
+  chosen = true;
+  w.ServerConnectionPopup.Show();
+  d.querySelector('[id$=serverConnectChoice2]').click();
+  d.querySelector('[id$=ServerConnectionInput]').value = 'nosuchhost';
+  d.querySelector('[id$=ServerConnectionButton]').click();
+};
+f.src = 'Server/ServerPage.aspx';
+</script>";
+
         /// <summary>The page with the attributes of its table cells removed (the borders and colours the
         /// grid events set).</summary>
         static string Cells(string page)
