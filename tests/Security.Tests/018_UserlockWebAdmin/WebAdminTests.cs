@@ -183,7 +183,7 @@ namespace Security.Tests.WebAdmin
             {
                 string page = browser.Get("Reports/" + report + ".aspx");
                 string popup = browser.Post(Popup, page, Browser.Name(page, "GenerateButton1$ASPxButtonGenerate"), "Generate");
-                Assert.Equal("0|/Data/" + report + "1_.pdf", browser.Callback(popup, "0"));
+                Assert.Equal("0|r/Data/" + report + "1_.pdf", browser.Callback(popup, "0"));
                 byte[] pdf = browser.Download("Data/" + report + "1_.pdf", null);
                 Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
             }
@@ -336,6 +336,111 @@ f.src = 'UserSessions/UserSessionDefault.aspx';
                 Assert.True(inked > rgb.Length / 3 / 4, inked + " of " + rgb.Length / 3 + " pixels drawn");
             }
         }
+
+        [Fact]
+        public void ProtectedAccountProperties_APopupFormKeepsItsListsAndChoicesAfterAFailedCheck()
+        {
+            var browser = Browser.OnLocalServer(host);
+            const string properties = "ProtectedAccount/Properties.aspx";
+            string list = browser.Get("ProtectedAccount/ProtectedAccountDefault.aspx");
+            string page = browser.Post(properties, list, "__EVENTTARGET", Browser.Name(list, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
+            string hours = Browser.Name(page, "gridControlHours$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", hours, "__EVENTARGUMENT", "ADDNEWROW");
+            int options = Options(page, "beginHoursComboBox");
+            page = browser.Post(properties, page, "__EVENTTARGET", hours, "__EVENTARGUMENT", "UPDATEEDIT");
+            Assert.Contains("Select at least one day.", page);
+            Assert.Equal(options, Options(page, "beginHoursComboBox"));
+
+            page = browser.Post(properties, list, "__EVENTTARGET", Browser.Name(list, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
+            string quotas = Browser.Name(page, "GridViewTimeQuotas$DXKeys").Replace("$DXKeys", "");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "ADDNEWROW");
+            page = browser.Post(properties, page, "__EVENTTARGET", quotas, "__EVENTARGUMENT", "UPDATEEDIT",
+                Browser.Name(page, "comboBoxPeriodicity"), "Week", Browser.Name(page, "spinEditHour"), "3");
+            Assert.Contains("Select at least one session type.", page);
+            Assert.Equal("Week", Browser.Form(page)[Browser.Name(page, "comboBoxPeriodicity")]);
+            Assert.Equal("3", Browser.Value(page, "spinEditHour"));
+        }
+
+        static int Options(string page, string id)
+        {
+            return Regex.Matches(Regex.Match(page, "<select[^>]*id=\"[^\"]*" + id + "\".*?</select>", RegexOptions.Singleline).Value, "<option").Count;
+        }
+
+        [Fact]
+        public void ProtectedAccountProperties_TheSessionLimitBoxesShowTheirCaptions()
+        {
+            var browser = Browser.OnLocalServer(host);
+            string list = browser.Get("ProtectedAccount/ProtectedAccountDefault.aspx");
+            string page = browser.Post("ProtectedAccount/Properties.aspx", list, "__EVENTTARGET", Browser.Name(list, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
+            foreach (string type in new[] { "Interactive", "Workstation", "Terminal", "RAS", "Iis" })
+                Assert.Matches("checkEditAllowed" + type + "Sessions\">" + (type == "Iis" ? "IIS" : type) + " sessions<", page);
+        }
+
+        [Fact]
+        public void UserSessions_ARefusedLockAnswersTheCodesMessageAsACallbackError()
+        {
+            var browser = Browser.OnLocalServer(host);
+            string iis = new UserLockServer(".").AllUserSessions.First(s => s.SessionType == SessionType.IIS).SessionUniversalKeyName;
+            string page = browser.Get("UserSessions/UserSessionDefault.aspx");
+            string popup = browser.Post(Popup, page, Browser.Name(page, "UserSessionGridView$DXSel"), iis, Browser.Name(page, "LockButton"), "Lock");
+            // Mono's answer ("0|"), then the control's error mark and the message alone.
+            Assert.Equal("0|eThis operation is not supported for this kind of session.", browser.Callback(popup, "0"));
+        }
+
+        [Fact]
+        public void NavigationTree_WritesItsExpandGlyphWhateverTheCharset()
+        {
+            string page = Browser.OnLocalServer(host).Get("Server/ServerPage.aspx");
+            Assert.Contains(">&#8722;</a>", page);
+            Assert.DoesNotContain("\u2212", page);
+        }
+
+        [Fact]
+        public void ProtectedAccounts_InABrowserPropertiesFollowsTheTicks()
+        {
+            File.WriteAllText(Path.Combine(host.Root, "properties.html"), PropertiesPage);
+            Assert.Equal("true jdoe false", Chromium(host.Url + "properties.html"));
+        }
+
+        /// <summary>Ticks jdoe on the protected accounts page, then a second account: logs whether Properties
+        /// is enabled and the account it opens, then whether it is enabled with two ticks.</summary>
+        const string PropertiesPage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f');
+f.onload = function () {
+  var w = f.contentWindow, d = f.contentDocument, button = d.querySelector('[id$=PropertiesButton]');
+  var boxes = d.querySelectorAll('input[data-dxsel=""1""]:not([value=""jdoe""])');
+  d.querySelector('input[data-dxsel=""1""][value=""jdoe""]').click();
+  var one = !button.disabled + ' ' + w.ulSelectedAccount();
+  boxes[0].click();
+  console.log('RESULT ' + one + ' ' + !button.disabled);
+};
+f.src = 'ProtectedAccount/ProtectedAccountDefault.aspx';
+</script>";
+
+        [Fact]
+        public void ChooseServer_InABrowserAWrongNameShowsThePopupAgainWithTheMessage()
+        {
+            File.WriteAllText(Path.Combine(host.Root, "choose.html"), ChoosePage);
+            Assert.Matches("^true Unable to connect: .*nosuchhost", Chromium(host.Url + "choose.html"));
+        }
+
+        /// <summary>Chooses the server "nosuchhost" in the master's pop-up, then logs whether the pop-up
+        /// shows after the answer, and its message.</summary>
+        const string ChoosePage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f'), chosen = false;
+f.onload = function () {
+  var w = f.contentWindow, d = f.contentDocument;
+  if (chosen) return console.log('RESULT ' + w.ServerConnectionPopup.IsVisible() + ' ' + d.querySelector('[id$=ServerConnectionLabel]').innerText);
+  chosen = true;
+  w.ServerConnectionPopup.Show();
+  d.querySelector('[id$=serverConnectChoice2]').click();
+  d.querySelector('[id$=ServerConnectionInput]').value = 'nosuchhost';
+  d.querySelector('[id$=ServerConnectionButton]').click();
+};
+f.src = 'Server/ServerPage.aspx';
+</script>";
 
         /// <summary>The page with the attributes of its table cells removed (the borders and colours the
         /// grid events set).</summary>
