@@ -594,7 +594,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             DisplayRow row;
             if (TryGetRow(e.RowIndex, out row) && row.RowHandle == AutoFilterRowHandle)
             {
-                row.View.SetAutoFilterValue(GetDisplayColumn(e.ColumnIndex), Convert.ToString(e.Value));
+                // Applied once the key that ended the edit is handled: the filter rebuilds the rows,
+                // and the grid then moves (Return: down) among the rows it had.
+                GridView view = row.View;
+                GridColumn filterColumn = GetDisplayColumn(e.ColumnIndex);
+                string text = Convert.ToString(e.Value);
+                display.BeginInvoke(new MethodInvoker(() => view.SetAutoFilterValue(filterColumn, text)));
                 return;
             }
             if (!TryGetRow(e.RowIndex, out row) || !row.View.IsDataRow(row.RowHandle)) return;
