@@ -1,11 +1,14 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using ObtaTia.DocumentLibrary.DocumentForms;
+using ObtaTia.UserLockLibrary;
 using Xunit;
 
 namespace Security.Tests.Console_A
 {
-    /// <summary>Keys typed in the accounts grid's filter row.</summary>
+    /// <summary>Keys typed in the accounts grid's filter row and in an account's property sheet.</summary>
     public partial class ProtectedAccountsTests
     {
         [Fact]
@@ -28,6 +31,33 @@ namespace Security.Tests.Console_A
                     return Rows(view).Select(a => a.AccountName).ToList();
                 });
                 Assert.Equal(new[] { "jdoe" }, names);
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void Limit_TypedIntoAnEmptyBox_KeepsEveryDigit()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), User);
+                    ConsoleHost.Action("Properties");
+                    var page = Page(console.Document<PropertyForm>(), "ProtectedAccountGeneralSection");
+                    ConsoleHost.Find<ComboBoxEdit>(page, "comboBoxEditAllowedTerminalSessions").SelectedIndex = 2;
+                    ConsoleHost.Find<TextEdit>(page, "textEditAllowedTerminalSessions").Focus();
+                    ConsoleHost.Pump(100);
+                    // One key at a time, into the box that has the focus.
+                    foreach (string digit in new[] { "1", "2" })
+                    {
+                        ConsoleHost.All<TextBoxBase>(console.Form).Single(c => c.Focused).SelectedText = digit;
+                        ConsoleHost.Pump(100);
+                    }
+                    ConsoleHost.Action("Ok");
+                });
+                Assert.Equal(12, console.Checker.Connection.GetInt("GET \"" + User + "\"", "LOGINS TERMINAL"));
                 console.AssertNoErrors();
             }
         }

@@ -213,7 +213,10 @@ namespace DevExpress.XtraEditors
             }
             base.CharacterCasing = properties.CharacterCasing;
             base.MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
-            base.BorderStyle = EditorHelper.ToBorderStyle(properties.BorderStyle);
+            // A new border of a box already shown is painted (WndProc): set on the TextBox, Mono would
+            // recreate the box, which loses the focus and the text being typed.
+            if (!IsHandleCreated) base.BorderStyle = EditorHelper.ToBorderStyle(properties.BorderStyle);
+            else Invalidate();
             base.HideSelection = properties.HideSelection;
             if (!string.IsNullOrEmpty(properties.AccessibleName)) AccessibleName = properties.AccessibleName;
             if (!string.IsNullOrEmpty(properties.AccessibleDescription)) AccessibleDescription = properties.AccessibleDescription;
@@ -225,6 +228,23 @@ namespace DevExpress.XtraEditors
         {
             get { return properties.ReadOnly; }
             set { properties.ReadOnly = value; }
+        }
+
+        /// <summary>Draws the border of Properties inside the box when it is not the one the box was made with.</summary>
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            const int WM_PAINT = 0x000F;
+            System.Windows.Forms.BorderStyle border = EditorHelper.ToBorderStyle(properties.BorderStyle);
+            if (m.Msg != WM_PAINT || border == base.BorderStyle || border == System.Windows.Forms.BorderStyle.None) return;
+            using (Graphics g = CreateGraphics())
+            {
+                if (border == System.Windows.Forms.BorderStyle.Fixed3D)
+                    ControlPaint.DrawBorder3D(g, ClientRectangle, Border3DStyle.Sunken);
+                else
+                    ControlPaint.DrawBorder(g, ClientRectangle, properties.Appearance.Options.UseBorderColor && !properties.Appearance.BorderColor.IsEmpty
+                        ? properties.Appearance.BorderColor : SystemColors.WindowFrame, ButtonBorderStyle.Solid);
+            }
         }
 
         public void Reset()
