@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary;
@@ -8,7 +9,10 @@ using Xunit;
 
 namespace Security.Tests.Console_A
 {
-    /// <summary>Keys typed in the accounts grid's filter row and in an account's property sheet.</summary>
+    /// <summary>
+    /// Keys typed in the accounts grid's filter row and in an account's property sheet, and the
+    /// action panel once the sheet is closed.
+    /// </summary>
     public partial class ProtectedAccountsTests
     {
         [Fact]
@@ -59,6 +63,27 @@ namespace Security.Tests.Console_A
                 });
                 Assert.Equal(12, console.Checker.Connection.GetInt("GET \"" + User + "\"", "LOGINS TERMINAL"));
                 console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void ClosedSheet_LeavesThePanelToTheDocumentNowActive()
+        {
+            using (var console = new ConsoleHost())
+            {
+                // The bars the document shows in itself, those not merged into the main window's.
+                Func<int> bars = () => ConsoleHost.All<BarDockControl>(console.Document<ConfigForm>()).Sum(d => d.Controls.Count);
+                var shown = console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), "Sales");
+                    int before = bars();
+                    ConsoleHost.Action("Properties");
+                    ConsoleHost.Action("Cancel");
+                    return new { Actions = ConsoleHost.Actions(), Bars = new[] { before, bars() } };
+                });
+                Assert.DoesNotContain("Cancel", shown.Actions);
+                Assert.Contains("Enable the auto filter", shown.Actions);
+                Assert.Equal(shown.Bars[0], shown.Bars[1]);
             }
         }
     }

@@ -264,7 +264,18 @@ namespace DevExpress.XtraTabbedMdi
             finally { syncing = wasSyncing; }
             page.TabPage.Dispose();
             tabs.Visible = Pages.Count > 0;
-            if (selectedPage == page) selectedPage = null;
+            if (selectedPage == page)
+            {
+                selectedPage = null;
+                // The page of the child active now. Mono makes it active without raising MdiChildActivate
+                // (which merges its bars): activated again, it raises it.
+                Form active = mdiParent != null ? mdiParent.ActiveMdiChild : null;
+                if (active != null && Pages[active] != null)
+                {
+                    active.Activate();
+                    Select(Pages[active]);
+                }
+            }
             MdiTabPageEventHandler handler = PageRemoved;
             if (handler != null) handler(this, new MdiTabPageEventArgs(page));
         }
