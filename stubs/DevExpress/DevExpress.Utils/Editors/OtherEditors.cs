@@ -96,6 +96,15 @@ namespace DevExpress.XtraEditors
         {
             if (CheckState == lastState) return;
             lastState = CheckState;
+            UncheckGroup();
+            base.OnCheckStateChanged(e);
+            properties.RaiseCheckStateChanged(this, e);
+            OnEditValueChanged();
+        }
+
+        /// <summary>A checked radio unchecks the others of its group before its handlers see the group.</summary>
+        void UncheckGroup()
+        {
             if (CheckState == CheckState.Checked && properties.RadioGroupIndex >= 0 && Parent != null)
                 foreach (Control sibling in Parent.Controls)
                 {
@@ -103,13 +112,11 @@ namespace DevExpress.XtraEditors
                     if (other != null && other != this && other.Properties.RadioGroupIndex == properties.RadioGroupIndex && other.CheckState != CheckState.Unchecked)
                         other.CheckState = CheckState.Unchecked;
                 }
-            base.OnCheckStateChanged(e);
-            properties.RaiseCheckStateChanged(this, e);
-            OnEditValueChanged();
         }
 
         protected override void OnCheckedChanged(EventArgs e)
         {
+            UncheckGroup();
             base.OnCheckedChanged(e);
             properties.RaiseCheckedChanged(this, e);
             if (CheckState != lastState) OnCheckStateChanged(EventArgs.Empty);
