@@ -659,7 +659,7 @@ namespace ObtaTia.DocumentConfigurations.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to An e-mail is being sent to your e-mail address from &lt;SMTP server&gt;..
+        ///   Looks up a localized string similar to An e-mail is being sent to your e-mail address through the SMTP server..
         /// </summary>
         public static string TestMailSuccess {
             get {

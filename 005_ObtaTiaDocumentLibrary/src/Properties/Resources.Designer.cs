@@ -130,7 +130,7 @@ namespace ObtaTia.DocumentLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Limited to {0}.
+        ///   Looks up a localized string similar to Limited to.
         /// </summary>
         public static string AllowedSessions_LimitedTo {
             get {
@@ -1632,7 +1632,7 @@ namespace ObtaTia.DocumentLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to To a existing user {0} with email address {1}.
+        ///   Looks up a localized string similar to An e-mail will be sent after the last action of the task..
         /// </summary>
         public static string ScheduleWizardEmailExisting {
             get {
@@ -1641,7 +1641,7 @@ namespace ObtaTia.DocumentLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Error sending email to {0}. Please check the SMTP settings and the email address provided..
+        ///   Looks up a localized string similar to No e-mail will be sent..
         /// </summary>
         public static string ScheduleWizardEmailKO {
             get {
@@ -1650,7 +1650,7 @@ namespace ObtaTia.DocumentLibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Email sent successfully to {0}..
+        ///   Looks up a localized string similar to The document will be sent by e-mail..
         /// </summary>
         public static string ScheduleWizardEmailOK {
             get {

@@ -1,12 +1,18 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using ObtaTia.DocumentLibrary;
+using ObtaTia.DocumentLibrary.Controls;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.DocumentLibrary.Forms;
+using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Forms;
 using Xunit;
@@ -101,13 +107,13 @@ namespace Security.Tests.Console_A
             }
         }
 
-        static Control GeneralPage(ConsoleHost console)
+        static Control GeneralPage(ConsoleHost console, string section = "ServerPropertiesGeneralSection")
         {
             ConsoleHost.Select(ConsoleHost.ServerNode);
             ConsoleHost.Action("Properties");
             ConsoleHost.Pump(500);
             foreach (NavBarGroup group in ConsoleHost.All<NavBarControl>(console.Document<PropertyForm>()).First().Groups)
-                if (group.ControlContainer.Controls[0].Name == "ServerPropertiesGeneralSection")
+                if (group.ControlContainer.Controls[0].Name == section)
                 {
                     group.Expanded = true;
                     ConsoleHost.Pump(200);
@@ -243,6 +249,190 @@ namespace Security.Tests.Console_A
                     .Concat(HiddenInSection(new ObtaTia.UserLockLibrary.ConfigurationSections.AgentDistribution.AgentConfigurationSection(),
                     "checkEditScreenSaverAsLock", "checkEditDisableRefusedConnections", "checkEditNotDisplayErrors", "comboBoxEditJoinMode",
                     "labelControlTryJoin", "checkEditCheckNotProtectConsole")).ToArray()));
+        }
+
+        [Fact]
+        public void BlockUser_OfATemporaryAccountShowsEveryOption()
+        {
+            using (var console = new ConsoleHost())
+            {
+                // A user protected only by a running temporary account: the dialog adds the
+                // pre-ticked Permanent row.
+                DateTime start = DateTime.Today.AddDays(-1), end = DateTime.Today.AddDays(1);
+                Assert.True(console.Checker.AddTemporaryProtectedAccount("asmith", start, end, ProtectedAccountType.User));
+                try
+                {
+                    string[] hidden = null;
+                    console.Answer<BlockUserActionForm>(f =>
+                    {
+                        hidden = Hidden(f, "memoEditMessage", "checkEditCloseAllSessions", "labelControlCloseAllSessions",
+                            "checkEditWaitingSignout", "labelControlWaitingSignout", "checkBoxPermanent", "labelControlPermanent");
+                        ConsoleHost.Click(f, "Cancel");
+                    });
+                    console.Run(() =>
+                    {
+                        ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
+                        var view = (GridView)ConsoleHost.All<GridControl>(ConfigForm.CurrentControl).Single().MainView;
+                        int row = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => ((ProtectedAccount)view.GetRow(h)).AccountName == "asmith");
+                        view.ClearSelection();
+                        view.FocusedRowHandle = row;
+                        view.SelectRow(row);
+                        ConsoleHost.Pump(300);
+                        ConsoleHost.Action("Block the user");
+                    });
+                    Assert.Empty(hidden);
+                }
+                finally
+                {
+                    console.Checker.DeleteTemporaryProtectedAccount("asmith", start, end);
+                }
+            }
+        }
+
+        [Fact]
+        public void ConsumedTime_GridsFillTheirPanesUnderTheirCaptions()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var shown = console.Run(() =>
+                {
+                    var sessions = Open("UserSessions");
+                    var view = (GridView)ConsoleHost.Find<GridControl>(sessions, "gridControlUserSessions").MainView;
+                    view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => view.GetRowCellDisplayText(h, "UserName") == "jdoe");
+                    ConsoleHost.Pump(300);
+                    ConsoleHost.Action("Display the consumed time");
+                    ConsoleHost.Pump(1000);
+                    var document = console.Document<ObtaTia.UserLockLibrary.DocumentForms.TimeQuotasStatusForm>();
+                    var quotas = ConsoleHost.Find<GridControl>(document, "gridControlUserQuotas");
+                    var grids = new[] { quotas, ConsoleHost.Find<GridControl>(document, "gridControlEffectiveUser") };
+                    return new
+                    {
+                        // Each grid fills its pane, its rows shown under the pane's title band.
+                        Fill = grids.All(g => g.Size == g.Parent.ClientSize && g.Parent.Controls.Cast<Control>().All(h => h == g || !(h is HeaderControl)
+                            || ConsoleHost.All<DataGridView>(g).First().Top + g.Top >= h.Bottom)),
+                        Captions = ((GridView)quotas.MainView).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Where(c => c.Visible).Select(c => c.GetTextCaption()).ToArray(),
+                    };
+                });
+                Assert.True(shown.Fill);
+                Assert.Equal(new[] { ObtaTia.UserLockLibrary.Properties.Resources.Sessions, ObtaTia.UserLockLibrary.Properties.Resources.Day,
+                    ObtaTia.UserLockLibrary.Properties.Resources.Week, ObtaTia.UserLockLibrary.Properties.Resources.Month, ObtaTia.UserLockLibrary.Properties.Resources.Quarter,
+                    ObtaTia.UserLockLibrary.Properties.Resources.Semester, ObtaTia.UserLockLibrary.Properties.Resources.Year }, shown.Captions);
+            }
+        }
+
+        [Fact]
+        public void ServiceImpersonation_CredentialsAreTypedAndTested()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var shown = console.Run(() =>
+                {
+                    var page = GeneralPage(console, "AdminAccountSection");
+                    var hidden = Hidden(page, "labelControlAdminDomain", "textEditAdminDomain", "labelControlAdminAccount", "textEditAdminAccount",
+                        "labelControlPassword", "textEditAdminPassword", "buttonTestAccount");
+                    // Typed in this order: a new domain or account empties the password.
+                    ConsoleHost.Find<Control>(page, "textEditAdminDomain").Text = ".";
+                    ConsoleHost.Find<Control>(page, "textEditAdminAccount").Text = Environment.UserName;
+                    ConsoleHost.Find<Control>(page, "textEditAdminPassword").Text = "secret";
+                    ConsoleHost.Click(page, "Test");
+                    return new { Hidden = hidden, Result = ConsoleHost.Find<Control>(page, "labelControlResultTest").Text };
+                });
+                Assert.Empty(shown.Hidden);
+                Assert.Equal(ObtaTia.UserLockLibrary.Properties.Resources.AdminCredentialsValid, shown.Result);
+            }
+        }
+
+        [Fact]
+        public void ServerSecurity_EachRightsBoxesSitInItsRowUnderTheirHeaders()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var misplaced = console.Run(() =>
+                {
+                    var page = GeneralPage(console, "ServerPropertiesSecuritySection");
+                    Func<string, Rectangle> screen = name =>
+                    {
+                        var c = ConsoleHost.Find<Control>(page, name);
+                        return c.RectangleToScreen(c.ClientRectangle);
+                    };
+                    var headers = new Dictionary<string, string> { { "Allow", "labelControlAllow" }, { "Deny", "labelControlDeny" }, { "AllowRO", "labelControl8" }, { "DenyRO", "labelControl7" } };
+                    var rows = new Dictionary<string, string> { { "Permissions", "Permissions" }, { "ServerProperties", "ServerProperties" }, { "AgentDistribution", "AgentDistribution" },
+                        { "UserSessions", "UserSessions" }, { "CustomMessages", "Messages" }, { "ProtectedAccount", "ProtectedAccount" } };
+                    var boxes = rows.Keys.SelectMany(right => headers.Keys.Select(column => "checkEdit" + right + column)).ToArray();
+                    return Hidden(page, boxes).Concat(rows.SelectMany(row => headers.Where(header =>
+                    {
+                        Rectangle box = screen("checkEdit" + row.Key + header.Key), label = screen("labelControl" + row.Value), title = screen(header.Value);
+                        int middle = box.Top + box.Height / 2, centre = box.Left + box.Width / 2;
+                        return middle < label.Top || middle > label.Bottom || centre < title.Left || centre > title.Right;
+                    }).Select(header => row.Key + header.Key))).ToArray();
+                });
+                Assert.Empty(misplaced);
+            }
+        }
+
+        [Fact]
+        public void AccountGeneral_ShowsNoSeveralAccountsNoticeForOneAccount()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var shown = console.Run(() =>
+                {
+                    ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
+                    var view = (GridView)ConsoleHost.All<GridControl>(ConfigForm.CurrentControl).Single().MainView;
+                    int row = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => ((ProtectedAccount)view.GetRow(h)).AccountName == "jdoe");
+                    view.ClearSelection();
+                    view.FocusedRowHandle = row;
+                    view.SelectRow(row);
+                    ConsoleHost.Pump(300);
+                    ConsoleHost.Action("Properties");
+                    ConsoleHost.Pump(500);
+                    var page = ConsoleHost.All<Control>(console.Document<PropertyForm>()).First(c => c.Name == "ProtectedAccountGeneralSection");
+                    return new { Page = page.Visible, Notice = ConsoleHost.Find<Control>(page, "labelControlInformation").Visible };
+                });
+                Assert.True(shown.Page);
+                Assert.False(shown.Notice);
+            }
+        }
+
+        [Fact]
+        public void AccountHours_SessionLengthChoicesAreWords()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var choices = console.Run(() =>
+                {
+                    ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
+                    var view = (GridView)ConsoleHost.All<GridControl>(ConfigForm.CurrentControl).Single().MainView;
+                    int row = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => ((ProtectedAccount)view.GetRow(h)).AccountName == "jdoe");
+                    view.ClearSelection();
+                    view.FocusedRowHandle = row;
+                    view.SelectRow(row);
+                    ConsoleHost.Pump(300);
+                    ConsoleHost.Action("Properties");
+                    ConsoleHost.Pump(500);
+                    var combo = ConsoleHost.Find<ComboBoxEdit>(console.Document<PropertyForm>(), "comboBoxEditMaxSessionLength");
+                    return combo.Properties.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                });
+                Assert.Contains(ObtaTia.DocumentLibrary.Properties.Resources.AllowedSessions_Unlimited, choices);
+                Assert.DoesNotContain(choices, c => c.Contains("{"));
+            }
+        }
+
+        [Fact]
+        public void Options_TitleBandNamesTheWindow()
+        {
+            using (var console = new ConsoleHost())
+            {
+                string title = null, caption = null;
+                console.Answer<OptionsForm>(f =>
+                {
+                    title = ConsoleHost.Find<Control>(f, "labelConfigTitle").Text;
+                    caption = f.Text;
+                    ConsoleHost.Click(f, "Cancel");
+                });
+                console.Run(() => ((ObtaTia.UserLockAdmin.MainForm)console.Form).DisplayOptions());
+                Assert.Equal(caption, title);
+            }
         }
     }
 }

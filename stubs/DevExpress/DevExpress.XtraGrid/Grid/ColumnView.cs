@@ -238,17 +238,18 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Replaces the columns with one shown column per field of the data source.</summary>
         public void PopulateColumns()
         {
-            PopulateColumns(properties);
+            PopulateColumns(properties, list as DataView);
         }
 
         /// <summary>Replaces the columns with one shown column per field of <paramref name="dataSource"/>.</summary>
         public void PopulateColumns(object dataSource)
         {
             IList source = ResolveList(dataSource, null);
-            PopulateColumns(source != null ? ListBindingHelper.GetListItemProperties(source) : null);
+            PopulateColumns(source != null ? ListBindingHelper.GetListItemProperties(source) : null, source as DataView);
         }
 
-        void PopulateColumns(PropertyDescriptorCollection fields)
+        /// <summary>A field of a data table is captioned with its data column's caption where one was given.</summary>
+        void PopulateColumns(PropertyDescriptorCollection fields, DataView view)
         {
             BeginUpdateColumns();
             try
@@ -261,6 +262,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     GridColumn column = new GridColumn();
                     column.FieldName = property.Name;
                     column.Name = "col" + property.Name;
+                    DataColumn data = view != null ? view.Table.Columns[property.Name] : null;
+                    if (data != null && data.Caption != data.ColumnName) column.Caption = data.Caption;
                     Columns.Add(column);
                     column.Visible = true;
                     if (property.IsReadOnly) column.OptionsColumn.ReadOnly = true;
