@@ -289,10 +289,73 @@ f.onload = function () {
 f.src = 'UserSessions/UserSessionDefault.aspx';
 </script>";
 
-        /// <summary>What the page opened in headless Chromium logs after "RESULT " (null if nothing within a minute).</summary>
+        [Fact]
+        public void PropertyWindow_InABrowserOkSavesTheTypedValues()
+        {
+            AgentDistributionProperties properties = new UserLockServer(".").AgentDistributionProperties;
+            int timeout = properties.RebootTimeOut;
+            File.WriteAllText(Path.Combine(host.Root, "ok.html"), OkPage);
+            try
+            {
+                Assert.Equal("closed", Chromium(host.Url + "ok.html?" + (timeout + 240)));
+                Assert.Equal(timeout + 240, new UserLockServer(".").AgentDistributionProperties.RebootTimeOut);
+            }
+            finally
+            {
+                properties.RebootTimeOut = timeout;
+                properties.SetInfo();
+            }
+        }
+
+        /// <summary>Opens the agents' properties in a window, types its query as the reboot time-out and clicks
+        /// OK; logs once the window has closed.</summary>
+        const string OkPage = @"<script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var w = window.open('AgentDistribution/Properties.aspx', 'properties'), typed = false, timer = setInterval(function () {
+  if (w.closed) return clearInterval(timer), console.log('RESULT closed');
+  var d = w.document, box = d.querySelector('[id$=textEditRebootTimeOut]');
+  if (typed || !box || d.readyState != 'complete') return;
+  typed = true;
+  box.value = location.search.substring(1);
+  d.querySelector('input[value=OK][onclick*=OkCallback]').click();
+}, 250);
+</script>";
+
+        [Fact]
+        public void PropertyWindow_InABrowserOkClosesTheWindowAndRefreshesTheGridOfItsOpener()
+        {
+            File.WriteAllText(Path.Combine(host.Root, "opener.html"), OpenerPage);
+            Assert.Equal("opener true, closed, grid refreshed", Chromium(host.Url + "opener.html"));
+        }
+
+        /// <summary>Clicks the Properties button of jdoe's row on the protected accounts page, then OK in the
+        /// window it opens; logs whether that window had an opener, closed, and the accounts page reloaded.</summary>
+        const string OpenerPage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f'), loads = 0, popup = null, hadOpener;
+f.onload = function () {
+  if (++loads > 1) return;
+  var w = f.contentWindow, open = w.open;
+  w.open = function () { return popup = open.apply(w, arguments); };
+  f.contentDocument.querySelector('input[value=Properties][onclick*=jdoe]').click();
+  setTimeout(function () { if (!popup) console.log('RESULT no window'); }, 5000);
+};
+var timer = setInterval(function () {
+  if (!popup) return;
+  if (popup.closed) { clearInterval(timer); return setTimeout(function () { console.log('RESULT opener ' + hadOpener + ', closed, ' + (loads == 2 ? 'grid refreshed' : loads + ' loads')); }, 2000); }
+  var d = popup.document;
+  if (hadOpener !== undefined || !d.querySelector('[id$=textEditAllowedInteractiveSessions]') || d.readyState != 'complete') return;
+  hadOpener = popup.opener == f.contentWindow;
+  setTimeout(function () { d.querySelector('input[value=OK][onclick*=OkCallback]').click(); }, 1000);
+}, 250);
+f.src = 'ProtectedAccount/ProtectedAccountDefault.aspx';
+</script>";
+
+        /// <summary>What the page opened in headless Chromium logs after "RESULT " (null if nothing within a minute);
+        /// its scripts may open windows without a click.</summary>
         string Chromium(string url)
         {
-            var start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --disable-quic --no-first-run --disable-background-networking --disable-component-update --disable-sync --enable-logging=stderr --v=0 --user-data-dir="
+            var start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --disable-quic --no-first-run --disable-background-networking --disable-component-update --disable-sync --disable-popup-blocking --enable-logging=stderr --v=0 --user-data-dir="
                 + Path.Combine(host.Root, "chromium") + " " + url) { UseShellExecute = false, RedirectStandardError = true };
             using (Process chromium = Process.Start(start))
             using (new Timer(_ => Kill(chromium), null, 60000, Timeout.Infinite))

@@ -263,7 +263,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
                 string postBackCode = Page.ClientScript.GetPostBackEventReference(postBack);
                 // The form target is switched to a new window just before the postback so the
                 // properties open in a separate tab.
-                btnProperty.ClientSideEvents.Click = "function(s, e) { document.aspnetForm.target='_blank'; " + postBackCode + " }";
+                btnProperty.ClientSideEvents.Click = "function(s, e) { ulNewWindow(); " + postBackCode + " }";
                 // When the button loses focus, the form target and action are reset so that later
                 // postbacks from this page return to it in the same window.
                 btnProperty.ClientSideEvents.LostFocus = "function(s, e) { document.aspnetForm.target='_self'; document.aspnetForm.action=window.location;}";

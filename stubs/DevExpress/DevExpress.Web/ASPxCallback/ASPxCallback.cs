@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Web.ASPxCallback (not served here): a control with no HTML of its own whose client
 // object's SendCallback(parameter) runs an ASP.NET client callback; on the server the Callback event gets the
-// parameter and sets the Result that the client's CallbackComplete handler receives.
+// parameter (and the form's current values) and sets the Result that the client's CallbackComplete handler receives.
 using System;
 using System.ComponentModel;
 using System.Web.UI;
@@ -115,7 +115,8 @@ namespace DevExpress.Web.ASPxCallback
                 return;
             }
             EnsureID();
-            string send = "function(p, done, failed) { "
+            // Each callback posts the form as it is now: the callback script collected it once at page load.
+            string send = "function(p, done, failed) { window.__theFormPostData = ''; window.__theFormPostCollection = []; window.WebForm_InitCallback(); "
                 + Page.ClientScript.GetCallbackEventReference(this, "p", "function(r) { done(r); }", "null", "function(m) { failed(m); }", true)
                 + "; }";
             ClientScripts.Register(this, writer,
