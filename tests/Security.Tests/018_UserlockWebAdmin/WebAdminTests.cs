@@ -351,6 +351,43 @@ var timer = setInterval(function () {
 f.src = 'ProtectedAccount/ProtectedAccountDefault.aspx';
 </script>";
 
+        [Fact]
+        public void UserSessions_InABrowserARefusedRowShowsItsReasonAndTheNextRowsAreLocked()
+        {
+            var server = new UserLockServer(".");
+            string[] keys = new[] { server.AllUserSessions.First(s => s.SessionType == SessionType.IIS).SessionUniversalKeyName }
+                .Concat(server.AllUserSessions.Where(s => (s.SessionType == SessionType.Workstation || s.SessionType == SessionType.Terminal) && s.ComputerAvailable)
+                .Select(s => s.SessionUniversalKeyName).Take(2)).ToArray();
+            File.WriteAllText(Path.Combine(host.Root, "refused.html"), RefusedPage);
+            string result = Chromium(host.Url + "refused.html?" + System.Uri.EscapeDataString(string.Join("|", keys)));
+            Assert.StartsWith(keys[0] + " This operation is not supported for this kind of session.", result);
+            Assert.Equal(2, Regex.Matches(result, "lock done on session").Count);
+            Assert.Equal(2, new UserLockServer(".").AllUserSessions.Count(s => keys.Contains(s.SessionUniversalKeyName) && s.IsLockedOrDisconnected));
+        }
+
+        /// <summary>Sorts the sessions page by type (descending: the IIS session first), ticks the sessions
+        /// named in its query and locks them; logs the rows of the popup page once each row has answered.</summary>
+        const string RefusedPage = @"<iframe id=""f""></iframe><script>
+document.cookie = 'ULWebCook=ServerName=.; path=/';
+var f = document.getElementById('f'), loads = 0, keys = decodeURIComponent(location.search.substring(1)).split('|');
+f.onload = function () {
+  var w = f.contentWindow, d = f.contentDocument;
+  if (++loads < 3) return [].filter.call(d.querySelectorAll('a'), function (a) { return a.innerText.indexOf('Session type') == 0; })[0].click();
+  if (loads == 3) {
+    keys.forEach(function (k) { d.querySelector('input[value=""' + k.replace(/\\/g, '\\\\') + '""]').click(); });
+    w.ulNewWindow = function () { };
+    return d.querySelector('[id$=LockButton]').click();
+  }
+  var t = 0, timer = w.setInterval(function () {
+    var text = d.querySelector('[id$=Panel1]').innerText.replace(/\s+/g, ' ').trim();
+    if (++t < 60 && (text.match(/lock done/g) || []).length < 2) return;
+    w.clearInterval(timer);
+    console.log('RESULT ' + text);
+  }, 250);
+};
+f.src = 'UserSessions/UserSessionDefault.aspx';
+</script>";
+
         /// <summary>What the page opened in headless Chromium logs after "RESULT " (null if nothing within a minute);
         /// its scripts may open windows without a click.</summary>
         string Chromium(string url)
