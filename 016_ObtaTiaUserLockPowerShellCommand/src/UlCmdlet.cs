@@ -211,7 +211,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             // The one-element array holds default(AgentType), so only agents of that enum value
             // are listed by default.
             if (_agentType == null || _agentType.Length == 0) _agentType = new AgentType[1];
-            // Only a lone Terminal is rejected; a combination that includes Terminal passes.
+            // Only a lone DC is rejected; a combination that includes DC passes.
             if (_agentType.Length == 1 && _agentType[0] == UserLockLibrary.AgentType.DC)
             {
                 ThrowTerminatingError(new ErrorRecord(new ArgumentException("Parameter AgentType must be Desktop, RRAS, IAS, IIS or a combination of them."), "InvalidAgentType", ErrorCategory.InvalidArgument, null));

@@ -106,7 +106,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
             BeginTime.Time = DateTime.MinValue + new TimeSpan(XmlDataHelper.ReadLong(clientHistoryNode, "BeginTime", new TimeSpan(8, 0, 00).Ticks));
             // If the value is missing, it defaults to 18:00, which is 648,000,000,000 ticks.
             EndTime.Time   = DateTime.MinValue + new TimeSpan(XmlDataHelper.ReadLong(clientHistoryNode, "EndTime", new TimeSpan(18, 0, 00).Ticks));
-            // If the value is missing, it defaults to SubSession plus FullSession, the same
+            // If the value is missing, it defaults to Workstation plus Terminal, the same
             // initial value the designer sets.
             SessionTypeHistory.SessionTypeSelectedItems = (SessionType)XmlDataHelper.ReadLong(clientHistoryNode, "SessionTypeHistory", (long) SessionType.Workstation+(long) SessionType.Terminal);
         }

@@ -105,7 +105,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             if (userLockServer == null || !userLockServer.Connected)
                 return new[] { displayName, Resources.Disconnected, string.Empty, string.Empty, string.Empty };
 
-            userLockServer.Refresh(ServerDataElement.UserSessions | ServerDataElement.UserSessions | ServerDataElement.UserSessions);
+            userLockServer.Refresh(ServerDataElement.UserSessions);
             return new[]
             {
                 userLockServer.DisplayName,

@@ -127,7 +127,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             //"Creation" action group
             if (_ProtectedAccountsConfig != null && _UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.Backup)
             {
-                // Read-only means the snapshot right is granted without full control. In that mode
+                // Read-only means ProtectedAccountsRO is granted without ProtectedAccounts. In that mode
                 // add buttons are shown but disabled.
                 bool reserverMode = _ServerConnection.IsAllowed(UserLockRights.ProtectedAccountsRO) && !_ServerConnection.IsAllowed(UserLockRights.ProtectedAccounts);
 
@@ -360,7 +360,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                 {
                     protectedAccount = (ProtectedAccount)gridView1.GetRow(gridView1.GetSelectedRows()[0]);
 
-                    //not for agent only mode
+                    //not for Backup mode
                     if (_UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.Backup)
                     {
                         //manage temporary
@@ -1159,7 +1159,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
         #region EVENTS
         /// <summary>
-        /// Delete is ignored in agent-only (OnLine) mode and for read-only permissions, matching
+        /// Delete is ignored in Backup mode and for read-only permissions, matching
         /// when the Delete action is enabled.
         /// </summary>
         private void gridControl1_KeyUp(object sender, KeyEventArgs e)

@@ -16,7 +16,7 @@ namespace ObtaTia.UserLockLibrary.Forms
         public TimeQuotaForm()
         {
             this.InitializeComponent();
-            // BreakHour is never offered as a choice.
+            // All is never offered as a choice.
             foreach (TimeQuota.Period period in Enum.GetValues(typeof(TimeQuota.Period)))
             {
                 if (period != TimeQuota.Period.All)

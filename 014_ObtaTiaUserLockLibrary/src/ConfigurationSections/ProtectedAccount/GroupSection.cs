@@ -60,8 +60,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             // for a multiple selection every account is treated as belonging to that server.
             UserLockServer userLockServer = protectedAccounts[0].UserLockServer;
 
-            // Editing is turned off on a standalone server, or when the connection may read
-            // directory objects but lacks the administration right.
+            // Editing is turned off on a Backup server, or when the connection has
+            // ProtectedAccountsRO but lacks ProtectedAccounts.
             if (userLockServer.ServerType == ServerMode.Backup ||
                 (userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccountsRO) &&
                  !userLockServer.Connection.IsAllowed(UserLockRights.ProtectedAccounts)))
