@@ -9,9 +9,10 @@ namespace Security.Tests.DocumentConfigurationTests
 {
     /// <summary>
     /// The event cleaner on a small table of the local MariaDB (database userlock, through the
-    /// MariaDB ODBC driver): what it deletes and the count it reports afterwards.
+    /// MariaDB ODBC driver): what it deletes and the count it reports afterwards. The table goes
+    /// after each test.
     /// </summary>
-    public class EventCleanerTests
+    public class EventCleanerTests : IDisposable
     {
         const string ConnectionString = "Driver={MariaDB Unicode};Server=localhost;Database=userlock;User=userlock;Password=userlock;Option=3;";
         const string Table = "ET_CleanerTest";
@@ -66,6 +67,11 @@ namespace Security.Tests.DocumentConfigurationTests
                 EventCleanerConfigBase.GetDatabaseInformation(cnx, Table, out count, out begin, out end, out interval);
                 return count;
             }
+        }
+
+        public void Dispose()
+        {
+            Execute("DROP TABLE IF EXISTS " + Table);
         }
 
         [Fact]

@@ -18,6 +18,9 @@ namespace Security.Tests.UserLockDiagTests
         public void Diagnostics_PrintTheServerFigures_AndTheEventCountOfTheDatabase()
         {
             StandInServer.Ensure();
+            // The event tables whose records 013 counts, made as the console's "Create tables" makes them.
+            using (var server = new UserLockServer("."))
+                server.CreateTable();
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "Security.sln")))
                 dir = Path.GetDirectoryName(dir);

@@ -23,6 +23,9 @@ namespace Security.Tests.WebAdmin
         public WebAdminHost()
         {
             StandInServer.Ensure();
+            // The event tables the reports read (the server creates them in its database).
+            using (var server = new ObtaTia.UserLockLibrary.UserLockServer("."))
+                server.CreateTable();
             string repo = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(repo, "Security.sln")))
                 repo = Path.GetDirectoryName(repo);
