@@ -106,8 +106,15 @@ namespace Security.Tests.DocumentConfigurationTests
             };
             var files = new List<string> { document };
 
-            step.GenerateDocuments(ref files);
-            sink.Wait();
+            try
+            {
+                step.GenerateDocuments(ref files);
+                sink.Wait();
+            }
+            finally
+            {
+                File.Delete(document);
+            }
 
             Assert.Equal(new[] { "admin@example.test", "audit@example.test" }, sink.Recipients.ToArray());
             Assert.Contains("Subject: Nightly reports", sink.Data);

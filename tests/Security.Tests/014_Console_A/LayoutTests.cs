@@ -106,8 +106,14 @@ namespace Security.Tests.Console_A
             ConsoleHost.Select(ConsoleHost.ServerNode);
             ConsoleHost.Action("Properties");
             ConsoleHost.Pump(500);
+            return Page(console, "ServerPropertiesGeneralSection");
+        }
+
+        /// <summary>The section of the open property sheet, its page expanded as a click on its header would.</summary>
+        static Control Page(ConsoleHost console, string section)
+        {
             foreach (NavBarGroup group in ConsoleHost.All<NavBarControl>(console.Document<PropertyForm>()).First().Groups)
-                if (group.ControlContainer.Controls[0].Name == "ServerPropertiesGeneralSection")
+                if (group.ControlContainer.Controls[0].Name == section)
                 {
                     group.Expanded = true;
                     ConsoleHost.Pump(200);
@@ -116,27 +122,11 @@ namespace Security.Tests.Console_A
             return null;
         }
 
-        /// <summary>
-        /// The section filling a window of its own size, as a property sheet docks it in a page of
-        /// its size; the main window's panels leave the sheet a width of their own.
-        /// </summary>
-        static string[] HiddenInSection(Control section, params string[] names)
-        {
-            using (var form = new Form { ClientSize = section.Size })
-            {
-                section.Dock = DockStyle.Fill;
-                form.Controls.Add(section);
-                form.Show();
-                ConsoleHost.Pump(200);
-                return Hidden(section, names);
-            }
-        }
-
         [Fact]
         public void ServerGeneral_ShowsAllItsSettings()
         {
             using (var console = new ConsoleHost())
-                Assert.Empty(console.Run(() => HiddenInSection(new ObtaTia.UserLockLibrary.ConfigurationSections.Server.ServerPropertiesGeneralSection(),
+                Assert.Empty(console.Run(() => Hidden(GeneralPage(console),
                     "radioGroupPolicy", "textEditLocalizationMask", "buttonAddFile", "buttonDeleteFile", "checkBoxConfigLogoffExceedingSessions",
                     "checkBoxConfigWakeupWhenNeeded", "spinEditTimeQuotasLogoffCountDown", "checkBoxConfigCarryOverUnusedTimeCount", "checkBoxConfigLocalTime")));
         }
@@ -237,12 +227,17 @@ namespace Security.Tests.Console_A
         public void AgentDistributionProperties_ShowAllTheirSettings()
         {
             using (var console = new ConsoleHost())
-                Assert.Empty(console.Run(() => HiddenInSection(new ObtaTia.UserLockLibrary.ConfigurationSections.AgentDistribution.GeneralSection(),
+                Assert.Empty(console.Run(() =>
+                {
+                    Open("AgentDistribution");
+                    ConsoleHost.Action("Properties");
+                    return Hidden(Page(console, "GeneralSection"),
                     "textEditRebootTimeOut", "checkEditCloseApplicationsUnsaved", "checkEditForceReboot", "comboBoxEditDistribution",
                     "checkEditCheckPreviousInstallAgent", "checkEditExcluseServersDeployment", "checkEditEnableRemoteRegistry")
-                    .Concat(HiddenInSection(new ObtaTia.UserLockLibrary.ConfigurationSections.AgentDistribution.AgentConfigurationSection(),
+                    .Concat(Hidden(Page(console, "AgentConfigurationSection"),
                     "checkEditScreenSaverAsLock", "checkEditDisableRefusedConnections", "checkEditNotDisplayErrors", "comboBoxEditJoinMode",
-                    "labelControlTryJoin", "checkEditCheckNotProtectConsole")).ToArray()));
+                    "labelControlTryJoin", "checkEditCheckNotProtectConsole")).ToArray();
+                }));
         }
     }
 }

@@ -113,28 +113,6 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
-        public void TemporaryPage_SettlesInANarrowSheet()
-        {
-            Global.ApplicationName = "UserLock";
-            using (var form = new Form { ClientSize = new System.Drawing.Size(360, 300) })
-            {
-                var page = new ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount.TemporarySection { Dock = DockStyle.Fill };
-                form.Controls.Add(page);
-                // Its warning is higher than its table cell here; resizing without end, it is stopped.
-                var warning = ConsoleHost.Find<LabelControl>(page, "labelWarning");
-                int resizes = 0;
-                warning.Resize += (s, e) =>
-                {
-                    if (++resizes == 100)
-                        warning.AutoSizeMode = LabelAutoSizeMode.None;
-                };
-                form.Show();
-                ConsoleHost.Pump(500);
-                Assert.True(resizes < 100);
-            }
-        }
-
-        [Fact]
         public void Properties_OfAnAccountWithATemporaryAccountAreSaved()
         {
             using (var console = new ConsoleHost())

@@ -51,33 +51,19 @@ namespace Security.Tests.Console_A
         /// <summary>Switches the stand-in's mode and reconnects the console's server node.</summary>
         static void SetMode(ConsoleHost console, string mode)
         {
-            for (int attempt = 0; ; attempt++)
+            Assert.True(console.Checker.Connection.SetString("SERVER SET", "SERVERMODE", mode));
+            console.Run(() =>
             {
-                StandInServer.Ensure();
-                using (var server = new ObtaTia.UserLockLibrary.UserLockServer("."))
-                    Assert.True(server.Connection.SetString("SERVER SET", "SERVERMODE", mode));
-                var type = console.Run(() =>
-                {
-                    var node = ConsoleHost.Select(ConsoleHost.ServerNode);
-                    ConsoleHost.Action("Reconnect");
-                    var server = ((ObtaTia.UserLockLibrary.DocumentConfigurations.UserLockServerConfigInfo)node.Tag).UserLockServer;
-                    return server.Connected ? server.ServerType : ObtaTia.UserLockLibrary.ServerMode.Invalid;
-                });
-                // Another stand-in started meanwhile answers the new connection: set it there too.
-                if (type == ObtaTia.UserLockLibrary.ServerProperties.ServerModeFromString(mode) || attempt == 2)
-                {
-                    console.RenewChecker();
-                    return;
-                }
-            }
+                ConsoleHost.Select(ConsoleHost.ServerNode);
+                ConsoleHost.Action("Reconnect");
+            });
+            console.RenewChecker();
         }
 
-        /// <summary>The stand-in back in its primary mode, whichever instance answers.</summary>
+        /// <summary>The stand-in back in its primary mode.</summary>
         static void RestoreMode(ConsoleHost console)
         {
             console.Checker.Connection.SetString("SERVER SET", "SERVERMODE", "PRIMARY");
-            using (var server = new ObtaTia.UserLockLibrary.UserLockServer("."))
-                server.Connection.SetString("SERVER SET", "SERVERMODE", "PRIMARY");
         }
 
         [Fact]
