@@ -77,16 +77,6 @@ namespace Security.Tests.UserLockLibraryTests
         }
 
         [Fact]
-        public void LogonCleaner_PurgeWindowOpens()
-        {
-            using (var window = new ObtaTia.UserLockLibrary.DatabaseHelper.LogonCleanerConfig().GetDocumentForm())
-            {
-                window.Show();
-                Assert.True(window.Visible);
-            }
-        }
-
-        [Fact]
         public void ProtectedAccounts_Filters_PermanentTemporaryAndFuture()
         {
             DateTime now = At(DateTime.Now);

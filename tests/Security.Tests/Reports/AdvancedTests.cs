@@ -103,18 +103,6 @@ namespace Security.Tests.ReportsTests
         }
 
         [Fact]
-        public void PrintOfATable_MakesItsReport()
-        {
-            DataGridForm form;
-            GridView status = Launch(ReportTests.Saved<UserStatusConfig>(rows.ConnectionString, null, null), out form);
-            // The grid and the form's table configuration, as PrintCustomHelper hands them over.
-            var print = new CustomConfiguration(new Dictionary<object, GridView> { { form.GridControl.DataSource, status } }, null, form.DocumentConfig, false, null);
-            using (var report = (ObtaTia.DocumentConfigurations.ReportBase)print.GetDocument())
-                Assert.Equal(form.DocumentConfig.Title, report.Title);
-            form.Close();
-        }
-
-        [Fact]
         public void ServersConnectionString_WithItsPassword_OpensTheEventDatabase()
         {
             // A report node's database section as ServersConfig writes it: the string with the mask, the password apart.

@@ -13,6 +13,7 @@ using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
+using Security.Tests.Console_A;
 using Xunit;
 
 namespace Security.Tests.ReportsTests
@@ -144,13 +145,32 @@ namespace Security.Tests.ReportsTests
             Assert.Contains(rows.User + "," + EventRows.Domain + ",", Generate(statistics, ".csv"));
         }
 
+        /// <summary>The lines of the report the console displays for the node of this configuration.</summary>
+        static string[] Displayed(ConsoleHost console, Type configuration)
+        {
+            string file = Path.Combine(EventRows.NewFolder(), configuration.Name + ".txt");
+            console.Run(() =>
+            {
+                ConsoleHost.Select(configuration.FullName);
+                ConsoleHost.Action("Display");
+                console.Document<ReportForm>().Report.ExportToText(file);
+            });
+            return File.ReadAllLines(file);
+        }
+
         [Fact]
         public void ServerReports_OnTheirDefaultSettings_ShowTheirRowsUnderTheirHeadings()
         {
-            var user = new XmlDocument();
-            user.LoadXml("<Configuration><UserLockServers><ServerList>.</ServerList></UserLockServers></Configuration>");
-            Assert.Contains("User name", Generate(Shown<ServerUserSessionConfig>(user, "ReportConfig", null), ".csv"));
-            Assert.Contains("Machine name", Generate(Shown<ServerAgentDistributionConfig>(user, "ReportConfig", null), ".csv"));
+            using (var console = new ConsoleHost())
+            {
+                string[] sessions = Displayed(console, typeof(ServerUserSessionConfig));
+                string[] agents = Displayed(console, typeof(ServerAgentDistributionConfig));
+                foreach (var session in console.Checker.AllUserSessions)
+                    Assert.Contains(sessions, l => l.StartsWith(session.DisplayName + "\t") && l.Contains("\t" + session.UserName + "\t"));
+                foreach (var machine in console.Checker.AgentDistribution)
+                    Assert.Contains(agents, l => l.StartsWith(machine.MachineName + "\t") && l.Contains(machine.AgentVersion));
+                console.AssertNoErrors();
+            }
         }
 
         [Fact]
