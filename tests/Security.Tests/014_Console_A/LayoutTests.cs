@@ -112,7 +112,7 @@ namespace Security.Tests.Console_A
             ConsoleHost.Select(ConsoleHost.ServerNode);
             ConsoleHost.Action("Properties");
             ConsoleHost.Pump(500);
-            return Page(console, "ServerPropertiesGeneralSection");
+            return Page(console, section);
         }
 
         /// <summary>The section of the open property sheet, its page expanded as a click on its header would.</summary>
