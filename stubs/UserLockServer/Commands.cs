@@ -32,7 +32,6 @@ namespace UserLockServer
 
         static string Ok(object value) { return "OK: " + Convert.ToString(value, Inv); }
         static string Ko(string message) { return "KO: " + message; }
-        static string Bool(bool b) { return b ? "OK: 1" : "OK: 0"; }
         /// <summary>List reply read by UlConnection.GetStringList: line 0 is dropped, then one item a line.</summary>
         static string List(IEnumerable<string> items) { return "OK: " + items.Count() + "\n" + string.Join("\n", items); }
         static string Oa(DateTime d) { return d == DateTime.MinValue ? "0" : d.ToOADate().ToString("R", Inv); }

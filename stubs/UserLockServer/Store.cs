@@ -162,7 +162,6 @@ namespace UserLockServer
         public Dictionary<string, List<string>> Lists = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
         public string Dacl = "";
         public int NextSessionId = 1;
-        public DateTime Started = DateTime.Now;
 
         /// <summary>Default values of an account created by ADD; -2 = not configured.</summary>
         public static readonly string[,] AccountDefaults = {

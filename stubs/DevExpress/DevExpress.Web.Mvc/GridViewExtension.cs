@@ -260,11 +260,6 @@ namespace DevExpress.Web.Mvc
         object boundData;
         GridViewModel model;
 
-        public GridViewExtension(GridViewSettings settings)
-            : this(settings, null)
-        {
-        }
-
         public GridViewExtension(GridViewSettings settings, ViewContext viewContext)
         {
             this.settings = settings;
@@ -522,16 +517,6 @@ namespace DevExpress.Web.Mvc
                 }
                 return MvcHtmlString.Create(text.ToString());
             }
-        }
-
-        /// <summary>Writes the grid's HTML to the view.</summary>
-        public void Render()
-        {
-            if (viewContext == null)
-            {
-                throw new InvalidOperationException("The grid is rendered from a view (Html.DevExpress().GridView(...)).");
-            }
-            viewContext.Writer.Write(GetHtml().ToHtmlString());
         }
 
         public override string ToString()

@@ -12,7 +12,7 @@ using DevExpress.Data;
 
 namespace DevExpress.Web.Mvc
 {
-    public enum GridViewOperationType { Paging, Sorting, Filtering, Grouping, Summary }
+    public enum GridViewOperationType { Paging, Sorting, Filtering, Grouping }
 
     public class GridViewPagerState
     {
@@ -138,14 +138,6 @@ namespace DevExpress.Web.Mvc
 
     public class GridViewCustomBindingGetGroupingInfoArgs : EventArgs
     {
-        internal GridViewCustomBindingGetGroupingInfoArgs(GridViewModel state, IList<GridViewGroupInfo> groupInfoList, string fieldName, ColumnSortOrder sortOrder)
-        {
-            State = state;
-            GroupInfoList = groupInfoList;
-            FieldName = fieldName;
-            SortOrder = sortOrder;
-        }
-
         public GridViewModel State { get; private set; }
         public IList<GridViewGroupInfo> GroupInfoList { get; private set; }
         public string FieldName { get; private set; }
@@ -235,12 +227,6 @@ namespace DevExpress.Web.Mvc
             get { return columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex).ToList(); }
         }
 
-        /// <summary>The grouped columns, in group order.</summary>
-        public IEnumerable<GridViewColumnState> GroupedColumns
-        {
-            get { return columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList(); }
-        }
-
         /// <summary>Sorts by <paramref name="column"/> (its SortOrder, or the next order when it has none);
         /// with <paramref name="reset"/> the other columns lose their sorting.</summary>
         public void SortBy(GridViewColumnState column, bool reset)
@@ -277,17 +263,6 @@ namespace DevExpress.Web.Mvc
         internal bool IsCustomBinding
         {
             get { return GetDataRowCount != null && GetData != null; }
-        }
-
-        public void ProcessCustomBinding(GridViewCustomBindingGetDataRowCountHandler getDataRowCountMethod, GridViewCustomBindingGetDataHandler getDataMethod)
-        {
-            ProcessCustomBinding(getDataRowCountMethod, getDataMethod, null, null);
-        }
-
-        public void ProcessCustomBinding(GridViewCustomBindingGetDataRowCountHandler getDataRowCountMethod, GridViewCustomBindingGetDataHandler getDataMethod,
-            GridViewCustomBindingGetSummaryValuesHandler getSummaryValuesMethod)
-        {
-            ProcessCustomBinding(getDataRowCountMethod, getDataMethod, getSummaryValuesMethod, null);
         }
 
         /// <summary>Gives the handlers that read the grid's rows, summaries and groups; they run when the grid

@@ -32,8 +32,6 @@ namespace DevExpress.Data.Filtering
     [Serializable]
     public partial class CriteriaParserException : Exception
     {
-        public CriteriaParserException(string message) : base(message) { }
-
         public CriteriaParserException(string message, int position) : base(message + " (at position " + position + ")")
         {
             Position = position;
@@ -51,28 +49,6 @@ namespace DevExpress.Data.Filtering
         {
             if (string.IsNullOrWhiteSpace(criteria)) return null;
             return new CriteriaParser(criteria, parameters).ParseAll();
-        }
-
-        /// <summary>Parses <paramref name="criteria"/> and returns the values its '?' placeholders took (none were given).</summary>
-        public static CriteriaOperator Parse(string criteria, out OperandValue[] criteriaParametersList)
-        {
-            List<OperandValue> parameters = new List<OperandValue>();
-            CriteriaOperator result = string.IsNullOrWhiteSpace(criteria) ? null : new CriteriaParser(criteria, null, parameters).ParseAll();
-            criteriaParametersList = parameters.ToArray();
-            return result;
-        }
-
-        /// <summary>Parses <paramref name="criteria"/>, or returns null when it is not valid criteria text.</summary>
-        public static CriteriaOperator TryParse(string criteria, params object[] parameters)
-        {
-            try
-            {
-                return Parse(criteria, parameters);
-            }
-            catch (CriteriaParserException)
-            {
-                return null;
-            }
         }
 
         public static CriteriaOperator And(params CriteriaOperator[] operands) { return GroupOperator.Combine(GroupOperatorType.And, operands); }
@@ -241,27 +217,6 @@ namespace DevExpress.Data.Filtering
         }
     }
 
-    [Serializable]
-    public partial class ConstantValue : OperandValue
-    {
-        public ConstantValue() { }
-
-        public ConstantValue(object value) : base(value) { }
-    }
-
-    /// <summary>A named parameter value.</summary>
-    [Serializable]
-    public partial class OperandParameter : OperandValue
-    {
-        public OperandParameter() { }
-
-        public OperandParameter(string parameterName) { ParameterName = parameterName; }
-
-        public OperandParameter(string parameterName, object value) : base(value) { ParameterName = parameterName; }
-
-        public string ParameterName { get; set; }
-    }
-
     /// <summary>Two operands joined by a comparison, Like, or an arithmetic/bitwise operator.</summary>
     [Serializable]
     public partial class BinaryOperator : CriteriaOperator
@@ -279,10 +234,6 @@ namespace DevExpress.Data.Filtering
             : this(new OperandProperty(propertyName), value as CriteriaOperator ?? new OperandValue(value), type) { }
 
         public BinaryOperator(string propertyName, object value) : this(propertyName, value, BinaryOperatorType.Equal) { }
-
-        public BinaryOperator(string propertyName, int value, BinaryOperatorType type) : this(propertyName, (object)value, type) { }
-
-        public BinaryOperator(string propertyName, string value, BinaryOperatorType type) : this(propertyName, (object)value, type) { }
 
         public CriteriaOperator LeftOperand { get; set; }
 
@@ -345,8 +296,6 @@ namespace DevExpress.Data.Filtering
     {
         public GroupOperator() : this(GroupOperatorType.And) { }
 
-        public GroupOperator(params CriteriaOperator[] operands) : this(GroupOperatorType.And, operands) { }
-
         public GroupOperator(GroupOperatorType type, params CriteriaOperator[] operands) : this(type, (IEnumerable<CriteriaOperator>)operands) { }
 
         public GroupOperator(GroupOperatorType type, IEnumerable<CriteriaOperator> operands)
@@ -406,8 +355,6 @@ namespace DevExpress.Data.Filtering
             OperatorType = operatorType;
             Operand = operand;
         }
-
-        public UnaryOperator(UnaryOperatorType operatorType, string propertyName) : this(operatorType, new OperandProperty(propertyName)) { }
 
         public UnaryOperatorType OperatorType { get; set; }
 
@@ -504,15 +451,6 @@ namespace DevExpress.Data.Filtering
             Operands = new List<CriteriaOperator>(operands ?? Enumerable.Empty<CriteriaOperator>());
         }
 
-        public InOperator(CriteriaOperator leftOperand, params CriteriaOperator[] operands) : this(leftOperand, (IEnumerable<CriteriaOperator>)operands) { }
-
-        public InOperator(string propertyName, System.Collections.IEnumerable values)
-        {
-            LeftOperand = new OperandProperty(propertyName);
-            Operands = new List<CriteriaOperator>();
-            if (values != null) foreach (object value in values) Operands.Add(value as CriteriaOperator ?? new OperandValue(value));
-        }
-
         public CriteriaOperator LeftOperand { get; set; }
 
         public List<CriteriaOperator> Operands { get; private set; }
@@ -544,9 +482,6 @@ namespace DevExpress.Data.Filtering
             BeginExpression = beginExpression;
             EndExpression = endExpression;
         }
-
-        public BetweenOperator(string propertyName, object beginValue, object endValue)
-            : this(new OperandProperty(propertyName), new OperandValue(beginValue), new OperandValue(endValue)) { }
 
         public CriteriaOperator TestExpression { get; set; }
 

@@ -144,36 +144,10 @@ namespace DevExpress.Data.Linq
     /// </summary>
     public partial class CriteriaToExpressionConverter : ICriteriaToExpressionConverter
     {
-        static readonly ConcurrentDictionary<string, Delegate> compiled = new ConcurrentDictionary<string, Delegate>();
-
         public Expression Convert(ParameterExpression thisExpression, CriteriaOperator op)
         {
             if (ReferenceEquals(op, null)) return Expression.Constant(true);
             return Visit(thisExpression, op);
-        }
-
-        /// <summary>A compiled predicate for rows of <paramref name="rowType"/> (cached per type and criteria text).</summary>
-        public static Func<object, bool> CompilePredicate(Type rowType, CriteriaOperator criteria)
-        {
-            if (ReferenceEquals(criteria, null)) return row => true;
-            string key = rowType.AssemblyQualifiedName + "|" + criteria;
-            Delegate predicate = compiled.GetOrAdd(key, delegate
-            {
-                ParameterExpression boxed = Expression.Parameter(typeof(object), "row");
-                ParameterExpression row = Expression.Variable(rowType, "typed");
-                Expression body = ToBoolean(new CriteriaToExpressionConverter().Convert(row, criteria));
-                Expression block = Expression.Block(new[] { row }, Expression.Assign(row, Expression.Convert(boxed, rowType)), body);
-                return Expression.Lambda<Func<object, bool>>(block, boxed).Compile();
-            });
-            return (Func<object, bool>)predicate;
-        }
-
-        /// <summary>Whether <paramref name="row"/> satisfies <paramref name="criteria"/>.</summary>
-        public static bool Fit(object row, CriteriaOperator criteria)
-        {
-            if (ReferenceEquals(criteria, null)) return true;
-            if (row == null) return false;
-            return CompilePredicate(row.GetType(), criteria)(row);
         }
 
         /// <summary>A boolean expression usable as a predicate (a null bool? counts as false).</summary>

@@ -19,15 +19,15 @@ namespace DevExpress.XtraEditors
 
     public enum LineLocation { Default, Top, Center, Bottom, Left, Right }
 
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageAlignToText { None, LeftCenter, RightTop, RightCenter, RightBottom }
 
-    public enum ImageLocation { Default, MiddleCenter, TopCenter, BottomCenter, MiddleLeft, MiddleRight, TopLeft, TopRight, BottomLeft, BottomRight }
+    public enum ImageLocation { Default, MiddleCenter, TopCenter, BottomCenter, MiddleRight }
 
     public enum DropDownArrowStyle { Default, Show, Hide, SplitButton, ShowFocusBorder }
 
-    public enum HotTrackSelectMode { SelectItemOnClick, SelectItemOnHotTrack, SelectItemOnHotTrackEx }
+    public enum HotTrackSelectMode { SelectItemOnClick, SelectItemOnHotTrackEx }
 
-    public enum PopupCloseMode { Normal, Immediate, Cancel, ButtonClick, CloseUpKey }
+    public enum PopupCloseMode { Normal, Immediate, Cancel }
 
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
@@ -56,13 +56,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceReadOnly { get; private set; }
         public AppearanceObject AppearanceDropDown { get; private set; }
         public BorderStyles BorderStyle { get; set; }
-
-        public UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); }
-        }
-
-        UserLookAndFeel lookAndFeel;
 
         public void BeginInit() { }
 
@@ -93,7 +86,6 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public bool AllowHtmlString { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
@@ -269,18 +261,9 @@ namespace DevExpress.XtraEditors
 
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public bool AllowFocus { get { return TabStop; } set { TabStop = value; } }
         public StyleController StyleController { get; set; }
-
-        public UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); }
-        }
-
-        UserLookAndFeel lookAndFeel;
 
         public BorderStyles ButtonStyle
         {
@@ -403,9 +386,6 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; private set; }
 
         public AppearanceObject Appearance { get; private set; }
-
-        /// <summary>The painter of the form's border and caption, created with the handle.</summary>
-        protected internal DevExpress.Skins.XtraForm.FormPainter FormPainter { get { return painter; } }
 
         protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter()
         {
@@ -569,8 +549,6 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; private set; }
-
-        public bool ShowCaption { get; set; }
     }
 
     /// <summary>Two panels separated by a movable splitter (a WinForms SplitContainer inside).</summary>
@@ -646,18 +624,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public SplitFixedPanel FixedPanel
-        {
-            get { return fixedPanel; }
-            set
-            {
-                fixedPanel = value;
-                split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1
-                    : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
-                ApplyPosition();
-            }
-        }
-
         /// <summary>The size of the fixed panel (Panel2 when FixedPanel is Panel2).</summary>
         public int SplitterPosition
         {
@@ -671,29 +637,6 @@ namespace DevExpress.XtraEditors
                 if (handler != null) handler(this, EventArgs.Empty);
             }
         }
-
-        public bool IsSplitterFixed
-        {
-            get { return split.IsSplitterFixed; }
-            set { split.IsSplitterFixed = value; }
-        }
-
-        public bool Collapsed
-        {
-            get { return split.Panel1Collapsed || split.Panel2Collapsed; }
-            set
-            {
-                SplitFixedPanel collapse = CollapsePanel == SplitCollapsePanel.None ? SplitFixedPanel.Panel1 : (SplitFixedPanel)(int)CollapsePanel;
-                split.Panel1Collapsed = value && collapse == SplitFixedPanel.Panel1;
-                split.Panel2Collapsed = value && collapse == SplitFixedPanel.Panel2;
-                EventHandler handler = SplitGroupPanelCollapsed;
-                if (handler != null) handler(this, EventArgs.Empty);
-            }
-        }
-
-        public SplitCollapsePanel CollapsePanel { get; set; }
-
-        public bool ShowCaption { get; set; }
 
         /// <summary>The splitter rectangle, in client coordinates.</summary>
         public Rectangle SplitterBounds
@@ -765,7 +708,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum SplitCollapsePanel { None, Panel1, Panel2 }
+    public enum SplitCollapsePanel { None }
 
     /// <summary>A panel of tiles laid out in a row or a column (a WinForms FlowLayoutPanel).</summary>
     public partial class TileControl : FlowLayoutPanel, ISupportInitialize
@@ -807,45 +750,12 @@ namespace DevExpress.XtraEditors
 
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
 
-        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
-
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
-
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(text, caption, buttons, icon);
         }
 
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text) { return MessageBox.Show(owner, text); }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption) { return MessageBox.Show(owner, text, caption); }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
-        {
-            return MessageBox.Show(owner, text, caption, buttons);
-        }
-
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return MessageBox.Show(owner, text, caption, buttons, icon);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
-        }
-
-        public static DialogResult Show(UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return MessageBox.Show(text, caption, buttons, icon);
-        }
-
-        public static DialogResult Show(UserLookAndFeel lookAndFeel, IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(owner, text, caption, buttons, icon);
         }

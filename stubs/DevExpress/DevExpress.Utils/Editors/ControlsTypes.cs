@@ -10,12 +10,12 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D }
 
     public enum ButtonPredefines
     {
         Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Combo, SpinUp, SpinDown, SpinRight, SpinLeft,
-        Ellipsis, Delete, DropDown, Search, Clear, Separator
+        Ellipsis, Delete, DropDown, Search, Clear
     }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
@@ -26,13 +26,12 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum CheckStyles
     {
-        Standard, Radio, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11,
-        Style12, Style13, Style14, Style15, Style16, UserDefined
+        Standard, Radio
     }
 
-    public enum ShowDropDown { SingleClick, DoubleClick, Never }
+    public enum ShowDropDown { SingleClick, Never }
 
-    public enum EditValueChangedFiringMode { Default, Buffered }
+    public enum EditValueChangedFiringMode { Default }
 
     /// <summary>A button of a ButtonEdit (shown at the right of the text).</summary>
     public partial class EditorButton
@@ -70,11 +69,6 @@ namespace DevExpress.XtraEditors.Controls
             SuperTip = superTip;
             EnableImageTransparency = enableImageTransparency;
         }
-
-        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
-            ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip,
-            object tag, SuperToolTip superTip)
-            : this(kind, caption, width, enabled, visible, isLeft, imageLocation, image, shortcut, appearance, toolTip, tag, superTip, false) { }
 
         public event EventHandler Changed;
 
@@ -149,21 +143,6 @@ namespace DevExpress.XtraEditors.Controls
         public void AddRange(EditorButton[] buttons)
         {
             foreach (EditorButton button in buttons) List.Add(button);
-        }
-
-        public void Insert(int index, EditorButton button) { List.Insert(index, button); }
-
-        public void Remove(EditorButton button) { List.Remove(button); }
-
-        public int IndexOf(EditorButton button) { return List.IndexOf(button); }
-
-        public bool Contains(EditorButton button) { return List.Contains(button); }
-
-        public void Assign(EditorButtonCollection source)
-        {
-            Clear();
-            if (source == null) return;
-            foreach (EditorButton button in source) List.Add(button);
         }
 
         protected override void OnInsertComplete(int index, object value)
@@ -248,15 +227,11 @@ namespace DevExpress.XtraEditors.Controls
 
         public int IndexOf(T item) { return items.IndexOf(item); }
 
-        public bool Contains(T item) { return items.Contains(item); }
-
         public void Remove(T item)
         {
             int index = items.IndexOf(item);
             if (index >= 0) RemoveAt(index);
         }
-
-        public T[] ToArray() { return items.ToArray(); }
 
         public IEnumerator<T> GetEnumerator() { return items.GetEnumerator(); }
 
@@ -312,10 +287,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
 
-        public ImageComboBoxItem(object value, int imageIndex) : this(value == null ? string.Empty : value.ToString(), value, imageIndex) { }
-
-        public ImageComboBoxItem(string description, int imageIndex) : this(description, description, imageIndex) { }
-
         public ImageComboBoxItem(string description, object value, int imageIndex)
         {
             Description = description;
@@ -351,23 +322,12 @@ namespace DevExpress.XtraEditors.Controls
             return AddItem(item);
         }
 
-        public new int Add(object item) { return Add((ImageComboBoxItem)Convert(item)); }
-
         public void AddRange(ImageComboBoxItem[] range)
         {
             BeginUpdate();
             foreach (ImageComboBoxItem item in range) Add(item);
             EndUpdate();
         }
-
-        public new void AddRange(ICollection collection)
-        {
-            BeginUpdate();
-            foreach (object item in collection) Add(item);
-            EndUpdate();
-        }
-
-        public void Add(string description, object value, int imageIndex) { Add(new ImageComboBoxItem(description, value, imageIndex)); }
 
         /// <summary>The item whose Value equals <paramref name="value"/>, or null.</summary>
         public ImageComboBoxItem GetItem(object value)
@@ -396,13 +356,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public CheckedListBoxItem(object value, bool isChecked) : this(value, null, isChecked ? CheckState.Checked : CheckState.Unchecked, true) { }
 
-        public CheckedListBoxItem(object value, CheckState checkState) : this(value, null, checkState, true) { }
-
-        public CheckedListBoxItem(object value, string description) : this(value, description, CheckState.Unchecked, true) { }
-
         public CheckedListBoxItem(object value, string description, CheckState checkState) : this(value, description, checkState, true) { }
-
-        public CheckedListBoxItem(object value, CheckState checkState, bool enabled) : this(value, null, checkState, enabled) { }
 
         public CheckedListBoxItem(object value, string description, CheckState checkState, bool enabled)
         {
@@ -417,7 +371,6 @@ namespace DevExpress.XtraEditors.Controls
         public object Value { get; set; }
         public string Description { get; set; }
         public bool Enabled { get; set; }
-        public object Tag { get; set; }
 
         public CheckState CheckState
         {
@@ -443,16 +396,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public CheckedListBoxItem this[int index] { get { return items[index]; } }
 
-        /// <summary>The item whose Value equals <paramref name="value"/>, or null.</summary>
-        public CheckedListBoxItem this[object value]
-        {
-            get
-            {
-                foreach (CheckedListBoxItem item in items) if (Equals(item.Value, value)) return item;
-                return null;
-            }
-        }
-
         protected override CheckedListBoxItem Convert(object value)
         {
             return value as CheckedListBoxItem ?? new CheckedListBoxItem(value);
@@ -466,14 +409,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public int Add(object value) { return Add(Convert(value)); }
 
-        public int Add(object value, bool isChecked) { return Add(new CheckedListBoxItem(value, isChecked)); }
-
-        public int Add(object value, CheckState checkState) { return Add(new CheckedListBoxItem(value, checkState)); }
-
-        public int Add(object value, CheckState checkState, bool enabled) { return Add(new CheckedListBoxItem(value, checkState, enabled)); }
-
-        public int Add(object value, string description) { return Add(new CheckedListBoxItem(value, description)); }
-
         public int Add(object value, string description, CheckState checkState, bool enabled)
         {
             return Add(new CheckedListBoxItem(value, description, checkState, enabled));
@@ -484,19 +419,6 @@ namespace DevExpress.XtraEditors.Controls
             BeginUpdate();
             foreach (CheckedListBoxItem item in range) Add(item);
             EndUpdate();
-        }
-
-        public void AddRange(object[] values)
-        {
-            BeginUpdate();
-            foreach (object value in values) Add(Convert(value));
-            EndUpdate();
-        }
-
-        public new void Insert(int index, CheckedListBoxItem item)
-        {
-            Hook(item);
-            base.Insert(index, item);
         }
 
         void Hook(CheckedListBoxItem item)
@@ -534,15 +456,9 @@ namespace DevExpress.XtraEditors.Controls
             ImageIndex = imageIndex;
         }
 
-        public ImageListBoxItem(object value, string description, int imageIndex) : this(value, imageIndex)
-        {
-            Description = description;
-        }
-
         public object Value { get; set; }
         public int ImageIndex { get; set; }
         public string Description { get; set; }
-        public object Tag { get; set; }
 
         public override string ToString()
         {
@@ -559,23 +475,12 @@ namespace DevExpress.XtraEditors.Controls
             return value as ImageListBoxItem ?? new ImageListBoxItem(value);
         }
 
-        public int Add(ImageListBoxItem item) { return AddItem(item); }
-
-        public int Add(object value) { return AddItem(Convert(value)); }
-
         public int Add(object value, int imageIndex) { return AddItem(new ImageListBoxItem(value, imageIndex)); }
 
         public void AddRange(ImageListBoxItem[] range)
         {
             BeginUpdate();
             foreach (ImageListBoxItem item in range) AddItem(item);
-            EndUpdate();
-        }
-
-        public void AddRange(object[] values)
-        {
-            BeginUpdate();
-            foreach (object value in values) AddItem(Convert(value));
             EndUpdate();
         }
 
@@ -618,7 +523,6 @@ namespace DevExpress.XtraEditors.Controls
         public object Value { get; set; }
         public string Description { get { return description; } set { description = value; Raise(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; Raise(); } }
-        public object Tag { get; set; }
 
         void Raise()
         {
@@ -667,8 +571,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public LookUpColumnInfo(string fieldName, string caption) : this(fieldName, caption, 20) { }
 
-        public LookUpColumnInfo(string fieldName, int width) : this(fieldName, fieldName, width) { }
-
         public LookUpColumnInfo(string fieldName, string caption, int width)
             : this(fieldName, caption, width, FormatType.None, string.Empty, true, HorzAlignment.Default) { }
 
@@ -701,8 +603,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class LookUpColumnInfoCollection : EditorItemCollectionBase<LookUpColumnInfo>
     {
-        public LookUpColumnInfo this[int index] { get { return items[index]; } }
-
         public LookUpColumnInfo this[string fieldName]
         {
             get
@@ -711,8 +611,6 @@ namespace DevExpress.XtraEditors.Controls
                 return null;
             }
         }
-
-        public int Add(LookUpColumnInfo column) { return AddItem(column); }
 
         public void AddRange(LookUpColumnInfo[] columns)
         {
@@ -749,10 +647,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class CloseUpEventArgs : EventArgs
     {
-        public CloseUpEventArgs(object value) : this(value, true) { }
-
-        public CloseUpEventArgs(object value, bool acceptValue) : this(value, acceptValue, PopupCloseMode.Normal) { }
-
         public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode)
         {
             Value = value;
@@ -872,9 +766,9 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Custom }
 
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+    public enum AutoCompleteType { Default, None }
 
     /// <summary>The input mask of a text editor.</summary>
     public partial class MaskProperties
@@ -904,22 +798,6 @@ namespace DevExpress.XtraEditors.Mask
         public bool ShowPlaceHolders { get; set; }
         public bool UseMaskAsDisplayFormat { get; set; }
         public System.Globalization.CultureInfo Culture { get; set; }
-
-        public void Assign(MaskProperties source)
-        {
-            if (source == null) return;
-            editMask = source.EditMask;
-            maskType = source.MaskType;
-            AutoComplete = source.AutoComplete;
-            BeepOnError = source.BeepOnError;
-            IgnoreMaskBlank = source.IgnoreMaskBlank;
-            PlaceHolder = source.PlaceHolder;
-            SaveLiteral = source.SaveLiteral;
-            ShowPlaceHolders = source.ShowPlaceHolders;
-            UseMaskAsDisplayFormat = source.UseMaskAsDisplayFormat;
-            Culture = source.Culture;
-            OnChanged();
-        }
 
         /// <summary>
         /// Whether <paramref name="text"/> is a complete value for this mask (a blank text is accepted

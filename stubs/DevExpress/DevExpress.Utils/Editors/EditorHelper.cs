@@ -30,7 +30,6 @@ namespace DevExpress.XtraEditors
         public string Text { get { return text; } set { text = value; Apply(); } }
         public string Title { get { return title; } set { title = value; } }
         public ToolTipIconType IconType { get { return iconType; } set { iconType = value; } }
-        public SuperToolTip SuperTip { get { return superTip; } set { superTip = value; Apply(); } }
         public DefaultBoolean AllowHtmlText { get; set; }
 
         string ShownText

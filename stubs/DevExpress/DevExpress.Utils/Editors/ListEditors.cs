@@ -49,16 +49,8 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public bool IsModified { get; set; }
-        public bool IsPopupOpen { get { return DroppedDown; } }
-
-        public StyleController StyleController
-        {
-            get { return styleController; }
-            set { styleController = value; ApplyProperties(); }
-        }
 
         public BorderStyles BorderStyle
         {
@@ -259,12 +251,6 @@ namespace DevExpress.XtraEditors
             if (closed != null) closed(this, e);
         }
 
-        public void ShowPopup() { if (!properties.ReadOnly) DroppedDown = true; }
-
-        public void ClosePopup() { DroppedDown = false; }
-
-        public void CancelPopup() { DroppedDown = false; }
-
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
             properties.RaiseEditValueChanging(this, e);
@@ -314,12 +300,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItemComboBox CreateProperties() { return new RepositoryItemImageComboBox(); }
 
         public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
-
-        public new ImageComboBoxItem SelectedItem
-        {
-            get { return base.SelectedItem as ImageComboBoxItem; }
-            set { base.SelectedItem = value; }
-        }
 
         protected override object ValueOfItem(object item)
         {
@@ -536,10 +516,6 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
 
-        public StyleController StyleController { get; set; }
-
-        public HotTrackSelectMode HotTrackSelectMode { get; set; }
-
         public new BorderStyles BorderStyle
         {
             get { return borderStyle; }
@@ -556,12 +532,6 @@ namespace DevExpress.XtraEditors
         }
 
         public void UnSelectAll() { ClearSelected(); }
-
-        public void SelectAll()
-        {
-            if (SelectionMode == SelectionMode.One || SelectionMode == SelectionMode.None) return;
-            for (int i = 0; i < Items.Count; i++) SetSelected(i, true);
-        }
 
         public void BeginInit() { }
 
@@ -703,8 +673,6 @@ namespace DevExpress.XtraEditors
 
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
 
-        public StyleController StyleController { get; set; }
-
         public new BorderStyles BorderStyle
         {
             get { return borderStyle; }
@@ -719,14 +687,7 @@ namespace DevExpress.XtraEditors
             set { Sorted = value != SortOrder.None; }
         }
 
-        /// <summary>The check state of the item at <paramref name="index"/> in Items.</summary>
-        public new CheckState GetItemCheckState(int index) { return items[index].CheckState; }
-
         public new void SetItemCheckState(int index, CheckState state) { items[index].CheckState = state; }
-
-        public new void SetItemChecked(int index, bool value) { SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked); }
-
-        public void UnSelectAll() { ClearSelected(); }
 
         void SyncItems()
         {

@@ -43,15 +43,7 @@ namespace DevExpress.XtraEditors
 
         public string Hint { get; set; }
 
-        public string Tag { get; set; }
-
         public int ImageIndex { get; set; }
-
-        public bool Enabled
-        {
-            get { return enabled; }
-            set { enabled = value; Buttons.OnChanged(); }
-        }
 
         public bool Visible
         {

@@ -38,7 +38,6 @@ namespace DevExpress.XtraEditors
 
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public StyleController StyleController { get; set; }
         public bool IsModified { get; set; }
@@ -59,12 +58,6 @@ namespace DevExpress.XtraEditors
                 base.Text = value;
                 if (!applying) properties.Caption = value;
             }
-        }
-
-        public bool ReadOnly
-        {
-            get { return properties.ReadOnly; }
-            set { properties.ReadOnly = value; }
         }
 
         protected override void OnClick(EventArgs e)
@@ -356,12 +349,6 @@ namespace DevExpress.XtraEditors
         {
             get { return editValue is DateTime ? (DateTime)editValue : DateTime.MinValue; }
             set { SetValue(value == DateTime.MinValue ? null : (object)value); }
-        }
-
-        public new DateTime Value
-        {
-            get { return DateTime; }
-            set { DateTime = value; }
         }
 
         void SetValue(object value)
@@ -742,7 +729,6 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
 
         [Bindable(true)]
@@ -854,8 +840,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public void Increment() { Position = Value + properties.Step; }
-
         void ApplyProperties()
         {
             Minimum = Math.Min(properties.Minimum, properties.Maximum);
@@ -935,8 +919,6 @@ namespace DevExpress.XtraEditors.Controls
     public partial class DateControlEx : DateEditCalendar
     {
         public DateControlEx() { }
-
-        public DateControlEx(RepositoryItemDateEdit item, object editDate) : base(item, editDate) { }
 
         public event EventHandler DateTimeChanged;
 

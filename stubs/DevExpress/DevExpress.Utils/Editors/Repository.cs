@@ -54,7 +54,6 @@ namespace DevExpress.XtraEditors.Repository
         public event CancelEventHandler Validating;
 
         public string Name { get; set; }
-        public object Tag { get; set; }
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
         public bool AllowFocused { get; set; }
@@ -67,12 +66,6 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject AppearanceReadOnly { get; private set; }
         public FormatInfo DisplayFormat { get; private set; }
         public FormatInfo EditFormat { get; private set; }
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); }
-        }
-
-        DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
 
         public bool ReadOnly
         {
@@ -95,9 +88,6 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The editor these properties belong to (null for a grid/bar column editor).</summary>
         public Control OwnerEdit { get; internal set; }
 
-        /// <summary>The name of the editor class this item configures.</summary>
-        public virtual string EditorTypeName { get { return "BaseEdit"; } }
-
         /// <summary>The text shown for <paramref name="editValue"/>: DisplayFormat applied, then CustomDisplayText.</summary>
         public virtual string GetDisplayText(object editValue)
         {
@@ -119,50 +109,10 @@ namespace DevExpress.XtraEditors.Repository
             return args.DisplayText;
         }
 
-        /// <summary>Creates a new editor configured by a copy of this item.</summary>
-        public virtual Control CreateEditor()
-        {
-            return new TextEdit();
-        }
-
         /// <summary>The view info of a cell painted with this item.</summary>
         public virtual BaseEditViewInfo CreateViewInfo()
         {
             return new BaseEditViewInfo(this);
-        }
-
-        /// <summary>Copies the options of <paramref name="item"/>.</summary>
-        public virtual void Assign(RepositoryItem item)
-        {
-            if (item == null) return;
-            BeginUpdate();
-            Tag = item.Tag;
-            AccessibleName = item.AccessibleName;
-            AccessibleDescription = item.AccessibleDescription;
-            AllowFocused = item.AllowFocused;
-            AllowHtmlDraw = item.AllowHtmlDraw;
-            Enabled = item.Enabled;
-            NullText = item.NullText;
-            readOnly = item.ReadOnly;
-            autoHeight = item.AutoHeight;
-            borderStyle = item.BorderStyle;
-            Appearance.Assign(item.Appearance);
-            AppearanceDisabled.Assign(item.AppearanceDisabled);
-            AppearanceFocused.Assign(item.AppearanceFocused);
-            AppearanceReadOnly.Assign(item.AppearanceReadOnly);
-            DisplayFormat.Assign(item.DisplayFormat);
-            EditFormat.Assign(item.EditFormat);
-            EditValueChanged += item.EditValueChanged;
-            EditValueChanging += item.EditValueChanging;
-            CustomDisplayText += item.CustomDisplayText;
-            Click += item.Click;
-            DoubleClick += item.DoubleClick;
-            KeyDown += item.KeyDown;
-            KeyPress += item.KeyPress;
-            Enter += item.Enter;
-            Leave += item.Leave;
-            Validating += item.Validating;
-            EndUpdate();
         }
 
         public void BeginUpdate() { initCount++; }
@@ -212,29 +162,12 @@ namespace DevExpress.XtraEditors.Repository
     /// <summary>The repository items of a grid or bar manager.</summary>
     public partial class RepositoryItemCollection : CollectionBase
     {
-        public RepositoryItem this[int index] { get { return (RepositoryItem)List[index]; } }
-
-        public RepositoryItem this[string name]
-        {
-            get
-            {
-                foreach (RepositoryItem item in List) if (item.Name == name) return item;
-                return null;
-            }
-        }
-
         public int Add(RepositoryItem item) { return List.Contains(item) ? List.IndexOf(item) : List.Add(item); }
 
         public void AddRange(RepositoryItem[] items)
         {
             foreach (RepositoryItem item in items) Add(item);
         }
-
-        public void Remove(RepositoryItem item) { List.Remove(item); }
-
-        public bool Contains(RepositoryItem item) { return List.Contains(item); }
-
-        public int IndexOf(RepositoryItem item) { return List.IndexOf(item); }
     }
 
     public partial class PersistentRepository : Component
@@ -264,8 +197,6 @@ namespace DevExpress.XtraEditors.Repository
             AllowNullInput = DefaultBoolean.Default;
             HideSelection = true;
         }
-
-        public override string EditorTypeName { get { return "TextEdit"; } }
 
         public MaskProperties Mask { get; private set; }
 
@@ -304,7 +235,6 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean AllowNullInput { get; set; }
         public bool HideSelection { get; set; }
         public bool ValidateOnEnterKey { get; set; }
-        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
         public override string GetDisplayText(object editValue)
         {
@@ -314,35 +244,7 @@ namespace DevExpress.XtraEditors.Repository
             return base.GetDisplayText(editValue);
         }
 
-        public override Control CreateEditor()
-        {
-            TextEdit edit = new TextEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
         public override BaseEditViewInfo CreateViewInfo() { return new TextEditViewInfo(this); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemTextEdit source = item as RepositoryItemTextEdit;
-            if (source != null)
-            {
-                Mask.Assign(source.Mask);
-                nullValuePrompt = source.NullValuePrompt;
-                NullValuePromptShowForEmptyValue = source.NullValuePromptShowForEmptyValue;
-                passwordChar = source.PasswordChar;
-                useSystemPasswordChar = source.UseSystemPasswordChar;
-                characterCasing = source.CharacterCasing;
-                maxLength = source.MaxLength;
-                AllowNullInput = source.AllowNullInput;
-                HideSelection = source.HideSelection;
-                ValidateOnEnterKey = source.ValidateOnEnterKey;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -351,34 +253,10 @@ namespace DevExpress.XtraEditors.Repository
         bool wordWrap = true;
         ScrollBars scrollBars = ScrollBars.Vertical;
 
-        public override string EditorTypeName { get { return "MemoEdit"; } }
-
         public bool AcceptsTab { get { return acceptsTab; } set { acceptsTab = value; OnPropertiesChanged(); } }
         public bool AcceptsReturn { get; set; } = true;
         public bool WordWrap { get { return wordWrap; } set { wordWrap = value; OnPropertiesChanged(); } }
         public ScrollBars ScrollBars { get { return scrollBars; } set { scrollBars = value; OnPropertiesChanged(); } }
-
-        public override Control CreateEditor()
-        {
-            MemoEdit edit = new MemoEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemMemoEdit source = item as RepositoryItemMemoEdit;
-            if (source != null)
-            {
-                acceptsTab = source.AcceptsTab;
-                AcceptsReturn = source.AcceptsReturn;
-                wordWrap = source.WordWrap;
-                scrollBars = source.ScrollBars;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -393,8 +271,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
-
-        public override string EditorTypeName { get { return "ButtonEdit"; } }
 
         public EditorButtonCollection Buttons { get; private set; }
 
@@ -417,29 +293,6 @@ namespace DevExpress.XtraEditors.Repository
             ButtonPressedEventHandler handler = ButtonPressed;
             if (handler != null) handler(sender, e);
         }
-
-        public override Control CreateEditor()
-        {
-            ButtonEdit edit = new ButtonEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemButtonEdit source = item as RepositoryItemButtonEdit;
-            if (source != null)
-            {
-                Buttons.Assign(source.Buttons);
-                ButtonsStyle = source.ButtonsStyle;
-                textEditStyle = source.TextEditStyle;
-                ButtonClick += source.ButtonClick;
-                ButtonPressed += source.ButtonPressed;
-            }
-            EndUpdate();
-        }
     }
 
     /// <summary>Base of the editors with a drop-down.</summary>
@@ -457,13 +310,9 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler Popup;
         public event EventHandler Closed;
 
-        public override string EditorTypeName { get { return "PopupBaseEdit"; } }
-
         public AppearanceObject AppearanceDropDown { get; private set; }
         public bool PopupSizeable { get; set; }
         public bool ShowPopupCloseButton { get; set; }
-        public Size PopupFormSize { get; set; }
-        public Size PopupFormMinSize { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
         public KeyShortcut CloseUpKey { get; set; }
 
@@ -490,27 +339,6 @@ namespace DevExpress.XtraEditors.Repository
             EventHandler handler = Closed;
             if (handler != null) handler(sender, e);
         }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemPopupBase source = item as RepositoryItemPopupBase;
-            if (source != null)
-            {
-                AppearanceDropDown.Assign(source.AppearanceDropDown);
-                PopupSizeable = source.PopupSizeable;
-                ShowPopupCloseButton = source.ShowPopupCloseButton;
-                PopupFormSize = source.PopupFormSize;
-                PopupFormMinSize = source.PopupFormMinSize;
-                ShowDropDown = source.ShowDropDown;
-                QueryPopUp += source.QueryPopUp;
-                CloseUp += source.CloseUp;
-                Popup += source.Popup;
-                Closed += source.Closed;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
@@ -519,8 +347,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public event QueryResultValueEventHandler QueryResultValue;
         public event QueryDisplayTextEventHandler QueryDisplayText;
-
-        public override string EditorTypeName { get { return "PopupContainerEdit"; } }
 
         public PopupContainerControl PopupControl
         {
@@ -552,27 +378,6 @@ namespace DevExpress.XtraEditors.Repository
             RaiseQueryDisplayText(OwnerEdit ?? (object)this, args);
             return args.DisplayText;
         }
-
-        public override Control CreateEditor()
-        {
-            PopupContainerEdit edit = new PopupContainerEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemPopupContainerEdit source = item as RepositoryItemPopupContainerEdit;
-            if (source != null)
-            {
-                popupControl = source.PopupControl;
-                QueryResultValue += source.QueryResultValue;
-                QueryDisplayText += source.QueryDisplayText;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -588,56 +393,24 @@ namespace DevExpress.XtraEditors.Repository
 
         public event EventHandler SelectedIndexChanged;
 
-        public override string EditorTypeName { get { return "ComboBoxEdit"; } }
-
         public ComboBoxItemCollection Items { get; private set; }
 
         protected virtual ComboBoxItemCollection CreateItemCollection() { return new ComboBoxItemCollection(); }
 
         public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
         public bool Sorted { get { return sorted; } set { sorted = value; OnPropertiesChanged(); } }
-        public bool CaseSensitiveSearch { get; set; }
         public bool AutoComplete { get; set; } = true;
-        public bool ImmediatePopup { get; set; }
 
         protected internal virtual void RaiseSelectedIndexChanged(object sender, EventArgs e)
         {
             EventHandler handler = SelectedIndexChanged;
             if (handler != null) handler(sender, e);
         }
-
-        public override Control CreateEditor()
-        {
-            ComboBoxEdit edit = new ComboBoxEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemComboBox source = item as RepositoryItemComboBox;
-            if (source != null)
-            {
-                Items.Clear();
-                Items.AddRange(source.Items.ToArray());
-                dropDownRows = source.DropDownRows;
-                sorted = source.Sorted;
-                CaseSensitiveSearch = source.CaseSensitiveSearch;
-                AutoComplete = source.AutoComplete;
-                ImmediatePopup = source.ImmediatePopup;
-                SelectedIndexChanged += source.SelectedIndexChanged;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
         object smallImages;
-
-        public override string EditorTypeName { get { return "ImageComboBoxEdit"; } }
 
         protected override ComboBoxItemCollection CreateItemCollection() { return new ImageComboBoxItemCollection(); }
 
@@ -650,37 +423,12 @@ namespace DevExpress.XtraEditors.Repository
             set { smallImages = value; Items.SetImages(value); OnPropertiesChanged(); }
         }
 
-        public object LargeImages { get; set; }
-
-        public HorzAlignment GlyphAlignment { get; set; }
-
         /// <summary>The description of the item whose value is <paramref name="editValue"/>.</summary>
         public override string GetDisplayText(object editValue)
         {
             ImageComboBoxItem item = Items.GetItem(editValue);
             if (item != null) return RaiseCustomDisplayText(editValue, item.Description);
             return base.GetDisplayText(editValue);
-        }
-
-        public override Control CreateEditor()
-        {
-            ImageComboBoxEdit edit = new ImageComboBoxEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemImageComboBox source = item as RepositoryItemImageComboBox;
-            if (source != null)
-            {
-                SmallImages = source.SmallImages;
-                LargeImages = source.LargeImages;
-                GlyphAlignment = source.GlyphAlignment;
-            }
-            EndUpdate();
         }
     }
 
@@ -695,14 +443,9 @@ namespace DevExpress.XtraEditors.Repository
             SeparatorChar = ',';
         }
 
-        public override string EditorTypeName { get { return "CheckedComboBoxEdit"; } }
-
         public CheckedListBoxItemCollection Items { get; private set; }
         public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
         public char SeparatorChar { get; set; }
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
 
         /// <summary>The descriptions of the checked items, joined by the separator.</summary>
         public string GetCheckedItemsText()
@@ -743,28 +486,6 @@ namespace DevExpress.XtraEditors.Repository
         {
             return RaiseCustomDisplayText(editValue, GetCheckedItemsText());
         }
-
-        public override Control CreateEditor()
-        {
-            CheckedComboBoxEdit edit = new CheckedComboBoxEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemCheckedComboBoxEdit source = item as RepositoryItemCheckedComboBoxEdit;
-            if (source != null)
-            {
-                Items.Clear();
-                foreach (CheckedListBoxItem i in source.Items) Items.Add(new CheckedListBoxItem(i.Value, i.Description, i.CheckState, i.Enabled));
-                dropDownRows = source.DropDownRows;
-                SeparatorChar = source.SeparatorChar;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
@@ -773,14 +494,10 @@ namespace DevExpress.XtraEditors.Repository
         string displayMember;
         string valueMember;
 
-        public override string EditorTypeName { get { return "LookUpEditBase"; } }
-
         public object DataSource { get { return dataSource; } set { dataSource = value; OnPropertiesChanged(); } }
         public string DisplayMember { get { return displayMember; } set { displayMember = value; OnPropertiesChanged(); } }
         public string ValueMember { get { return valueMember; } set { valueMember = value; OnPropertiesChanged(); } }
         public int DropDownRows { get; set; } = 7;
-        public bool ShowHeader { get; set; } = true;
-        public bool ShowFooter { get; set; }
 
         /// <summary>The display member of the data source row whose value member equals <paramref name="editValue"/>.</summary>
         public override string GetDisplayText(object editValue)
@@ -818,21 +535,6 @@ namespace DevExpress.XtraEditors.Repository
             if (source != null) return source.GetList();
             return DataSource as IList;
         }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemLookUpEditBase source = item as RepositoryItemLookUpEditBase;
-            if (source != null)
-            {
-                dataSource = source.DataSource;
-                displayMember = source.DisplayMember;
-                valueMember = source.ValueMember;
-                DropDownRows = source.DropDownRows;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
@@ -842,29 +544,7 @@ namespace DevExpress.XtraEditors.Repository
             Columns = new LookUpColumnInfoCollection();
         }
 
-        public override string EditorTypeName { get { return "LookUpEdit"; } }
-
         public LookUpColumnInfoCollection Columns { get; private set; }
-
-        public override Control CreateEditor()
-        {
-            LookUpEdit edit = new LookUpEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemLookUpEdit source = item as RepositoryItemLookUpEdit;
-            if (source != null)
-            {
-                Columns.Clear();
-                Columns.AddRange(source.Columns.ToArray());
-            }
-            EndUpdate();
-        }
     }
 
     /// <summary>
@@ -873,8 +553,6 @@ namespace DevExpress.XtraEditors.Repository
     /// </summary>
     public partial class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
     {
-        public override string EditorTypeName { get { return "GridLookUpEdit"; } }
-
         public object View { get; set; }
     }
 
@@ -895,8 +573,6 @@ namespace DevExpress.XtraEditors.Repository
             EditFormat.FormatString = "d";
         }
 
-        public override string EditorTypeName { get { return "DateEdit"; } }
-
         public RepositoryItemTimeEdit CalendarTimeProperties { get; private set; }
         public AppearanceObject AppearanceDropDownHeader { get; private set; }
         public AppearanceObject AppearanceDropDownHeaderHighlight { get; private set; }
@@ -906,31 +582,6 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MaxValue { get; set; }
         public bool ShowToday { get; set; } = true;
         public bool ShowWeekNumbers { get; set; }
-        public DayOfWeek FirstDayOfWeek { get; set; }
-
-        public override Control CreateEditor()
-        {
-            DateEdit edit = new DateEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemDateEdit source = item as RepositoryItemDateEdit;
-            if (source != null)
-            {
-                MinValue = source.MinValue;
-                MaxValue = source.MaxValue;
-                CalendarTimeProperties.Assign(source.CalendarTimeProperties);
-                AppearanceDropDownHeader.Assign(source.AppearanceDropDownHeader);
-                AppearanceDropDownHeaderHighlight.Assign(source.AppearanceDropDownHeaderHighlight);
-                AppearanceDropDownHighlight.Assign(source.AppearanceDropDownHighlight);
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -945,21 +596,10 @@ namespace DevExpress.XtraEditors.Repository
 
         public event SpinEventHandler Spin;
 
-        public override string EditorTypeName { get { return "TimeEdit"; } }
-
-        public bool ShowDropDown { get; set; }
-
         protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
         {
             SpinEventHandler handler = Spin;
             if (handler != null) handler(sender, e);
-        }
-
-        public override Control CreateEditor()
-        {
-            TimeEdit edit = new TimeEdit();
-            edit.Properties.Assign(this);
-            return edit;
         }
     }
 
@@ -972,8 +612,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public event SpinEventHandler Spin;
 
-        public override string EditorTypeName { get { return "SpinEdit"; } }
-
         public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
         public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
         public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
@@ -983,29 +621,6 @@ namespace DevExpress.XtraEditors.Repository
         {
             SpinEventHandler handler = Spin;
             if (handler != null) handler(sender, e);
-        }
-
-        public override Control CreateEditor()
-        {
-            SpinEdit edit = new SpinEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemSpinEdit source = item as RepositoryItemSpinEdit;
-            if (source != null)
-            {
-                minValue = source.MinValue;
-                maxValue = source.MaxValue;
-                increment = source.Increment;
-                isFloatValue = source.IsFloatValue;
-                Spin += source.Spin;
-            }
-            EndUpdate();
         }
     }
 
@@ -1023,8 +638,6 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler CheckStateChanged;
         public event QueryCheckStateByValueEventHandler QueryCheckStateByValue;
 
-        public override string EditorTypeName { get { return "CheckEdit"; } }
-
         public string Caption { get { return caption; } set { caption = value ?? string.Empty; OnPropertiesChanged(); } }
         public bool AllowGrayed { get { return allowGrayed; } set { allowGrayed = value; OnPropertiesChanged(); } }
         public CheckStyles CheckStyle { get { return checkStyle; } set { checkStyle = value; OnPropertiesChanged(); } }
@@ -1033,10 +646,6 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayValueChecked { get; set; }
         public string DisplayValueUnchecked { get; set; }
         public string DisplayValueGrayed { get; set; }
-        public HorzAlignment GlyphAlignment { get; set; }
-        public object ValueChecked { get { return valueChecked; } set { valueChecked = value; } }
-        public object ValueUnchecked { get { return valueUnchecked; } set { valueUnchecked = value; } }
-        public object ValueGrayed { get { return valueGrayed; } set { valueGrayed = value; } }
 
         /// <summary>The check state an edit value stands for.</summary>
         public CheckState GetStateByValue(object value)
@@ -1105,39 +714,7 @@ namespace DevExpress.XtraEditors.Repository
             if (handler != null) handler(sender, e);
         }
 
-        public override Control CreateEditor()
-        {
-            CheckEdit edit = new CheckEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
         public override BaseEditViewInfo CreateViewInfo() { return new CheckEditViewInfo(this); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemCheckEdit source = item as RepositoryItemCheckEdit;
-            if (source != null)
-            {
-                caption = source.Caption;
-                allowGrayed = source.AllowGrayed;
-                checkStyle = source.CheckStyle;
-                radioGroupIndex = source.RadioGroupIndex;
-                NullStyle = source.NullStyle;
-                DisplayValueChecked = source.DisplayValueChecked;
-                DisplayValueUnchecked = source.DisplayValueUnchecked;
-                DisplayValueGrayed = source.DisplayValueGrayed;
-                valueChecked = source.ValueChecked;
-                valueUnchecked = source.ValueUnchecked;
-                valueGrayed = source.ValueGrayed;
-                CheckedChanged += source.CheckedChanged;
-                CheckStateChanged += source.CheckStateChanged;
-                QueryCheckStateByValue += source.QueryCheckStateByValue;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class QueryCheckStateByValueEventArgs : EventArgs
@@ -1161,37 +738,13 @@ namespace DevExpress.XtraEditors.Repository
             Items.CollectionChanged += delegate { OnPropertiesChanged(); };
         }
 
-        public override string EditorTypeName { get { return "RadioGroup"; } }
-
         public RadioGroupItemCollection Items { get; private set; }
         public int Columns { get { return columns; } set { columns = value; OnPropertiesChanged(); } }
-        public HorzAlignment GlyphAlignment { get; set; }
 
         public override string GetDisplayText(object editValue)
         {
             int index = Items.GetItemIndexByValue(editValue);
             return index >= 0 ? RaiseCustomDisplayText(editValue, Items[index].Description) : base.GetDisplayText(editValue);
-        }
-
-        public override Control CreateEditor()
-        {
-            RadioGroup edit = new RadioGroup();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemRadioGroup source = item as RepositoryItemRadioGroup;
-            if (source != null)
-            {
-                Items.Clear();
-                foreach (RadioGroupItem i in source.Items) Items.Add(new RadioGroupItem(i.Value, i.Description, i.Enabled));
-                columns = source.Columns;
-            }
-            EndUpdate();
         }
     }
 
@@ -1201,10 +754,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public event OpenLinkEventHandler OpenLink;
 
-        public override string EditorTypeName { get { return "HyperLinkEdit"; } }
-
         public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
-        public bool SingleClick { get; set; }
         public Color LinkColor { get; set; }
         public Image Image { get; set; }
         public string Browser { get; set; }
@@ -1239,70 +789,21 @@ namespace DevExpress.XtraEditors.Repository
             return base.GetDisplayText(editValue);
         }
 
-        public override Control CreateEditor()
-        {
-            HyperLinkEdit edit = new HyperLinkEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
         public override BaseEditViewInfo CreateViewInfo() { return new HyperLinkEditViewInfo(this); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemHyperLinkEdit source = item as RepositoryItemHyperLinkEdit;
-            if (source != null)
-            {
-                caption = source.Caption;
-                SingleClick = source.SingleClick;
-                LinkColor = source.LinkColor;
-                Image = source.Image;
-                OpenLink += source.OpenLink;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemPictureEdit : RepositoryItem
     {
         PictureSizeMode sizeMode;
 
-        public override string EditorTypeName { get { return "PictureEdit"; } }
-
         public PictureSizeMode SizeMode { get { return sizeMode; } set { sizeMode = value; OnPropertiesChanged(); } }
-        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public bool ShowMenu { get; set; } = true;
-
-        public override Control CreateEditor()
-        {
-            PictureEdit edit = new PictureEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemPictureEdit source = item as RepositoryItemPictureEdit;
-            if (source != null)
-            {
-                sizeMode = source.SizeMode;
-                PictureAlignment = source.PictureAlignment;
-            }
-            EndUpdate();
-        }
     }
 
     /// <summary>Properties of an editor showing an image picked from a drop-down of images.</summary>
     public partial class RepositoryItemImageEdit : RepositoryItemPopupBase
     {
-        public override string EditorTypeName { get { return "ImageEdit"; } }
-
         public object Images { get; set; }
-        public PictureSizeMode SizeMode { get; set; }
     }
 
     public partial class RepositoryItemProgressBar : RepositoryItem
@@ -1311,12 +812,9 @@ namespace DevExpress.XtraEditors.Repository
         int maximum = 100;
         int step = 10;
 
-        public override string EditorTypeName { get { return "ProgressBarControl"; } }
-
         public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
         public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
         public int Step { get { return step; } set { step = value; OnPropertiesChanged(); } }
-        public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
 
         /// <summary>The value shown as a percent of the range (when PercentView) or as is.</summary>
@@ -1329,29 +827,6 @@ namespace DevExpress.XtraEditors.Repository
             if (!PercentView || maximum == minimum) return RaiseCustomDisplayText(editValue, value.ToString(System.Globalization.CultureInfo.CurrentCulture));
             decimal percent = (value - minimum) * 100m / (maximum - minimum);
             return RaiseCustomDisplayText(editValue, Math.Round(percent).ToString(System.Globalization.CultureInfo.CurrentCulture) + "%");
-        }
-
-        public override Control CreateEditor()
-        {
-            ProgressBarControl edit = new ProgressBarControl();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemProgressBar source = item as RepositoryItemProgressBar;
-            if (source != null)
-            {
-                minimum = source.Minimum;
-                maximum = source.Maximum;
-                step = source.Step;
-                ShowTitle = source.ShowTitle;
-                PercentView = source.PercentView;
-            }
-            EndUpdate();
         }
     }
 }

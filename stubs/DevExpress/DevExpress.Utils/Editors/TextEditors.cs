@@ -42,8 +42,6 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemTextEdit Properties { get { return properties; } }
 
-        public virtual string EditorTypeName { get { return properties.EditorTypeName; } }
-
         /// <summary>The value the editor holds; setting it shows its text, editing the text changes it.</summary>
         [Bindable(true)]
         public virtual object EditValue
@@ -66,15 +64,7 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
-        public string ErrorText { get; set; }
-
-        public StyleController StyleController
-        {
-            get { return styleController; }
-            set { styleController = value; ApplyProperties(); }
-        }
 
         public new BorderStyles BorderStyle
         {
@@ -227,11 +217,6 @@ namespace DevExpress.XtraEditors
             set { properties.ReadOnly = value; }
         }
 
-        public void Reset()
-        {
-            EditValue = null;
-        }
-
         public virtual void BeginInit() { properties.BeginInit(); }
 
         public virtual void EndInit() { properties.EndInit(); }
@@ -252,8 +237,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
 
         public bool UseOptimizedRendering { get; set; }
-
-        public new string[] Lines { get { return base.Lines; } set { base.Lines = value; } }
 
         protected override void ApplyProperties()
         {
@@ -348,13 +331,6 @@ namespace DevExpress.XtraEditors
             if (buttonPanel == null) return;
             foreach (FlowLayoutPanel panel in new[] { buttonPanel, leftPanel })
                 foreach (Control control in panel.Controls) control.Height = Math.Max(16, ClientSize.Height);
-        }
-
-        /// <summary>Acts as a click on <paramref name="button"/>.</summary>
-        public void PerformClick(EditorButton button)
-        {
-            OnButtonPressed(button);
-            OnButtonClick(button);
         }
 
         protected virtual void OnButtonPressed(EditorButton button)
@@ -556,30 +532,6 @@ namespace DevExpress.XtraEditors
         public PopupContainerEdit OwnerEdit { get; set; }
 
         public new BorderStyles BorderStyle { get; set; }
-
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); }
-        }
-
-        DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
-
-        /// <summary>Every control inside this one, at any depth.</summary>
-        public Control[] GetAllControls()
-        {
-            System.Collections.Generic.List<Control> all = new System.Collections.Generic.List<Control>();
-            Collect(this, all);
-            return all.ToArray();
-        }
-
-        static void Collect(Control parent, System.Collections.Generic.List<Control> all)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                all.Add(child);
-                Collect(child, all);
-            }
-        }
 
         public void BeginInit() { }
 

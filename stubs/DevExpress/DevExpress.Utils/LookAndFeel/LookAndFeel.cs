@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat, Skin }
 
     /// <summary>The style and skin name a control (or the whole application) is painted with.</summary>
     public partial class UserLookAndFeel : DevExpress.Skins.ISkinProvider
@@ -18,7 +18,6 @@ namespace DevExpress.LookAndFeel
         string skinName;
         LookAndFeelStyle style;
         bool useDefaultLookAndFeel = true;
-        bool useWindowsXPTheme;
 
         public UserLookAndFeel(object owner)
         {
@@ -56,24 +55,6 @@ namespace DevExpress.LookAndFeel
         }
 
         string DevExpress.Skins.ISkinProvider.SkinName { get { return SkinName; } }
-
-        public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel)
-        {
-            this.style = style;
-            this.useWindowsXPTheme = useWindowsXPTheme;
-            this.useDefaultLookAndFeel = useDefaultLookAndFeel;
-            OnStyleChanged();
-        }
-
-        public void Assign(UserLookAndFeel source)
-        {
-            if (source == null) return;
-            skinName = source.skinName;
-            style = source.style;
-            useWindowsXPTheme = source.useWindowsXPTheme;
-            useDefaultLookAndFeel = source.useDefaultLookAndFeel;
-            OnStyleChanged();
-        }
 
         protected virtual void OnStyleChanged()
         {

@@ -98,7 +98,7 @@ namespace DevExpress.XtraPrinting
         }
     }
 
-    public enum ExportFormat { Txt, Csv, Html, Mht, Rtf, Pdf, Xls, Xlsx }
+    public enum ExportFormat { Txt, Csv, Html, Mht, Rtf, Pdf, Xls }
 
     /// <summary>Writes an ExportTable in each of the export formats.</summary>
     public static partial class TableExporter
@@ -615,8 +615,6 @@ namespace DevExpress.XtraPrinting
             else DefaultPageSettings.Landscape = table.Columns.Sum(c => c.Width) > 700;
         }
 
-        public ExportTable Table { get { return table; } }
-
         protected override void OnBeginPrint(PrintEventArgs e)
         {
             base.OnBeginPrint(e);
@@ -690,15 +688,6 @@ namespace DevExpress.XtraPrinting
                 else dialog.ShowDialog();
             }
         }
-
-        /// <summary>Asks for a printer, then prints.</summary>
-        public void PrintDialog(IWin32Window owner)
-        {
-            using (System.Windows.Forms.PrintDialog dialog = new System.Windows.Forms.PrintDialog { Document = this, UseEXDialog = true })
-            {
-                if ((owner != null ? dialog.ShowDialog(owner) : dialog.ShowDialog()) == DialogResult.OK) Print();
-            }
-        }
     }
 
     /// <summary>The page settings and export options a report or a grid prints and exports with.</summary>
@@ -710,43 +699,8 @@ namespace DevExpress.XtraPrinting
             ExportOptions = new ExportOptions();
         }
 
-        public PrintingSystem(IContainer container) : this()
-        {
-            if (container != null) container.Add(this);
-        }
-
         public XtraPageSettings PageSettings { get; private set; }
 
         public ExportOptions ExportOptions { get; private set; }
-
-        public string DocumentName { get; set; }
-
-        /// <summary>Writes <paramref name="table"/> with these settings and export options to <paramref name="path"/>.</summary>
-        public void Export(ExportTable table, string path, ExportFormat format)
-        {
-            using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write))
-                Export(table, stream, format);
-        }
-
-        public void Export(ExportTable table, Stream stream, ExportFormat format)
-        {
-            switch (format)
-            {
-                case ExportFormat.Pdf: TableExporter.ExportToPdf(table, stream, ExportOptions.Pdf, PageSettings); break;
-                case ExportFormat.Txt: TableExporter.ExportToText(table, stream, ExportOptions.Text); break;
-                case ExportFormat.Csv: TableExporter.ExportToText(table, stream, ExportOptions.Csv); break;
-                case ExportFormat.Html: TableExporter.ExportToHtml(table, stream, ExportOptions.Html); break;
-                case ExportFormat.Mht: TableExporter.ExportToMht(table, stream, ExportOptions.Mht); break;
-                case ExportFormat.Rtf: TableExporter.ExportToRtf(table, stream); break;
-                case ExportFormat.Xls: TableExporter.ExportToXls(table, stream, ExportOptions.Xls, false); break;
-                default: TableExporter.ExportToXls(table, stream, ExportOptions.Xlsx, true); break;
-            }
-        }
-
-        /// <summary>A print document of <paramref name="table"/> with these page settings.</summary>
-        public TablePrintDocument CreatePrintDocument(ExportTable table)
-        {
-            return new TablePrintDocument(table, PageSettings);
-        }
     }
 }

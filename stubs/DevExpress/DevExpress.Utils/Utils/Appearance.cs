@@ -17,13 +17,13 @@ namespace DevExpress.Utils
 
     public enum WordWrap { Default, Wrap, NoWrap }
 
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum Trimming { Default, None, Character, Word, EllipsisWord, EllipsisPath }
 
-    public enum HKeyPrefix { Default, None, Show, Hide }
+    public enum HKeyPrefix { Default, None, Hide }
 
     public enum FormatType { None, Numeric, DateTime, Custom }
 
-    public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+    public enum EditorShowMode { Default, Click }
 
     /// <summary>The "Use*" switches telling which values of an appearance are set.</summary>
     public partial class AppearanceOptions
@@ -248,12 +248,6 @@ namespace DevExpress.Utils
             GradientMode = source.GradientMode;
         }
 
-        /// <summary>Clears every value back to "not set".</summary>
-        public virtual void Reset()
-        {
-            Assign(new AppearanceObject());
-        }
-
         public Color GetForeColor() { return foreColor.IsEmpty ? SystemColors.ControlText : foreColor; }
 
         public StringFormat GetStringFormat() { return TextOptions.GetStringFormat(); }
@@ -320,17 +314,6 @@ namespace DevExpress.Utils
             GradientMode = LinearGradientMode.Horizontal;
         }
 
-        public AppearanceDefault(Color foreColor, Color backColor) : this()
-        {
-            ForeColor = foreColor;
-            BackColor = backColor;
-        }
-
-        public AppearanceDefault(Color foreColor, Color backColor, Font font) : this(foreColor, backColor)
-        {
-            Font = font;
-        }
-
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
         public Color ForeColor { get; set; }
@@ -351,14 +334,8 @@ namespace DevExpress.Utils
             Y = y;
         }
 
-        public PointFloat(PointF point) : this(point.X, point.Y) { }
-
-        public static readonly PointFloat Empty = new PointFloat();
-
         public float X { get; set; }
         public float Y { get; set; }
-
-        public bool IsEmpty { get { return X == 0 && Y == 0; } }
 
         public PointF ToPointF() { return new PointF(X, Y); }
 
@@ -420,8 +397,6 @@ namespace DevExpress.Utils.Drawing
             ClipInfo = new GraphicsClip(this);
         }
 
-        public GraphicsCache(System.Windows.Forms.PaintEventArgs e) : this(e.Graphics) { }
-
         public Graphics Graphics { get; private set; }
 
         /// <summary>The clipping region of the graphics.</summary>
@@ -440,11 +415,6 @@ namespace DevExpress.Utils.Drawing
             Graphics.FillRectangle(GetSolidBrush(color), bounds);
         }
 
-        public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format)
-        {
-            Graphics.DrawString(text, font, brush, bounds, format);
-        }
-
         public void Dispose()
         {
             foreach (SolidBrush brush in brushes.Values) brush.Dispose();
@@ -460,9 +430,5 @@ namespace DevExpress.Utils.Drawing
         public GraphicsClip(GraphicsCache cache) { this.cache = cache; }
 
         public void SetClip(Rectangle bounds) { cache.Graphics.SetClip(bounds); }
-
-        public void ExcludeClip(Rectangle bounds) { cache.Graphics.ExcludeClip(bounds); }
-
-        public void ResetClip() { cache.Graphics.ResetClip(); }
     }
 }

@@ -48,12 +48,5 @@ namespace DevExpress.Utils
             FormatString = info.FormatString;
             Format = info.Format;
         }
-
-        public void Reset()
-        {
-            FormatType = FormatType.None;
-            FormatString = string.Empty;
-            Format = null;
-        }
     }
 }

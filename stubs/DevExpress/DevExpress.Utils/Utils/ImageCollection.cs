@@ -71,11 +71,6 @@ namespace DevExpress.Utils
             return images.Count - 1;
         }
 
-        public void AddRange(Image[] range)
-        {
-            foreach (Image image in range) Add(image);
-        }
-
         public void Insert(int index, Image image)
         {
             images.Insert(index, image);
@@ -98,10 +93,6 @@ namespace DevExpress.Utils
             if (string.IsNullOrEmpty(key)) return -1;
             return keys.FindIndex(k => string.Equals(k, key, StringComparison.Ordinal));
         }
-
-        public int IndexOf(Image image) { return images.IndexOf(image); }
-
-        public bool ContainsKey(string key) { return IndexOf(key) >= 0; }
 
         public void RemoveAt(int index)
         {
@@ -160,8 +151,6 @@ namespace DevExpress.Utils
             get { return imageSize; }
             set { imageSize = value; OnChanged(); }
         }
-
-        public object Tag { get; set; }
 
         /// <summary>The designer's serialized images; setting it replaces the content (null leaves it empty).</summary>
         public ImageCollectionStreamer ImageStream

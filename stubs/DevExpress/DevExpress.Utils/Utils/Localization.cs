@@ -12,8 +12,6 @@ namespace DevExpress.Utils.Localization
     /// <summary>Returns the text shown for a string id; derive and override GetLocalizedString to translate.</summary>
     public abstract partial class XtraLocalizer<T> where T : struct
     {
-        public abstract string Language { get; }
-
         public virtual string GetLocalizedString(T id)
         {
             return DefaultText(id.ToString());
@@ -75,8 +73,6 @@ namespace DevExpress.Utils.Menu
         public bool Enabled { get; set; }
         public bool Visible { get; set; }
         public bool BeginGroup { get; set; }
-        public object Tag { get; set; }
-        public System.Windows.Forms.Shortcut Shortcut { get; set; }
 
         protected virtual void OnClick()
         {
@@ -98,8 +94,6 @@ namespace DevExpress.Utils.Menu
     {
         public DXMenuCheckItem() { }
 
-        public DXMenuCheckItem(string caption, bool check) : base(caption) { Checked = check; }
-
         public bool Checked { get; set; }
 
         internal override ToolStripItem CreateToolStripItem()
@@ -113,19 +107,11 @@ namespace DevExpress.Utils.Menu
 
     public partial class DXMenuItemCollection : CollectionBase
     {
-        public DXMenuItem this[int index] { get { return (DXMenuItem)List[index]; } }
-
         public DXMenuItem Add(DXMenuItem item)
         {
             List.Add(item);
             return item;
         }
-
-        public void Insert(int index, DXMenuItem item) { List.Insert(index, item); }
-
-        public void Remove(DXMenuItem item) { List.Remove(item); }
-
-        public int IndexOf(DXMenuItem item) { return List.IndexOf(item); }
     }
 
     /// <summary>A menu item holding sub-items.</summary>
@@ -151,11 +137,6 @@ namespace DevExpress.Utils.Menu
         ContextMenuStrip strip;
 
         public DXPopupMenu() { }
-
-        public DXPopupMenu(EventHandler beforePopup) : this()
-        {
-            if (beforePopup != null) BeforePopup += beforePopup;
-        }
 
         public event EventHandler BeforePopup;
 

@@ -11,13 +11,13 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning }
 
-    public enum ToolTipStyle { Default, WindowsXP, Windows7 }
+    public enum ToolTipStyle { Default, Windows7 }
 
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+    public enum ToolTipType { Default, Standard }
 
-    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight }
+    public enum ToolTipLocation { Default }
 
     /// <summary>One block of text of a SuperToolTip.</summary>
     public partial class ToolTipItem
@@ -34,17 +34,10 @@ namespace DevExpress.Utils
 
     public partial class ToolTipItemCollection : CollectionBase
     {
-        public ToolTipItem this[int index] { get { return (ToolTipItem)List[index]; } }
-
         public ToolTipItem Add(ToolTipItem item)
         {
             List.Add(item);
             return item;
-        }
-
-        public ToolTipItem Add(string text)
-        {
-            return Add(new ToolTipItem { Text = text });
         }
 
         public ToolTipTitleItem AddTitle(string title)
@@ -108,25 +101,12 @@ namespace DevExpress.Utils
             Text = text;
         }
 
-        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text)
-        {
-            Title = title;
-        }
-
-        public ToolTipControlInfo(object obj, string text, string title, ToolTipIconType iconType) : this(obj, text, title)
-        {
-            IconType = iconType;
-        }
-
         public object Object { get; set; }
         public string Text { get; set; }
         public string Title { get; set; }
         public ToolTipIconType IconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public ToolTipType ToolTipType { get; set; }
         public bool AllowHtmlText { get; set; }
-        public int Interval { get; set; }
-        public Point? ToolTipPosition { get; set; }
     }
 
     public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
@@ -189,9 +169,7 @@ namespace DevExpress.Utils
         public bool ShowShadow { get; set; }
         public bool AllowHtmlText { get; set; }
         public ToolTipStyle ToolTipStyle { get; set; }
-        public ToolTipType ToolTipType { get; set; }
         public ToolTipIconType IconType { get; set; }
-        public ToolTipLocation ToolTipLocation { get; set; }
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
         public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
         public int ReshowDelay { get { return toolTip.ReshowDelay; } set { toolTip.ReshowDelay = value; } }
@@ -214,12 +192,6 @@ namespace DevExpress.Utils
             if (control == null) return;
             titles[control] = title;
             Apply(control);
-        }
-
-        public string GetTitle(Control control)
-        {
-            string title;
-            return control != null && titles.TryGetValue(control, out title) ? title : null;
         }
 
         public void SetToolTipIconType(Control control, ToolTipIconType type)
@@ -331,17 +303,6 @@ namespace DevExpress.Utils
             EventHandler before = BeforeShow;
             if (before != null) before(this, EventArgs.Empty);
             toolTip.Show(text ?? string.Empty, owner, client.X + 12, client.Y + 18, AutoPopDelay);
-        }
-
-        public void ShowHint(string text)
-        {
-            ShowHint(text, Cursor.Position);
-        }
-
-        public void ShowHint(ToolTipControlInfo info)
-        {
-            if (info == null) return;
-            ShowHint(info.Text, info.Title, info.ToolTipPosition ?? Cursor.Position);
         }
 
         public void HideHint()

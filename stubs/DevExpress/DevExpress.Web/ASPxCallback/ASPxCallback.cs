@@ -15,24 +15,6 @@ namespace DevExpress.Web.ASPxCallback
             get { return GetEventHandler("CallbackComplete"); }
             set { SetEventHandler("CallbackComplete", value); }
         }
-
-        public string BeginCallback
-        {
-            get { return GetEventHandler("BeginCallback"); }
-            set { SetEventHandler("BeginCallback", value); }
-        }
-
-        public string EndCallback
-        {
-            get { return GetEventHandler("EndCallback"); }
-            set { SetEventHandler("EndCallback", value); }
-        }
-
-        public string CallbackError
-        {
-            get { return GetEventHandler("CallbackError"); }
-            set { SetEventHandler("CallbackError", value); }
-        }
     }
 
     public class CallbackEventArgsBase : EventArgs

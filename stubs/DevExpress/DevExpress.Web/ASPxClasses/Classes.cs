@@ -29,12 +29,6 @@ namespace DevExpress.Web.ASPxClasses
             handlers[name] = value ?? string.Empty;
         }
 
-        public string Init
-        {
-            get { return GetEventHandler("Init"); }
-            set { SetEventHandler("Init", value); }
-        }
-
         /// <summary>The handlers that are set, as a JavaScript object literal.</summary>
         internal string ToScript()
         {
@@ -84,30 +78,6 @@ namespace DevExpress.Web.ASPxClasses
 
     public class EditClientSideEvents : ClientSideEvents
     {
-        public string ValueChanged
-        {
-            get { return GetEventHandler("ValueChanged"); }
-            set { SetEventHandler("ValueChanged", value); }
-        }
-
-        public string GotFocus
-        {
-            get { return GetEventHandler("GotFocus"); }
-            set { SetEventHandler("GotFocus", value); }
-        }
-
-        public string LostFocus
-        {
-            get { return GetEventHandler("LostFocus"); }
-            set { SetEventHandler("LostFocus", value); }
-        }
-
-        public string KeyPress
-        {
-            get { return GetEventHandler("KeyPress"); }
-            set { SetEventHandler("KeyPress", value); }
-        }
-
         public string SelectedIndexChanged
         {
             get { return GetEventHandler("SelectedIndexChanged"); }
@@ -118,12 +88,6 @@ namespace DevExpress.Web.ASPxClasses
         {
             get { return GetEventHandler("CheckedChanged"); }
             set { SetEventHandler("CheckedChanged", value); }
-        }
-
-        public string ButtonClick
-        {
-            get { return GetEventHandler("ButtonClick"); }
-            set { SetEventHandler("ButtonClick", value); }
         }
     }
 
@@ -136,15 +100,6 @@ namespace DevExpress.Web.ASPxClasses
         public Unit PaddingTop { get; set; } = Unit.Empty;
         public Unit PaddingRight { get; set; } = Unit.Empty;
         public Unit PaddingBottom { get; set; } = Unit.Empty;
-
-        internal void AddTo(CssStyleCollection style)
-        {
-            if (!Padding.IsEmpty) style["padding"] = Padding.ToString();
-            if (!PaddingLeft.IsEmpty) style["padding-left"] = PaddingLeft.ToString();
-            if (!PaddingTop.IsEmpty) style["padding-top"] = PaddingTop.ToString();
-            if (!PaddingRight.IsEmpty) style["padding-right"] = PaddingRight.ToString();
-            if (!PaddingBottom.IsEmpty) style["padding-bottom"] = PaddingBottom.ToString();
-        }
 
         internal string ToCss()
         {

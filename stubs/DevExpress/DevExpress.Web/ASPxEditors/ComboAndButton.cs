@@ -36,8 +36,6 @@ namespace DevExpress.Web.ASPxEditors
         [TypeConverter(typeof(StringConverter))]
         public object Value { get; set; }
 
-        public string ImageUrl { get; set; } = string.Empty;
-
         /// <summary>The text of the value as it travels in the HTML option.</summary>
         internal string PostValue
         {

@@ -255,7 +255,6 @@ namespace DevExpress.Web.ASPxEditors
 
         public string Text { get; set; } = string.Empty;
         public bool Visible { get; set; } = true;
-        public string ImageUrl { get; set; } = string.Empty;
     }
 
     public class EditButtonCollection : System.Collections.ObjectModel.Collection<EditButton>

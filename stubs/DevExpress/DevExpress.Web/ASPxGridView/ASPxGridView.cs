@@ -109,20 +109,6 @@ namespace DevExpress.Web.ASPxGridView
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewBehaviorSettings SettingsBehavior
-        {
-            get { return settingsBehavior; }
-        }
-
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewDetailSettings SettingsDetail
-        {
-            get { return settingsDetail; }
-        }
-
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public ASPxGridViewLoadingPanelSettings SettingsLoadingPanel
         {
             get { return settingsLoadingPanel; }
@@ -154,13 +140,6 @@ namespace DevExpress.Web.ASPxGridView
         public GridViewTemplates Templates
         {
             get { return templates; }
-        }
-
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxSummaryItemCollection TotalSummary
-        {
-            get { return totalSummary; }
         }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
@@ -645,12 +624,6 @@ namespace DevExpress.Web.ASPxGridView
             return values;
         }
 
-        public object GetRowKey(int visibleIndex)
-        {
-            object row = GetRow(visibleIndex);
-            return row == null ? null : KeyOf(row, visibleIndex);
-        }
-
         internal string GetRowKeyString(int visibleIndex)
         {
             object row = GetRow(visibleIndex);
@@ -782,11 +755,6 @@ namespace DevExpress.Web.ASPxGridView
         #endregion
 
         #region Commands
-
-        public bool IsEditing
-        {
-            get { return editing; }
-        }
 
         /// <summary>The visible index of the edited row; -1 when no row or a new row is edited.</summary>
         public int EditingRowVisibleIndex

@@ -53,11 +53,6 @@ namespace DevExpress.Web.ASPxGridView
         /// <summary>The collection (and grid) that holds the column.</summary>
         internal GridViewColumnCollection Collection { get; set; }
 
-        public ASPxGridView Grid
-        {
-            get { return Collection == null ? null : Collection.Grid; }
-        }
-
         /// <summary>The position of the column in the grid's Columns.</summary>
         public int Index
         {
@@ -116,11 +111,10 @@ namespace DevExpress.Web.ASPxGridView
     {
         public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowAutoFilter { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
         public AutoFilterCondition AutoFilterCondition { get; set; } = AutoFilterCondition.Default;
     }
 
-    public enum AutoFilterCondition { Default, BeginsWith, EndsWith, Contains, DoesNotContain, Equals, Less, LessOrEqual, Greater, GreaterOrEqual, NotEqual, Like }
+    public enum AutoFilterCondition { Default, BeginsWith, EndsWith, Contains, DoesNotContain, Equals, NotEqual, Like }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public class EditPropertiesBase
@@ -191,8 +185,6 @@ namespace DevExpress.Web.ASPxGridView
 
         public int SortIndex { get; set; } = -1;
 
-        public int GroupIndex { get; set; } = -1;
-
         /// <summary>A template instantiated in each data cell of the column, bound to the row.</summary>
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [Browsable(false)]
@@ -224,8 +216,6 @@ namespace DevExpress.Web.ASPxGridView
 
         public bool Visible { get; set; }
 
-        public string ImageUrl { get; set; } = string.Empty;
-
         internal string DisplayText
         {
             get { return string.IsNullOrEmpty(Text) ? defaultText : Text; }
@@ -247,8 +237,6 @@ namespace DevExpress.Web.ASPxGridView
         }
 
         public bool ShowSelectCheckbox { get; set; }
-
-        public GridViewCommandButtonType ButtonType { get; set; } = GridViewCommandButtonType.Link;
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -326,14 +314,6 @@ namespace DevExpress.Web.ASPxGridView
             GridViewDataColumn column = new GridViewDataColumn(fieldName, caption);
             Add(column);
             return column;
-        }
-
-        public void AddRange(params GridViewColumn[] columns)
-        {
-            foreach (GridViewColumn column in columns)
-            {
-                Add(column);
-            }
         }
 
         protected override void InsertItem(int index, GridViewColumn item)

@@ -26,11 +26,6 @@ namespace DevExpress.Web.ASPxGridView
         public GridViewRowType RowType { get; private set; }
         public int VisibleIndex { get; private set; }
         public object KeyValue { get; private set; }
-
-        public object GetValue(string fieldName)
-        {
-            return grid.GetRowValues(VisibleIndex, fieldName);
-        }
     }
 
     public class ASPxGridViewTableDataCellEventArgs : EventArgs
@@ -116,16 +111,6 @@ namespace DevExpress.Web.ASPxGridView
         public string ErrorText { get; set; }
     }
 
-    public class ASPxGridViewPageSizeEventArgs : EventArgs
-    {
-        internal ASPxGridViewPageSizeEventArgs(int newPageSize)
-        {
-            NewPageSize = newPageSize;
-        }
-
-        public int NewPageSize { get; private set; }
-    }
-
     public delegate void ASPxGridViewTableRowEventHandler(object sender, ASPxGridViewTableRowEventArgs e);
 
     public delegate void ASPxGridViewTableDataCellEventHandler(object sender, ASPxGridViewTableDataCellEventArgs e);
@@ -153,11 +138,6 @@ namespace DevExpress.Web.ASPxGridView
         public ASPxGridView Grid { get; private set; }
         public object DataItem { get; internal set; }
         public int VisibleIndex { get; private set; }
-
-        public object KeyValue
-        {
-            get { return VisibleIndex < 0 ? null : Grid.GetRowKey(VisibleIndex); }
-        }
 
         int IDataItemContainer.DataItemIndex
         {
@@ -202,7 +182,7 @@ namespace DevExpress.Web.ASPxGridView
         }
     }
 
-    public enum GridViewTemplateReplacementType { EditFormUpdateButton, EditFormCancelButton, EditFormEditors }
+    public enum GridViewTemplateReplacementType { EditFormUpdateButton, EditFormCancelButton }
 
     /// <summary>Placed in an edit form template: renders the grid's Update or Cancel command there.</summary>
     public class ASPxGridViewTemplateReplacement : Control

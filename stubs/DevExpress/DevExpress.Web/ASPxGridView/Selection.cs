@@ -28,49 +28,9 @@ namespace DevExpress.Web.ASPxGridView
             get { return keys.Count; }
         }
 
-        public bool IsRowSelected(int visibleIndex)
-        {
-            string key = grid.GetRowKeyString(visibleIndex);
-            return key != null && keys.Contains(key);
-        }
-
-        public void SelectRow(int visibleIndex)
-        {
-            SetSelection(visibleIndex, true);
-        }
-
-        public void UnselectRow(int visibleIndex)
-        {
-            SetSelection(visibleIndex, false);
-        }
-
-        public void SetSelection(int visibleIndex, bool selected)
-        {
-            string key = grid.GetRowKeyString(visibleIndex);
-            if (key != null)
-            {
-                SetSelectionByKeyString(key, selected);
-            }
-        }
-
         public void SelectRowByKey(object keyValue)
         {
             SetSelectionByKeyString(ASPxGridView.KeyToString(keyValue), true);
-        }
-
-        public void SelectAll()
-        {
-            bool changed = false;
-            for (int i = 0; i < grid.VisibleRowCount; i++)
-            {
-                string key = grid.GetRowKeyString(i);
-                if (key != null && !keys.Contains(key))
-                {
-                    keys.Add(key);
-                    changed = true;
-                }
-            }
-            if (changed) OnChanged();
         }
 
         public void UnselectAll()

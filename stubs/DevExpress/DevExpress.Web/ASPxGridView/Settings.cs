@@ -11,17 +11,17 @@ using DevExpress.Web.ASPxClasses;
 
 namespace DevExpress.Web.ASPxGridView
 {
-    public enum GridViewPagerMode { ShowPager, ShowAllRecords, EndlessPaging }
+    public enum GridViewPagerMode { ShowPager, ShowAllRecords }
 
     public enum GridViewStatusBarMode { Auto, Hidden, Visible }
 
-    public enum GridViewGroupFooterMode { Hidden, VisibleAlways, VisibleIfExpanded }
+    public enum GridViewGroupFooterMode { Hidden }
 
-    public enum GridViewLoadingPanelMode { Default, ShowAsPopup, ShowOnStatusBar, Disabled }
+    public enum GridViewLoadingPanelMode { Default, ShowAsPopup, Disabled }
 
     public enum GridViewEditingMode { Inline, EditForm, EditFormAndDisplayRow, PopupEditForm }
 
-    public enum GridViewRowType { Data, Group, Detail, Preview, Footer, GroupFooter, InlineEdit, EditForm, EditingErrorRow, EmptyDataRow, Filter, Header, PagerTop, PagerBottom, Title }
+    public enum GridViewRowType { Data, Group, Footer, EditForm, EmptyDataRow, Filter, Header, Title }
 
     public enum GridViewTableCommandCellType { Data, Filter }
 
@@ -150,8 +150,6 @@ namespace DevExpress.Web.ASPxGridView
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public AppearanceStyle SelectedRow { get; } = new AppearanceStyle();
         [PersistenceMode(PersistenceMode.InnerProperty)]
-        public AppearanceStyle FocusedRow { get; } = new AppearanceStyle();
-        [PersistenceMode(PersistenceMode.InnerProperty)]
         public AppearanceStyle Cell { get; } = new AppearanceStyle();
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public AppearanceStyle FilterRow { get; } = new AppearanceStyle();
@@ -208,8 +206,6 @@ namespace DevExpress.Web.ASPxGridView
 
         /// <summary>The name or field name of the column whose footer cell shows the value (FieldName's column if empty).</summary>
         public string ShowInColumn { get; set; } = string.Empty;
-
-        public string Tag { get; set; } = string.Empty;
 
         internal string Format(object value)
         {

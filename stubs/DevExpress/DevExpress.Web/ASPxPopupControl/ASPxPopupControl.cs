@@ -47,9 +47,7 @@ namespace DevExpress.Web.ASPxPopupControl
         }
     }
 
-    public enum PopupHorizontalAlign { NotSet, Center, LeftSides, RightSides, OutsideLeft, OutsideRight, WindowCenter }
-
-    public enum PopupVerticalAlign { NotSet, Middle, TopSides, BottomSides, Above, Below, WindowCenter }
+    public enum PopupHorizontalAlign { NotSet, Center }
 
     [ParseChildren(true)]
     [PersistChildren(false)]
@@ -70,10 +68,6 @@ namespace DevExpress.Web.ASPxPopupControl
         public bool ShowCloseButton { get; set; } = true;
 
         public bool Modal { get; set; }
-
-        public PopupHorizontalAlign PopupHorizontalAlign { get; set; } = PopupHorizontalAlign.WindowCenter;
-
-        public PopupVerticalAlign PopupVerticalAlign { get; set; } = PopupVerticalAlign.WindowCenter;
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -55,8 +55,6 @@ namespace DevExpress.Web.ASPxTreeList
 
         public bool Selected { get; set; }
 
-        public object DataItem { get; set; }
-
         /// <summary>The node's value for a field (column).</summary>
         public object this[string fieldName]
         {
@@ -137,11 +135,6 @@ namespace DevExpress.Web.ASPxTreeList
         {
             Items.Add(node);
         }
-
-        internal void Clear()
-        {
-            Items.Clear();
-        }
     }
 
     [ParseChildren(true)]
@@ -199,22 +192,6 @@ namespace DevExpress.Web.ASPxTreeList
 
     public class TreeListColumnCollection : System.Collections.ObjectModel.Collection<TreeListColumn>
     {
-        public TreeListColumn this[string name]
-        {
-            get
-            {
-                foreach (TreeListColumn column in this)
-                {
-                    TreeListDataColumn data = column as TreeListDataColumn;
-                    if (column.Name == name || (data != null && data.FieldName == name))
-                    {
-                        return column;
-                    }
-                }
-                return null;
-            }
-        }
-
         protected override void InsertItem(int index, TreeListColumn item)
         {
             item.Collection = this;
@@ -270,11 +247,6 @@ namespace DevExpress.Web.ASPxTreeList
             get { return Node; }
         }
 
-        public string NodeKey
-        {
-            get { return Node.Key; }
-        }
-
         public object Value
         {
             get { return Node.GetValue(Column.FieldName); }
@@ -287,11 +259,6 @@ namespace DevExpress.Web.ASPxTreeList
                 object value = Value;
                 return value == null ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
             }
-        }
-
-        public int Level
-        {
-            get { return Node.Level; }
         }
 
         int IDataItemContainer.DataItemIndex
@@ -332,11 +299,6 @@ namespace DevExpress.Web.ASPxTreeList
         {
             get { return Node.GetValue(Column.FieldName); }
         }
-
-        public object GetValue(string fieldName)
-        {
-            return Node.GetValue(fieldName);
-        }
     }
 
     public delegate void TreeListHtmlDataCellEventHandler(object sender, TreeListHtmlDataCellEventArgs e);
@@ -373,12 +335,6 @@ namespace DevExpress.Web.ASPxTreeList
             get { return GetEventHandler("NodeClick"); }
             set { SetEventHandler("NodeClick", value); }
         }
-
-        public string FocusedNodeChanged
-        {
-            get { return GetEventHandler("FocusedNodeChanged"); }
-            set { SetEventHandler("FocusedNodeChanged", value); }
-        }
     }
 
     [ParseChildren(true)]
@@ -404,12 +360,6 @@ namespace DevExpress.Web.ASPxTreeList
         public TreeListColumnCollection Columns
         {
             get { return columns; }
-        }
-
-        /// <summary>The root nodes.</summary>
-        public TreeListNodeCollection Nodes
-        {
-            get { return nodes; }
         }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
@@ -470,19 +420,6 @@ namespace DevExpress.Web.ASPxTreeList
         {
             TreeListNode node;
             return keyValue != null && nodesByKey.TryGetValue(keyValue, out node) ? node : null;
-        }
-
-        public void ClearNodes()
-        {
-            nodes.Clear();
-            nodesByKey.Clear();
-            built = false;
-        }
-
-        /// <summary>Builds the node's rows again (all rows), so changed node values are shown.</summary>
-        public void RefreshVirtualTree()
-        {
-            built = false;
         }
 
         public void RefreshVirtualTree(TreeListNode node)

@@ -22,13 +22,6 @@ namespace DevExpress.XtraCharts.Web
             Height = Unit.Pixel(200);
         }
 
-        /// <summary>The chart the control draws (shared with the WinForms and report charts).</summary>
-        [Browsable(false)]
-        public ChartModel Chart
-        {
-            get { return model; }
-        }
-
         [Browsable(false)]
         public object DataSource
         {
@@ -41,18 +34,6 @@ namespace DevExpress.XtraCharts.Web
             get { return model.Series; }
         }
 
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        public Series[] SeriesSerializable
-        {
-            get { return model.Series.ToArray(); }
-            set { model.SetSeries(value); }
-        }
-
-        public Series SeriesTemplate
-        {
-            get { return model.SeriesTemplate; }
-        }
-
         public ChartTitleCollection Titles
         {
             get { return model.Titles; }
@@ -61,40 +42,6 @@ namespace DevExpress.XtraCharts.Web
         public Legend Legend
         {
             get { return model.Legend; }
-        }
-
-        public Diagram Diagram
-        {
-            get { return model.Diagram; }
-            set { model.Diagram = value; }
-        }
-
-        public PaletteRepository PaletteRepository
-        {
-            get { return model.PaletteRepository; }
-        }
-
-        public string PaletteName
-        {
-            get { return model.PaletteName; }
-            set { model.PaletteName = value; }
-        }
-
-        public int PaletteBaseColorNumber
-        {
-            get { return model.PaletteBaseColorNumber; }
-            set { model.PaletteBaseColorNumber = value; }
-        }
-
-        public string AppearanceName
-        {
-            get { return model.AppearanceName; }
-            set { model.AppearanceName = value; }
-        }
-
-        /// <summary>Reads the data source again when the chart is next drawn.</summary>
-        public void RefreshData()
-        {
         }
 
         /// <summary>The chart as PNG bytes, at the control's pixel size.</summary>

@@ -275,8 +275,6 @@ namespace DevExpress.XtraBars
             this.manager = manager;
         }
 
-        public Bar this[int index] { get { return (Bar)List[index]; } }
-
         /// <summary>The bar with this BarName, or null.</summary>
         public Bar this[string barName]
         {
@@ -294,8 +292,6 @@ namespace DevExpress.XtraBars
         {
             foreach (Bar bar in bars) Add(bar);
         }
-
-        public void Remove(Bar bar) { List.Remove(bar); }
 
         protected override void OnInsertComplete(int index, object value)
         {

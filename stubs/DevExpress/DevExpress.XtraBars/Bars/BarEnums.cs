@@ -11,13 +11,13 @@ namespace DevExpress.XtraBars
 
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
 
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
 
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarItemPaintStyle { Standard, Caption, CaptionGlyph }
 
     public enum BarItemLinkAlignment { Default, Left, Right }
 
-    public enum BarMenuMerge { Add, MergeItems, Remove, Replace }
+    public enum BarMenuMerge { Add, MergeItems, Remove }
 
     public enum BarStaticItemSize { None, Content, Spring }
 

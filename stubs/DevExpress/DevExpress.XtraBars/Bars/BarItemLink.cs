@@ -114,13 +114,6 @@ namespace DevExpress.XtraBars
             return Insert(links.Count, item);
         }
 
-        public BarItemLink Add(BarItem item, bool beginGroup)
-        {
-            BarItemLink link = Add(item);
-            link.BeginGroup = beginGroup;
-            return link;
-        }
-
         public BarItemLink Insert(int index, BarItem item)
         {
             if (item == null) throw new ArgumentNullException("item");
@@ -140,12 +133,6 @@ namespace DevExpress.XtraBars
             links.RemoveAt(index);
             Detach(link);
             NotifyOwner();
-        }
-
-        public void Remove(BarItemLink link)
-        {
-            int index = links.IndexOf(link);
-            if (index >= 0) RemoveAt(index);
         }
 
         public void Clear()
@@ -245,8 +232,6 @@ namespace DevExpress.XtraBars
         {
             this.links = links;
         }
-
-        public LinkPersistInfo this[int index] { get { return (LinkPersistInfo)List[index]; } }
 
         public int Add(LinkPersistInfo info)
         {

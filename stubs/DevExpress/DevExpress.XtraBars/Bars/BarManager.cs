@@ -263,8 +263,6 @@ namespace DevExpress.XtraBars
             this.manager = manager;
         }
 
-        public BarItem this[int index] { get { return (BarItem)List[index]; } }
-
         public int Add(BarItem item)
         {
             if (List.Contains(item)) return List.IndexOf(item);
@@ -309,8 +307,6 @@ namespace DevExpress.XtraBars
             this.manager = manager;
         }
 
-        public BarDockControl this[int index] { get { return (BarDockControl)List[index]; } }
-
         public int Add(BarDockControl dockControl)
         {
             return List.Add(dockControl);
@@ -328,8 +324,6 @@ namespace DevExpress.XtraBars
     /// <summary>The repository items (in-place editors) of a manager.</summary>
     public class BarRepositoryItemCollection : CollectionBase
     {
-        public RepositoryItem this[int index] { get { return (RepositoryItem)List[index]; } }
-
         public int Add(RepositoryItem item) { return List.Add(item); }
 
         public void AddRange(RepositoryItem[] items)

@@ -24,8 +24,6 @@ namespace DevExpress.XtraBars.Docking
             this.manager = manager;
         }
 
-        public DockPanel this[int index] { get { return (DockPanel)List[index]; } }
-
         public int Add(DockPanel panel) { return List.Add(panel); }
 
         public void AddRange(DockPanel[] panels)

@@ -13,7 +13,7 @@ namespace DevExpress.XtraNavBar
     [Flags]
     public enum NavBarDragDrop { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 8 }
 
-    public enum NavBarGroupStyle { Default, SmallIconsText, LargeIconsText, SmallIconsList, LargeIconsList, ControlContainer }
+    public enum NavBarGroupStyle { Default, ControlContainer }
 
     public enum NavBarViewKind { Default, ExplorerBar, SideBar, NavigationPane }
 
@@ -163,8 +163,6 @@ namespace DevExpress.XtraNavBar
 
         public int Count { get { return links.Count; } }
 
-        public NavBarItemLink this[int index] { get { return links[index]; } }
-
         public NavBarItemLink Add(NavBarItem item)
         {
             NavBarItemLink link = new NavBarItemLink(item, group);
@@ -172,13 +170,6 @@ namespace DevExpress.XtraNavBar
             item.Links.Add(link);
             group.OnLinksChanged();
             return link;
-        }
-
-        public void Remove(NavBarItemLink link)
-        {
-            if (!links.Remove(link)) return;
-            link.Item.Links.Remove(link);
-            group.OnLinksChanged();
         }
 
         public void Clear()
@@ -263,8 +254,6 @@ namespace DevExpress.XtraNavBar
                 if (NavBar != null) NavBar.OnGroupContentChanged(this);
             }
         }
-
-        internal NavBarGroupControlContainer ContainerCore { get { return controlContainer; } }
 
         /// <summary>The height of the group's container area.</summary>
         public int GroupClientHeight
@@ -355,8 +344,6 @@ namespace DevExpress.XtraNavBar
             }
         }
 
-        public int IndexOf(NavBarGroup group) { return groups.IndexOf(group); }
-
         public IEnumerator<NavBarGroup> GetEnumerator() { return groups.GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return groups.GetEnumerator(); }
@@ -373,20 +360,11 @@ namespace DevExpress.XtraNavBar
             this.navBar = navBar;
         }
 
-        public int Count { get { return items.Count; } }
-
-        public NavBarItem this[int index] { get { return items[index]; } }
-
         public NavBarItem Add(NavBarItem item)
         {
             items.Add(item);
             item.NavBar = navBar;
             return item;
-        }
-
-        public NavBarItem Add()
-        {
-            return Add(new NavBarItem());
         }
 
         public void Clear()

@@ -25,12 +25,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string Name { get; set; }
 
-        public object Tag { get; set; }
-
         /// <summary>The name the view is registered under (GridInfoRegistrator.ViewName).</summary>
         protected virtual string ViewName { get { return "BaseView"; } }
-
-        internal string RegisteredViewName { get { return ViewName; } }
 
         /// <summary>The grid control that shows the view.</summary>
         public GridControl GridControl
@@ -68,12 +64,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool IsDetailView { get { return ParentView != null; } }
 
-        /// <summary>True while the view is the one the grid shows or one of its shown detail views.</summary>
-        public bool IsVisible
-        {
-            get { return gridControl != null && (gridControl.MainView == this || ParentView != null); }
-        }
-
         public bool IsInitializing { get { return initCount > 0; } }
 
         public virtual void BeginInit()
@@ -106,15 +96,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void Invalidate()
         {
             if (gridControl != null) gridControl.InvalidateView(this);
-        }
-
-        public void Focus()
-        {
-            if (gridControl != null)
-            {
-                gridControl.SetFocusedView(this);
-                gridControl.Focus();
-            }
         }
 
         /// <summary>The layout information of the view (cell bounds and row infos).</summary>
@@ -204,8 +185,5 @@ namespace DevExpress.XtraGrid.Views.Base.ViewInfo
         }
 
         public BaseView View { get; private set; }
-
-        /// <summary>The bounds of the view inside its grid control.</summary>
-        public virtual Rectangle Bounds { get { return Rectangle.Empty; } }
     }
 }

@@ -21,10 +21,10 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public enum GridRowCellState
     {
-        Default = 0, Dirty = 1, Focused = 2, Selected = 4, Pressed = 8, Hot = 16, GridFocused = 32, Even = 64, Odd = 128, FocusedAndGridFocused = 256
+        Default = 0, Focused = 2, Selected = 4, Even = 64, Odd = 128
     }
 
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, Never }
 
     /// <summary>A row group: the rows that share the values of the grouped columns up to its level.</summary>
     internal class GroupRowData
@@ -67,7 +67,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public abstract class ColumnView : BaseView
     {
         public const int InvalidRowHandle = GridControl.InvalidRowHandle;
-        public const int NewItemRowHandle = GridControl.NewItemRowHandle;
         public const int AutoFilterRowHandle = GridControl.AutoFilterRowHandle;
 
         object dataSource;
@@ -842,16 +841,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual bool ShowGroupedColumnsCore { get { return false; } }
 
-        public List<GridColumn> VisibleColumns { get { return GetShownColumns(); } }
-
         internal virtual int GetShownColumnWidth(GridColumn column) { return -1; }
 
         internal virtual void BestFitColumn(GridColumn column) { }
-
-        public virtual void BestFitColumns()
-        {
-            foreach (GridColumn column in GetShownColumns()) BestFitColumn(column);
-        }
 
         internal void BeginUpdateColumns() { columnsUpdate++; }
 
@@ -925,21 +917,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual void OnFindFilterTextChanged() { }
 
-        public void ApplyFindFilter(string text)
-        {
-            FindFilterText = text;
-        }
-
-        public void ClearFindFilter()
-        {
-            FindFilterText = string.Empty;
-        }
-
-        public void ClearSorting()
-        {
-            SortInfo.ClearSorting();
-        }
-
         #endregion
 
         #region Values
@@ -988,12 +965,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return GetListValue(listSourceRowIndex, list[listSourceRowIndex], column);
         }
 
-        public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName)
-        {
-            if (list == null || listSourceRowIndex < 0 || listSourceRowIndex >= list.Count) return null;
-            return GetListValue(listSourceRowIndex, list[listSourceRowIndex], fieldName);
-        }
-
         object GetUnboundValue(int listIndex, object row, GridColumn column)
         {
             CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, listIndex, row, null, true);
@@ -1022,11 +993,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             InvalidateRow(rowHandle);
             RaiseCellValueChanged(rowHandle, column, value);
-        }
-
-        public void SetRowCellValue(int rowHandle, string fieldName, object value)
-        {
-            SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
         }
 
         /// <summary>Converts an entered value (often a text) to the type of a field.</summary>
@@ -1113,11 +1079,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column != null) return GetRowCellDisplayText(rowHandle, column);
             object value = GetRowCellValue(rowHandle, fieldName);
             return value == null || value is DBNull ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
-        }
-
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column, object value)
-        {
-            return GetDisplayTextCore(rowHandle, GetDataSourceRowIndex(rowHandle), column, value);
         }
 
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(focusedRowHandle, column); }
@@ -1327,16 +1288,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public void SelectRange(int startRowHandle, int endRowHandle)
-        {
-            if (!IsMultiSelect) return;
-            int a = GetVisibleIndex(startRowHandle), b = GetVisibleIndex(endRowHandle);
-            if (a < 0 || b < 0) return;
-            for (int i = Math.Min(a, b); i <= Math.Max(a, b); i++) selected.Add(visibleRows[i]);
-            Invalidate();
-            RaiseSelectionChanged(CollectionChangeAction.Refresh, InvalidRowHandle);
-        }
-
         public void SelectAll()
         {
             if (!IsMultiSelect) return;
@@ -1401,17 +1352,6 @@ namespace DevExpress.XtraGrid.Views.Base
             InitNewRowEventHandler handler = InitNewRow;
             if (handler != null && handle != InvalidRowHandle) handler(this, new InitNewRowEventArgs(handle));
             if (handle != InvalidRowHandle) SetFocusedRowCore(handle, true);
-        }
-
-        /// <summary>Removes a data row from the data source.</summary>
-        public virtual void DeleteRow(int rowHandle)
-        {
-            object row = GetRow(rowHandle);
-            if (row == null) return;
-            DataRowView rowView = row as DataRowView;
-            if (rowView != null) rowView.Delete();
-            else if (!list.IsFixedSize && !list.IsReadOnly) list.Remove(row);
-            RebuildRows(true);
         }
 
         public void DeleteSelectedRows()
@@ -1611,8 +1551,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             this.columns = columns;
         }
-
-        public int Count { get { return columns.Count; } }
 
         public GridColumn this[int index] { get { return index >= 0 && index < columns.Count ? columns[index] : null; } }
 

@@ -18,7 +18,7 @@ namespace DevExpress.XtraGrid
 {
     public enum ColumnFilterMode { Value, DisplayText }
 
-    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+    public enum ColumnSortMode { Default, DisplayText, Custom }
 
     /// <summary>A summary shown for a column or a group (sum, count, average … of its values).</summary>
     public class GridSummaryItem
@@ -36,60 +36,12 @@ namespace DevExpress.XtraGrid
         public string FieldName { get; set; }
         public string DisplayFormat { get; set; }
         public object Tag { get; set; }
-
-        /// <summary>The summary of <paramref name="values"/> under SummaryType (Custom and None give null).</summary>
-        public object Calculate(IList<object> values)
-        {
-            switch (SummaryType)
-            {
-                case SummaryItemType.Count: return values.Count;
-                case SummaryItemType.Sum:
-                case SummaryItemType.Average:
-                    decimal sum = 0;
-                    int count = 0;
-                    foreach (object value in values)
-                    {
-                        if (value == null || value is DBNull) continue;
-                        try { sum += Convert.ToDecimal(value); count++; }
-                        catch (FormatException) { }
-                        catch (InvalidCastException) { }
-                    }
-                    if (SummaryType == SummaryItemType.Sum) return sum;
-                    return count == 0 ? (object)null : sum / count;
-                case SummaryItemType.Min:
-                case SummaryItemType.Max:
-                    object best = null;
-                    foreach (object value in values)
-                    {
-                        if (value == null || value is DBNull) continue;
-                        if (best == null) { best = value; continue; }
-                        int compare = Columns.GridColumn.CompareValues(value, best);
-                        if (SummaryType == SummaryItemType.Min ? compare < 0 : compare > 0) best = value;
-                    }
-                    return best;
-                default: return null;
-            }
-        }
-
-        /// <summary>The text of a calculated summary value under DisplayFormat.</summary>
-        public string GetDisplayText(object value)
-        {
-            if (value == null) return string.Empty;
-            string format = string.IsNullOrEmpty(DisplayFormat) ? "{0}" : DisplayFormat;
-            try { return string.Format(format, value); }
-            catch (FormatException) { return Convert.ToString(value); }
-        }
     }
 
     /// <summary>The summary shown in a column's footer.</summary>
     public class GridColumnSummaryItem : GridSummaryItem
     {
         public GridColumnSummaryItem() { }
-
-        public GridColumnSummaryItem(SummaryItemType summaryType) : base(summaryType, string.Empty, string.Empty) { }
-
-        public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
-            : base(summaryType, fieldName, displayFormat) { }
 
         public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat, object tag)
             : base(summaryType, fieldName, displayFormat)
@@ -100,16 +52,7 @@ namespace DevExpress.XtraGrid
 
     public class GridColumnSummaryItemCollection : CollectionBase
     {
-        public GridColumnSummaryItem this[int index] { get { return (GridColumnSummaryItem)List[index]; } }
-
         public int Add(GridColumnSummaryItem item) { return List.Add(item); }
-
-        public GridColumnSummaryItem Add(SummaryItemType summaryType, string fieldName, string displayFormat)
-        {
-            GridColumnSummaryItem item = new GridColumnSummaryItem(summaryType, fieldName, displayFormat);
-            Add(item);
-            return item;
-        }
 
         public void AddRange(GridSummaryItem[] items)
         {
@@ -120,8 +63,6 @@ namespace DevExpress.XtraGrid
                 Add(columnItem);
             }
         }
-
-        public void Remove(GridColumnSummaryItem item) { List.Remove(item); }
     }
 }
 
@@ -289,8 +230,6 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        internal bool VisibleByDefault { get { return visibleByDefault; } set { visibleByDefault = value; } }
-
         public int Width
         {
             get { return width; }
@@ -351,10 +290,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public ColumnSortMode SortMode { get; set; }
 
-        public FixedStyle Fixed { get; set; }
-
-        public object Tag { get; set; }
-
         /// <summary>How the column's values are got when it is not bound to a field of the data source.</summary>
         public UnboundColumnType UnboundType { get; set; }
 
@@ -404,19 +339,6 @@ namespace DevExpress.XtraGrid.Columns
                 sortOrder = value;
                 if (value == ColumnSortOrder.None) sortIndex = -1;
                 else if (sortIndex < 0 && groupIndex < 0) sortIndex = View != null ? View.NextSortIndex() : 0;
-                DataChanged();
-            }
-        }
-
-        /// <summary>The position among the sorted (not grouped) columns; -1 when the column does not sort.</summary>
-        public int SortIndex
-        {
-            get { return sortOrder == ColumnSortOrder.None || groupIndex >= 0 ? -1 : sortIndex; }
-            set
-            {
-                sortIndex = value;
-                if (value < 0) sortOrder = ColumnSortOrder.None;
-                else if (sortOrder == ColumnSortOrder.None) sortOrder = ColumnSortOrder.Ascending;
                 DataChanged();
             }
         }
@@ -509,8 +431,6 @@ namespace DevExpress.XtraGrid.Columns
             this.view = view;
         }
 
-        public ColumnView View { get { return view; } }
-
         public GridColumn this[int index]
         {
             get { return index >= 0 && index < Count ? (GridColumn)List[index] : null; }
@@ -540,15 +460,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public int IndexOf(GridColumn column) { return List.IndexOf(column); }
 
-        public bool Contains(GridColumn column) { return List.Contains(column); }
-
-        public GridColumn Add()
-        {
-            GridColumn column = new GridColumn();
-            Add(column);
-            return column;
-        }
-
         public int Add(GridColumn column)
         {
             if (column == null || List.Contains(column)) return List.IndexOf(column);
@@ -566,33 +477,6 @@ namespace DevExpress.XtraGrid.Columns
             {
                 view.EndUpdateColumns();
             }
-        }
-
-        /// <summary>Adds a column bound to <paramref name="fieldName"/> and shows it.</summary>
-        public GridColumn AddField(string fieldName)
-        {
-            GridColumn column = new GridColumn();
-            column.FieldName = fieldName;
-            Add(column);
-            column.Visible = true;
-            return column;
-        }
-
-        public GridColumn AddVisible(string fieldName)
-        {
-            return AddField(fieldName);
-        }
-
-        public GridColumn AddVisible(string fieldName, string caption)
-        {
-            GridColumn column = AddField(fieldName);
-            column.Caption = caption;
-            return column;
-        }
-
-        public void Insert(int index, GridColumn column)
-        {
-            List.Insert(index, column);
         }
 
         public void Remove(GridColumn column)
@@ -667,21 +551,6 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public int Count { get { return Current.Count; } }
-
-        public int GroupCount
-        {
-            get { return view.GetGroupedColumns().Count; }
-            set { view.SetGroupCount(value); }
-        }
-
-        public GridColumnSortInfo this[int index] { get { return Current[index]; } }
-
-        public GridColumnSortInfo this[GridColumn column]
-        {
-            get { return Current.Find(info => info.Column == column); }
-        }
-
         /// <summary>Sorts the view by one more column (after the columns it already sorts by).</summary>
         public void Add(GridColumnSortInfo info)
         {
@@ -693,44 +562,9 @@ namespace DevExpress.XtraGrid.Columns
             view.OnColumnDataChanged(column);
         }
 
-        public void Add(GridColumn column, ColumnSortOrder sortOrder)
-        {
-            Add(new GridColumnSortInfo(column, sortOrder));
-        }
-
         public void AddRange(GridColumnSortInfo[] infos)
         {
             foreach (GridColumnSortInfo info in infos) Add(info);
-        }
-
-        public void ClearAndAddRange(GridColumnSortInfo[] infos)
-        {
-            ClearSorting();
-            AddRange(infos);
-        }
-
-        public void ClearAndAddRange(GridColumnSortInfo[] infos, int groupCount)
-        {
-            ClearAndAddRange(infos);
-            GroupCount = groupCount;
-        }
-
-        public void Remove(GridColumn column)
-        {
-            if (column == null) return;
-            column.SortOrder = ColumnSortOrder.None;
-        }
-
-        /// <summary>Stops sorting by the columns that do not group the rows.</summary>
-        public void ClearSorting()
-        {
-            foreach (GridColumn column in view.GetSortedColumns()) column.SortOrder = ColumnSortOrder.None;
-        }
-
-        public void Clear()
-        {
-            view.SetGroupCount(0);
-            ClearSorting();
         }
 
         public IEnumerator<GridColumnSortInfo> GetEnumerator() { return Current.GetEnumerator(); }
@@ -753,38 +587,12 @@ namespace DevExpress.XtraGrid.Columns
             Type = ColumnFilterType.None;
         }
 
-        public ColumnFilterInfo(string filterString) : this(filterString, null) { }
-
-        public ColumnFilterInfo(string filterString, object value)
-            : this(filterString, value, filterString, ColumnFilterType.Custom) { }
-
-        public ColumnFilterInfo(string filterString, object value, string displayText)
-            : this(filterString, value, displayText, ColumnFilterType.Custom) { }
-
         public ColumnFilterInfo(string filterString, object value, string displayText, ColumnFilterType type)
         {
             FilterString = filterString ?? string.Empty;
             Value = value;
             DisplayText = displayText ?? string.Empty;
             Type = string.IsNullOrEmpty(FilterString) ? ColumnFilterType.None : type;
-        }
-
-        public ColumnFilterInfo(CriteriaOperator filterCriteria)
-        {
-            criteria = filterCriteria;
-            parsed = true;
-            FilterString = ReferenceEquals(filterCriteria, null) ? string.Empty : filterCriteria.ToString();
-            DisplayText = FilterString;
-            Type = ReferenceEquals(filterCriteria, null) ? ColumnFilterType.None : ColumnFilterType.Custom;
-        }
-
-        public ColumnFilterInfo(GridColumn column, object value)
-            : this(ValueFilter(column, value), value, Convert.ToString(value), ColumnFilterType.Value) { }
-
-        static string ValueFilter(GridColumn column, object value)
-        {
-            CriteriaOperator criteria = new BinaryOperator(column.FieldName, value, BinaryOperatorType.Equal);
-            return criteria.ToString();
         }
 
         public string FilterString { get; private set; }

@@ -328,12 +328,6 @@ namespace DevExpress.XtraGrid.FilterEditor
             set { text.Text = value ?? string.Empty; }
         }
 
-        public CriteriaOperator FilterCriteria
-        {
-            get { return CriteriaOperator.TryParse(text.Text); }
-            set { text.Text = CriteriaOperator.ToString(value); }
-        }
-
         internal void SetColumns(FilterColumnCollection filterColumns, FilterColumn defaultColumn)
         {
             columns.Items.Clear();
@@ -516,16 +510,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
     public class GridBandCollection : System.Collections.CollectionBase
     {
-        public GridBand this[int index] { get { return (GridBand)List[index]; } }
-
-        public int Add(GridBand band) { return List.Add(band); }
-
-        public void AddRange(GridBand[] bands)
-        {
-            foreach (GridBand band in bands) Add(band);
-        }
-
-        public void Remove(GridBand band) { List.Remove(band); }
     }
 
     /// <summary>A grid view whose columns are grouped under bands (shown as a grid view).</summary>
@@ -534,11 +518,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public BandedGridView()
         {
             Bands = new GridBandCollection();
-        }
-
-        public BandedGridView(GridControl ownerGrid) : this()
-        {
-            SetGridControl(ownerGrid);
         }
 
         protected override string ViewName { get { return "BandedGridView"; } }

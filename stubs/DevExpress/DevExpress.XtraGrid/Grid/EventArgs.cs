@@ -106,8 +106,6 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The row the text is for (a group row handle when IsForGroupRow).</summary>
         public int RowHandle { get; private set; }
 
-        public bool IsForGroupRow { get { return RowHandle < 0 && RowHandle != GridControl.InvalidRowHandle; } }
-
         public int ListSourceRowIndex { get; private set; }
     }
 
@@ -219,8 +217,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Row { get; private set; }
 
         public bool Valid { get; set; }
-
-        public string ErrorText { get; set; }
     }
 
     public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
@@ -466,14 +462,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>Raised before the checked filter drop-down list of a column opens.</summary>
     public class FilterPopupCheckedListBoxEventArgs : EventArgs
     {
-        public FilterPopupCheckedListBoxEventArgs(GridColumn column, RepositoryItemCheckedComboBoxEdit checkedComboBox)
-        {
-            Column = column;
-            CheckedComboBox = checkedComboBox;
-        }
-
-        public GridColumn Column { get; private set; }
-
         public RepositoryItemCheckedComboBoxEdit CheckedComboBox { get; private set; }
     }
 

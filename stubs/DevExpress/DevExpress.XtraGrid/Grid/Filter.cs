@@ -85,33 +85,9 @@ namespace DevExpress.XtraGrid.Views.Base
             OnChanged();
         }
 
-        public void Add(ViewColumnFilterInfo info)
-        {
-            if (info != null) Add(info.Column, info.Filter);
-        }
-
-        public void AddRange(ViewColumnFilterInfo[] infos)
-        {
-            BeginUpdate();
-            try
-            {
-                foreach (ViewColumnFilterInfo info in infos) Add(info);
-            }
-            finally
-            {
-                EndUpdate();
-            }
-        }
-
         public void Remove(GridColumn column)
         {
             int index = list.FindIndex(info => info.Column == column);
-            if (index >= 0) RemoveAt(index);
-        }
-
-        public void Remove(ViewColumnFilterInfo info)
-        {
-            int index = list.IndexOf(info);
             if (index >= 0) RemoveAt(index);
         }
 

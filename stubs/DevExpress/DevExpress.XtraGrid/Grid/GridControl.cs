@@ -217,15 +217,6 @@ namespace DevExpress.XtraGrid
 
         public BaseView this[int index] { get { return index >= 0 && index < Count ? (BaseView)List[index] : null; } }
 
-        public BaseView this[string name]
-        {
-            get
-            {
-                foreach (BaseView view in List) if (view.Name == name) return view;
-                return null;
-            }
-        }
-
         public int Add(BaseView view)
         {
             if (view == null) return -1;
@@ -241,8 +232,6 @@ namespace DevExpress.XtraGrid
         }
 
         public bool Contains(BaseView view) { return List.Contains(view); }
-
-        public int IndexOf(BaseView view) { return List.IndexOf(view); }
 
         public void Remove(BaseView view)
         {
@@ -279,17 +268,6 @@ namespace DevExpress.XtraGrid
             this.owner = owner;
         }
 
-        public GridLevelNode this[int index] { get { return (GridLevelNode)List[index]; } }
-
-        public GridLevelNode this[string relationName]
-        {
-            get
-            {
-                foreach (GridLevelNode node in List) if (node.RelationName == relationName) return node;
-                return null;
-            }
-        }
-
         /// <summary>Shows the child rows of the relation <paramref name="relationName"/> with <paramref name="template"/>.</summary>
         public GridLevelNode Add(string relationName, BaseView template)
         {
@@ -305,13 +283,6 @@ namespace DevExpress.XtraGrid
             node.Parent = owner;
             return List.Add(node);
         }
-
-        public void AddRange(GridLevelNode[] nodes)
-        {
-            foreach (GridLevelNode node in nodes) Add(node);
-        }
-
-        public void Remove(GridLevelNode node) { List.Remove(node); }
     }
 
     /// <summary>The detail levels of a grid control (the root stands for the main view).</summary>
@@ -342,7 +313,6 @@ namespace DevExpress.XtraGrid
     public partial class GridControl : EditorContainer, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
         public const int AutoFilterRowHandle = int.MinValue + 2;
 
         readonly GridDataView grid;
@@ -423,8 +393,6 @@ namespace DevExpress.XtraGrid
 
         public ViewRepositoryCollection ViewCollection { get; private set; }
 
-        public ViewRepositoryCollection Views { get { return ViewCollection; } }
-
         public GridLevelTree LevelTree { get; private set; }
 
         /// <summary>The view the grid shows.</summary>
@@ -450,8 +418,6 @@ namespace DevExpress.XtraGrid
                 BindMainView();
             }
         }
-
-        public BaseView DefaultView { get { return mainView; } }
 
         /// <summary>The view that has the focus (the main view or a shown detail view).</summary>
         public BaseView FocusedView
@@ -553,20 +519,6 @@ namespace DevExpress.XtraGrid
                 ColumnView view = mainView as ColumnView;
                 if (view != null) view.SetDataSource(value, dataMember);
                 navigatable.OnPositionChanged();
-            }
-        }
-
-        /// <summary>The table of a DataSet data source to show.</summary>
-        [DefaultValue("")]
-        public string DataMember
-        {
-            get { return dataMember; }
-            set
-            {
-                dataMember = value ?? string.Empty;
-                if (initCount > 0) { dataPending = true; return; }
-                ColumnView view = mainView as ColumnView;
-                if (view != null && dataSource != null) view.SetDataSource(dataSource, dataMember);
             }
         }
 
@@ -785,8 +737,6 @@ namespace DevExpress.XtraGrid.Registrator
     /// <summary>The registered kinds of views of a grid control, by name.</summary>
     public class InfoCollection : CollectionBase
     {
-        public BaseInfoRegistrator this[int index] { get { return (BaseInfoRegistrator)List[index]; } }
-
         /// <summary>The registrator of a view name (the last one registered under it), or null.</summary>
         public BaseInfoRegistrator this[string viewName]
         {
@@ -801,11 +751,6 @@ namespace DevExpress.XtraGrid.Registrator
         public int Add(BaseInfoRegistrator registrator)
         {
             return List.Add(registrator);
-        }
-
-        public void Remove(BaseInfoRegistrator registrator)
-        {
-            List.Remove(registrator);
         }
     }
 }

@@ -62,64 +62,27 @@ namespace DevExpress.XtraGrid
             TableExporter.Export(CreateExportTable(), path, format, options);
         }
 
-        void Export(Stream stream, ExportFormat format, ExportOptionsBase options)
-        {
-            TableExporter.Export(CreateExportTable(), stream, format, options);
-        }
-
         public void ExportToXls(string filePath) { Export(filePath, ExportFormat.Xls, null); }
-
-        public void ExportToXls(string filePath, XlsExportOptions options) { Export(filePath, ExportFormat.Xls, options); }
-
-        public void ExportToXls(Stream stream) { Export(stream, ExportFormat.Xls, null); }
-
-        public void ExportToXlsx(string filePath) { Export(filePath, ExportFormat.Xlsx, null); }
-
-        public void ExportToXlsx(string filePath, XlsxExportOptions options) { Export(filePath, ExportFormat.Xlsx, options); }
 
         public void ExportToPdf(string filePath) { Export(filePath, ExportFormat.Pdf, null); }
 
-        public void ExportToPdf(Stream stream) { Export(stream, ExportFormat.Pdf, null); }
-
         public void ExportToHtml(string filePath) { Export(filePath, ExportFormat.Html, null); }
-
-        public void ExportToHtml(string filePath, HtmlExportOptions options) { Export(filePath, ExportFormat.Html, options); }
 
         public void ExportToMht(string filePath) { Export(filePath, ExportFormat.Mht, null); }
 
-        public void ExportToMht(string filePath, MhtExportOptions options) { Export(filePath, ExportFormat.Mht, options); }
-
         public void ExportToRtf(string filePath) { Export(filePath, ExportFormat.Rtf, null); }
-
-        public void ExportToRtf(Stream stream) { Export(stream, ExportFormat.Rtf, null); }
 
         public void ExportToText(string filePath) { Export(filePath, ExportFormat.Txt, null); }
 
         public void ExportToText(string filePath, TextExportOptions options) { Export(filePath, ExportFormat.Txt, options); }
 
-        public void ExportToText(Stream stream) { Export(stream, ExportFormat.Txt, null); }
-
         public void ExportToCsv(string filePath) { Export(filePath, ExportFormat.Csv, null); }
-
-        public void ExportToCsv(string filePath, CsvExportOptions options) { Export(filePath, ExportFormat.Csv, options); }
 
         /// <summary>Shows the print preview of the main view's rows.</summary>
         public void ShowPrintPreview()
         {
             using (TablePrintDocument document = new TablePrintDocument(CreateExportTable()))
                 document.ShowPreview(FindForm());
-        }
-
-        /// <summary>Prints the main view's rows (after the print dialog).</summary>
-        public void Print()
-        {
-            using (TablePrintDocument document = new TablePrintDocument(CreateExportTable()))
-                document.PrintDialog(FindForm());
-        }
-
-        public void PrintDialog()
-        {
-            Print();
         }
     }
 }

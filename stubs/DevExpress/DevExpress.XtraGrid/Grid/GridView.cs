@@ -57,11 +57,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             HorzScrollVisibility = ScrollVisibility.Auto;
         }
 
-        public GridView(GridControl ownerGrid) : this()
-        {
-            SetGridControl(ownerGrid);
-        }
-
         T Hook<T>(T options) where T : ViewOptionsBase
         {
             options.Changed = OnOptionsChanged;
@@ -123,8 +118,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public object Images { get; set; }
 
-        public string ViewCaption { get; set; }
-
         public override bool IsEditing { get { return IsEditingCore; } }
 
         protected override bool AutoExpandGroups { get { return OptionsBehavior.AutoExpandAllGroups; } }
@@ -177,11 +170,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         readonly Dictionary<GridColumn, RepositoryItem> defaultEdits = new Dictionary<GridColumn, RepositoryItem>();
 
-        public RepositoryItem GetRowCellRepositoryItem(int rowHandle, string fieldName)
-        {
-            return GetRowCellRepositoryItem(rowHandle, Columns.ColumnByFieldName(fieldName));
-        }
-
         #endregion
 
         #region Group rows
@@ -203,11 +191,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return column.GetTextCaption() + ": " + valueText;
             }
-        }
-
-        public string GetGroupRowDisplayText(int rowHandle, GridColumn column)
-        {
-            return GetDisplayTextCore(rowHandle, -1, column, GetGroupRowValue(rowHandle, column));
         }
 
         string GetGroupSummaryText(int rowHandle)
@@ -437,11 +420,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return new FilterBuilderForm(this, filterColumns, defaultFilterColumn);
         }
 
-        public void ShowFindPanel()
-        {
-            if (GridControl != null) GridControl.ShowFindPanel(this);
-        }
-
         public void HideFindPanel()
         {
             if (GridControl != null) GridControl.HideFindPanel(this);
@@ -470,13 +448,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal bool RaiseShowFilterPopupListBox(FilterPopupListBoxEventArgs e)
         {
             FilterPopupListBoxEventHandler handler = ShowFilterPopupListBox;
-            if (handler != null) handler(this, e);
-            return true;
-        }
-
-        internal bool RaiseShowFilterPopupCheckedListBox(FilterPopupCheckedListBoxEventArgs e)
-        {
-            FilterPopupCheckedListBoxEventHandler handler = ShowFilterPopupCheckedListBox;
             if (handler != null) handler(this, e);
             return true;
         }

@@ -1041,20 +1041,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return gridBounds;
         }
 
-        Rectangle FromControl(Rectangle controlBounds)
-        {
-            GridDataView grid = Display;
-            if (grid == null || controlBounds.IsEmpty) return controlBounds;
-            controlBounds.Offset(-grid.Left, -grid.Top);
-            return controlBounds;
-        }
-
-        internal Rectangle GetViewBounds()
-        {
-            GridDataView grid = Display;
-            return grid != null ? grid.Bounds : Rectangle.Empty;
-        }
-
         internal int GetColumnHeaderHeight()
         {
             GridDataView grid = Display;
@@ -1139,18 +1125,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (root.IsFirstDisplayColumn(columnIndex) && OptionsView.ShowDetailButtons && IsMasterRow(rowHandle))
                 cell.CellButtonRect = new Rectangle(cell.Bounds.X + 4, cell.Bounds.Y + (cell.Bounds.Height - DetailButtonSize) / 2, DetailButtonSize, DetailButtonSize);
             return cell;
-        }
-
-        internal GridRowInfo CreateRowInfo(int rowHandle)
-        {
-            GridDataView grid = Display;
-            if (grid == null) return null;
-            int rowIndex = RootView.FindDisplayIndex(this, rowHandle);
-            if (rowIndex < 0 || rowIndex >= grid.RowCount) return null;
-            Rectangle bounds = grid.GetRowDisplayRectangle(rowIndex, false);
-            if (bounds.IsEmpty) return null;
-            if (IsGroupRow(rowHandle)) return BuildGroupRowInfo(rowHandle, ToControl(bounds));
-            return MakeRowInfo(rowHandle, ToControl(bounds));
         }
 
         /// <summary>What lies under a point of the grid control (in the grid control's coordinates).</summary>

@@ -9,11 +9,11 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
 
-    public enum DetailExpandButtonMode { Default, AlwaysEnabled, CheckDefaultDetail, CheckAllDetails }
+    public enum DetailExpandButtonMode { Default, AlwaysEnabled, CheckAllDetails }
 
-    public enum GroupDrawMode { Default, Standard, Office2003, Office }
+    public enum GroupDrawMode { Default, Standard, Office2003 }
 
     public enum NewItemRowPosition { None, Top, Bottom }
 
@@ -69,7 +69,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get { return editable; } set { editable = value; OnChanged(); } }
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnChanged(); } }
         public EditorShowMode EditorShowMode { get { return editorShowMode; } set { editorShowMode = value; OnChanged(); } }
-        public bool AutoPopulateColumns { get; set; }
     }
 
     public class GridOptionsCustomization : ViewOptionsBase
@@ -190,7 +189,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceHideSelection { get { return enableAppearanceHideSelection; } set { enableAppearanceHideSelection = value; OnChanged(); } }
         public bool MultiSelect { get { return multiSelect; } set { multiSelect = value; OnChanged(); } }
         public bool UseIndicatorForSelection { get; set; }
-        public bool InvertSelection { get; set; }
     }
 
     public class GridOptionsView : ViewOptionsBase
@@ -208,7 +206,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool showGroupPanel = true;
         bool showIndicator = true;
         bool showGroupedColumns;
-        bool showFooter;
         DefaultBoolean showHorizontalLines = DefaultBoolean.Default;
         DefaultBoolean showVerticalLines = DefaultBoolean.Default;
 
@@ -225,11 +222,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get { return showGroupPanel; } set { showGroupPanel = value; OnChanged(); } }
         public bool ShowIndicator { get { return showIndicator; } set { showIndicator = value; OnChanged(); } }
         public bool ShowGroupedColumns { get { return showGroupedColumns; } set { showGroupedColumns = value; OnChanged(); } }
-        public bool ShowFooter { get { return showFooter; } set { showFooter = value; OnChanged(); } }
         public DefaultBoolean ShowHorizontalLines { get { return showHorizontalLines; } set { showHorizontalLines = value; OnChanged(); } }
         public DefaultBoolean ShowVerticalLines { get { return showVerticalLines; } set { showVerticalLines = value; OnChanged(); } }
-        public bool ShowPreview { get; set; }
-        public NewItemRowPosition NewItemRowPosition { get; set; }
     }
 
     /// <summary>The appearances of the parts of a grid view.</summary>

@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         None, Row, RowCell, RowIndicator, RowDetail, RowPreview, RowEdge, Column, ColumnEdge, ColumnButton,
         ColumnFilterButton, ColumnPanel, GroupPanel, GroupPanelColumn, FilterPanel, FilterPanelCloseButton,
-        EmptyRow, MasterTabPageHeader, VScrollBar, HScrollBar, Footer, RowFooter, CustomizationForm, Band
+        EmptyRow, VScrollBar, HScrollBar, Footer
     }
 
     /// <summary>An indent line drawn left of a row (one per grouping level).</summary>
@@ -51,11 +51,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public int Count { get { return list.Count; } }
 
-        public IndentInfo this[int index] { get { return list[index]; } }
-
         public void Add(IndentInfo info) { list.Add(info); }
-
-        public void Clear() { list.Clear(); }
 
         public IEnumerator<IndentInfo> GetEnumerator() { return list.GetEnumerator(); }
 
@@ -98,8 +94,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         /// <summary>Where the row is painted (set while the row is being drawn).</summary>
         public GraphicsCache Cache { get; set; }
-
-        public bool IsGroupRow { get { return this is GridGroupRowInfo; } }
     }
 
     public class GridDataRowInfo : GridRowInfo
@@ -139,8 +133,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public GridRowInfo RowInfo { get; private set; }
 
-        public int RowHandle { get { return RowInfo != null ? RowInfo.RowHandle : GridControl.InvalidRowHandle; } }
-
         public Rectangle Bounds { get; set; }
 
         public Rectangle CellValueRect { get; set; }
@@ -168,8 +160,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public new GridView View { get { return (GridView)base.View; } }
 
-        public override Rectangle Bounds { get { return View.GetViewBounds(); } }
-
         /// <summary>The height of the column header row.</summary>
         public int ColumnRowHeight { get { return View.GetColumnHeaderHeight(); } }
 
@@ -177,16 +167,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
         {
             return View.CreateCellInfo(rowHandle, column);
-        }
-
-        public GridCellInfo GetGridCellInfo(GridHitInfo hitInfo)
-        {
-            return hitInfo == null ? null : GetGridCellInfo(hitInfo.RowHandle, hitInfo.Column);
-        }
-
-        public GridHitInfo CalcHitInfo(Point point)
-        {
-            return View.CalcHitInfo(point);
         }
     }
 
@@ -208,8 +188,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; set; }
 
         public GridColumn Column { get; set; }
-
-        public bool IsValid { get { return View != null; } }
 
         public bool InRow
         {

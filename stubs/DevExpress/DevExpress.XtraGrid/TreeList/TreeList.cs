@@ -44,7 +44,6 @@ namespace DevExpress.XtraTreeList
         public bool EnableAppearanceFocusedRow { get; set; }
         public bool InvertSelection { get; set; }
         public bool MultiSelect { get; set; }
-        public bool UseIndicatorForSelection { get; set; }
     }
 
     public class TreeListOptionsView
@@ -220,19 +219,9 @@ namespace DevExpress.XtraTreeList
             return AppendNode(nodeData, FindNodeByID(parentNodeId), -1, -1, -1, null);
         }
 
-        public TreeListNode AppendNode(object nodeData, int parentNodeId, object tag)
-        {
-            return AppendNode(nodeData, FindNodeByID(parentNodeId), -1, -1, -1, tag);
-        }
-
         public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex)
         {
             return AppendNode(nodeData, FindNodeByID(parentNodeId), imageIndex, selectImageIndex, stateImageIndex, null);
-        }
-
-        public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex, object tag)
-        {
-            return AppendNode(nodeData, FindNodeByID(parentNodeId), imageIndex, selectImageIndex, stateImageIndex, tag);
         }
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
@@ -382,11 +371,6 @@ namespace DevExpress.XtraTreeList
             base.ExpandAll();
         }
 
-        public new void CollapseAll()
-        {
-            base.CollapseAll();
-        }
-
         #endregion
 
         #region Focus and selection
@@ -478,14 +462,6 @@ namespace DevExpress.XtraTreeList
         {
             EventHandler handler = SelectionChanged;
             if (handler != null) handler(this, EventArgs.Empty);
-        }
-
-        public void SelectAll()
-        {
-            if (!OptionsSelection.MultiSelect) return;
-            List<TreeListNode> all = new List<TreeListNode>();
-            CollectVisible(nodes, all);
-            foreach (TreeListNode node in all) Selection.Add(node);
         }
 
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
@@ -591,16 +567,6 @@ namespace DevExpress.XtraTreeList
         }
 
         bool editRequested;
-
-        public void CloseEditor()
-        {
-            if (focusedNode != null && focusedNode.TreeNode.IsEditing) focusedNode.TreeNode.EndEdit(false);
-        }
-
-        public void HideEditor()
-        {
-            if (focusedNode != null && focusedNode.TreeNode.IsEditing) focusedNode.TreeNode.EndEdit(true);
-        }
 
         TreeListColumn GetEditColumn()
         {

@@ -26,7 +26,6 @@ namespace DevExpress.XtraTreeList.Columns
         public bool AllowFocus { get; set; }
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
-        public bool ShowInCustomizationForm { get; set; }
     }
 
     /// <summary>A column of a TreeList.</summary>
@@ -58,11 +57,6 @@ namespace DevExpress.XtraTreeList.Columns
             set { caption = value; Changed(); }
         }
 
-        public int AbsoluteIndex
-        {
-            get { return TreeList != null ? TreeList.Columns.IndexOf(this) : -1; }
-        }
-
         /// <summary>The position among the shown columns; -1 hides the column.</summary>
         public int VisibleIndex
         {
@@ -87,15 +81,9 @@ namespace DevExpress.XtraTreeList.Columns
             set { width = Math.Max(0, value); Changed(); }
         }
 
-        public int MinWidth { get; set; }
-
-        public Type ColumnType { get; set; }
-
         public TreeListOptionsColumn OptionsColumn { get; private set; }
 
         public FormatInfoHolder Format { get; private set; }
-
-        public object Tag { get; set; }
 
         internal string GetDisplayText(object value)
         {
@@ -128,7 +116,6 @@ namespace DevExpress.XtraTreeList.Columns
     public class FormatInfoHolder
     {
         public string FormatString { get; set; }
-        public DevExpress.Utils.FormatType FormatType { get; set; }
     }
 
     /// <summary>The columns of a TreeList.</summary>
@@ -146,24 +133,12 @@ namespace DevExpress.XtraTreeList.Columns
             get { return index >= 0 && index < Count ? (TreeListColumn)List[index] : null; }
         }
 
-        public TreeListColumn this[string fieldName]
-        {
-            get { return ColumnByFieldName(fieldName); }
-        }
-
         public TreeListColumn ColumnByFieldName(string fieldName)
         {
             foreach (TreeListColumn column in List)
                 if (string.Equals(column.FieldName, fieldName, StringComparison.Ordinal)) return column;
             foreach (TreeListColumn column in List)
                 if (string.Equals(column.FieldName, fieldName, StringComparison.OrdinalIgnoreCase)) return column;
-            return null;
-        }
-
-        public TreeListColumn ColumnByName(string name)
-        {
-            foreach (TreeListColumn column in List)
-                if (column.Name == name) return column;
             return null;
         }
 
@@ -180,13 +155,6 @@ namespace DevExpress.XtraTreeList.Columns
 
         public int IndexOf(TreeListColumn column) { return List.IndexOf(column); }
 
-        public TreeListColumn Add()
-        {
-            TreeListColumn column = new TreeListColumn();
-            Add(column);
-            return column;
-        }
-
         public int Add(TreeListColumn column)
         {
             return List.Add(column);
@@ -195,20 +163,6 @@ namespace DevExpress.XtraTreeList.Columns
         public void AddRange(TreeListColumn[] columns)
         {
             foreach (TreeListColumn column in columns) Add(column);
-        }
-
-        public TreeListColumn AddField(string fieldName)
-        {
-            TreeListColumn column = new TreeListColumn();
-            column.FieldName = fieldName;
-            column.VisibleIndex = NextVisibleIndex();
-            Add(column);
-            return column;
-        }
-
-        public void Remove(TreeListColumn column)
-        {
-            if (List.Contains(column)) List.Remove(column);
         }
 
         internal int NextVisibleIndex()

@@ -148,8 +148,6 @@ namespace DevExpress.XtraTreeList
 
         public GraphicsCache Cache { get; private set; }
 
-        public Graphics Graphics { get { return Cache.Graphics; } }
-
         public Rectangle Bounds { get; private set; }
 
         public AppearanceObject Appearance { get; private set; }
@@ -167,8 +165,8 @@ namespace DevExpress.XtraTreeList
 
     public enum HitInfoType
     {
-        None, Empty, Cell, Button, StateImage, SelectImage, RowIndicator, Row, Column, ColumnEdge,
-        BehindColumn, HScrollBar, VScrollBar, ColumnPanel, RowIndent
+        None, Empty, Cell, Button, StateImage, SelectImage, Row,
+        BehindColumn, RowIndent
     }
 
     /// <summary>What lies under a point of the tree.</summary>

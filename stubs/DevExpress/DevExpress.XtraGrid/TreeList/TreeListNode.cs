@@ -40,8 +40,6 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public TreeListNodes Nodes { get; private set; }
 
-        public bool HasChildren { get { return Nodes.Count > 0; } }
-
         /// <summary>The depth of the node: 0 for a root node.</summary>
         public int Level
         {
@@ -112,11 +110,6 @@ namespace DevExpress.XtraTreeList.Nodes
                 if (value) TreeList.Selection.Add(this);
                 else TreeList.Selection.Remove(this);
             }
-        }
-
-        public bool Focused
-        {
-            get { return TreeList != null && TreeList.FocusedNode == this; }
         }
 
         public int ImageIndex
@@ -198,11 +191,6 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeNode.SelectedImageIndex = selectImageIndex >= 0 ? selectImageIndex : imageIndex;
         }
 
-        public void ExpandAll()
-        {
-            TreeNode.ExpandAll();
-        }
-
         public override string ToString()
         {
             TreeListColumn column = TreeList != null ? TreeList.GetDisplayColumn() : null;
@@ -222,10 +210,6 @@ namespace DevExpress.XtraTreeList.Nodes
             this.treeList = treeList;
             this.parent = parent;
         }
-
-        public TreeList TreeList { get { return treeList; } }
-
-        public TreeListNode ParentNode { get { return parent; } }
 
         public int Count { get { return list.Count; } }
 
@@ -304,8 +288,6 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public bool Contains(TreeListNode node) { return list.Contains(node); }
-
-        public int IndexOf(TreeListNode node) { return list.IndexOf(node); }
 
         public void Add(TreeListNode node)
         {

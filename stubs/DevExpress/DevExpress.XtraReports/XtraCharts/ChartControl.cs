@@ -21,12 +21,6 @@ namespace DevExpress.XtraCharts
             BackColor = Color.White;
         }
 
-        /// <summary>The chart the control draws (shared with the report and web charts).</summary>
-        public ChartModel Chart
-        {
-            get { return model; }
-        }
-
         public object DataSource
         {
             get { return model.DataSource; }
@@ -63,12 +57,6 @@ namespace DevExpress.XtraCharts
             get { return model.Legend; }
         }
 
-        public Diagram Diagram
-        {
-            get { return model.Diagram; }
-            set { model.Diagram = value; }
-        }
-
         public PaletteRepository PaletteRepository
         {
             get { return model.PaletteRepository; }
@@ -84,18 +72,6 @@ namespace DevExpress.XtraCharts
             }
         }
 
-        public int PaletteBaseColorNumber
-        {
-            get { return model.PaletteBaseColorNumber; }
-            set { model.PaletteBaseColorNumber = value; }
-        }
-
-        public string AppearanceName
-        {
-            get { return model.AppearanceName; }
-            set { model.AppearanceName = value; }
-        }
-
         /// <summary>Raised when the mouse moves onto or off a series point.</summary>
         public event HotTrackEventHandler ObjectHotTracked;
 
@@ -108,18 +84,6 @@ namespace DevExpress.XtraCharts
         public void SaveToStream(Stream stream)
         {
             model.SaveToStream(stream);
-        }
-
-        public void LoadFromStream(Stream stream)
-        {
-            model.LoadFromStream(stream);
-            Invalidate();
-        }
-
-        /// <summary>Reads the data source again and redraws.</summary>
-        public void RefreshData()
-        {
-            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -39,7 +39,7 @@ namespace DevExpress.XtraCharts
 
     public enum RangeBarLabelPosition { Outside, Inside, Center }
 
-    public enum AxisAlignment { Near, Zero, Far }
+    public enum AxisAlignment { Near }
 
     public enum DataFilterCondition { Equal, NotEqual, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual }
 
@@ -47,11 +47,6 @@ namespace DevExpress.XtraCharts
 
     public partial class PaletteEntry
     {
-        public PaletteEntry(Color color)
-            : this(color, color)
-        {
-        }
-
         public PaletteEntry(Color color, Color color2)
         {
             Color = color;
@@ -89,11 +84,6 @@ namespace DevExpress.XtraCharts
         public PaletteEntry this[int index]
         {
             get { return entries[index]; }
-        }
-
-        public void Add(PaletteEntry entry)
-        {
-            entries.Add(entry);
         }
 
         public IEnumerator GetEnumerator()
@@ -150,11 +140,6 @@ namespace DevExpress.XtraCharts
             palettes[name] = palette;
         }
 
-        public void Remove(string name)
-        {
-            palettes.Remove(name);
-        }
-
         public IEnumerator GetEnumerator()
         {
             return palettes.Values.GetEnumerator();
@@ -181,8 +166,6 @@ namespace DevExpress.XtraCharts
         public Color TextColor { get; set; }
 
         public bool Visible { get; set; }
-
-        public bool Antialiasing { get; set; }
     }
 
     /// <summary>A title of several lines: Lines and Text are two views of the same text.</summary>
@@ -243,11 +226,6 @@ namespace DevExpress.XtraCharts
             items.AddRange(titles);
         }
 
-        public void Remove(ChartTitle title)
-        {
-            items.Remove(title);
-        }
-
         public void Clear()
         {
             items.Clear();
@@ -282,11 +260,6 @@ namespace DevExpress.XtraCharts
         public void AddRange(SeriesTitle[] titles)
         {
             items.AddRange(titles);
-        }
-
-        public void Remove(SeriesTitle title)
-        {
-            items.Remove(title);
         }
 
         public void Clear()

@@ -39,8 +39,6 @@ namespace DevExpress.XtraCharts
 
         public double[] Values { get; set; }
 
-        public object Tag { get; set; }
-
         public Series Series { get; internal set; }
 
         public override string ToString()
@@ -59,42 +57,11 @@ namespace DevExpress.XtraCharts
             this.owner = owner;
         }
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public SeriesPoint this[int index]
-        {
-            get { return items[index]; }
-        }
-
         public int Add(SeriesPoint point)
         {
             point.Series = owner;
             items.Add(point);
             return items.Count - 1;
-        }
-
-        public void AddRange(SeriesPoint[] points)
-        {
-            foreach (SeriesPoint point in points)
-                Add(point);
-        }
-
-        public void Remove(SeriesPoint point)
-        {
-            items.Remove(point);
-        }
-
-        public void Clear()
-        {
-            items.Clear();
-        }
-
-        public SeriesPoint[] ToArray()
-        {
-            return items.ToArray();
         }
 
         public IEnumerator GetEnumerator()
@@ -110,17 +77,6 @@ namespace DevExpress.XtraCharts
         public int Count
         {
             get { return items.Count; }
-        }
-
-        public string this[int index]
-        {
-            get { return items[index]; }
-            set { items[index] = value; }
-        }
-
-        public void Add(string member)
-        {
-            items.Add(member);
         }
 
         public void AddRange(string[] members)
@@ -213,16 +169,6 @@ namespace DevExpress.XtraCharts
     public partial class DataFilterCollection : IEnumerable
     {
         private readonly List<DataFilter> items = new List<DataFilter>();
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public DataFilter this[int index]
-        {
-            get { return items[index]; }
-        }
 
         public void Add(DataFilter filter)
         {
@@ -408,8 +354,6 @@ namespace DevExpress.XtraCharts
 
         public bool SynchronizePointOptions { get; set; }
 
-        public object Tag { get; set; }
-
         /// <summary>How the series is drawn; side-by-side bars unless set.</summary>
         public SeriesViewBase View
         {
@@ -496,11 +440,6 @@ namespace DevExpress.XtraCharts
             get { return items[index]; }
         }
 
-        public Series this[string name]
-        {
-            get { return items.Find(s => s.Name == name); }
-        }
-
         public int Add(Series series)
         {
             items.Add(series);
@@ -510,11 +449,6 @@ namespace DevExpress.XtraCharts
         public void AddRange(Series[] series)
         {
             items.AddRange(series);
-        }
-
-        public void Remove(Series series)
-        {
-            items.Remove(series);
         }
 
         public void Clear()
@@ -740,20 +674,10 @@ namespace DevExpress.XtraCharts
             get { return items.Count; }
         }
 
-        public CustomAxisLabel this[int index]
-        {
-            get { return items[index]; }
-        }
-
         public int Add(CustomAxisLabel label)
         {
             items.Add(label);
             return items.Count - 1;
-        }
-
-        public void AddRange(CustomAxisLabel[] labels)
-        {
-            items.AddRange(labels);
         }
 
         public void Clear()
@@ -870,8 +794,6 @@ namespace DevExpress.XtraCharts
 
         /// <summary>The series point under the mouse, or null.</summary>
         public object AdditionalObject { get; private set; }
-
-        public bool Cancel { get; set; }
     }
 
     public delegate void HotTrackEventHandler(object sender, HotTrackEventArgs e);

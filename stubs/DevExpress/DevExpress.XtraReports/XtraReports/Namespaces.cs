@@ -9,9 +9,6 @@ namespace DevExpress.XtraReports
     /// <summary>What a printable report offers: creating its document and reading the pages.</summary>
     public interface IReport
     {
-        void CreateDocument();
-
-        ReportDocument Document { get; }
     }
 }
 
@@ -20,15 +17,8 @@ namespace DevExpress.XtraReports.Configuration
     /// <summary>Settings shared by the reports of a process.</summary>
     public sealed class Settings
     {
-        private static readonly Settings defaultSettings = new Settings();
-
         private Settings()
         {
-        }
-
-        public static Settings Default
-        {
-            get { return defaultSettings; }
         }
     }
 }
@@ -38,9 +28,6 @@ namespace DevExpress.XtraReports.Parameters
     /// <summary>A named value given to a report.</summary>
     public partial class Parameter
     {
-        public string Name { get; set; }
-
-        public object Value { get; set; }
     }
 }
 
@@ -49,8 +36,6 @@ namespace DevExpress.XtraReports.Wizards
     /// <summary>The kinds of report the report wizard makes.</summary>
     public enum ReportLayout
     {
-        Columnar,
-        Tabular,
-        Justified
+        Columnar
     }
 }

@@ -47,11 +47,6 @@ namespace DevExpress.XtraReports.Native
             Bounds.Offset(dx, dy);
         }
 
-        public ReportBrick Clone()
-        {
-            return (ReportBrick)MemberwiseClone();
-        }
-
         public bool HasText
         {
             get { return (Kind == BrickKind.Text) && !string.IsNullOrEmpty(Text); }

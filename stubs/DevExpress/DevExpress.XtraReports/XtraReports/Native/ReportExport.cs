@@ -218,38 +218,5 @@ namespace DevExpress.XtraReports.Native
                 table.AddRow(row.ToArray());
             TableExporter.ExportToXls(table, stream, options, xlsx);
         }
-
-        /// <summary>All pages, one under the other, in one picture.</summary>
-        public static void ToImage(ReportDocument document, Stream stream, ImageFormat format, int dpi)
-        {
-            List<Bitmap> pages = new List<Bitmap>();
-            try
-            {
-                for (int i = 0; i < document.PageCount; i++)
-                    pages.Add(document.CreatePageImage(i, dpi));
-                int width = Math.Max(1, pages.Count == 0 ? 1 : pages.Max(p => p.Width));
-                int height = Math.Max(1, pages.Sum(p => p.Height));
-                using (Bitmap all = new Bitmap(width, height))
-                {
-                    all.SetResolution(dpi, dpi);
-                    using (Graphics g = Graphics.FromImage(all))
-                    {
-                        g.Clear(Color.White);
-                        int y = 0;
-                        foreach (Bitmap page in pages)
-                        {
-                            g.DrawImageUnscaled(page, 0, y);
-                            y += page.Height;
-                        }
-                    }
-                    all.Save(stream, format);
-                }
-            }
-            finally
-            {
-                foreach (Bitmap page in pages)
-                    page.Dispose();
-            }
-        }
     }
 }

@@ -51,11 +51,6 @@ namespace DevExpress.XtraReports.Native
             ShowPages();
         }
 
-        public ReportDocument Document
-        {
-            get { return document; }
-        }
-
         private void ShowPages()
         {
             pagesPanel.SuspendLayout();

@@ -29,9 +29,9 @@ namespace DevExpress.XtraReports.UI
     [Flags]
     public enum VerticalAnchorStyles { None = 0, Top = 1, Bottom = 2, Both = Top | Bottom }
 
-    public enum GroupUnion { None, WholePage, WithFirstDetail }
+    public enum GroupUnion { None, WithFirstDetail }
 
-    public enum MultiColumnMode { None, UseColumnCount, UseColumnWidth }
+    public enum MultiColumnMode { None, UseColumnWidth }
 
     public abstract partial class Band : XRControl
     {
@@ -172,8 +172,6 @@ namespace DevExpress.XtraReports.UI
             get { return level; }
             set { level = value; }
         }
-
-        public bool RepeatEveryPage { get; set; }
     }
 
     /// <summary>How the detail band lays out rows side by side.</summary>
@@ -236,16 +234,6 @@ namespace DevExpress.XtraReports.UI
     {
         private readonly List<GroupField> items = new List<GroupField>();
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public GroupField this[int index]
-        {
-            get { return items[index]; }
-        }
-
         /// <summary>The field grouping or sorting by <paramref name="fieldName"/>, or null.</summary>
         public GroupField this[string fieldName]
         {
@@ -260,11 +248,6 @@ namespace DevExpress.XtraReports.UI
         public void AddRange(GroupField[] fields)
         {
             items.AddRange(fields);
-        }
-
-        public void Remove(GroupField field)
-        {
-            items.Remove(field);
         }
 
         public void Clear()
@@ -284,11 +267,6 @@ namespace DevExpress.XtraReports.UI
         public BandCollection(XRControl owner)
             : base(owner)
         {
-        }
-
-        public new Band this[int index]
-        {
-            get { return (Band)base[index]; }
         }
 
         public new Band this[string name]

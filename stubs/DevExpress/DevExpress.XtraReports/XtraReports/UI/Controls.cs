@@ -70,11 +70,6 @@ namespace DevExpress.XtraReports.UI
             get { return weight; }
             set { weight = value; }
         }
-
-        public XRTable Table
-        {
-            get { return Parent as XRTable; }
-        }
     }
 
     public partial class XRTableCell : XRLabel
@@ -87,11 +82,6 @@ namespace DevExpress.XtraReports.UI
             get { return weight; }
             set { weight = value; }
         }
-
-        public XRTableRow Row
-        {
-            get { return Parent as XRTableRow; }
-        }
     }
 
     public partial class XRTableRowCollection : XRControlCollection
@@ -99,11 +89,6 @@ namespace DevExpress.XtraReports.UI
         public XRTableRowCollection(XRTable owner)
             : base(owner)
         {
-        }
-
-        public new XRTableRow this[int index]
-        {
-            get { return (XRTableRow)base[index]; }
         }
 
         public void AddRange(XRTableRow[] rows)
@@ -118,11 +103,6 @@ namespace DevExpress.XtraReports.UI
         public XRTableCellCollection(XRTableRow owner)
             : base(owner)
         {
-        }
-
-        public new XRTableCell this[int index]
-        {
-            get { return (XRTableCell)base[index]; }
         }
 
         public void AddRange(XRTableCell[] cells)

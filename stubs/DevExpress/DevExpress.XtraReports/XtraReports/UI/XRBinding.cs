@@ -99,22 +99,10 @@ namespace DevExpress.XtraReports.UI
             return binding;
         }
 
-        public XRBinding Add(string propertyName, object dataSource, string dataMember, string formatString)
-        {
-            XRBinding binding = new XRBinding(propertyName, dataSource, dataMember, formatString);
-            Add(binding);
-            return binding;
-        }
-
         public void AddRange(XRBinding[] bindings)
         {
             foreach (XRBinding binding in bindings)
                 Add(binding);
-        }
-
-        public void Remove(XRBinding binding)
-        {
-            items.Remove(binding);
         }
 
         public void Clear()
@@ -202,16 +190,6 @@ namespace DevExpress.XtraReports.UI
     {
         private readonly List<XRControlStyle> items = new List<XRControlStyle>();
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public XRControlStyle this[int index]
-        {
-            get { return items[index]; }
-        }
-
         public XRControlStyle this[string styleName]
         {
             get { return items.Find(s => s.Name == styleName); }
@@ -230,16 +208,6 @@ namespace DevExpress.XtraReports.UI
         {
             foreach (XRControlStyle style in styles)
                 Add(style);
-        }
-
-        public void Remove(XRControlStyle style)
-        {
-            items.Remove(style);
-        }
-
-        public void Clear()
-        {
-            items.Clear();
         }
 
         public IEnumerator GetEnumerator()

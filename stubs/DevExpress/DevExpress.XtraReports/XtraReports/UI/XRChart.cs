@@ -18,11 +18,6 @@ namespace DevExpress.XtraReports.UI
             get { return new SizeF(300F, 200F); }
         }
 
-        public ChartModel Chart
-        {
-            get { return model; }
-        }
-
         public object DataSource
         {
             get { return model.DataSource; }
@@ -82,11 +77,6 @@ namespace DevExpress.XtraReports.UI
         {
             get { return model.AppearanceName; }
             set { model.AppearanceName = value; }
-        }
-
-        public void SaveToStream(Stream stream)
-        {
-            model.SaveToStream(stream);
         }
 
         public void LoadFromStream(Stream stream)

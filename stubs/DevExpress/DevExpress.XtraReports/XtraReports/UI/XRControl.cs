@@ -147,18 +147,6 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        /// <summary>The band this control is printed in.</summary>
-        public Band Band
-        {
-            get
-            {
-                for (XRControl c = this; c != null; c = c.Parent)
-                    if (c is Band && !(c is XtraReportBase))
-                        return (Band)c;
-                return null;
-            }
-        }
-
         /// <summary>Called when a control is placed in this control's collection.</summary>
         protected internal virtual void OnControlAdded(XRControl control)
         {
@@ -386,11 +374,6 @@ namespace DevExpress.XtraReports.UI
             initializing = false;
         }
 
-        protected bool IsInitializing
-        {
-            get { return initializing; }
-        }
-
         #endregion
 
         protected override void Dispose(bool disposing)
@@ -420,19 +403,9 @@ namespace DevExpress.XtraReports.UI
             this.owner = owner;
         }
 
-        public XRControl Owner
-        {
-            get { return owner; }
-        }
-
         public int Count
         {
             get { return items.Count; }
-        }
-
-        public XRControl this[int index]
-        {
-            get { return items[index]; }
         }
 
         /// <summary>The child with this name; children of children are searched when no direct child has it.</summary>
@@ -474,23 +447,6 @@ namespace DevExpress.XtraReports.UI
         {
             if (items.Remove(control))
                 control.Parent = null;
-        }
-
-        public void Clear()
-        {
-            foreach (XRControl control in items)
-                control.Parent = null;
-            items.Clear();
-        }
-
-        public bool Contains(XRControl control)
-        {
-            return items.Contains(control);
-        }
-
-        public int IndexOf(XRControl control)
-        {
-            return items.IndexOf(control);
         }
 
         public void SetChildIndex(XRControl control, int index)

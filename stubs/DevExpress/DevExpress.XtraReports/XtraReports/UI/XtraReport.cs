@@ -261,39 +261,12 @@ namespace DevExpress.XtraReports.UI
 
         #region Preview and printing
 
-        /// <summary>Shows the pages in a print preview window.</summary>
-        public void ShowPreview()
-        {
-            CreateDocument();
-            ReportPreviewForm form = new ReportPreviewForm(Document);
-            form.FormClosed += (s, e) => form.Dispose();
-            form.Show();
-        }
-
         /// <summary>Shows the pages in a modal print preview window.</summary>
         public void ShowPreviewDialog()
         {
             CreateDocument();
             using (ReportPreviewForm form = new ReportPreviewForm(Document))
                 form.ShowDialog();
-        }
-
-        /// <summary>Prints the pages on the default printer.</summary>
-        public void Print()
-        {
-            Print(null);
-        }
-
-        /// <summary>Prints the pages on the named printer.</summary>
-        public void Print(string printerName)
-        {
-            CreateDocument();
-            using (PrintDocument document = Document.CreatePrintDocument())
-            {
-                if (!string.IsNullOrEmpty(printerName))
-                    document.PrinterSettings.PrinterName = printerName;
-                document.Print();
-            }
         }
 
         #endregion
@@ -396,55 +369,6 @@ namespace DevExpress.XtraReports.UI
             ReportExport.ToText(Document, stream, ExportOptions.Text);
         }
 
-        public void ExportToText(string path, TextExportOptions options)
-        {
-            using (FileStream stream = File.Create(path))
-            {
-                CreateDocument();
-                ReportExport.ToText(Document, stream, options ?? ExportOptions.Text);
-            }
-        }
-
-        /// <summary>All pages, one under the other, as a PNG image.</summary>
-        public void ExportToImage(string path)
-        {
-            using (FileStream stream = File.Create(path))
-                ExportToImage(stream, ImageFormatFor(path));
-        }
-
-        public void ExportToImage(string path, ImageFormat format)
-        {
-            using (FileStream stream = File.Create(path))
-                ExportToImage(stream, format);
-        }
-
-        public void ExportToImage(Stream stream)
-        {
-            ExportToImage(stream, ExportOptions.Image.Format ?? ImageFormat.Png);
-        }
-
-        public void ExportToImage(Stream stream, ImageFormat format)
-        {
-            CreateDocument();
-            int resolution = ExportOptions.Image.Resolution > 0 ? ExportOptions.Image.Resolution : 96;
-            ReportExport.ToImage(Document, stream, format ?? ImageFormat.Png, resolution);
-        }
-
-        private ImageFormat ImageFormatFor(string path)
-        {
-            switch ((Path.GetExtension(path) ?? string.Empty).ToLowerInvariant())
-            {
-                case ".jpg":
-                case ".jpeg": return ImageFormat.Jpeg;
-                case ".bmp": return ImageFormat.Bmp;
-                case ".gif": return ImageFormat.Gif;
-                case ".tif":
-                case ".tiff": return ImageFormat.Tiff;
-                case ".png": return ImageFormat.Png;
-                default: return ExportOptions.Image.Format ?? ImageFormat.Png;
-            }
-        }
-
         #endregion
     }
 
@@ -461,11 +385,6 @@ namespace DevExpress.XtraReports.UI
         }
 
         public ReportDocument Document { get; internal set; }
-
-        public int PageCount
-        {
-            get { return Document == null ? 0 : Document.PageCount; }
-        }
 
         private int[] Snapshot()
         {
