@@ -22,7 +22,7 @@ namespace UserLockServer
         // AgentStatus, in the order the statistics array of the client uses
         public const int NotInstalled = 0, Installed = 1, Unknown = 2, Installing = 3, Uninstalling = 4, Upgrading = 5;
         // UserStatus
-        public const int StUnknown = 0, StUnprotected = 1, StProtected = 2, StInactive = 3, StNew = 4, StRisk = 5, StHighRisk = 6;
+        public const int StUnknown = 0, StUnprotected = 1, StProtected = 2;
         // ProtectedAccountType
         public const int User = 1, Group = 2, Ou = 3;
         // MachineState.ServerLevel flags

@@ -17,13 +17,7 @@ namespace DevExpress.Data
 
         public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow)
         {
-            Action = action;
-            ControllerRow = controllerRow;
         }
-
-        public CollectionChangeAction Action { get; private set; }
-
-        public int ControllerRow { get; private set; }
     }
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);

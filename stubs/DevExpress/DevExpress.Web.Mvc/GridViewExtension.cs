@@ -256,14 +256,12 @@ namespace DevExpress.Web.Mvc
     public class GridViewExtension
     {
         readonly GridViewSettings settings;
-        readonly ViewContext viewContext;
         object boundData;
         GridViewModel model;
 
         public GridViewExtension(GridViewSettings settings, ViewContext viewContext)
         {
             this.settings = settings;
-            this.viewContext = viewContext;
         }
 
         internal static string StateKey(string name)

@@ -258,7 +258,6 @@ namespace DevExpress.Web.Mvc
         internal GridViewCustomBindingGetDataRowCountHandler GetDataRowCount { get; private set; }
         internal GridViewCustomBindingGetDataHandler GetData { get; private set; }
         internal GridViewCustomBindingGetSummaryValuesHandler GetSummaryValues { get; private set; }
-        internal GridViewCustomBindingGetGroupingInfoHandler GetGroupingInfo { get; private set; }
 
         internal bool IsCustomBinding
         {
@@ -273,7 +272,6 @@ namespace DevExpress.Web.Mvc
             GetDataRowCount = getDataRowCountMethod;
             GetData = getDataMethod;
             GetSummaryValues = getSummaryValuesMethod;
-            GetGroupingInfo = getGroupingInfoMethod;
         }
 
         #region State text

@@ -34,10 +34,7 @@ namespace DevExpress.Data.Filtering
     {
         public CriteriaParserException(string message, int position) : base(message + " (at position " + position + ")")
         {
-            Position = position;
         }
-
-        public int Position { get; private set; }
     }
 
     /// <summary>Base of all criteria: a tree that prints as criteria text and parses back.</summary>

@@ -39,10 +39,6 @@ namespace DevExpress.XtraEditors
         public StyleController()
         {
             Appearance = new AppearanceObject();
-            AppearanceDisabled = new AppearanceObject();
-            AppearanceFocused = new AppearanceObject();
-            AppearanceReadOnly = new AppearanceObject();
-            AppearanceDropDown = new AppearanceObject();
         }
 
         public StyleController(IContainer container) : this()
@@ -51,10 +47,6 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; private set; }
-        public AppearanceObject AppearanceDisabled { get; private set; }
-        public AppearanceObject AppearanceFocused { get; private set; }
-        public AppearanceObject AppearanceReadOnly { get; private set; }
-        public AppearanceObject AppearanceDropDown { get; private set; }
         public BorderStyles BorderStyle { get; set; }
 
         public void BeginInit() { }
@@ -407,12 +399,9 @@ namespace DevExpress.XtraEditors
             if (AppearanceObject.IsDefaultFontAssigned) Font = AppearanceObject.DefaultFont;
             Appearance = new AppearanceObject();
             Appearance.Changed += delegate { EditorHelper.Apply(this, Appearance); };
-            LookAndFeel = new UserLookAndFeel(this);
         }
 
         public AppearanceObject Appearance { get; private set; }
-
-        public UserLookAndFeel LookAndFeel { get; private set; }
     }
 
     /// <summary>A scrollable panel with DevExpress appearance.</summary>
@@ -422,13 +411,10 @@ namespace DevExpress.XtraEditors
         {
             Appearance = new AppearanceObject();
             Appearance.Changed += delegate { EditorHelper.Apply(this, Appearance); };
-            LookAndFeel = new UserLookAndFeel(this);
             AutoScroll = true;
         }
 
         public AppearanceObject Appearance { get; private set; }
-
-        public UserLookAndFeel LookAndFeel { get; private set; }
 
         public void BeginInit() { }
 
@@ -502,14 +488,11 @@ namespace DevExpress.XtraEditors
             Appearance = new AppearanceObject();
             Appearance.Changed += delegate { EditorHelper.Apply(this, Appearance); };
             AppearanceCaption = new AppearanceObject();
-            LookAndFeel = new UserLookAndFeel(this);
         }
 
         public AppearanceObject Appearance { get; private set; }
 
         public AppearanceObject AppearanceCaption { get; private set; }
-
-        public UserLookAndFeel LookAndFeel { get; private set; }
 
         public BorderStyles BorderStyle { get; set; }
 
@@ -555,7 +538,6 @@ namespace DevExpress.XtraEditors
     public partial class SplitContainerControl : ContainerControl, ISupportInitialize
     {
         readonly SplitContainer split;
-        readonly Drawing.SplitContainerViewInfo containerInfo;
         bool horizontal = true;
         SplitPanelVisibility panelVisibility;
         SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
@@ -582,7 +564,6 @@ namespace DevExpress.XtraEditors
             split.Panel2.Controls.Add(Panel2);
             split.SplitterMoved += Split_SplitterMoved;
             Controls.Add(split);
-            containerInfo = new Drawing.SplitContainerViewInfo(this);
         }
 
         public event EventHandler SplitterMoved;
@@ -715,14 +696,12 @@ namespace DevExpress.XtraEditors
     {
         public TileControl()
         {
-            AppearanceItem = new AppearanceObject();
             ItemSize = 120;
             AllowItemHover = true;
             AllowSelectedItem = true;
             AutoScroll = true;
         }
 
-        public AppearanceObject AppearanceItem { get; private set; }
         public bool AllowDrag { get; set; }
         public bool AllowItemHover { get; set; }
         public bool AllowSelectedItem { get; set; }
@@ -790,11 +769,8 @@ namespace DevExpress.XtraEditors.Drawing
     {
         public SplitContainerViewInfo(XtraEditors.SplitContainerControl owner)
         {
-            Owner = owner;
             Splitter = new SplitterInfo(owner);
         }
-
-        public XtraEditors.SplitContainerControl Owner { get; private set; }
 
         public SplitterInfo Splitter { get; private set; }
     }

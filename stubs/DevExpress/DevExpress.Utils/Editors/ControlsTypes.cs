@@ -45,8 +45,6 @@ namespace DevExpress.XtraEditors.Controls
             Width = -1;
             Enabled = true;
             Visible = true;
-            ImageLocation = ImageLocation.MiddleCenter;
-            Shortcut = KeyShortcut.Empty;
             Appearance = new AppearanceObject();
         }
 
@@ -60,14 +58,9 @@ namespace DevExpress.XtraEditors.Controls
             Enabled = enabled;
             Visible = visible;
             IsLeft = isLeft;
-            ImageLocation = imageLocation;
             Image = image;
-            Shortcut = shortcut ?? KeyShortcut.Empty;
             if (appearance != null) Appearance.Assign(appearance);
             ToolTip = toolTip;
-            Tag = tag;
-            SuperTip = superTip;
-            EnableImageTransparency = enableImageTransparency;
         }
 
         public event EventHandler Changed;
@@ -83,17 +76,11 @@ namespace DevExpress.XtraEditors.Controls
         public bool Visible { get { return visible; } set { visible = value; OnChanged(); } }
         public int Width { get; set; }
         public bool IsLeft { get; set; }
-        public ImageLocation ImageLocation { get; set; }
         public Image Image { get; set; }
-        public KeyShortcut Shortcut { get; set; }
         public AppearanceObject Appearance { get; private set; }
         public string ToolTip { get; set; }
-        public object Tag { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public bool EnableImageTransparency { get; set; }
         public bool IsDefaultButton { get; set; }
         public int Index { get; internal set; }
-        public EditorButtonCollection Collection { get; internal set; }
 
         /// <summary>The text the stand-in's button shows (the caption, or a glyph for the kind).</summary>
         public string GetDisplayCaption()
@@ -148,7 +135,6 @@ namespace DevExpress.XtraEditors.Controls
         protected override void OnInsertComplete(int index, object value)
         {
             EditorButton button = (EditorButton)value;
-            button.Collection = this;
             Reindex();
             Raise(CollectionChangeAction.Add, value);
         }
@@ -579,8 +565,6 @@ namespace DevExpress.XtraEditors.Controls
             FieldName = fieldName;
             Caption = caption;
             Width = width;
-            FormatType = formatType;
-            FormatString = formatString;
             Visible = visible;
             Alignment = alignment;
         }
@@ -588,17 +572,13 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment, Data.ColumnSortOrder sortOrder)
             : this(fieldName, caption, width, formatType, formatString, visible, alignment)
         {
-            SortOrder = sortOrder;
         }
 
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
-        public FormatType FormatType { get; set; }
-        public string FormatString { get; set; }
         public bool Visible { get; set; }
         public HorzAlignment Alignment { get; set; }
-        public Data.ColumnSortOrder SortOrder { get; set; }
     }
 
     public partial class LookUpColumnInfoCollection : EditorItemCollectionBase<LookUpColumnInfo>
@@ -638,9 +618,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
-
-        public EditorButton Button { get; private set; }
+        public ButtonPressedEventArgs(EditorButton button) { }
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
@@ -688,11 +666,9 @@ namespace DevExpress.XtraEditors.Controls
     {
         public CustomDisplayTextEventArgs(object value, string displayText)
         {
-            Value = value;
             DisplayText = displayText;
         }
 
-        public object Value { get; private set; }
         public string DisplayText { get; set; }
     }
 
@@ -736,14 +712,10 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ItemCheckingEventArgs(int index, CheckState newValue, CheckState oldValue)
         {
-            Index = index;
             NewValue = newValue;
-            OldValue = oldValue;
         }
 
-        public int Index { get; private set; }
         public CheckState NewValue { get; set; }
-        public CheckState OldValue { get; private set; }
     }
 
     public delegate void ItemCheckingEventHandler(object sender, ItemCheckingEventArgs e);
@@ -752,11 +724,9 @@ namespace DevExpress.XtraEditors.Controls
     {
         public BaseContainerValidateEditorEventArgs(object value)
         {
-            Value = value;
             Valid = true;
         }
 
-        public object Value { get; set; }
         public bool Valid { get; set; }
         public string ErrorText { get; set; }
     }

@@ -50,7 +50,6 @@ namespace DevExpress.XtraEditors
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
-        public bool IsModified { get; set; }
 
         public BorderStyles BorderStyle
         {
@@ -179,7 +178,6 @@ namespace DevExpress.XtraEditors
                         return;
                     }
                     lastIndex = base.SelectedIndex;
-                    IsModified = true;
                     base.OnSelectedIndexChanged(e);
                     properties.RaiseSelectedIndexChanged(this, e);
                     OnEditValueChanged();
@@ -199,7 +197,6 @@ namespace DevExpress.XtraEditors
             object value = Text;
             if (EditorHelper.ValueEquals(editValue, value)) return;
             if (!SetEditValueCore(value)) return;
-            IsModified = true;
             OnEditValueChanged();
         }
 

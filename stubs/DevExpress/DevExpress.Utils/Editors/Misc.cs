@@ -15,10 +15,7 @@ namespace DevExpress.XtraEditors.ViewInfo
     {
         public BaseEditViewInfo(RepositoryItem item)
         {
-            Item = item;
         }
-
-        public RepositoryItem Item { get; private set; }
 
         public object EditValue { get; set; }
     }
@@ -72,8 +69,6 @@ namespace DevExpress.XtraEditors.Container
         }
 
         public RepositoryItemCollection RepositoryItems { get; private set; }
-
-        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
     }
 }
 

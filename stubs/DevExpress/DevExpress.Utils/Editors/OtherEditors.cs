@@ -40,7 +40,6 @@ namespace DevExpress.XtraEditors
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public StyleController StyleController { get; set; }
-        public bool IsModified { get; set; }
 
         /// <summary>The value of the check state (ValueChecked/ValueUnchecked/ValueGrayed: true/false/null by default).</summary>
         [Bindable(true)]
@@ -75,7 +74,6 @@ namespace DevExpress.XtraEditors
             OnEditValueChanging(changing);
             if (!changing.Cancel)
             {
-                IsModified = true;
                 CheckState = properties.GetStateByValue(changing.NewValue);
             }
             base.OnClick(e);

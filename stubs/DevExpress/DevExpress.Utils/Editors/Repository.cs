@@ -26,15 +26,12 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItem()
         {
             Appearance = new AppearanceObject();
-            AppearanceDisabled = new AppearanceObject();
-            AppearanceFocused = new AppearanceObject();
             AppearanceReadOnly = new AppearanceObject();
             DisplayFormat = new FormatInfo();
             EditFormat = new FormatInfo();
             Name = string.Empty;
             NullText = string.Empty;
             AllowFocused = true;
-            Enabled = true;
             Appearance.Changed += delegate { OnPropertiesChanged(); };
             AppearanceReadOnly.Changed += delegate { OnPropertiesChanged(); };
         }
@@ -58,11 +55,8 @@ namespace DevExpress.XtraEditors.Repository
         public string AccessibleDescription { get; set; }
         public bool AllowFocused { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public bool Enabled { get; set; }
         public string NullText { get; set; }
         public AppearanceObject Appearance { get; private set; }
-        public AppearanceObject AppearanceDisabled { get; private set; }
-        public AppearanceObject AppearanceFocused { get; private set; }
         public AppearanceObject AppearanceReadOnly { get; private set; }
         public FormatInfo DisplayFormat { get; private set; }
         public FormatInfo EditFormat { get; private set; }
@@ -302,7 +296,6 @@ namespace DevExpress.XtraEditors.Repository
         {
             AppearanceDropDown = new AppearanceObject();
             ShowDropDown = Controls.ShowDropDown.SingleClick;
-            CloseUpKey = new KeyShortcut(Keys.F4);
         }
 
         public event CancelEventHandler QueryPopUp;
@@ -314,7 +307,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool PopupSizeable { get; set; }
         public bool ShowPopupCloseButton { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
-        public KeyShortcut CloseUpKey { get; set; }
 
         protected internal virtual void RaiseQueryPopUp(object sender, CancelEventArgs e)
         {
@@ -564,7 +556,6 @@ namespace DevExpress.XtraEditors.Repository
             AppearanceDropDownHeader = new AppearanceObject();
             AppearanceDropDownHeaderHighlight = new AppearanceObject();
             AppearanceDropDownHighlight = new AppearanceObject();
-            AppearanceWeekNumber = new AppearanceObject();
             MinValue = DateTime.MinValue;
             MaxValue = DateTime.MaxValue;
             DisplayFormat.FormatType = FormatType.DateTime;
@@ -577,7 +568,6 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject AppearanceDropDownHeader { get; private set; }
         public AppearanceObject AppearanceDropDownHeaderHighlight { get; private set; }
         public AppearanceObject AppearanceDropDownHighlight { get; private set; }
-        public AppearanceObject AppearanceWeekNumber { get; private set; }
         public DateTime MinValue { get; set; }
         public DateTime MaxValue { get; set; }
         public bool ShowToday { get; set; } = true;
@@ -719,9 +709,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class QueryCheckStateByValueEventArgs : EventArgs
     {
-        public QueryCheckStateByValueEventArgs(object value) { Value = value; }
+        public QueryCheckStateByValueEventArgs(object value) { }
 
-        public object Value { get; private set; }
         public CheckState CheckState { get; set; }
         public bool Handled { get; set; }
     }

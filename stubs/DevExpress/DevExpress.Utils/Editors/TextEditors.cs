@@ -59,8 +59,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public bool IsModified { get; set; }
-
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
@@ -136,7 +134,6 @@ namespace DevExpress.XtraEditors
                         return;
                     }
                     editValue = changing.NewValue;
-                    IsModified = true;
                     base.OnTextChanged(e);
                     OnEditValueChanged();
                     return;

@@ -21,7 +21,6 @@ namespace DevExpress.LookAndFeel
 
         public UserLookAndFeel(object owner)
         {
-            Owner = owner;
             skinName = "DevExpress Style";
             style = LookAndFeelStyle.Skin;
         }
@@ -32,35 +31,25 @@ namespace DevExpress.LookAndFeel
             get { return defaultLookAndFeel ?? (defaultLookAndFeel = new UserLookAndFeel(null) { useDefaultLookAndFeel = false }); }
         }
 
-        public event EventHandler StyleChanged;
-
-        public object Owner { get; private set; }
-
         public string SkinName
         {
             get { return UseDefaultLookAndFeel && this != Default ? Default.SkinName : skinName; }
-            set { skinName = value; OnStyleChanged(); }
+            set { skinName = value; }
         }
 
         public LookAndFeelStyle Style
         {
             get { return UseDefaultLookAndFeel && this != Default ? Default.Style : style; }
-            set { style = value; OnStyleChanged(); }
+            set { style = value; }
         }
 
         public bool UseDefaultLookAndFeel
         {
             get { return useDefaultLookAndFeel; }
-            set { useDefaultLookAndFeel = value; OnStyleChanged(); }
+            set { useDefaultLookAndFeel = value; }
         }
 
         string DevExpress.Skins.ISkinProvider.SkinName { get { return SkinName; } }
-
-        protected virtual void OnStyleChanged()
-        {
-            EventHandler handler = StyleChanged;
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
 
         public override string ToString() { return Style == LookAndFeelStyle.Skin ? SkinName : Style.ToString(); }
     }
@@ -90,13 +79,12 @@ namespace DevExpress.Skins
     public partial class SkinManager
     {
         static readonly SkinManager defaultManager = new SkinManager();
-        static bool formSkinsEnabled;
 
         readonly List<Assembly> assemblies = new List<Assembly>();
 
         public static SkinManager Default { get { return defaultManager; } }
 
-        public static void EnableFormSkins() { formSkinsEnabled = true; }
+        public static void EnableFormSkins() { }
 
         public void RegisterAssembly(Assembly assembly)
         {
@@ -112,12 +100,6 @@ namespace DevExpress.Skins.XtraForm
     {
         public FormPainter(Control owner, ISkinProvider provider)
         {
-            Owner = owner;
-            Provider = provider;
         }
-
-        public Control Owner { get; private set; }
-
-        public ISkinProvider Provider { get; private set; }
     }
 }

@@ -22,11 +22,10 @@ namespace DevExpress.Utils
     /// <summary>One block of text of a SuperToolTip.</summary>
     public partial class ToolTipItem
     {
-        public ToolTipItem() { Appearance = new AppearanceObject(); }
+        public ToolTipItem() { }
 
         public string Text { get; set; }
         public Image Image { get; set; }
-        public AppearanceObject Appearance { get; private set; }
         public bool AllowHtmlText { get; set; }
     }
 
@@ -114,13 +113,11 @@ namespace DevExpress.Utils
         public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point controlMousePosition)
         {
             SelectedControl = control;
-            SelectedObject = selectedObject;
             Info = info;
             ControlMousePosition = controlMousePosition;
         }
 
         public Control SelectedControl { get; private set; }
-        public object SelectedObject { get; set; }
         public ToolTipControlInfo Info { get; set; }
         public Point ControlMousePosition { get; private set; }
     }
@@ -146,12 +143,9 @@ namespace DevExpress.Utils
         public ToolTipController()
         {
             Appearance = new AppearanceObject();
-            AppearanceTitle = new AppearanceObject();
             Active = true;
             ShowShadow = true;
             AutoPopDelay = 5000;
-            InitialDelay = 500;
-            ReshowDelay = 100;
         }
 
         public ToolTipController(IContainer container) : this()
@@ -161,18 +155,13 @@ namespace DevExpress.Utils
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        public event EventHandler BeforeShow;
-
         public AppearanceObject Appearance { get; private set; }
-        public AppearanceObject AppearanceTitle { get; private set; }
         public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
         public bool ShowShadow { get; set; }
         public bool AllowHtmlText { get; set; }
         public ToolTipStyle ToolTipStyle { get; set; }
         public ToolTipIconType IconType { get; set; }
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
-        public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
-        public int ReshowDelay { get { return toolTip.ReshowDelay; } set { toolTip.ReshowDelay = value; } }
 
         public void SetToolTip(Control control, string text)
         {
@@ -300,8 +289,6 @@ namespace DevExpress.Utils
             toolTip.ToolTipTitle = title ?? string.Empty;
             toolTip.ToolTipIcon = ToToolTipIcon(IconType);
             Point client = owner.PointToClient(screenPoint);
-            EventHandler before = BeforeShow;
-            if (before != null) before(this, EventArgs.Empty);
             toolTip.Show(text ?? string.Empty, owner, client.X + 12, client.Y + 18, AutoPopDelay);
         }
 

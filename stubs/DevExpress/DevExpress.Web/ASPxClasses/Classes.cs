@@ -144,11 +144,8 @@ namespace DevExpress.Web.ASPxClasses
     [ParseChildren(true)]
     public class ContentControlCollection : Collection<ContentControl>
     {
-        readonly Control owner;
-
         public ContentControlCollection(Control owner)
         {
-            this.owner = owner;
         }
 
         internal event EventHandler Changed;

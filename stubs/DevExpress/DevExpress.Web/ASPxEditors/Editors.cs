@@ -271,10 +271,7 @@ namespace DevExpress.Web.ASPxEditors
     {
         public ButtonEditClickEventArgs(int buttonIndex)
         {
-            ButtonIndex = buttonIndex;
         }
-
-        public int ButtonIndex { get; private set; }
     }
 
     public delegate void ButtonEditClickEventHandler(object source, ButtonEditClickEventArgs e);

@@ -33,7 +33,6 @@ namespace DevExpress.Web.ASPxGridView
         ASPxGridViewPagerSettings settingsPager = new ASPxGridViewPagerSettings();
         ASPxGridViewSettings settings = new ASPxGridViewSettings();
         ASPxGridViewBehaviorSettings settingsBehavior = new ASPxGridViewBehaviorSettings();
-        ASPxGridViewDetailSettings settingsDetail = new ASPxGridViewDetailSettings();
         ASPxGridViewLoadingPanelSettings settingsLoadingPanel = new ASPxGridViewLoadingPanelSettings();
         ASPxGridViewEditingSettings settingsEditing = new ASPxGridViewEditingSettings();
         ASPxGridViewTextSettings settingsText = new ASPxGridViewTextSettings();
@@ -162,7 +161,6 @@ namespace DevExpress.Web.ASPxGridView
             settingsPager = pager;
             settings = display;
             settingsBehavior = behavior;
-            settingsDetail = detail;
             settingsLoadingPanel = loadingPanel;
             settingsEditing = editingSettings;
             settingsText = text;

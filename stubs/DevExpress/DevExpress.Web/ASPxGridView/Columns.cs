@@ -275,10 +275,7 @@ namespace DevExpress.Web.ASPxGridView
 
         public GridViewColumnCollection(ASPxGridView grid)
         {
-            Grid = grid;
         }
-
-        public ASPxGridView Grid { get; private set; }
 
         /// <summary>The column with that Name, else with that FieldName, else with that Caption; null if none.</summary>
         public GridViewColumn this[string key]

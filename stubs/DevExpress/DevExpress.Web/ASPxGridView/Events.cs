@@ -19,13 +19,11 @@ namespace DevExpress.Web.ASPxGridView
             Row = row;
             RowType = rowType;
             VisibleIndex = visibleIndex;
-            KeyValue = keyValue;
         }
 
         public TableRow Row { get; private set; }
         public GridViewRowType RowType { get; private set; }
         public int VisibleIndex { get; private set; }
-        public object KeyValue { get; private set; }
     }
 
     public class ASPxGridViewTableDataCellEventArgs : EventArgs
@@ -156,19 +154,13 @@ namespace DevExpress.Web.ASPxGridView
     {
         internal GridViewDataItemTemplateContainer(ASPxGridView grid, GridViewDataColumn column, object dataItem, int visibleIndex, object keyValue, string text)
         {
-            Grid = grid;
-            Column = column;
             DataItem = dataItem;
             VisibleIndex = visibleIndex;
-            KeyValue = keyValue;
             Text = text;
         }
 
-        public ASPxGridView Grid { get; private set; }
-        public GridViewDataColumn Column { get; private set; }
         public object DataItem { get; private set; }
         public int VisibleIndex { get; private set; }
-        public object KeyValue { get; private set; }
         public string Text { get; private set; }
 
         int IDataItemContainer.DataItemIndex
@@ -251,9 +243,6 @@ namespace DevExpress.Web.ASPxGridView.Rendering
     {
         internal GridViewTableHeaderCell(GridViewColumn column)
         {
-            Column = column;
         }
-
-        public GridViewColumn Column { get; private set; }
     }
 }

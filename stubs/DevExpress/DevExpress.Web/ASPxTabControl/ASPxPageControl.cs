@@ -25,8 +25,6 @@ namespace DevExpress.Web.ASPxTabControl
         public string Text { get; set; } = string.Empty;
 
         public string ToolTip { get; set; } = string.Empty;
-
-        internal View View { get; set; }
     }
 
     public class TabPageCollection : System.Collections.ObjectModel.Collection<TabPage>
@@ -99,7 +97,6 @@ namespace DevExpress.Web.ASPxTabControl
                 {
                     view.Controls.Add(content);
                 }
-                page.View = view;
                 Views.Add(view);
             }
             if (pendingActiveIndex >= 0 && pendingActiveIndex < tabPages.Count)

@@ -276,12 +276,10 @@ namespace DevExpress.Web.ASPxTreeList
     {
         internal TreeListHtmlDataCellEventArgs(TableCell cell, TreeListNode node, TreeListDataColumn column)
         {
-            Cell = cell;
             Node = node;
             Column = column;
         }
 
-        public TableCell Cell { get; private set; }
         internal TreeListNode Node { get; private set; }
         public TreeListDataColumn Column { get; private set; }
 

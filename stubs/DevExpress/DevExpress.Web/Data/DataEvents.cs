@@ -50,18 +50,10 @@ namespace DevExpress.Web.Data
     {
         public ASPxDataValidationEventArgs(bool isNewRow, OrderedDictionary keys, OrderedDictionary oldValues, OrderedDictionary newValues)
         {
-            IsNewRow = isNewRow;
-            Keys = keys;
-            OldValues = oldValues;
-            NewValues = newValues;
             RowError = string.Empty;
             Errors = new Dictionary<object, string>();
         }
 
-        public bool IsNewRow { get; private set; }
-        public OrderedDictionary Keys { get; private set; }
-        public OrderedDictionary OldValues { get; private set; }
-        public OrderedDictionary NewValues { get; private set; }
         public string RowError { get; set; }
         public Dictionary<object, string> Errors { get; private set; }
 

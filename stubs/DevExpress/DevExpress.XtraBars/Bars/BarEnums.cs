@@ -7,7 +7,7 @@ namespace DevExpress.XtraBars
     public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
 
     [Flags]
-    public enum BarCanDockStyle { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, Floating = 16, Standalone = 32, All = 63 }
+    public enum BarCanDockStyle { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, Standalone = 32, All = 63 }
 
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
 
@@ -22,7 +22,7 @@ namespace DevExpress.XtraBars
     public enum BarStaticItemSize { None, Content, Spring }
 
     [Flags]
-    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8, KeyTip = 16 }
+    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, Width = 8 }
 
     /// <summary>Data of ItemClick, ItemPress and CheckedChanged: the item and the link the user acted on.</summary>
     public class ItemClickEventArgs : EventArgs

@@ -208,8 +208,6 @@ namespace DevExpress.XtraBars
             : this(item, beginGroup)
         {
             UserDefine = userDefine;
-            KeyTip = keyTip;
-            MostRecentlyUsed = mostRecentlyUsed;
             Visible = visible;
             Width = width;
         }
@@ -217,8 +215,6 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; set; }
         public bool BeginGroup { get; set; }
         public BarLinkUserDefines UserDefine { get; set; }
-        public string KeyTip { get; set; }
-        public bool MostRecentlyUsed { get; set; }
         public bool Visible { get; set; }
         public int Width { get; set; }
     }

@@ -315,7 +315,6 @@ namespace DevExpress.XtraBars
         protected override void OnInsertComplete(int index, object value)
         {
             BarDockControl dockControl = (BarDockControl)value;
-            dockControl.Manager = manager;
             if (dockControl.DockStyle == BarDockStyle.None && index < Sides.Length)
                 dockControl.DockStyle = Sides[index];
         }
@@ -349,8 +348,6 @@ namespace DevExpress.XtraBars
             CausesValidation = false;
             Size = Size.Empty;
         }
-
-        internal BarManager Manager { get; set; }
 
         internal BarDockStyle DockStyle
         {

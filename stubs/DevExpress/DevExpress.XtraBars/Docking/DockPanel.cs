@@ -20,10 +20,7 @@ namespace DevExpress.XtraBars.Docking
     {
         public VisibilityChangedEventArgs(DockPanel panel)
         {
-            Panel = panel;
         }
-
-        public DockPanel Panel { get; private set; }
     }
 
     public delegate void VisibilityChangedEventHandler(object sender, VisibilityChangedEventArgs e);

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraNavBar
 {
     [Flags]
-    public enum NavBarDragDrop { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 8 }
+    public enum NavBarDragDrop { None = 0, Default = 8 }
 
     public enum NavBarGroupStyle { Default, ControlContainer }
 
@@ -26,10 +26,7 @@ namespace DevExpress.XtraNavBar
     {
         public NavBarGroupEventArgs(NavBarGroup group)
         {
-            Group = group;
         }
-
-        public NavBarGroup Group { get; private set; }
     }
 
     public delegate void NavBarGroupEventHandler(object sender, NavBarGroupEventArgs e);
@@ -39,10 +36,7 @@ namespace DevExpress.XtraNavBar
     {
         public NavBarLinkEventArgs(NavBarItemLink link)
         {
-            Link = link;
         }
-
-        public NavBarItemLink Link { get; private set; }
     }
 
     public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);
@@ -81,8 +75,6 @@ namespace DevExpress.XtraNavBar
         }
 
         public event NavBarLinkEventHandler LinkClicked;
-
-        internal NavBarControl NavBar { get; set; }
 
         internal IList<NavBarItemLink> Links { get { return links; } }
 
@@ -363,7 +355,6 @@ namespace DevExpress.XtraNavBar
         public NavBarItem Add(NavBarItem item)
         {
             items.Add(item);
-            item.NavBar = navBar;
             return item;
         }
 
@@ -375,7 +366,6 @@ namespace DevExpress.XtraNavBar
             {
                 foreach (NavBarGroup group in navBar.Groups) group.ItemLinks.RemoveItem(item);
                 item.Links.Clear();
-                item.NavBar = null;
             }
         }
 

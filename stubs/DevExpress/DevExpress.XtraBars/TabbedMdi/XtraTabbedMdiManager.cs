@@ -17,10 +17,7 @@ namespace DevExpress.XtraTabbedMdi
     {
         public MdiTabPageEventArgs(XtraMdiTabPage page)
         {
-            Page = page;
         }
-
-        public XtraMdiTabPage Page { get; private set; }
     }
 
     public delegate void MdiTabPageEventHandler(object sender, MdiTabPageEventArgs e);

@@ -53,14 +53,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             gridControl = control;
             ParentView = parent;
-            SourceView = source;
         }
 
         /// <summary>The view whose master row this detail view belongs to (null for a main view).</summary>
         public BaseView ParentView { get; internal set; }
-
-        /// <summary>The level template this detail view was copied from (null for a main view).</summary>
-        public BaseView SourceView { get; internal set; }
 
         public bool IsDetailView { get { return ParentView != null; } }
 

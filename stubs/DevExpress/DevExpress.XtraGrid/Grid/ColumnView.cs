@@ -89,7 +89,6 @@ namespace DevExpress.XtraGrid.Views.Base
         string findFilterText = string.Empty;
         int columnsUpdate;
         int dataUpdate;
-        bool dataDirty;
         int lastRowCount;
         bool buildingRows;
 
@@ -99,8 +98,6 @@ namespace DevExpress.XtraGrid.Views.Base
             SortInfo = new GridColumnSortInfoCollection(this);
             ActiveFilter = new ViewFilter(this);
             DataController = new ViewDataController(this);
-            AutoPopulateColumns = true;
-            ActiveFilterEnabled = true;
         }
 
         public GridColumnCollection Columns { get; private set; }
@@ -110,12 +107,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The column filters; rows that a filter rejects are not shown.</summary>
         public ViewFilter ActiveFilter { get; private set; }
 
-        public bool ActiveFilterEnabled { get; set; }
-
         public ViewDataController DataController { get; private set; }
-
-        /// <summary>Whether columns are made from the data source's fields when the view has none.</summary>
-        public bool AutoPopulateColumns { get; set; }
 
         internal IList List { get { return list; } }
 
@@ -136,14 +128,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public event RowAllowEventHandler BeforeLeaveRow;
         public event EventHandler RowCountChanged;
         public event EventHandler ColumnFilterChanged;
-        public event EventHandler DataSourceChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
-        public event InitNewRowEventHandler InitNewRow;
-        public event EventHandler ShownEditor;
-        public event EventHandler HiddenEditor;
-        public event CancelEventHandler ShowingEditor;
 
         #endregion
 
@@ -161,18 +148,16 @@ namespace DevExpress.XtraGrid.Views.Base
             properties = list != null ? ListBindingHelper.GetListItemProperties(list) : null;
             selected.Clear();
             collapsedGroups.Clear();
-            if (list != null && Columns.Count == 0 && AutoPopulateColumns && !IsInitializing) PopulateColumns();
+            if (list != null && Columns.Count == 0 && !IsInitializing) PopulateColumns();
             focusedRowHandle = InvalidRowHandle;
             RebuildRows(false);
             if (RowCount > 0) SetFocusedRowCore(GetVisibleRowHandle(0), false);
-            EventHandler handler = DataSourceChanged;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         protected override void OnEndInit()
         {
             base.OnEndInit();
-            if (list != null && Columns.Count == 0 && AutoPopulateColumns) PopulateColumns();
+            if (list != null && Columns.Count == 0) PopulateColumns();
             else if (list != null) RefreshData();
         }
 
@@ -276,7 +261,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (dataUpdate > 0)
             {
-                dataDirty = true;
                 return;
             }
             if (list != null && properties == null) properties = ListBindingHelper.GetListItemProperties(list);
@@ -293,7 +277,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (dataUpdate > 0) dataUpdate--;
             if (dataUpdate == 0)
             {
-                dataDirty = false;
                 RefreshData();
             }
         }
@@ -416,7 +399,7 @@ namespace DevExpress.XtraGrid.Views.Base
         bool FitFilters(int listIndex)
         {
             object row = list[listIndex];
-            if (ActiveFilterEnabled && !ActiveFilter.IsEmpty)
+            if (!ActiveFilter.IsEmpty)
             {
                 if (!ActiveFilter.Fit(field => GetListValue(listIndex, row, field))) return false;
             }
@@ -1036,26 +1019,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return e.Valid;
         }
 
-        internal bool RaiseShowingEditor()
-        {
-            CancelEventArgs e = new CancelEventArgs();
-            CancelEventHandler handler = ShowingEditor;
-            if (handler != null) handler(this, e);
-            return !e.Cancel;
-        }
-
-        internal void RaiseShownEditor()
-        {
-            EventHandler handler = ShownEditor;
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
-
-        internal void RaiseHiddenEditor()
-        {
-            EventHandler handler = HiddenEditor;
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
-
         #endregion
 
         #region Display text
@@ -1349,8 +1312,6 @@ namespace DevExpress.XtraGrid.Views.Base
             RebuildRows(true);
             int index = IndexInList(newRow);
             int handle = index >= 0 ? GetRowHandle(index) : InvalidRowHandle;
-            InitNewRowEventHandler handler = InitNewRow;
-            if (handler != null && handle != InvalidRowHandle) handler(this, new InitNewRowEventArgs(handle));
             if (handle != InvalidRowHandle) SetFocusedRowCore(handle, true);
         }
 

@@ -77,7 +77,6 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumn()
         {
             AllowEdit = true;
-            AllowFocus = true;
             AllowGroup = DefaultBoolean.Default;
             AllowMove = true;
             AllowShowHide = true;
@@ -85,11 +84,9 @@ namespace DevExpress.XtraGrid.Columns
             AllowSort = DefaultBoolean.Default;
             ShowCaption = true;
             ShowInCustomizationForm = true;
-            TabStop = true;
         }
 
         public bool AllowEdit { get; set; }
-        public bool AllowFocus { get; set; }
         public DefaultBoolean AllowGroup { get; set; }
         public bool AllowMove { get; set; }
         public bool AllowShowHide { get; set; }
@@ -99,7 +96,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool ReadOnly { get; set; }
         public bool ShowCaption { get; set; }
         public bool ShowInCustomizationForm { get; set; }
-        public bool TabStop { get; set; }
     }
 
     public class OptionsColumnFilter
@@ -128,7 +124,6 @@ namespace DevExpress.XtraGrid.Columns
         int sortIndex = -1;
         ColumnSortOrder sortOrder = ColumnSortOrder.None;
         RepositoryItem columnEdit;
-        bool visibleByDefault = true;
 
         public GridColumn()
         {
@@ -137,7 +132,6 @@ namespace DevExpress.XtraGrid.Columns
             AppearanceCell = new AppearanceObject();
             AppearanceHeader = new AppearanceObject();
             DisplayFormat = new FormatInfo();
-            GroupFormat = new FormatInfo();
             OptionsColumn = new OptionsColumn();
             OptionsFilter = new OptionsColumnFilter();
             Summary = new GridColumnSummaryItemCollection();
@@ -224,7 +218,6 @@ namespace DevExpress.XtraGrid.Columns
             get { return visibleIndex >= 0; }
             set
             {
-                visibleByDefault = false;
                 if (value == Visible) return;
                 VisibleIndex = value ? (View != null ? View.NextVisibleIndex() : 0) : -1;
             }
@@ -266,8 +259,6 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceHeader { get; private set; }
 
         public FormatInfo DisplayFormat { get; private set; }
-
-        public FormatInfo GroupFormat { get; private set; }
 
         public OptionsColumn OptionsColumn { get; private set; }
 
@@ -590,14 +581,11 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnFilterInfo(string filterString, object value, string displayText, ColumnFilterType type)
         {
             FilterString = filterString ?? string.Empty;
-            Value = value;
             DisplayText = displayText ?? string.Empty;
             Type = string.IsNullOrEmpty(FilterString) ? ColumnFilterType.None : type;
         }
 
         public string FilterString { get; private set; }
-
-        public object Value { get; private set; }
 
         public string DisplayText { get; private set; }
 

@@ -28,19 +28,10 @@ namespace DevExpress.XtraGrid.Columns
 
         public DateFilterPopup(ColumnView view, GridColumn column, Control ownerControl, object creator)
         {
-            View = view;
             Column = column;
-            OwnerControl = ownerControl;
-            Creator = creator;
         }
 
-        public ColumnView View { get; private set; }
-
         public GridColumn Column { get; private set; }
-
-        public Control OwnerControl { get; private set; }
-
-        public object Creator { get; private set; }
 
         /// <summary>Builds the popup editor: a container whose first panel holds the period checks and the calendar.</summary>
         protected virtual RepositoryItemPopupBase CreateRepositoryItem()

@@ -36,7 +36,6 @@ namespace DevExpress.XtraGrid.Controls
         public FindControl(ColumnView view, object properties)
         {
             View = view;
-            Properties = properties;
             ColumnViewOptionsFind options = properties as ColumnViewOptionsFind;
 
             panel = new PanelControl();
@@ -77,8 +76,6 @@ namespace DevExpress.XtraGrid.Controls
         }
 
         public ColumnView View { get; private set; }
-
-        public object Properties { get; private set; }
 
         void TeFind_KeyDown(object sender, KeyEventArgs e)
         {

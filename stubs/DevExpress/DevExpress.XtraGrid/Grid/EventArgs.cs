@@ -15,11 +15,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
-
-        public int PrevFocusedRowHandle { get; private set; }
 
         public int FocusedRowHandle { get; private set; }
     }
@@ -30,11 +27,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
         {
-            PrevFocusedColumn = prevFocusedColumn;
             FocusedColumn = focusedColumn;
         }
-
-        public GridColumn PrevFocusedColumn { get; private set; }
 
         public GridColumn FocusedColumn { get; private set; }
     }
@@ -94,7 +88,6 @@ namespace DevExpress.XtraGrid.Views.Base
             Value = value;
             DisplayText = displayText;
             RowHandle = rowHandle;
-            ListSourceRowIndex = listSourceRowIndex;
         }
 
         public GridColumn Column { get; private set; }
@@ -105,8 +98,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>The row the text is for (a group row handle when IsForGroupRow).</summary>
         public int RowHandle { get; private set; }
-
-        public int ListSourceRowIndex { get; private set; }
     }
 
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
@@ -208,27 +199,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public ValidateRowEventArgs(int rowHandle, object row)
         {
             RowHandle = rowHandle;
-            Row = row;
             Valid = true;
         }
 
         public int RowHandle { get; private set; }
 
-        public object Row { get; private set; }
-
         public bool Valid { get; set; }
     }
 
     public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
-
-    public class InitNewRowEventArgs : EventArgs
-    {
-        public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
-
-        public int RowHandle { get; private set; }
-    }
-
-    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
 
     /// <summary>A cell of a view (row and column).</summary>
     public class GridCell
@@ -293,23 +272,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class RowStyleEventArgs : EventArgs
     {
-        public RowStyleEventArgs(int rowHandle, GridRowCellState state, AppearanceObject appearance)
-        {
-            RowHandle = rowHandle;
-            State = state;
-            Appearance = appearance;
-        }
-
         public int RowHandle { get; private set; }
 
-        public GridRowCellState State { get; private set; }
-
         public AppearanceObject Appearance { get; private set; }
-
-        public bool HighPriority { get; set; }
     }
-
-    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
     public class RowCellStyleEventArgs : EventArgs
     {
@@ -317,15 +283,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             RowHandle = rowHandle;
             Column = column;
-            State = state;
             Appearance = appearance;
         }
 
         public int RowHandle { get; private set; }
 
         public GridColumn Column { get; private set; }
-
-        public GridRowCellState State { get; private set; }
 
         public AppearanceObject Appearance { get; private set; }
     }
@@ -355,8 +318,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             RowHandle1 = rowHandle1;
             RowHandle2 = rowHandle2;
             Column = column;
-            CellValue1 = cellValue1;
-            CellValue2 = cellValue2;
         }
 
         public int RowHandle1 { get; private set; }
@@ -364,10 +325,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle2 { get; private set; }
 
         public GridColumn Column { get; private set; }
-
-        public object CellValue1 { get; private set; }
-
-        public object CellValue2 { get; private set; }
 
         public bool Merge { get; set; }
 
@@ -413,28 +370,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
 
-    public class MasterRowCanExpandEventArgs : CustomMasterRowEventArgs
-    {
-        public MasterRowCanExpandEventArgs(int rowHandle, int relationIndex, bool allow) : base(rowHandle, relationIndex)
-        {
-            Allow = allow;
-        }
-
-        public bool Allow { get; set; }
-    }
-
-    public delegate void MasterRowCanExpandEventHandler(object sender, MasterRowCanExpandEventArgs e);
-
     /// <summary>Raised before the custom filter dialog of a column opens (Handled = true: it does not open).</summary>
     public class CustomFilterDialogEventArgs : EventArgs
     {
         public CustomFilterDialogEventArgs(GridColumn column, ColumnFilterInfo filterInfo)
         {
-            Column = column;
             FilterInfo = filterInfo;
         }
-
-        public GridColumn Column { get; private set; }
 
         public ColumnFilterInfo FilterInfo { get; set; }
 
@@ -448,11 +390,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public FilterPopupListBoxEventArgs(GridColumn column, RepositoryItemComboBox comboBox)
         {
-            Column = column;
             ComboBox = comboBox;
         }
-
-        public GridColumn Column { get; private set; }
 
         public RepositoryItemComboBox ComboBox { get; private set; }
     }

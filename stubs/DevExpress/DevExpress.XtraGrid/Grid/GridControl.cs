@@ -254,8 +254,6 @@ namespace DevExpress.XtraGrid
 
         public BaseView LevelTemplate { get; set; }
 
-        public GridLevelNode Parent { get; internal set; }
-
         public GridLevelNodeCollection Nodes { get; private set; }
     }
 
@@ -280,7 +278,6 @@ namespace DevExpress.XtraGrid
 
         public int Add(GridLevelNode node)
         {
-            node.Parent = owner;
             return List.Add(node);
         }
     }
@@ -670,7 +667,6 @@ namespace DevExpress.XtraGrid
             {
                 if (toolTipController != null) toolTipController.RemoveClientControl(this);
                 toolTipController = value;
-                base.ToolTipController = value;
                 if (value != null) value.AddClientControl(this);
             }
         }

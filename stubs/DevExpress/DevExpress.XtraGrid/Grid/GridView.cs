@@ -53,8 +53,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             LevelIndent = -1;
             DetailVerticalIndent = 0;
             FocusRectStyle = DrawFocusRectStyle.CellFocus;
-            VertScrollVisibility = ScrollVisibility.Auto;
-            HorzScrollVisibility = ScrollVisibility.Auto;
         }
 
         T Hook<T>(T options) where T : ViewOptionsBase
@@ -112,10 +110,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public DrawFocusRectStyle FocusRectStyle { get; set; }
 
-        public ScrollVisibility VertScrollVisibility { get; set; }
-
-        public ScrollVisibility HorzScrollVisibility { get; set; }
-
         public object Images { get; set; }
 
         public override bool IsEditing { get { return IsEditingCore; } }
@@ -138,13 +132,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
         public event RowCellStyleEventHandler RowCellStyle;
-        public event RowStyleEventHandler RowStyle;
         public event GroupLevelStyleEventHandler GroupLevelStyle;
         public event CellMergeEventHandler CellMerge;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event CustomMasterRowEventHandler MasterRowExpanded;
-        public event CustomMasterRowEventHandler MasterRowCollapsed;
-        public event MasterRowCanExpandEventHandler MasterRowExpanding;
         public event CustomFilterDialogEventHandler CustomFilterDialog;
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
         public event FilterPopupCheckedListBoxEventHandler ShowFilterPopupCheckedListBox;
@@ -250,16 +241,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 details.Remove(row);
                 state.View.Dispose();
                 RefreshDisplayRows();
-                CustomMasterRowEventHandler collapsed = MasterRowCollapsed;
-                if (collapsed != null) collapsed(this, new CustomMasterRowEventArgs(rowHandle, state.RelationIndex));
                 return;
             }
             if (GetRelationCount(rowHandle) <= relationIndex || relationIndex < 0) return;
             if (IsMasterRowEmptyEx(rowHandle, relationIndex) && !OptionsDetail.AllowExpandEmptyDetails) return;
-            MasterRowCanExpandEventArgs can = new MasterRowCanExpandEventArgs(rowHandle, relationIndex, true);
-            MasterRowCanExpandEventHandler expanding = MasterRowExpanding;
-            if (expanding != null) expanding(this, can);
-            if (!can.Allow) return;
             DetailState existing;
             if (details.TryGetValue(row, out existing))
             {
@@ -471,5 +456,5 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    public enum ScrollVisibility { Never, Always, Auto }
+    public enum ScrollVisibility { Never, Always }
 }

@@ -72,7 +72,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowValidating += Grid_RowValidating;
             grid.CellValidating += Grid_CellValidating;
             grid.CellBeginEdit += Grid_CellBeginEdit;
-            grid.CellEndEdit += Grid_CellEndEdit;
             grid.SelectionChanged += Grid_SelectionChanged;
             grid.CellMouseClick += Grid_CellMouseClick;
             grid.CellMouseDoubleClick += Grid_CellMouseDoubleClick;
@@ -109,7 +108,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowValidating -= Grid_RowValidating;
             grid.CellValidating -= Grid_CellValidating;
             grid.CellBeginEdit -= Grid_CellBeginEdit;
-            grid.CellEndEdit -= Grid_CellEndEdit;
             grid.SelectionChanged -= Grid_SelectionChanged;
             grid.CellMouseClick -= Grid_CellMouseClick;
             grid.CellMouseDoubleClick -= Grid_CellMouseDoubleClick;
@@ -640,18 +638,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             CellKind kind = GetCellKind(row.View.GetRowCellRepositoryItem(row.RowHandle, column), column);
-            if (kind != CellKind.Text || !row.View.RaiseShowingEditor())
-            {
-                e.Cancel = true;
-                return;
-            }
-            row.View.RaiseShownEditor();
-        }
-
-        void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
-        {
-            DisplayRow row;
-            if (TryGetRow(e.RowIndex, out row)) row.View.RaiseHiddenEditor();
+            if (kind != CellKind.Text) e.Cancel = true;
         }
 
         void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -685,16 +672,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool focused = rowHandle == view.FocusedRowHandle && view.IsFocusedViewOrMain;
             GridRowCellState state = (focused ? GridRowCellState.Focused : 0) | (selected ? GridRowCellState.Selected : 0)
                 | (even ? GridRowCellState.Even : GridRowCellState.Odd);
-            RowStyleEventArgs rowStyle = null;
-            RowStyleEventHandler rowHandler = view.RowStyle;
-            if (rowHandler != null)
-            {
-                rowStyle = new RowStyleEventArgs(rowHandle, state, appearance);
-                rowHandler(view, rowStyle);
-            }
             RowCellStyleEventHandler cellHandler = view.RowCellStyle;
             if (cellHandler != null && column != null) cellHandler(view, new RowCellStyleEventArgs(rowHandle, column, state, appearance));
-            if ((selected || focused) && (rowStyle == null || !rowStyle.HighPriority))
+            if (selected || focused)
             {
                 bool gridFocused = display != null && display.ContainsFocus;
                 AppearanceObject selection = focused && view.OptionsSelection.EnableAppearanceFocusedRow ? view.Appearance.FocusedRow
@@ -1055,7 +1035,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridRowInfo info = IsGroupRow(rowHandle) ? (GridRowInfo)new GridGroupRowInfo(CurrentViewInfo, rowHandle, GetRowLevel(rowHandle))
                 : new GridDataRowInfo(CurrentViewInfo, rowHandle, GetRowLevel(rowHandle));
             info.Bounds = bounds;
-            info.DataBounds = bounds;
             info.VisibleIndex = GetVisibleIndex(rowHandle);
             info.RowState = (rowHandle == FocusedRowHandle ? GridRowCellState.Focused : 0) | (IsRowSelected(rowHandle) ? GridRowCellState.Selected : 0);
             int indent = LevelIndent >= 0 ? LevelIndent : 16;
@@ -1077,7 +1056,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             int indent = LevelIndent >= 0 ? LevelIndent : 16;
             info.IndentRect = level > 0 ? new Rectangle(bounds.Left, bounds.Top, level * indent, bounds.Height) : Rectangle.Empty;
             info.ButtonBounds = new Rectangle(bounds.Left + level * indent + 4, bounds.Top + (bounds.Height - DetailButtonSize) / 2, DetailButtonSize, DetailButtonSize);
-            info.Column = GetGroupRowColumn(rowHandle);
             info.EditValue = GetGroupRowValue(rowHandle);
             info.GroupExpanded = GetRowExpanded(rowHandle);
             info.GroupText = GetGroupRowDisplayText(rowHandle);
@@ -1099,11 +1077,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GridRowInfo rowInfo = MakeRowInfo(rowHandle, bounds);
             GridCellInfo cell = new GridCellInfo(rowInfo, column, bounds);
-            cell.CellValueRect = bounds;
             cell.Editor = item;
-            cell.CellValue = value;
-            cell.Appearance = appearance;
-            cell.State = rowInfo.RowState;
             cell.ViewInfo = EditorSupport.CreateViewInfo(item);
             return cell;
         }
@@ -1131,8 +1105,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         GridHitInfo CalcHitInfoCore(Point point)
         {
             GridHitInfo hit = new GridHitInfo();
-            hit.View = this;
-            hit.HitPoint = point;
             GridDataView grid = Display;
             if (grid == null || !grid.Bounds.Contains(point)) return hit;
             GridView root = RootView;

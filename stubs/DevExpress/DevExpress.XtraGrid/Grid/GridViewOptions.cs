@@ -126,12 +126,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             AddNewColumns = true;
             RemoveOldColumns = true;
-            StoreLayout = true;
         }
 
         public bool AddNewColumns { get; set; }
         public bool RemoveOldColumns { get; set; }
-        public bool StoreLayout { get; set; }
     }
 
     public class OptionsLayoutGrid : ViewOptionsBase
@@ -140,25 +138,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Columns = new OptionsLayoutColumns();
             StoreDataSettings = true;
-            StoreVisualOptions = true;
         }
 
         public OptionsLayoutColumns Columns { get; private set; }
         public bool StoreDataSettings { get; set; }
-        public bool StoreVisualOptions { get; set; }
     }
 
     public class GridOptionsMenu : ViewOptionsBase
     {
         public GridOptionsMenu()
         {
-            EnableColumnMenu = true;
-            EnableFooterMenu = true;
             EnableGroupPanelMenu = true;
         }
 
-        public bool EnableColumnMenu { get; set; }
-        public bool EnableFooterMenu { get; set; }
         public bool EnableGroupPanelMenu { get; set; }
     }
 
@@ -166,15 +158,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridOptionsNavigation()
         {
-            AutoFocusNewRow = false;
-            AutoMoveRowFocus = true;
-            UseTabKey = true;
         }
 
         public bool EnterMoveNextColumn { get; set; }
-        public bool AutoFocusNewRow { get; set; }
-        public bool AutoMoveRowFocus { get; set; }
-        public bool UseTabKey { get; set; }
     }
 
     public class GridOptionsSelection : ViewOptionsBase

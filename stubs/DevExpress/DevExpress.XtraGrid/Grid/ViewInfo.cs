@@ -29,12 +29,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public IndentInfo(Rectangle bounds, AppearanceObject appearance)
         {
             Bounds = bounds;
-            Appearance = appearance;
         }
 
         public Rectangle Bounds { get; private set; }
-
-        public AppearanceObject Appearance { get; private set; }
 
         /// <summary>Moves the indent by (x, y).</summary>
         public void OffsetContent(int x, int y)
@@ -63,24 +60,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public GridRowInfo(GridViewInfo viewInfo, int rowHandle, int level)
         {
-            ViewInfo = viewInfo;
-            RowHandle = rowHandle;
             Level = level;
             Lines = new IndentInfoCollection();
             Indents = new IndentInfoCollection();
         }
-
-        public GridViewInfo ViewInfo { get; private set; }
-
-        public int RowHandle { get; private set; }
 
         public int Level { get; private set; }
 
         public int VisibleIndex { get; internal set; }
 
         public Rectangle Bounds { get; set; }
-
-        public Rectangle DataBounds { get; set; }
 
         /// <summary>The lines between the cells of the row (the indent lines of grouped rows).</summary>
         public IndentInfoCollection Lines { get; private set; }
@@ -110,8 +99,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public object EditValue { get; set; }
 
-        public GridColumn Column { get; set; }
-
         public bool GroupExpanded { get; set; }
 
         public Rectangle IndentRect { get; set; }
@@ -125,26 +112,15 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridCellInfo(GridRowInfo rowInfo, GridColumn column, Rectangle bounds)
         {
             RowInfo = rowInfo;
-            Column = column;
             Bounds = bounds;
         }
-
-        public GridColumn Column { get; private set; }
 
         public GridRowInfo RowInfo { get; private set; }
 
         public Rectangle Bounds { get; set; }
 
-        public Rectangle CellValueRect { get; set; }
-
         /// <summary>The bounds of the detail (expand) button drawn in the cell; empty for no button.</summary>
         public Rectangle CellButtonRect { get; set; }
-
-        public object CellValue { get; set; }
-
-        public GridRowCellState State { get; set; }
-
-        public AppearanceObject Appearance { get; set; }
 
         /// <summary>The editor the cell is shown with.</summary>
         public RepositoryItem Editor { get; set; }
@@ -178,10 +154,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             RowHandle = GridControl.InvalidRowHandle;
             HitTest = GridHitTest.None;
         }
-
-        public GridView View { get; set; }
-
-        public Point HitPoint { get; set; }
 
         public GridHitTest HitTest { get; set; }
 

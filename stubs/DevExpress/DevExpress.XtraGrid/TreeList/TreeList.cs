@@ -22,14 +22,12 @@ namespace DevExpress.XtraTreeList
         {
             Editable = true;
             KeepSelectedOnClick = true;
-            AllowExpandOnDblClick = true;
         }
 
         public bool Editable { get; set; }
         public bool DragNodes { get; set; }
         public bool ImmediateEditor { get; set; }
         public bool KeepSelectedOnClick { get; set; }
-        public bool AllowExpandOnDblClick { get; set; }
     }
 
     public class TreeListOptionsSelection
@@ -89,26 +87,18 @@ namespace DevExpress.XtraTreeList
         {
             Empty = new AppearanceObject();
             Row = new AppearanceObject();
-            EvenRow = new AppearanceObject();
-            OddRow = new AppearanceObject();
             FocusedRow = new AppearanceObject();
             FocusedCell = new AppearanceObject();
             SelectedRow = new AppearanceObject();
             HideSelectionRow = new AppearanceObject();
-            HeaderPanel = new AppearanceObject();
-            TreeLine = new AppearanceObject();
         }
 
         public AppearanceObject Empty { get; private set; }
         public AppearanceObject Row { get; private set; }
-        public AppearanceObject EvenRow { get; private set; }
-        public AppearanceObject OddRow { get; private set; }
         public AppearanceObject FocusedRow { get; private set; }
         public AppearanceObject FocusedCell { get; private set; }
         public AppearanceObject SelectedRow { get; private set; }
         public AppearanceObject HideSelectionRow { get; private set; }
-        public AppearanceObject HeaderPanel { get; private set; }
-        public AppearanceObject TreeLine { get; private set; }
     }
 
     /// <summary>A tree of nodes with one value per column.</summary>
@@ -198,14 +188,11 @@ namespace DevExpress.XtraTreeList
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         public event BeforeCollapseEventHandler BeforeCollapse;
         public event NodeEventHandler AfterCollapse;
-        public event BeforeExpandEventHandler BeforeExpand;
-        public event NodeEventHandler AfterExpand;
         public event BeforeDragNodeEventHandler BeforeDragNode;
         public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
         public event CellValueChangedEventHandler CellValueChanged;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
         public event GetStateImageEventHandler GetStateImage;
-        public event GetSelectImageEventHandler GetSelectImage;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event EventHandler SelectionChanged;
         public event CancelEventHandler ShowingEditor;
@@ -523,25 +510,6 @@ namespace DevExpress.XtraTreeList
             if (node != null && handler != null) handler(this, new NodeEventArgs(node));
         }
 
-        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
-        {
-            base.OnBeforeExpand(e);
-            TreeListNode node = e.Node != null ? e.Node.Tag as TreeListNode : null;
-            if (node == null || e.Cancel) return;
-            BeforeExpandEventArgs args = new BeforeExpandEventArgs(node);
-            BeforeExpandEventHandler handler = BeforeExpand;
-            if (handler != null) handler(this, args);
-            if (!args.CanExpand) e.Cancel = true;
-        }
-
-        protected override void OnAfterExpand(TreeViewEventArgs e)
-        {
-            base.OnAfterExpand(e);
-            TreeListNode node = e.Node != null ? e.Node.Tag as TreeListNode : null;
-            NodeEventHandler handler = AfterExpand;
-            if (node != null && handler != null) handler(this, new NodeEventArgs(node));
-        }
-
         #endregion
 
         #region Editing
@@ -714,13 +682,6 @@ namespace DevExpress.XtraTreeList
             }
             if (stateImage > 14) stateImage = -1;
             if (node.TreeNode.StateImageIndex != stateImage) node.TreeNode.StateImageIndex = stateImage;
-            GetSelectImageEventHandler selectHandler = GetSelectImage;
-            if (selectHandler != null)
-            {
-                GetSelectImageEventArgs e = new GetSelectImageEventArgs(node, node.ImageIndex, node == focusedNode);
-                selectHandler(this, e);
-                node.TreeNode.ImageIndex = e.NodeImageIndex;
-            }
             if (IsHandleCreated && node.TreeNode.TreeView == this && !node.TreeNode.Bounds.IsEmpty)
                 Invalidate(new Rectangle(0, node.TreeNode.Bounds.Y, ClientSize.Width, node.TreeNode.Bounds.Height));
         }
@@ -868,11 +829,8 @@ namespace DevExpress.XtraTreeList.ViewInfo
     {
         public CellInfo(TreeListColumn column, Rectangle bounds)
         {
-            Column = column;
             Bounds = bounds;
         }
-
-        public TreeListColumn Column { get; private set; }
 
         public Rectangle Bounds { get; private set; }
     }
@@ -882,14 +840,8 @@ namespace DevExpress.XtraTreeList.ViewInfo
     {
         public RowInfo(TreeListNode node, Rectangle bounds, List<CellInfo> cells)
         {
-            Node = node;
-            Bounds = bounds;
             Cells = cells;
         }
-
-        public TreeListNode Node { get; private set; }
-
-        public Rectangle Bounds { get; private set; }
 
         public List<CellInfo> Cells { get; private set; }
     }

@@ -14,16 +14,10 @@ namespace DevExpress.XtraTreeList.Columns
         {
             AllowEdit = true;
             AllowSort = true;
-            AllowMove = true;
-            AllowSize = true;
-            AllowFocus = true;
         }
 
         public bool AllowEdit { get; set; }
         public bool AllowSort { get; set; }
-        public bool AllowMove { get; set; }
-        public bool AllowSize { get; set; }
-        public bool AllowFocus { get; set; }
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
     }

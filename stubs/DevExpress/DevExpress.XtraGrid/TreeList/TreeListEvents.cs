@@ -21,9 +21,7 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : NodeEventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
-
-        public TreeListNode OldNode { get; private set; }
+        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { }
     }
 
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -51,15 +49,6 @@ namespace DevExpress.XtraTreeList
     }
 
     public delegate void BeforeCollapseEventHandler(object sender, BeforeCollapseEventArgs e);
-
-    public class BeforeExpandEventArgs : NodeEventArgs
-    {
-        public BeforeExpandEventArgs(TreeListNode node) : base(node) { CanExpand = true; }
-
-        public bool CanExpand { get; set; }
-    }
-
-    public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
 
     public class BeforeDragNodeEventArgs : NodeEventArgs
     {
@@ -94,26 +83,14 @@ namespace DevExpress.XtraTreeList
 
     public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
 
-    public class GetSelectImageEventArgs : GetStateImageEventArgs
-    {
-        public GetSelectImageEventArgs(TreeListNode node, int imageIndex, bool focusedNode) : base(node, imageIndex) { FocusedNode = focusedNode; }
-
-        public bool FocusedNode { get; private set; }
-    }
-
-    public delegate void GetSelectImageEventHandler(object sender, GetSelectImageEventArgs e);
-
     public class CalcNodeDragImageIndexEventArgs : NodeEventArgs
     {
         public CalcNodeDragImageIndexEventArgs(TreeListNode node, int imageIndex, Point pt) : base(node)
         {
             ImageIndex = imageIndex;
-            PtClient = pt;
         }
 
         public int ImageIndex { get; set; }
-
-        public Point PtClient { get; private set; }
     }
 
     public delegate void CalcNodeDragImageIndexEventHandler(object sender, CalcNodeDragImageIndexEventArgs e);
@@ -122,11 +99,8 @@ namespace DevExpress.XtraTreeList
     {
         public GetCustomNodeCellStyleEventArgs(TreeListColumn column, TreeListNode node, AppearanceObject appearance) : base(node)
         {
-            Column = column;
             Appearance = appearance;
         }
-
-        public TreeListColumn Column { get; private set; }
 
         public AppearanceObject Appearance { get; private set; }
     }
@@ -138,23 +112,8 @@ namespace DevExpress.XtraTreeList
         public CustomDrawNodeCellEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance,
             TreeListColumn column, TreeListNode node, string cellText) : base(node)
         {
-            Cache = cache;
-            Bounds = bounds;
-            Appearance = appearance;
-            Column = column;
             CellText = cellText;
-            CellValue = node.GetValue(column);
         }
-
-        public GraphicsCache Cache { get; private set; }
-
-        public Rectangle Bounds { get; private set; }
-
-        public AppearanceObject Appearance { get; private set; }
-
-        public TreeListColumn Column { get; private set; }
-
-        public object CellValue { get; private set; }
 
         public string CellText { get; set; }
 
@@ -176,16 +135,10 @@ namespace DevExpress.XtraTreeList
         {
             HitInfoType = hitInfoType;
             Node = node;
-            Column = column;
-            MousePoint = point;
         }
 
         public HitInfoType HitInfoType { get; private set; }
 
         public TreeListNode Node { get; private set; }
-
-        public TreeListColumn Column { get; private set; }
-
-        public Point MousePoint { get; private set; }
     }
 }

@@ -400,7 +400,6 @@ namespace DevExpress.XtraCharts
             Pattern = string.Empty;
             ArgumentDateTimeOptions = new DateTimeOptions();
             ArgumentNumericOptions = new NumericOptions();
-            ValueDateTimeOptions = new DateTimeOptions();
             ValueNumericOptions = new NumericOptions();
         }
 
@@ -411,8 +410,6 @@ namespace DevExpress.XtraCharts
         public DateTimeOptions ArgumentDateTimeOptions { get; private set; }
 
         public NumericOptions ArgumentNumericOptions { get; private set; }
-
-        public DateTimeOptions ValueDateTimeOptions { get; private set; }
 
         public NumericOptions ValueNumericOptions { get; private set; }
     }
@@ -432,15 +429,9 @@ namespace DevExpress.XtraCharts
         public BorderOptions()
         {
             Visible = true;
-            Color = Color.Empty;
-            Thickness = 1;
         }
 
         public bool Visible { get; set; }
-
-        public Color Color { get; set; }
-
-        public int Thickness { get; set; }
     }
 
     public abstract partial class SeriesLabelBase : ISupportInitialize

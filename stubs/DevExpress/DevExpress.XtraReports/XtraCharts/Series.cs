@@ -729,8 +729,6 @@ namespace DevExpress.XtraCharts
 
         public int MinorCount { get; set; }
 
-        public bool GridLinesVisible { get; set; }
-
         public string VisibleInPanesSerializable { get; set; }
 
         /// <summary>A date counts in measure units (of the date-time scale), numbers as themselves.</summary>
@@ -773,7 +771,6 @@ namespace DevExpress.XtraCharts
     {
         public AxisY()
         {
-            GridLinesVisible = true;
         }
     }
 
@@ -785,12 +782,8 @@ namespace DevExpress.XtraCharts
     {
         public HotTrackEventArgs(object obj, object additionalObject)
         {
-            Object = obj;
             AdditionalObject = additionalObject;
         }
-
-        /// <summary>The chart element under the mouse (a series), or null.</summary>
-        public object Object { get; private set; }
 
         /// <summary>The series point under the mouse, or null.</summary>
         public object AdditionalObject { get; private set; }

@@ -16,14 +16,12 @@ namespace DevExpress.XtraReports.Native
         private readonly IList list;
         private readonly PropertyDescriptorCollection properties;
         private readonly string tableName;
-        private readonly DataSet dataSet;
 
         private DataContext(IList list, PropertyDescriptorCollection properties, string tableName, DataSet dataSet)
         {
             this.list = list ?? new object[0];
             this.properties = properties ?? new PropertyDescriptorCollection(new PropertyDescriptor[0]);
             this.tableName = tableName;
-            this.dataSet = dataSet;
         }
 
         /// <summary>The rows of <paramref name="dataSource"/>. For a DataSet, the table is the one named by the

@@ -185,7 +185,6 @@ namespace DevExpress.XtraReports.Native
 
         public float Height;
         public readonly List<ReportBrick> Bricks;
-        public bool IsPageBand;
         /// <summary>Kept on the same page as the block after it (a group header printed with its first row).</summary>
         public bool KeepWithNext;
     }
@@ -196,7 +195,6 @@ namespace DevExpress.XtraReports.Native
         {
             Index = index;
             Size = size;
-            Margins = margins;
             Bricks = new List<ReportBrick>();
         }
 
@@ -204,8 +202,6 @@ namespace DevExpress.XtraReports.Native
 
         /// <summary>Page size in hundredths of an inch.</summary>
         public SizeF Size { get; private set; }
-
-        public Margins Margins { get; private set; }
 
         public List<ReportBrick> Bricks { get; private set; }
     }

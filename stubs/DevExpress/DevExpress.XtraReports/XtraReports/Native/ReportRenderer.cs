@@ -30,7 +30,6 @@ namespace DevExpress.XtraReports.Native
         }
 
         private readonly XtraReport report;
-        private readonly bool embedded;
         private readonly List<ReportBlock> output = new List<ReportBlock>();
         private PageBuilder pages;
         private DataContext data;
@@ -39,7 +38,6 @@ namespace DevExpress.XtraReports.Native
         private ReportRenderer(XtraReport report, bool embedded)
         {
             this.report = report;
-            this.embedded = embedded;
         }
 
         /// <summary>Prints <paramref name="report"/> into pages.</summary>
@@ -382,7 +380,6 @@ namespace DevExpress.XtraReports.Native
             {
                 ReportBlock block = new ReportBlock(height);
                 block.Bricks.AddRange(bricks);
-                block.IsPageBand = pageBand;
                 blocks.Add(block);
                 return blocks;
             }

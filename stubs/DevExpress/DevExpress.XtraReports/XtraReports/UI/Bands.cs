@@ -27,7 +27,7 @@ namespace DevExpress.XtraReports.UI
     public enum XRColumnSortOrder { None, Ascending, Descending }
 
     [Flags]
-    public enum VerticalAnchorStyles { None = 0, Top = 1, Bottom = 2, Both = Top | Bottom }
+    public enum VerticalAnchorStyles { None = 0, Top = 1, Bottom = 2 }
 
     public enum GroupUnion { None, WithFirstDetail }
 

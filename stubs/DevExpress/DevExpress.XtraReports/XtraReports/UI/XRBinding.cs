@@ -33,8 +33,6 @@ namespace DevExpress.XtraReports.UI
 
         public string FormatString { get; set; }
 
-        public XRControl Control { get; internal set; }
-
         /// <summary>The value as the bound property shows it: FormatString applied, null and DBNull as empty text.</summary>
         public string FormatValue(object value)
         {
@@ -88,7 +86,6 @@ namespace DevExpress.XtraReports.UI
             XRBinding existing = this[binding.PropertyName];
             if (existing != null)
                 items.Remove(existing);
-            binding.Control = owner;
             items.Add(binding);
         }
 

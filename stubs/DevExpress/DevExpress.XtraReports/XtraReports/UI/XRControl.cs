@@ -48,7 +48,6 @@ namespace DevExpress.XtraReports.UI
         private string text = string.Empty;
         private XRControlCollection controls;
         private XRBindingCollection dataBindings;
-        private bool initializing;
 
         /// <summary>Set by the renderer while a detail row is printed: the even or odd style of that row.</summary>
         internal XRControlStyle RowStyle;
@@ -366,12 +365,10 @@ namespace DevExpress.XtraReports.UI
 
         public void BeginInit()
         {
-            initializing = true;
         }
 
         public void EndInit()
         {
-            initializing = false;
         }
 
         #endregion
