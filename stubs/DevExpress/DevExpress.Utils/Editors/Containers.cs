@@ -307,8 +307,6 @@ namespace DevExpress.XtraEditors
             DropDownArrowStyle = DropDownArrowStyle.Default;
         }
 
-        public event EventHandler ArrowButtonClick;
-
         public IDXDropDownControl DropDownControl { get; set; }
 
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
@@ -338,8 +336,6 @@ namespace DevExpress.XtraEditors
             Point point = PointToClient(Cursor.Position);
             if (ActAsDropDown || DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocusBorder || InArrow(point))
             {
-                EventHandler handler = ArrowButtonClick;
-                if (handler != null) handler(this, e);
                 ShowDropDown();
                 if (ActAsDropDown || DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocusBorder) return;
                 return;
@@ -567,8 +563,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler SplitterMoved;
-        public event EventHandler SplitterPositionChanged;
-        public event EventHandler SplitGroupPanelCollapsed;
 
         public AppearanceObject Appearance { get; private set; }
 
@@ -614,8 +608,6 @@ namespace DevExpress.XtraEditors
                 if (splitterPosition == value) return;
                 splitterPosition = value;
                 ApplyPosition();
-                EventHandler handler = SplitterPositionChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
@@ -657,8 +649,6 @@ namespace DevExpress.XtraEditors
             if (position != splitterPosition)
             {
                 splitterPosition = position;
-                EventHandler changed = SplitterPositionChanged;
-                if (changed != null) changed(this, EventArgs.Empty);
             }
             EventHandler handler = SplitterMoved;
             if (handler != null) handler(this, EventArgs.Empty);

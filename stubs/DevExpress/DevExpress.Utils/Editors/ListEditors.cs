@@ -37,11 +37,7 @@ namespace DevExpress.XtraEditors
         protected virtual RepositoryItemComboBox CreateProperties() { return new RepositoryItemComboBox(); }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
-        public event EventHandler Closed;
-        public event EventHandler Popup;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemComboBox Properties { get { return properties; } }
@@ -179,14 +175,12 @@ namespace DevExpress.XtraEditors
                     }
                     lastIndex = base.SelectedIndex;
                     base.OnSelectedIndexChanged(e);
-                    properties.RaiseSelectedIndexChanged(this, e);
                     OnEditValueChanged();
                     return;
                 }
             }
             lastIndex = base.SelectedIndex;
             base.OnSelectedIndexChanged(e);
-            properties.RaiseSelectedIndexChanged(this, e);
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -217,7 +211,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDown(e);
             CancelEventArgs query = new CancelEventArgs(properties.ReadOnly);
-            properties.RaiseQueryPopUp(this, query);
             CancelEventHandler handler = QueryPopUp;
             if (handler != null) handler(this, query);
             if (query.Cancel)
@@ -225,9 +218,6 @@ namespace DevExpress.XtraEditors
                 BeginInvokeClose();
                 return;
             }
-            properties.RaisePopup(this, e);
-            EventHandler popup = Popup;
-            if (popup != null) popup(this, e);
         }
 
         void BeginInvokeClose()
@@ -239,20 +229,11 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDownClosed(e);
             CloseUpEventArgs args = new CloseUpEventArgs(editValue, true, PopupCloseMode.Normal);
-            properties.RaiseCloseUp(this, args);
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(this, args);
             if (!EditorHelper.ValueEquals(args.Value, editValue)) EditValue = args.Value;
-            properties.RaiseClosed(this, e);
-            EventHandler closed = Closed;
-            if (closed != null) closed(this, e);
         }
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, e);
         }
 
         protected virtual void OnEditValueChanged()
@@ -363,9 +344,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
-        public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemLookUpEdit Properties { get { return properties; } }
@@ -444,9 +422,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDown(e);
             CancelEventArgs query = new CancelEventArgs(properties.ReadOnly);
-            properties.RaiseQueryPopUp(this, query);
-            CancelEventHandler handler = QueryPopUp;
-            if (handler != null) handler(this, query);
             if (query.Cancel && IsHandleCreated) BeginInvoke((MethodInvoker)delegate { DroppedDown = false; });
         }
 
@@ -454,16 +429,10 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDownClosed(e);
             CloseUpEventArgs args = new CloseUpEventArgs(editValue, true, PopupCloseMode.Normal);
-            properties.RaiseCloseUp(this, args);
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(this, args);
         }
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, e);
         }
 
         protected virtual void OnEditValueChanged()
@@ -661,8 +630,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Raised after an item's check state changed (Index, State).</summary>
         public new event Controls.ItemCheckEventHandler ItemCheck;
 
-        public event ItemCheckingEventHandler ItemChecking;
-
         public AppearanceObject Appearance { get; private set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -729,8 +696,6 @@ namespace DevExpress.XtraEditors
                 return;
             }
             ItemCheckingEventArgs checking = new ItemCheckingEventArgs(items.IndexOf(item), ice.NewValue, ice.CurrentValue);
-            ItemCheckingEventHandler handler = ItemChecking;
-            if (handler != null) handler(this, checking);
             if (checking.Cancel)
             {
                 ice.NewValue = ice.CurrentValue;

@@ -31,7 +31,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemCheckEdit Properties { get { return properties; } }
@@ -95,7 +94,6 @@ namespace DevExpress.XtraEditors
                         other.CheckState = CheckState.Unchecked;
                 }
             base.OnCheckStateChanged(e);
-            properties.RaiseCheckStateChanged(this, e);
             OnEditValueChanged();
         }
 
@@ -108,9 +106,6 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, e);
         }
 
         protected virtual void OnEditValueChanged()
@@ -197,7 +192,6 @@ namespace DevExpress.XtraEditors
             if (valueChanged)
             {
                 ChangingEventArgs changing = new ChangingEventArgs(editValue, value);
-                properties.RaiseEditValueChanging(this, changing);
                 ChangingEventHandler handler = EditValueChanging;
                 if (handler != null) handler(this, changing);
                 if (changing.Cancel)
@@ -314,10 +308,7 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event EventHandler DateTimeChanged;
-        public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemDateEdit Properties { get { return properties; } }
@@ -353,9 +344,6 @@ namespace DevExpress.XtraEditors
         {
             if (EditorHelper.ValueEquals(editValue, value)) return;
             ChangingEventArgs changing = new ChangingEventArgs(editValue, value);
-            properties.RaiseEditValueChanging(this, changing);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, changing);
             if (changing.Cancel) return;
             editValue = changing.NewValue;
             ShowValue();
@@ -439,18 +427,12 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDown(eventargs);
             CancelEventArgs query = new CancelEventArgs(properties.ReadOnly);
-            properties.RaiseQueryPopUp(this, query);
-            CancelEventHandler handler = QueryPopUp;
-            if (handler != null) handler(this, query);
         }
 
         protected override void OnCloseUp(EventArgs eventargs)
         {
             base.OnCloseUp(eventargs);
             CloseUpEventArgs args = new CloseUpEventArgs(editValue, true, PopupCloseMode.Normal);
-            properties.RaiseCloseUp(this, args);
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(this, args);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -507,8 +489,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
-        public event SpinEventHandler Spin;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemSpinEdit Properties { get { return properties; } }
@@ -557,9 +537,6 @@ namespace DevExpress.XtraEditors
         {
             if (properties.ReadOnly) return true;
             SpinEventArgs args = new SpinEventArgs(up);
-            properties.RaiseSpin(this, args);
-            SpinEventHandler handler = Spin;
-            if (handler != null) handler(this, args);
             return args.Handled;
         }
 
@@ -572,9 +549,6 @@ namespace DevExpress.XtraEditors
                 return;
             }
             ChangingEventArgs changing = new ChangingEventArgs(lastValue, base.Value);
-            properties.RaiseEditValueChanging(this, changing);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, changing);
             if (changing.Cancel)
             {
                 updating++;
@@ -648,7 +622,6 @@ namespace DevExpress.XtraEditors
             AutoSize = false;
         }
 
-        public event EventHandler EditValueChanged;
         public event OpenLinkEventHandler OpenLink;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -668,8 +641,6 @@ namespace DevExpress.XtraEditors
                 editValue = value;
                 ApplyProperties();
                 properties.RaiseEditValueChanged(this, EventArgs.Empty);
-                EventHandler handler = EditValueChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
@@ -719,8 +690,6 @@ namespace DevExpress.XtraEditors
             ApplyProperties();
         }
 
-        public event EventHandler EditValueChanged;
-
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemPictureEdit Properties { get { return properties; } }
 
@@ -739,8 +708,6 @@ namespace DevExpress.XtraEditors
                 editValue = value;
                 base.Image = ToImage(value);
                 properties.RaiseEditValueChanged(this, EventArgs.Empty);
-                EventHandler handler = EditValueChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
@@ -812,8 +779,6 @@ namespace DevExpress.XtraEditors
             ApplyProperties();
         }
 
-        public event EventHandler EditValueChanged;
-
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemProgressBar Properties { get { return properties; } }
 
@@ -833,8 +798,6 @@ namespace DevExpress.XtraEditors
                 if (clamped == Value) return;
                 Value = clamped;
                 properties.RaiseEditValueChanged(this, EventArgs.Empty);
-                EventHandler handler = EditValueChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
@@ -871,8 +834,6 @@ namespace DevExpress.XtraEditors.Controls
             ApplyProperties();
         }
 
-        public event EventHandler DateTimeCommit;
-
         public RepositoryItemDateEdit Properties { get { return properties; } }
 
         /// <summary>The selected date.</summary>
@@ -891,8 +852,6 @@ namespace DevExpress.XtraEditors.Controls
         protected override void OnDateSelected(DateRangeEventArgs drevent)
         {
             base.OnDateSelected(drevent);
-            EventHandler handler = DateTimeCommit;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         void ApplyProperties()
@@ -918,13 +877,9 @@ namespace DevExpress.XtraEditors.Controls
     {
         public DateControlEx() { }
 
-        public event EventHandler DateTimeChanged;
-
         protected override void OnDateChanged(DateRangeEventArgs drevent)
         {
             base.OnDateChanged(drevent);
-            EventHandler handler = DateTimeChanged;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
     }
 }

@@ -40,15 +40,7 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler PropertiesChanged;
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event CustomDisplayTextEventHandler CustomDisplayText;
-        public event EventHandler Click;
-        public event EventHandler DoubleClick;
-        public event KeyEventHandler KeyDown;
-        public event KeyPressEventHandler KeyPress;
-        public event EventHandler Enter;
-        public event EventHandler Leave;
-        public event CancelEventHandler Validating;
 
         public string Name { get; set; }
         public string AccessibleName { get; set; }
@@ -133,23 +125,10 @@ namespace DevExpress.XtraEditors.Repository
             if (handler != null) handler(sender, e);
         }
 
-        protected internal virtual void RaiseEditValueChanging(object sender, ChangingEventArgs e)
-        {
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(sender, e);
-        }
-
         /// <summary>Forwards the common events of an editor to the handlers attached to its properties.</summary>
         protected internal virtual void Connect(Control editor)
         {
             OwnerEdit = editor;
-            editor.Click += (s, e) => { EventHandler h = Click; if (h != null) h(s, e); };
-            editor.DoubleClick += (s, e) => { EventHandler h = DoubleClick; if (h != null) h(s, e); };
-            editor.KeyDown += (s, e) => { KeyEventHandler h = KeyDown; if (h != null) h(s, e); };
-            editor.KeyPress += (s, e) => { KeyPressEventHandler h = KeyPress; if (h != null) h(s, e); };
-            editor.Enter += (s, e) => { EventHandler h = Enter; if (h != null) h(s, e); };
-            editor.Leave += (s, e) => { EventHandler h = Leave; if (h != null) h(s, e); };
-            editor.Validating += (s, e) => { CancelEventHandler h = Validating; if (h != null) h(s, e); };
         }
     }
 
@@ -298,47 +277,15 @@ namespace DevExpress.XtraEditors.Repository
             ShowDropDown = Controls.ShowDropDown.SingleClick;
         }
 
-        public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
-        public event EventHandler Popup;
-        public event EventHandler Closed;
-
         public AppearanceObject AppearanceDropDown { get; private set; }
         public bool PopupSizeable { get; set; }
         public bool ShowPopupCloseButton { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
-
-        protected internal virtual void RaiseQueryPopUp(object sender, CancelEventArgs e)
-        {
-            CancelEventHandler handler = QueryPopUp;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaiseCloseUp(object sender, CloseUpEventArgs e)
-        {
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaisePopup(object sender, EventArgs e)
-        {
-            EventHandler handler = Popup;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaiseClosed(object sender, EventArgs e)
-        {
-            EventHandler handler = Closed;
-            if (handler != null) handler(sender, e);
-        }
     }
 
     public partial class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         PopupContainerControl popupControl;
-
-        public event QueryResultValueEventHandler QueryResultValue;
-        public event QueryDisplayTextEventHandler QueryDisplayText;
 
         public PopupContainerControl PopupControl
         {
@@ -351,23 +298,10 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        protected internal virtual void RaiseQueryResultValue(object sender, QueryResultValueEventArgs e)
-        {
-            QueryResultValueEventHandler handler = QueryResultValue;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaiseQueryDisplayText(object sender, QueryDisplayTextEventArgs e)
-        {
-            QueryDisplayTextEventHandler handler = QueryDisplayText;
-            if (handler != null) handler(sender, e);
-        }
-
         public override string GetDisplayText(object editValue)
         {
             string text = base.GetDisplayText(editValue);
             QueryDisplayTextEventArgs args = new QueryDisplayTextEventArgs(editValue, text);
-            RaiseQueryDisplayText(OwnerEdit ?? (object)this, args);
             return args.DisplayText;
         }
     }
@@ -383,8 +317,6 @@ namespace DevExpress.XtraEditors.Repository
             Items.CollectionChanged += delegate { OnPropertiesChanged(); };
         }
 
-        public event EventHandler SelectedIndexChanged;
-
         public ComboBoxItemCollection Items { get; private set; }
 
         protected virtual ComboBoxItemCollection CreateItemCollection() { return new ComboBoxItemCollection(); }
@@ -392,12 +324,6 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
         public bool Sorted { get { return sorted; } set { sorted = value; OnPropertiesChanged(); } }
         public bool AutoComplete { get; set; } = true;
-
-        protected internal virtual void RaiseSelectedIndexChanged(object sender, EventArgs e)
-        {
-            EventHandler handler = SelectedIndexChanged;
-            if (handler != null) handler(sender, e);
-        }
     }
 
     public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
@@ -583,14 +509,6 @@ namespace DevExpress.XtraEditors.Repository
             EditFormat.FormatType = FormatType.DateTime;
             EditFormat.FormatString = "T";
         }
-
-        public event SpinEventHandler Spin;
-
-        protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
-        {
-            SpinEventHandler handler = Spin;
-            if (handler != null) handler(sender, e);
-        }
     }
 
     public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -600,18 +518,10 @@ namespace DevExpress.XtraEditors.Repository
         decimal increment = 1;
         bool isFloatValue = true;
 
-        public event SpinEventHandler Spin;
-
         public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
         public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
         public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
         public bool IsFloatValue { get { return isFloatValue; } set { isFloatValue = value; OnPropertiesChanged(); } }
-
-        protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
-        {
-            SpinEventHandler handler = Spin;
-            if (handler != null) handler(sender, e);
-        }
     }
 
     public partial class RepositoryItemCheckEdit : RepositoryItem
@@ -625,8 +535,6 @@ namespace DevExpress.XtraEditors.Repository
         object valueGrayed;
 
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
-        public event QueryCheckStateByValueEventHandler QueryCheckStateByValue;
 
         public string Caption { get { return caption; } set { caption = value ?? string.Empty; OnPropertiesChanged(); } }
         public bool AllowGrayed { get { return allowGrayed; } set { allowGrayed = value; OnPropertiesChanged(); } }
@@ -640,13 +548,6 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The check state an edit value stands for.</summary>
         public CheckState GetStateByValue(object value)
         {
-            QueryCheckStateByValueEventHandler handler = QueryCheckStateByValue;
-            if (handler != null)
-            {
-                QueryCheckStateByValueEventArgs args = new QueryCheckStateByValueEventArgs(value);
-                handler(OwnerEdit ?? (object)this, args);
-                if (args.Handled) return args.CheckState;
-            }
             if (ValueEquals(value, valueChecked)) return CheckState.Checked;
             if (ValueEquals(value, valueUnchecked)) return CheckState.Unchecked;
             if (value is bool) return (bool)value ? CheckState.Checked : CheckState.Unchecked;
@@ -698,12 +599,6 @@ namespace DevExpress.XtraEditors.Repository
             if (handler != null) handler(sender, e);
         }
 
-        protected internal virtual void RaiseCheckStateChanged(object sender, EventArgs e)
-        {
-            EventHandler handler = CheckStateChanged;
-            if (handler != null) handler(sender, e);
-        }
-
         public override BaseEditViewInfo CreateViewInfo() { return new CheckEditViewInfo(this); }
     }
 
@@ -741,24 +636,15 @@ namespace DevExpress.XtraEditors.Repository
     {
         string caption;
 
-        public event OpenLinkEventHandler OpenLink;
-
         public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
         public Color LinkColor { get; set; }
         public Image Image { get; set; }
         public string Browser { get; set; }
 
-        protected internal virtual void RaiseOpenLink(object sender, OpenLinkEventArgs e)
-        {
-            OpenLinkEventHandler handler = OpenLink;
-            if (handler != null) handler(sender, e);
-        }
-
         /// <summary>Raises OpenLink and, unless a handler handled it, opens the link with the shell.</summary>
         public void OpenLinkForValue(object sender, object editValue)
         {
             OpenLinkEventArgs args = new OpenLinkEventArgs(editValue);
-            RaiseOpenLink(sender, args);
             if (args.Handled || args.EditValue == null) return;
             string link = args.EditValue.ToString();
             if (string.IsNullOrEmpty(link)) return;

@@ -176,7 +176,6 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
             ChangingEventHandler handler = EditValueChanging;
             if (handler != null) handler(this, e);
         }
@@ -269,7 +268,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
 
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
 
         /// <summary>Rebuilds the WinForms buttons from Properties.Buttons.</summary>
         protected virtual void BuildButtons()
@@ -334,8 +332,6 @@ namespace DevExpress.XtraEditors
         {
             ButtonPressedEventArgs args = new ButtonPressedEventArgs(button);
             Properties.RaiseButtonPressed(this, args);
-            ButtonPressedEventHandler handler = ButtonPressed;
-            if (handler != null) handler(this, args);
         }
 
         protected virtual void OnButtonClick(EditorButton button)
@@ -369,9 +365,6 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp;
         public event CloseUpEventHandler CloseUp;
-        public event EventHandler Popup;
-        public event EventHandler Closed;
-        public event CancelEventHandler QueryCloseUp;
 
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
@@ -380,8 +373,6 @@ namespace DevExpress.XtraEditors
 
         /// <summary>The value the popup holds when it closes accepting its value.</summary>
         protected virtual object QueryPopupValue() { return EditValue; }
-
-        protected virtual void OnPopupShown() { }
 
         protected override void OnButtonClick(EditorButton button)
         {
@@ -422,7 +413,6 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.ReadOnly || !Enabled) return;
             CancelEventArgs query = new CancelEventArgs();
-            Properties.RaiseQueryPopUp(this, query);
             CancelEventHandler handler = QueryPopUp;
             if (handler != null) handler(this, query);
             if (query.Cancel) return;
@@ -439,10 +429,6 @@ namespace DevExpress.XtraEditors
             dropDown.Closing += DropDown_Closing;
             content.Visible = true;
             dropDown.Show(this, new Point(0, Height));
-            OnPopupShown();
-            Properties.RaisePopup(this, EventArgs.Empty);
-            EventHandler popup = Popup;
-            if (popup != null) popup(this, EventArgs.Empty);
         }
 
         void DropDown_Closing(object sender, ToolStripDropDownClosingEventArgs e)
@@ -458,8 +444,6 @@ namespace DevExpress.XtraEditors
         {
             if (!IsPopupOpen) return;
             CancelEventArgs query = new CancelEventArgs();
-            CancelEventHandler handler = QueryCloseUp;
-            if (handler != null) handler(this, query);
             if (query.Cancel) return;
             FinishClose(true, PopupCloseMode.Normal, true);
         }
@@ -478,14 +462,10 @@ namespace DevExpress.XtraEditors
             {
                 object value = accept ? QueryPopupValue() : EditValue;
                 CloseUpEventArgs args = new CloseUpEventArgs(value, accept, mode);
-                Properties.RaiseCloseUp(this, args);
                 CloseUpEventHandler handler = CloseUp;
                 if (handler != null) handler(this, args);
                 if (hide && dropDown != null) dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
                 if (args.AcceptValue || !EditorHelper.ValueEquals(args.Value, EditValue)) EditValue = args.Value;
-                Properties.RaiseClosed(this, EventArgs.Empty);
-                EventHandler closed = Closed;
-                if (closed != null) closed(this, EventArgs.Empty);
             }
             finally
             {
@@ -557,7 +537,6 @@ namespace DevExpress.XtraEditors
         protected override object QueryPopupValue()
         {
             QueryResultValueEventArgs args = new QueryResultValueEventArgs(EditValue);
-            Properties.RaiseQueryResultValue(this, args);
             QueryResultValueEventHandler handler = QueryResultValue;
             if (handler != null) handler(this, args);
             return args.Value;
@@ -567,7 +546,6 @@ namespace DevExpress.XtraEditors
         {
             string text = value == null || value is DBNull ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
             QueryDisplayTextEventArgs args = new QueryDisplayTextEventArgs(value, text);
-            Properties.RaiseQueryDisplayText(this, args);
             QueryDisplayTextEventHandler handler = QueryDisplayText;
             if (handler != null) handler(this, args);
             return args.DisplayText ?? string.Empty;
@@ -741,7 +719,6 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.ReadOnly) return;
             SpinEventArgs args = new SpinEventArgs(up);
-            Properties.RaiseSpin(this, args);
             SpinEventHandler handler = Spin;
             if (handler != null) handler(this, args);
             if (args.Handled) return;

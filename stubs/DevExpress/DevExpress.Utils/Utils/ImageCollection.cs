@@ -142,8 +142,6 @@ namespace DevExpress.Utils
             if (container != null) container.Add(this);
         }
 
-        public event EventHandler Changed;
-
         public Images Images { get; private set; }
 
         public Size ImageSize
@@ -196,8 +194,6 @@ namespace DevExpress.Utils
         internal void OnChanged()
         {
             if (imageList != null) FillImageList();
-            EventHandler handler = Changed;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         /// <summary>Returns the image at <paramref name="index"/> of an ImageCollection or ImageList, or null.</summary>

@@ -138,10 +138,6 @@ namespace DevExpress.Utils.Menu
 
         public DXPopupMenu() { }
 
-        public event EventHandler BeforePopup;
-
-        public event EventHandler CloseUp;
-
         bool IDXDropDownControl.Visible { get { return strip != null && strip.Visible; } }
 
         internal static void Fill(ToolStripItemCollection target, DXMenuItemCollection items)
@@ -156,15 +152,11 @@ namespace DevExpress.Utils.Menu
         /// <summary>Shows the menu at <paramref name="location"/> in the coordinates of <paramref name="owner"/>.</summary>
         public void Show(Control owner, Point location)
         {
-            EventHandler before = BeforePopup;
-            if (before != null) before(this, EventArgs.Empty);
             Hide();
             strip = new ContextMenuStrip();
             Fill(strip.Items, Items);
             strip.Closed += delegate
             {
-                EventHandler closeUp = CloseUp;
-                if (closeUp != null) closeUp(this, EventArgs.Empty);
             };
             strip.Show(owner, location);
         }

@@ -12,16 +12,6 @@ namespace DevExpress.Web.ASPxCallbackPanel
     {
         string parameter;
 
-        public event CallbackEventHandlerBase Callback;
-
-        protected virtual void OnCallback(CallbackEventArgsBase e)
-        {
-            if (Callback != null)
-            {
-                Callback(this, e);
-            }
-        }
-
         void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
         {
             parameter = eventArgument;
@@ -29,7 +19,6 @@ namespace DevExpress.Web.ASPxCallbackPanel
 
         string ICallbackEventHandler.GetCallbackResult()
         {
-            OnCallback(new CallbackEventArgsBase(parameter));
             using (StringWriter text = new StringWriter())
             {
                 using (HtmlTextWriter writer = new HtmlTextWriter(text))

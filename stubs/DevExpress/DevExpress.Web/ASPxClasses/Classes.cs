@@ -147,32 +147,6 @@ namespace DevExpress.Web.ASPxClasses
         public ContentControlCollection(Control owner)
         {
         }
-
-        internal event EventHandler Changed;
-
-        protected override void InsertItem(int index, ContentControl item)
-        {
-            base.InsertItem(index, item);
-            if (Changed != null) Changed(this, EventArgs.Empty);
-        }
-
-        protected override void SetItem(int index, ContentControl item)
-        {
-            base.SetItem(index, item);
-            if (Changed != null) Changed(this, EventArgs.Empty);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            if (Changed != null) Changed(this, EventArgs.Empty);
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            if (Changed != null) Changed(this, EventArgs.Empty);
-        }
     }
 
     /// <summary>An item (popup window, tab page) that carries controls in its ContentCollection. Its

@@ -189,8 +189,6 @@ namespace DevExpress.Web.ASPxGridView
         public event ASPxDataDeletingEventHandler RowDeleting;
         public event ASPxDataValidationEventHandler RowValidating;
         public event EventHandler PageIndexChanged;
-        public event EventHandler SelectionChanged;
-        public event EventHandler BeforePerformDataSelect;
 
         protected virtual void OnHtmlRowCreated(ASPxGridViewTableRowEventArgs e)
         {
@@ -250,11 +248,6 @@ namespace DevExpress.Web.ASPxGridView
         protected virtual void OnPageIndexChanged(EventArgs e)
         {
             if (PageIndexChanged != null) PageIndexChanged(this, e);
-        }
-
-        protected virtual void OnSelectionChanged(EventArgs e)
-        {
-            if (SelectionChanged != null) SelectionChanged(this, e);
         }
 
         #endregion
@@ -365,10 +358,6 @@ namespace DevExpress.Web.ASPxGridView
 
         protected override void PerformSelect()
         {
-            if (BeforePerformDataSelect != null)
-            {
-                BeforePerformDataSelect(this, EventArgs.Empty);
-            }
             base.PerformSelect();
         }
 
@@ -1151,7 +1140,6 @@ namespace DevExpress.Web.ASPxGridView
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
             selectionChanged = false;
-            OnSelectionChanged(EventArgs.Empty);
         }
 
         #endregion

@@ -105,8 +105,6 @@ namespace DevExpress.Web.ASPxTabControl
             }
         }
 
-        public event EventHandler ActiveTabChanged;
-
         void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)
         {
             int index;
@@ -114,10 +112,6 @@ namespace DevExpress.Web.ASPxTabControl
                 && index >= 0 && index < Views.Count && index != ActiveViewIndex)
             {
                 ActiveViewIndex = index;
-                if (ActiveTabChanged != null)
-                {
-                    ActiveTabChanged(this, EventArgs.Empty);
-                }
             }
         }
 

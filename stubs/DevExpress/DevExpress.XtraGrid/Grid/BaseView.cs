@@ -43,10 +43,7 @@ namespace DevExpress.XtraGrid.Views.Base
             gridControl = newControl;
             if (old != null) old.ViewCollection.Remove(this);
             if (newControl != null && !newControl.ViewCollection.Contains(this)) newControl.ViewCollection.Add(this);
-            OnGridControlChanged(old);
         }
-
-        protected virtual void OnGridControlChanged(GridControl oldControl) { }
 
         /// <summary>Makes this view a shown copy of <paramref name="source"/> under a master row of <paramref name="parent"/>.</summary>
         internal void AttachAsDetailCore(GridControl control, BaseView parent, BaseView source)
@@ -105,24 +102,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event KeyEventHandler KeyDown;
-        public event KeyEventHandler KeyUp;
-        public event KeyPressEventHandler KeyPress;
-        public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
-        public event MouseEventHandler MouseMove;
-        public event EventHandler GotFocus;
-        public event EventHandler LostFocus;
 
         protected internal virtual void RaiseClick(EventArgs e) { EventHandler h = Click; if (h != null) h(this, e); }
         protected internal virtual void RaiseDoubleClick(EventArgs e) { EventHandler h = DoubleClick; if (h != null) h(this, e); }
         protected internal virtual void RaiseKeyDown(KeyEventArgs e) { KeyEventHandler h = KeyDown; if (h != null) h(this, e); }
-        protected internal virtual void RaiseKeyUp(KeyEventArgs e) { KeyEventHandler h = KeyUp; if (h != null) h(this, e); }
-        protected internal virtual void RaiseKeyPress(KeyPressEventArgs e) { KeyPressEventHandler h = KeyPress; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseDown(MouseEventArgs e) { MouseEventHandler h = MouseDown; if (h != null) h(this, e); }
         protected internal virtual void RaiseMouseUp(MouseEventArgs e) { MouseEventHandler h = MouseUp; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseMove(MouseEventArgs e) { MouseEventHandler h = MouseMove; if (h != null) h(this, e); }
-        protected internal virtual void RaiseGotFocus(EventArgs e) { EventHandler h = GotFocus; if (h != null) h(this, e); }
-        protected internal virtual void RaiseLostFocus(EventArgs e) { EventHandler h = LostFocus; if (h != null) h(this, e); }
 
         #endregion
 

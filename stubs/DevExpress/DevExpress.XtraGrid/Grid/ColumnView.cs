@@ -894,11 +894,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (findFilterText == value) return;
                 findFilterText = value;
                 RefreshData();
-                OnFindFilterTextChanged();
             }
         }
-
-        protected virtual void OnFindFilterTextChanged() { }
 
         #endregion
 

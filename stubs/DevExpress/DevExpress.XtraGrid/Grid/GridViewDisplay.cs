@@ -1409,7 +1409,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             MouseEventArgs args = ToControlArgs(e);
             if (GridControl != null) GridControl.RaiseMouseDown(args);
-            ViewAt(e.Location).RaiseMouseDown(args);
         }
 
         void Grid_MouseUp(object sender, MouseEventArgs e)
@@ -1424,7 +1423,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             MouseEventArgs args = ToControlArgs(e);
             if (GridControl != null) GridControl.RaiseMouseMove(args);
-            ViewAt(e.Location).RaiseMouseMove(args);
         }
 
         void Grid_Click(object sender, EventArgs e)
@@ -1488,24 +1486,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         void Grid_KeyUp(object sender, KeyEventArgs e)
         {
             if (GridControl != null) GridControl.RaiseKeyUp(e);
-            if (!e.Handled) FocusedShownView.RaiseKeyUp(e);
         }
 
         void Grid_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (GridControl != null) GridControl.RaiseKeyPress(e);
-            if (!e.Handled) FocusedShownView.RaiseKeyPress(e);
         }
 
         void Grid_Enter(object sender, EventArgs e)
         {
-            RaiseGotFocus(EventArgs.Empty);
             display.Invalidate();
         }
 
         void Grid_Leave(object sender, EventArgs e)
         {
-            RaiseLostFocus(EventArgs.Empty);
             display.Invalidate();
         }
 
