@@ -64,7 +64,7 @@ namespace UserLockServer
 
     class Computer
     {
-        public string Name, Domain, Ip = "", Mac = "", Ou = "";
+        public string Name, Ip = "", Mac = "", Ou = "";
         public int Roles = Codes.RoleWorkstation;
         public bool Available = true;
         public bool Asleep;                   // shut down; WAKEUP brings it back
@@ -192,7 +192,7 @@ namespace UserLockServer
                 s.Groups.Add(a(e, "name", ""));
             foreach (var e in root.Elements("Computer"))
             {
-                var c = new Computer { Name = host(a(e, "name", ".")), Domain = s.Domain, Ip = a(e, "ip", ""), Mac = a(e, "mac", ""), Ou = a(e, "ou", "") };
+                var c = new Computer { Name = host(a(e, "name", ".")), Ip = a(e, "ip", ""), Mac = a(e, "mac", ""), Ou = a(e, "ou", "") };
                 if (a(e, "name", "") == ".")
                     c.Ip = LocalIp();
                 c.Roles = 0;

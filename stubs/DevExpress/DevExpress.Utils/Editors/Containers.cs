@@ -738,8 +738,6 @@ namespace DevExpress.XtraEditors.Drawing
     {
         readonly XtraEditors.SplitContainerControl owner;
 
-        internal SplitterInfo(XtraEditors.SplitContainerControl owner) { this.owner = owner; }
-
         /// <summary>The splitter rectangle; Update() recomputes it from the control.</summary>
         public Rectangle Bounds { get; set; }
 
@@ -757,11 +755,6 @@ namespace DevExpress.XtraEditors.Drawing
     /// <summary>The layout information of a SplitContainerControl.</summary>
     public partial class SplitContainerViewInfo
     {
-        public SplitContainerViewInfo(XtraEditors.SplitContainerControl owner)
-        {
-            Splitter = new SplitterInfo(owner);
-        }
-
         public SplitterInfo Splitter { get; private set; }
     }
 }

@@ -718,8 +718,6 @@ namespace DevExpress.XtraEditors.Controls
         public CheckState NewValue { get; set; }
     }
 
-    public delegate void ItemCheckingEventHandler(object sender, ItemCheckingEventArgs e);
-
     public partial class BaseContainerValidateEditorEventArgs : EventArgs
     {
         public BaseContainerValidateEditorEventArgs(object value)

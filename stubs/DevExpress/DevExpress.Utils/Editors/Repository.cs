@@ -602,16 +602,6 @@ namespace DevExpress.XtraEditors.Repository
         public override BaseEditViewInfo CreateViewInfo() { return new CheckEditViewInfo(this); }
     }
 
-    public partial class QueryCheckStateByValueEventArgs : EventArgs
-    {
-        public QueryCheckStateByValueEventArgs(object value) { }
-
-        public CheckState CheckState { get; set; }
-        public bool Handled { get; set; }
-    }
-
-    public delegate void QueryCheckStateByValueEventHandler(object sender, QueryCheckStateByValueEventArgs e);
-
     public partial class RepositoryItemRadioGroup : RepositoryItem
     {
         int columns;

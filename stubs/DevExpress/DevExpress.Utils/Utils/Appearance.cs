@@ -347,8 +347,6 @@ namespace DevExpress.Utils
     /// <summary>A keyboard shortcut.</summary>
     public partial class KeyShortcut
     {
-        public static readonly KeyShortcut Empty = new KeyShortcut(System.Windows.Forms.Keys.None);
-
         public KeyShortcut() : this(System.Windows.Forms.Keys.None) { }
 
         public KeyShortcut(System.Windows.Forms.Keys key)

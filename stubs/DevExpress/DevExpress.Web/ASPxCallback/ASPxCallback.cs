@@ -40,8 +40,6 @@ namespace DevExpress.Web.ASPxCallback
 
     public delegate void CallbackEventHandler(object source, CallbackEventArgs e);
 
-    public delegate void CallbackEventHandlerBase(object sender, CallbackEventArgsBase e);
-
     [ParseChildren(true)]
     [PersistChildren(false)]
     public class ASPxCallback : Control, ICallbackEventHandler

@@ -10,11 +10,8 @@ namespace DevExpress.Web.ASPxCallbackPanel
 {
     public class ASPxCallbackPanel : DevExpress.Web.ASPxPanel.ASPxPanel, ICallbackEventHandler
     {
-        string parameter;
-
         void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
         {
-            parameter = eventArgument;
         }
 
         string ICallbackEventHandler.GetCallbackResult()

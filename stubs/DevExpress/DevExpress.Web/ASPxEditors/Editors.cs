@@ -259,12 +259,6 @@ namespace DevExpress.Web.ASPxEditors
 
     public class EditButtonCollection : System.Collections.ObjectModel.Collection<EditButton>
     {
-        public EditButton Add(string text)
-        {
-            EditButton button = new EditButton(text);
-            Add(button);
-            return button;
-        }
     }
 
     public class ButtonEditClickEventArgs : EventArgs

@@ -306,13 +306,6 @@ namespace DevExpress.Web.ASPxGridView
             return column;
         }
 
-        public GridViewDataColumn Add(string fieldName, string caption)
-        {
-            GridViewDataColumn column = new GridViewDataColumn(fieldName, caption);
-            Add(column);
-            return column;
-        }
-
         protected override void InsertItem(int index, GridViewColumn item)
         {
             item.Collection = this;

@@ -11,11 +11,8 @@ namespace DevExpress.Web.ASPxGridView
 {
     public class ASPxGridViewTableRowEventArgs : EventArgs
     {
-        readonly ASPxGridView grid;
-
         internal ASPxGridViewTableRowEventArgs(ASPxGridView grid, TableRow row, GridViewRowType rowType, int visibleIndex, object keyValue)
         {
-            this.grid = grid;
             Row = row;
             RowType = rowType;
             VisibleIndex = visibleIndex;
@@ -90,11 +87,7 @@ namespace DevExpress.Web.ASPxGridView
     {
         internal ASPxGridViewEditFormEventArgs(WebControl editForm)
         {
-            EditForm = editForm;
         }
-
-        /// <summary>The cell that holds the edit form.</summary>
-        public WebControl EditForm { get; private set; }
     }
 
     public class ASPxGridViewCustomErrorTextEventArgs : EventArgs

@@ -7,12 +7,10 @@ namespace DevExpress.Web.ASPxGridView
 {
     public class GridViewSelection
     {
-        readonly ASPxGridView grid;
         readonly List<string> keys = new List<string>();
 
         internal GridViewSelection(ASPxGridView grid)
         {
-            this.grid = grid;
         }
 
         internal event EventHandler Changed;

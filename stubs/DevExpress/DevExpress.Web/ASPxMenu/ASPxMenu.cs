@@ -89,20 +89,6 @@ namespace DevExpress.Web.ASPxMenu
             this.owner = owner;
         }
 
-        public MenuItem Add(string text)
-        {
-            MenuItem item = new MenuItem(text);
-            Add(item);
-            return item;
-        }
-
-        public MenuItem Add(string text, string name)
-        {
-            MenuItem item = new MenuItem(text, name);
-            Add(item);
-            return item;
-        }
-
         protected override void InsertItem(int index, MenuItem item)
         {
             item.Parent = owner;

@@ -39,12 +39,6 @@ namespace DevExpress.Web.ASPxPopupControl
 
     public class PopupWindowCollection : System.Collections.ObjectModel.Collection<PopupWindow>
     {
-        public PopupWindow Add(string text)
-        {
-            PopupWindow window = new PopupWindow(text);
-            Add(window);
-            return window;
-        }
     }
 
     public enum PopupHorizontalAlign { NotSet, Center }

@@ -29,12 +29,6 @@ namespace DevExpress.Web.ASPxTabControl
 
     public class TabPageCollection : System.Collections.ObjectModel.Collection<TabPage>
     {
-        public TabPage Add(string text)
-        {
-            TabPage page = new TabPage(text);
-            Add(page);
-            return page;
-        }
     }
 
     [ParseChildren(true)]

@@ -22,13 +22,10 @@ namespace DevExpress.Web.ASPxTreeList
 
         internal TreeListNode(ASPxTreeList treeList, string key, TreeListNode parent)
         {
-            TreeList = treeList;
             Key = key;
             ParentNode = parent;
             childNodes = new TreeListNodeCollection();
         }
-
-        public ASPxTreeList TreeList { get; private set; }
 
         public string Key { get; private set; }
 

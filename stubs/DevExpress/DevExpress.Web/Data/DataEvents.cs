@@ -63,18 +63,6 @@ namespace DevExpress.Web.Data
         }
     }
 
-    public class ASPxDataBaseUpdatedEventArgs : EventArgs
-    {
-        public ASPxDataBaseUpdatedEventArgs(int affectedRecords, Exception exception)
-        {
-            AffectedRecords = affectedRecords;
-            Exception = exception;
-        }
-
-        public int AffectedRecords { get; private set; }
-        public Exception Exception { get; private set; }
-    }
-
     public delegate void ASPxDataInsertingEventHandler(object sender, ASPxDataInsertingEventArgs e);
 
     public delegate void ASPxDataUpdatingEventHandler(object sender, ASPxDataUpdatingEventArgs e);

@@ -300,11 +300,9 @@ namespace DevExpress.XtraBars
     public class BarDockControls : CollectionBase
     {
         static readonly BarDockStyle[] Sides = { BarDockStyle.Top, BarDockStyle.Bottom, BarDockStyle.Left, BarDockStyle.Right };
-        readonly BarManager manager;
 
         internal BarDockControls(BarManager manager)
         {
-            this.manager = manager;
         }
 
         public int Add(BarDockControl dockControl)

@@ -259,11 +259,8 @@ namespace DevExpress.XtraGrid
 
     public class GridLevelNodeCollection : CollectionBase
     {
-        readonly GridLevelNode owner;
-
         internal GridLevelNodeCollection(GridLevelNode owner)
         {
-            this.owner = owner;
         }
 
         /// <summary>Shows the child rows of the relation <paramref name="relationName"/> with <paramref name="template"/>.</summary>

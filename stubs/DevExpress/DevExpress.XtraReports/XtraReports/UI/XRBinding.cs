@@ -54,12 +54,10 @@ namespace DevExpress.XtraReports.UI
 
     public partial class XRBindingCollection : IEnumerable
     {
-        private readonly XRControl owner;
         private readonly List<XRBinding> items = new List<XRBinding>();
 
         public XRBindingCollection(XRControl owner)
         {
-            this.owner = owner;
         }
 
         public int Count
