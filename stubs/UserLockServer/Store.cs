@@ -20,7 +20,7 @@ namespace UserLockServer
         // AgentType (Computer.Agents is indexed by AgentType)
         public const int Desktop = 0, Rras = 1, Ias = 2, IisAgent = 3;
         // AgentStatus, in the order the statistics array of the client uses
-        public const int NotInstalled = 0, Installed = 1, Unknown = 2, Installing = 3, Uninstalling = 4, Upgrading = 5;
+        public const int NotInstalled = 0, Installed = 1, Unknown = 2, Installing = 3, Upgrading = 5;
         // UserStatus
         public const int StUnknown = 0, StUnprotected = 1, StProtected = 2;
         // ProtectedAccountType

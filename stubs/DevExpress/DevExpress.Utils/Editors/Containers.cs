@@ -679,8 +679,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum SplitCollapsePanel { None }
-
     /// <summary>A panel of tiles laid out in a row or a column (a WinForms FlowLayoutPanel).</summary>
     public partial class TileControl : FlowLayoutPanel, ISupportInitialize
     {

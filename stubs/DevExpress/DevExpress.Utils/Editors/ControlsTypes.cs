@@ -29,7 +29,7 @@ namespace DevExpress.XtraEditors.Controls
         Standard, Radio
     }
 
-    public enum ShowDropDown { SingleClick, Never }
+    public enum ShowDropDown { SingleClick }
 
     public enum EditValueChangedFiringMode { Default }
 
@@ -60,7 +60,6 @@ namespace DevExpress.XtraEditors.Controls
             IsLeft = isLeft;
             Image = image;
             if (appearance != null) Appearance.Assign(appearance);
-            ToolTip = toolTip;
         }
 
         public event EventHandler Changed;
@@ -78,7 +77,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool IsLeft { get; set; }
         public Image Image { get; set; }
         public AppearanceObject Appearance { get; private set; }
-        public string ToolTip { get; set; }
         public bool IsDefaultButton { get; set; }
         public int Index { get; internal set; }
 
@@ -564,9 +562,6 @@ namespace DevExpress.XtraEditors.Controls
         {
             FieldName = fieldName;
             Caption = caption;
-            Width = width;
-            Visible = visible;
-            Alignment = alignment;
         }
 
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment, Data.ColumnSortOrder sortOrder)
@@ -576,9 +571,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public string FieldName { get; set; }
         public string Caption { get; set; }
-        public int Width { get; set; }
-        public bool Visible { get; set; }
-        public HorzAlignment Alignment { get; set; }
     }
 
     public partial class LookUpColumnInfoCollection : EditorItemCollectionBase<LookUpColumnInfo>
@@ -652,11 +644,9 @@ namespace DevExpress.XtraEditors.Controls
     {
         public QueryDisplayTextEventArgs(object editValue, string displayText)
         {
-            EditValue = editValue;
             DisplayText = displayText;
         }
 
-        public object EditValue { get; private set; }
         public string DisplayText { get; set; }
     }
 

@@ -55,7 +55,7 @@ namespace DevExpress.XtraEditors.Filtering
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning }
+    public enum ErrorType { None }
 }
 
 namespace DevExpress.XtraEditors.Container

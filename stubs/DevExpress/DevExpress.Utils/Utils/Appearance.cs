@@ -19,9 +19,9 @@ namespace DevExpress.Utils
 
     public enum Trimming { Default, None, Character, Word, EllipsisWord, EllipsisPath }
 
-    public enum HKeyPrefix { Default, None, Hide }
+    public enum HKeyPrefix { Default }
 
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { None, DateTime, Custom }
 
     public enum EditorShowMode { Default, Click }
 
@@ -371,11 +371,9 @@ namespace DevExpress.Utils
         public HyperlinkClickEventArgs(string link, string text)
         {
             Link = link;
-            Text = text;
         }
 
         public string Link { get; set; }
-        public string Text { get; set; }
     }
 
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);

@@ -15,10 +15,6 @@ namespace DevExpress.Utils
 
     public enum ToolTipStyle { Default, Windows7 }
 
-    public enum ToolTipType { Default, Standard }
-
-    public enum ToolTipLocation { Default }
-
     /// <summary>One block of text of a SuperToolTip.</summary>
     public partial class ToolTipItem
     {

@@ -72,13 +72,11 @@ namespace DevExpress.Web.ASPxGridView
         internal ASPxGridViewColumnDisplayTextEventArgs(GridViewDataColumn column, int visibleIndex, object value, string displayText)
         {
             Column = column;
-            VisibleIndex = visibleIndex;
             Value = value;
             DisplayText = displayText;
         }
 
         public GridViewDataColumn Column { get; private set; }
-        public int VisibleIndex { get; private set; }
         public object Value { get; private set; }
         public string DisplayText { get; set; }
     }
@@ -207,12 +205,10 @@ namespace DevExpress.Web.ASPxGridView.Rendering
         internal GridViewTableDataCell(GridViewDataColumn column, int visibleIndex, object value)
         {
             DataColumn = column;
-            VisibleIndex = visibleIndex;
             Value = value;
         }
 
         public GridViewDataColumn DataColumn { get; private set; }
-        public int VisibleIndex { get; private set; }
         internal object Value { get; private set; }
     }
 
@@ -223,11 +219,9 @@ namespace DevExpress.Web.ASPxGridView.Rendering
         {
             Column = column;
             CellType = cellType;
-            VisibleIndex = visibleIndex;
         }
 
         public GridViewCommandColumn Column { get; private set; }
-        public int VisibleIndex { get; private set; }
         internal GridViewTableCommandCellType CellType { get; private set; }
     }
 

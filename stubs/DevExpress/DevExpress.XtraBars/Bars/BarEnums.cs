@@ -7,9 +7,9 @@ namespace DevExpress.XtraBars
     public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
 
     [Flags]
-    public enum BarCanDockStyle { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, Standalone = 32, All = 63 }
+    public enum BarCanDockStyle { None = 0, Bottom = 8, All = 63 }
 
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { None, Left, Top, Right, Bottom }
 
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
 
@@ -17,12 +17,12 @@ namespace DevExpress.XtraBars
 
     public enum BarItemLinkAlignment { Default, Left, Right }
 
-    public enum BarMenuMerge { Add, MergeItems, Remove }
+    public enum BarMenuMerge { Add, MergeItems }
 
     public enum BarStaticItemSize { None, Content, Spring }
 
     [Flags]
-    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, Width = 8 }
+    public enum BarLinkUserDefines { None = 0, Width = 8 }
 
     /// <summary>Data of ItemClick, ItemPress and CheckedChanged: the item and the link the user acted on.</summary>
     public class ItemClickEventArgs : EventArgs

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraNavBar
 {
     [Flags]
-    public enum NavBarDragDrop { None = 0, Default = 8 }
+    public enum NavBarDragDrop { None = 0 }
 
     public enum NavBarGroupStyle { Default, ControlContainer }
 
@@ -19,7 +19,7 @@ namespace DevExpress.XtraNavBar
 
     public enum NavBarScrollMode { Default, ScrollAlways }
 
-    public enum SkinExplorerBarViewScrollStyle { Default, Buttons, ScrollBar }
+    public enum SkinExplorerBarViewScrollStyle { Default, ScrollBar }
 
     /// <summary>Data of GroupExpanded and GroupCollapsed.</summary>
     public class NavBarGroupEventArgs : EventArgs

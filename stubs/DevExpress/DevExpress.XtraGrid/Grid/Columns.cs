@@ -70,8 +70,6 @@ namespace DevExpress.XtraGrid.Columns
 {
     public enum ColumnFilterType { None, Value, Custom, AutoFilter }
 
-    public enum FixedStyle { None, Left, Right }
-
     public class OptionsColumn
     {
         public OptionsColumn()

@@ -455,6 +455,4 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.Dispose(disposing);
         }
     }
-
-    public enum ScrollVisibility { Never, Always }
 }

@@ -1035,7 +1035,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridRowInfo info = IsGroupRow(rowHandle) ? (GridRowInfo)new GridGroupRowInfo(CurrentViewInfo, rowHandle, GetRowLevel(rowHandle))
                 : new GridDataRowInfo(CurrentViewInfo, rowHandle, GetRowLevel(rowHandle));
             info.Bounds = bounds;
-            info.VisibleIndex = GetVisibleIndex(rowHandle);
             info.RowState = (rowHandle == FocusedRowHandle ? GridRowCellState.Focused : 0) | (IsRowSelected(rowHandle) ? GridRowCellState.Selected : 0);
             int indent = LevelIndent >= 0 ? LevelIndent : 16;
             int levels = IsGroupRow(rowHandle) ? GetRowLevel(rowHandle) : GetGroupedColumns().Count;
@@ -1056,7 +1055,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             int indent = LevelIndent >= 0 ? LevelIndent : 16;
             info.IndentRect = level > 0 ? new Rectangle(bounds.Left, bounds.Top, level * indent, bounds.Height) : Rectangle.Empty;
             info.ButtonBounds = new Rectangle(bounds.Left + level * indent + 4, bounds.Top + (bounds.Height - DetailButtonSize) / 2, DetailButtonSize, DetailButtonSize);
-            info.EditValue = GetGroupRowValue(rowHandle);
             info.GroupExpanded = GetRowExpanded(rowHandle);
             info.GroupText = GetGroupRowDisplayText(rowHandle);
             AppearanceObject appearance = new AppearanceObject(Appearance.GroupRow);

@@ -13,9 +13,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum DetailExpandButtonMode { Default, AlwaysEnabled, CheckAllDetails }
 
-    public enum GroupDrawMode { Default, Standard, Office2003 }
-
-    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum GroupDrawMode { Default, Office2003 }
 
     /// <summary>Base of the option groups: tells the view when a value changes.</summary>
     public abstract class ViewOptionsBase

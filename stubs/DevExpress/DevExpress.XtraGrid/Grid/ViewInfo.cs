@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         None, Row, RowCell, RowIndicator, RowDetail, RowPreview, RowEdge, Column, ColumnEdge, ColumnButton,
         ColumnFilterButton, ColumnPanel, GroupPanel, GroupPanelColumn, FilterPanel, FilterPanelCloseButton,
-        EmptyRow, VScrollBar, HScrollBar, Footer
+        EmptyRow, VScrollBar, HScrollBar
     }
 
     /// <summary>An indent line drawn left of a row (one per grouping level).</summary>
@@ -67,8 +67,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public int Level { get; private set; }
 
-        public int VisibleIndex { get; internal set; }
-
         public Rectangle Bounds { get; set; }
 
         /// <summary>The lines between the cells of the row (the indent lines of grouped rows).</summary>
@@ -96,8 +94,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridGroupRowInfo(GridViewInfo viewInfo, int rowHandle, int level) : base(viewInfo, rowHandle, level) { }
 
         public string GroupText { get; set; }
-
-        public object EditValue { get; set; }
 
         public bool GroupExpanded { get; set; }
 

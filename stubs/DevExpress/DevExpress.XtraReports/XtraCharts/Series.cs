@@ -505,13 +505,10 @@ namespace DevExpress.XtraCharts
     {
         public AxisLabel()
         {
-            Visible = true;
             EnableAntialiasing = DefaultBoolean.Default;
             NumericOptions = new NumericOptions();
             DateTimeOptions = new DateTimeOptions();
         }
-
-        public bool Visible { get; set; }
 
         /// <summary>Rotation of the labels in degrees.</summary>
         public int Angle { get; set; }
