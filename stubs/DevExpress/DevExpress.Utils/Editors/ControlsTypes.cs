@@ -31,8 +31,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum ShowDropDown { SingleClick }
 
-    public enum EditValueChangedFiringMode { Default }
-
     /// <summary>A button of a ButtonEdit (shown at the right of the text).</summary>
     public partial class EditorButton
     {

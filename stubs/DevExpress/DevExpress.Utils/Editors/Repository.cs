@@ -143,18 +143,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public partial class PersistentRepository : Component
-    {
-        public PersistentRepository() { Items = new RepositoryItemCollection(); }
-
-        public PersistentRepository(IContainer container) : this()
-        {
-            if (container != null) container.Add(this);
-        }
-
-        public RepositoryItemCollection Items { get; private set; }
-    }
-
     public partial class RepositoryItemTextEdit : RepositoryItem
     {
         string nullValuePrompt;

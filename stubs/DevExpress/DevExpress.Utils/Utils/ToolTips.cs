@@ -22,7 +22,6 @@ namespace DevExpress.Utils
 
         public string Text { get; set; }
         public Image Image { get; set; }
-        public bool AllowHtmlText { get; set; }
     }
 
     public partial class ToolTipTitleItem : ToolTipItem { }
@@ -50,8 +49,6 @@ namespace DevExpress.Utils
         [NonSerialized] ToolTipItemCollection items = new ToolTipItemCollection();
 
         public ToolTipItemCollection Items { get { return items ?? (items = new ToolTipItemCollection()); } }
-
-        public bool AllowHtmlText { get; set; }
 
         public bool IsEmpty { get { return Items.Count == 0; } }
 
@@ -101,7 +98,6 @@ namespace DevExpress.Utils
         public string Title { get; set; }
         public ToolTipIconType IconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public bool AllowHtmlText { get; set; }
     }
 
     public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
@@ -154,7 +150,6 @@ namespace DevExpress.Utils
         public AppearanceObject Appearance { get; private set; }
         public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
         public bool ShowShadow { get; set; }
-        public bool AllowHtmlText { get; set; }
         public ToolTipStyle ToolTipStyle { get; set; }
         public ToolTipIconType IconType { get; set; }
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }

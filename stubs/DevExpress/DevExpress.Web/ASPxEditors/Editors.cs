@@ -248,11 +248,6 @@ namespace DevExpress.Web.ASPxEditors
         {
         }
 
-        public EditButton(string text)
-        {
-            Text = text;
-        }
-
         public string Text { get; set; } = string.Empty;
         public bool Visible { get; set; } = true;
     }

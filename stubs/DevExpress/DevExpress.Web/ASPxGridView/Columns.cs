@@ -142,12 +142,6 @@ namespace DevExpress.Web.ASPxGridView
             FieldName = fieldName;
         }
 
-        public GridViewDataColumn(string fieldName, string caption)
-        {
-            FieldName = fieldName;
-            Caption = caption;
-        }
-
         public string FieldName { get; set; } = string.Empty;
 
         public bool ReadOnly { get; set; }
@@ -196,8 +190,6 @@ namespace DevExpress.Web.ASPxGridView
             get { return string.IsNullOrEmpty(FieldName) ? Name : FieldName; }
         }
     }
-
-    public enum GridViewCommandButtonType { Link, Button, Image }
 
     /// <summary>One of the command buttons of a command column.</summary>
     [TypeConverter(typeof(ExpandableObjectConverter))]

@@ -147,12 +147,10 @@ namespace DevExpress.Web.ASPxGridView
         {
             DataItem = dataItem;
             VisibleIndex = visibleIndex;
-            Text = text;
         }
 
         public object DataItem { get; private set; }
         public int VisibleIndex { get; private set; }
-        public string Text { get; private set; }
 
         int IDataItemContainer.DataItemIndex
         {

@@ -13,15 +13,15 @@ namespace DevExpress.Web.ASPxGridView
 {
     public enum GridViewPagerMode { ShowPager, ShowAllRecords }
 
-    public enum GridViewStatusBarMode { Auto, Hidden, Visible }
+    public enum GridViewStatusBarMode { Auto, Hidden }
 
     public enum GridViewGroupFooterMode { Hidden }
 
-    public enum GridViewLoadingPanelMode { Default, ShowAsPopup, Disabled }
+    public enum GridViewLoadingPanelMode { Default, ShowAsPopup }
 
     public enum GridViewEditingMode { Inline, EditForm, EditFormAndDisplayRow, PopupEditForm }
 
-    public enum GridViewRowType { Data, Group, Footer, EditForm, EmptyDataRow, Filter, Header, Title }
+    public enum GridViewRowType { Data, Footer, EditForm, EmptyDataRow, Filter }
 
     public enum GridViewTableCommandCellType { Data, Filter }
 

@@ -21,17 +21,6 @@ namespace DevExpress.Web.ASPxMenu
         {
         }
 
-        public MenuItem(string text)
-        {
-            Text = text;
-        }
-
-        public MenuItem(string text, string name)
-        {
-            Text = text;
-            Name = name;
-        }
-
         public string Text { get; set; } = string.Empty;
         public string Name { get; set; } = string.Empty;
         public string NavigateUrl { get; set; } = string.Empty;

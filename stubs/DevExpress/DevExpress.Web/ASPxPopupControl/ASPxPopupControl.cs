@@ -22,11 +22,6 @@ namespace DevExpress.Web.ASPxPopupControl
         {
         }
 
-        public PopupWindow(string text)
-        {
-            Text = text;
-        }
-
         public string HeaderText { get; set; } = string.Empty;
 
         /// <summary>The window's plain content text, shown when it has no content controls.</summary>
@@ -40,8 +35,6 @@ namespace DevExpress.Web.ASPxPopupControl
     public class PopupWindowCollection : System.Collections.ObjectModel.Collection<PopupWindow>
     {
     }
-
-    public enum PopupHorizontalAlign { NotSet, Center }
 
     [ParseChildren(true)]
     [PersistChildren(false)]

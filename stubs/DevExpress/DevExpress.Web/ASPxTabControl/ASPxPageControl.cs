@@ -17,11 +17,6 @@ namespace DevExpress.Web.ASPxTabControl
         {
         }
 
-        public TabPage(string text)
-        {
-            Text = text;
-        }
-
         public string Text { get; set; } = string.Empty;
 
         public string ToolTip { get; set; } = string.Empty;

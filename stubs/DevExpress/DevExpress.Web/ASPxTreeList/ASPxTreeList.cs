@@ -164,17 +164,6 @@ namespace DevExpress.Web.ASPxTreeList
         {
         }
 
-        public TreeListDataColumn(string fieldName)
-        {
-            FieldName = fieldName;
-        }
-
-        public TreeListDataColumn(string fieldName, string caption)
-        {
-            FieldName = fieldName;
-            Caption = caption;
-        }
-
         public string FieldName { get; set; } = string.Empty;
 
         /// <summary>The composite format ({0:...}) of the cell value.</summary>
