@@ -534,6 +534,8 @@ namespace DevExpress.XtraEditors
     public partial class SplitContainerControl : ContainerControl, ISupportInitialize
     {
         readonly SplitContainer split;
+        /// <summary>Read by name through reflection (005's ConfigForm recolours the splitter with it).</summary>
+        readonly Drawing.SplitContainerViewInfo containerInfo;
         bool horizontal = true;
         SplitPanelVisibility panelVisibility;
         SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
@@ -560,6 +562,7 @@ namespace DevExpress.XtraEditors
             split.Panel2.Controls.Add(Panel2);
             split.SplitterMoved += Split_SplitterMoved;
             Controls.Add(split);
+            containerInfo = new Drawing.SplitContainerViewInfo(this);
         }
 
         public event EventHandler SplitterMoved;
@@ -736,6 +739,8 @@ namespace DevExpress.XtraEditors.Drawing
     {
         readonly XtraEditors.SplitContainerControl owner;
 
+        internal SplitterInfo(XtraEditors.SplitContainerControl owner) { this.owner = owner; }
+
         /// <summary>The splitter rectangle; Update() recomputes it from the control.</summary>
         public Rectangle Bounds { get; set; }
 
@@ -753,6 +758,11 @@ namespace DevExpress.XtraEditors.Drawing
     /// <summary>The layout information of a SplitContainerControl.</summary>
     public partial class SplitContainerViewInfo
     {
+        public SplitContainerViewInfo(XtraEditors.SplitContainerControl owner)
+        {
+            Splitter = new SplitterInfo(owner);
+        }
+
         public SplitterInfo Splitter { get; private set; }
     }
 }
