@@ -20,9 +20,9 @@ namespace UserLockServer
         // AgentType (Computer.Agents is indexed by AgentType)
         public const int Desktop = 0, Rras = 1, Ias = 2, IisAgent = 3;
         // AgentStatus, in the order the statistics array of the client uses
-        public const int NotInstalled = 0, Installed = 1, Unknown = 2, Installing = 3, Uninstalling = 4, Upgrading = 5;
+        public const int NotInstalled = 0, Installed = 1, Unknown = 2, Installing = 3, Upgrading = 5;
         // UserStatus
-        public const int StUnknown = 0, StUnprotected = 1, StProtected = 2, StInactive = 3, StNew = 4, StRisk = 5, StHighRisk = 6;
+        public const int StUnknown = 0, StUnprotected = 1, StProtected = 2;
         // ProtectedAccountType
         public const int User = 1, Group = 2, Ou = 3;
         // MachineState.ServerLevel flags
@@ -64,7 +64,7 @@ namespace UserLockServer
 
     class Computer
     {
-        public string Name, Domain, Ip = "", Mac = "", Ou = "";
+        public string Name, Ip = "", Mac = "", Ou = "";
         public int Roles = Codes.RoleWorkstation;
         public bool Available = true;
         public bool Asleep;                   // shut down; WAKEUP brings it back
@@ -162,7 +162,6 @@ namespace UserLockServer
         public Dictionary<string, List<string>> Lists = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
         public string Dacl = "";
         public int NextSessionId = 1;
-        public DateTime Started = DateTime.Now;
 
         /// <summary>Default values of an account created by ADD; -2 = not configured.</summary>
         public static readonly string[,] AccountDefaults = {
@@ -193,7 +192,7 @@ namespace UserLockServer
                 s.Groups.Add(a(e, "name", ""));
             foreach (var e in root.Elements("Computer"))
             {
-                var c = new Computer { Name = host(a(e, "name", ".")), Domain = s.Domain, Ip = a(e, "ip", ""), Mac = a(e, "mac", ""), Ou = a(e, "ou", "") };
+                var c = new Computer { Name = host(a(e, "name", ".")), Ip = a(e, "ip", ""), Mac = a(e, "mac", ""), Ou = a(e, "ou", "") };
                 if (a(e, "name", "") == ".")
                     c.Ip = LocalIp();
                 c.Roles = 0;

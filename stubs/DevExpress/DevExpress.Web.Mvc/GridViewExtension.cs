@@ -256,19 +256,12 @@ namespace DevExpress.Web.Mvc
     public class GridViewExtension
     {
         readonly GridViewSettings settings;
-        readonly ViewContext viewContext;
         object boundData;
         GridViewModel model;
-
-        public GridViewExtension(GridViewSettings settings)
-            : this(settings, null)
-        {
-        }
 
         public GridViewExtension(GridViewSettings settings, ViewContext viewContext)
         {
             this.settings = settings;
-            this.viewContext = viewContext;
         }
 
         internal static string StateKey(string name)
@@ -526,16 +519,6 @@ namespace DevExpress.Web.Mvc
                 }
                 return MvcHtmlString.Create(text.ToString());
             }
-        }
-
-        /// <summary>Writes the grid's HTML to the view.</summary>
-        public void Render()
-        {
-            if (viewContext == null)
-            {
-                throw new InvalidOperationException("The grid is rendered from a view (Html.DevExpress().GridView(...)).");
-            }
-            viewContext.Writer.Write(GetHtml().ToHtmlString());
         }
 
         public override string ToString()

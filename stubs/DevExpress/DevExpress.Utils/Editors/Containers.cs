@@ -19,15 +19,15 @@ namespace DevExpress.XtraEditors
 
     public enum LineLocation { Default, Top, Center, Bottom, Left, Right }
 
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageAlignToText { None, LeftCenter, RightTop, RightCenter, RightBottom }
 
-    public enum ImageLocation { Default, MiddleCenter, TopCenter, BottomCenter, MiddleLeft, MiddleRight, TopLeft, TopRight, BottomLeft, BottomRight }
+    public enum ImageLocation { Default, MiddleCenter, TopCenter, BottomCenter, MiddleRight }
 
     public enum DropDownArrowStyle { Default, Show, Hide, SplitButton, ShowFocusBorder }
 
-    public enum HotTrackSelectMode { SelectItemOnClick, SelectItemOnHotTrack, SelectItemOnHotTrackEx }
+    public enum HotTrackSelectMode { SelectItemOnClick, SelectItemOnHotTrackEx }
 
-    public enum PopupCloseMode { Normal, Immediate, Cancel, ButtonClick, CloseUpKey }
+    public enum PopupCloseMode { Normal, Immediate, Cancel }
 
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
@@ -39,10 +39,6 @@ namespace DevExpress.XtraEditors
         public StyleController()
         {
             Appearance = new AppearanceObject();
-            AppearanceDisabled = new AppearanceObject();
-            AppearanceFocused = new AppearanceObject();
-            AppearanceReadOnly = new AppearanceObject();
-            AppearanceDropDown = new AppearanceObject();
         }
 
         public StyleController(IContainer container) : this()
@@ -51,18 +47,7 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; private set; }
-        public AppearanceObject AppearanceDisabled { get; private set; }
-        public AppearanceObject AppearanceFocused { get; private set; }
-        public AppearanceObject AppearanceReadOnly { get; private set; }
-        public AppearanceObject AppearanceDropDown { get; private set; }
         public BorderStyles BorderStyle { get; set; }
-
-        public UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); }
-        }
-
-        UserLookAndFeel lookAndFeel;
 
         public void BeginInit() { }
 
@@ -93,7 +78,6 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public bool AllowHtmlString { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
@@ -269,18 +253,9 @@ namespace DevExpress.XtraEditors
 
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public bool AllowFocus { get { return TabStop; } set { TabStop = value; } }
         public StyleController StyleController { get; set; }
-
-        public UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); }
-        }
-
-        UserLookAndFeel lookAndFeel;
 
         public BorderStyles ButtonStyle
         {
@@ -332,8 +307,6 @@ namespace DevExpress.XtraEditors
             DropDownArrowStyle = DropDownArrowStyle.Default;
         }
 
-        public event EventHandler ArrowButtonClick;
-
         public IDXDropDownControl DropDownControl { get; set; }
 
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
@@ -363,8 +336,6 @@ namespace DevExpress.XtraEditors
             Point point = PointToClient(Cursor.Position);
             if (ActAsDropDown || DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocusBorder || InArrow(point))
             {
-                EventHandler handler = ArrowButtonClick;
-                if (handler != null) handler(this, e);
                 ShowDropDown();
                 if (ActAsDropDown || DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocusBorder) return;
                 return;
@@ -404,9 +375,6 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
 
-        /// <summary>The painter of the form's border and caption, created with the handle.</summary>
-        protected internal DevExpress.Skins.XtraForm.FormPainter FormPainter { get { return painter; } }
-
         protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter()
         {
             return new DevExpress.Skins.XtraForm.FormPainter(this, LookAndFeel);
@@ -427,12 +395,9 @@ namespace DevExpress.XtraEditors
             if (AppearanceObject.IsDefaultFontAssigned) Font = AppearanceObject.DefaultFont;
             Appearance = new AppearanceObject();
             Appearance.Changed += delegate { EditorHelper.Apply(this, Appearance); };
-            LookAndFeel = new UserLookAndFeel(this);
         }
 
         public AppearanceObject Appearance { get; private set; }
-
-        public UserLookAndFeel LookAndFeel { get; private set; }
     }
 
     /// <summary>A scrollable panel with DevExpress appearance.</summary>
@@ -442,13 +407,10 @@ namespace DevExpress.XtraEditors
         {
             Appearance = new AppearanceObject();
             Appearance.Changed += delegate { EditorHelper.Apply(this, Appearance); };
-            LookAndFeel = new UserLookAndFeel(this);
             AutoScroll = true;
         }
 
         public AppearanceObject Appearance { get; private set; }
-
-        public UserLookAndFeel LookAndFeel { get; private set; }
 
         public void BeginInit() { }
 
@@ -522,14 +484,11 @@ namespace DevExpress.XtraEditors
             Appearance = new AppearanceObject();
             Appearance.Changed += delegate { EditorHelper.Apply(this, Appearance); };
             AppearanceCaption = new AppearanceObject();
-            LookAndFeel = new UserLookAndFeel(this);
         }
 
         public AppearanceObject Appearance { get; private set; }
 
         public AppearanceObject AppearanceCaption { get; private set; }
-
-        public UserLookAndFeel LookAndFeel { get; private set; }
 
         public BorderStyles BorderStyle { get; set; }
 
@@ -569,14 +528,13 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; private set; }
-
-        public bool ShowCaption { get; set; }
     }
 
     /// <summary>Two panels separated by a movable splitter (a WinForms SplitContainer inside).</summary>
     public partial class SplitContainerControl : ContainerControl, ISupportInitialize
     {
         readonly SplitContainer split;
+        /// <summary>Read by name through reflection (005's ConfigForm recolours the splitter with it).</summary>
         readonly Drawing.SplitContainerViewInfo containerInfo;
         bool horizontal = true;
         SplitPanelVisibility panelVisibility;
@@ -608,8 +566,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler SplitterMoved;
-        public event EventHandler SplitterPositionChanged;
-        public event EventHandler SplitGroupPanelCollapsed;
 
         public AppearanceObject Appearance { get; private set; }
 
@@ -646,18 +602,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public SplitFixedPanel FixedPanel
-        {
-            get { return fixedPanel; }
-            set
-            {
-                fixedPanel = value;
-                split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1
-                    : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
-                ApplyPosition();
-            }
-        }
-
         /// <summary>The size of the fixed panel (Panel2 when FixedPanel is Panel2).</summary>
         public int SplitterPosition
         {
@@ -667,33 +611,8 @@ namespace DevExpress.XtraEditors
                 if (splitterPosition == value) return;
                 splitterPosition = value;
                 ApplyPosition();
-                EventHandler handler = SplitterPositionChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
-
-        public bool IsSplitterFixed
-        {
-            get { return split.IsSplitterFixed; }
-            set { split.IsSplitterFixed = value; }
-        }
-
-        public bool Collapsed
-        {
-            get { return split.Panel1Collapsed || split.Panel2Collapsed; }
-            set
-            {
-                SplitFixedPanel collapse = CollapsePanel == SplitCollapsePanel.None ? SplitFixedPanel.Panel1 : (SplitFixedPanel)(int)CollapsePanel;
-                split.Panel1Collapsed = value && collapse == SplitFixedPanel.Panel1;
-                split.Panel2Collapsed = value && collapse == SplitFixedPanel.Panel2;
-                EventHandler handler = SplitGroupPanelCollapsed;
-                if (handler != null) handler(this, EventArgs.Empty);
-            }
-        }
-
-        public SplitCollapsePanel CollapsePanel { get; set; }
-
-        public bool ShowCaption { get; set; }
 
         /// <summary>The splitter rectangle, in client coordinates.</summary>
         public Rectangle SplitterBounds
@@ -733,8 +652,6 @@ namespace DevExpress.XtraEditors
             if (position != splitterPosition)
             {
                 splitterPosition = position;
-                EventHandler changed = SplitterPositionChanged;
-                if (changed != null) changed(this, EventArgs.Empty);
             }
             EventHandler handler = SplitterMoved;
             if (handler != null) handler(this, EventArgs.Empty);
@@ -765,21 +682,17 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum SplitCollapsePanel { None, Panel1, Panel2 }
-
     /// <summary>A panel of tiles laid out in a row or a column (a WinForms FlowLayoutPanel).</summary>
     public partial class TileControl : FlowLayoutPanel, ISupportInitialize
     {
         public TileControl()
         {
-            AppearanceItem = new AppearanceObject();
             ItemSize = 120;
             AllowItemHover = true;
             AllowSelectedItem = true;
             AutoScroll = true;
         }
 
-        public AppearanceObject AppearanceItem { get; private set; }
         public bool AllowDrag { get; set; }
         public bool AllowItemHover { get; set; }
         public bool AllowSelectedItem { get; set; }
@@ -807,45 +720,12 @@ namespace DevExpress.XtraEditors
 
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
 
-        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
-
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
-
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(text, caption, buttons, icon);
         }
 
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text) { return MessageBox.Show(owner, text); }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption) { return MessageBox.Show(owner, text, caption); }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
-        {
-            return MessageBox.Show(owner, text, caption, buttons);
-        }
-
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return MessageBox.Show(owner, text, caption, buttons, icon);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
-        }
-
-        public static DialogResult Show(UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return MessageBox.Show(text, caption, buttons, icon);
-        }
-
-        public static DialogResult Show(UserLookAndFeel lookAndFeel, IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(owner, text, caption, buttons, icon);
         }
@@ -880,11 +760,8 @@ namespace DevExpress.XtraEditors.Drawing
     {
         public SplitContainerViewInfo(XtraEditors.SplitContainerControl owner)
         {
-            Owner = owner;
             Splitter = new SplitterInfo(owner);
         }
-
-        public XtraEditors.SplitContainerControl Owner { get; private set; }
 
         public SplitterInfo Splitter { get; private set; }
     }

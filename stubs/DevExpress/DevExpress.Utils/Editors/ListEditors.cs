@@ -37,11 +37,7 @@ namespace DevExpress.XtraEditors
         protected virtual RepositoryItemComboBox CreateProperties() { return new RepositoryItemComboBox(); }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
-        public event EventHandler Closed;
-        public event EventHandler Popup;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemComboBox Properties { get { return properties; } }
@@ -49,16 +45,7 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
-        public bool IsModified { get; set; }
-        public bool IsPopupOpen { get { return DroppedDown; } }
-
-        public StyleController StyleController
-        {
-            get { return styleController; }
-            set { styleController = value; ApplyProperties(); }
-        }
 
         public BorderStyles BorderStyle
         {
@@ -187,16 +174,13 @@ namespace DevExpress.XtraEditors
                         return;
                     }
                     lastIndex = base.SelectedIndex;
-                    IsModified = true;
                     base.OnSelectedIndexChanged(e);
-                    properties.RaiseSelectedIndexChanged(this, e);
                     OnEditValueChanged();
                     return;
                 }
             }
             lastIndex = base.SelectedIndex;
             base.OnSelectedIndexChanged(e);
-            properties.RaiseSelectedIndexChanged(this, e);
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -207,7 +191,6 @@ namespace DevExpress.XtraEditors
             object value = Text;
             if (EditorHelper.ValueEquals(editValue, value)) return;
             if (!SetEditValueCore(value)) return;
-            IsModified = true;
             OnEditValueChanged();
         }
 
@@ -228,7 +211,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDown(e);
             CancelEventArgs query = new CancelEventArgs(properties.ReadOnly);
-            properties.RaiseQueryPopUp(this, query);
             CancelEventHandler handler = QueryPopUp;
             if (handler != null) handler(this, query);
             if (query.Cancel)
@@ -236,9 +218,6 @@ namespace DevExpress.XtraEditors
                 BeginInvokeClose();
                 return;
             }
-            properties.RaisePopup(this, e);
-            EventHandler popup = Popup;
-            if (popup != null) popup(this, e);
         }
 
         void BeginInvokeClose()
@@ -250,26 +229,11 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDownClosed(e);
             CloseUpEventArgs args = new CloseUpEventArgs(editValue, true, PopupCloseMode.Normal);
-            properties.RaiseCloseUp(this, args);
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(this, args);
             if (!EditorHelper.ValueEquals(args.Value, editValue)) EditValue = args.Value;
-            properties.RaiseClosed(this, e);
-            EventHandler closed = Closed;
-            if (closed != null) closed(this, e);
         }
-
-        public void ShowPopup() { if (!properties.ReadOnly) DroppedDown = true; }
-
-        public void ClosePopup() { DroppedDown = false; }
-
-        public void CancelPopup() { DroppedDown = false; }
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, e);
         }
 
         protected virtual void OnEditValueChanged()
@@ -314,12 +278,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItemComboBox CreateProperties() { return new RepositoryItemImageComboBox(); }
 
         public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
-
-        public new ImageComboBoxItem SelectedItem
-        {
-            get { return base.SelectedItem as ImageComboBoxItem; }
-            set { base.SelectedItem = value; }
-        }
 
         protected override object ValueOfItem(object item)
         {
@@ -386,9 +344,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
-        public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemLookUpEdit Properties { get { return properties; } }
@@ -467,9 +422,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDown(e);
             CancelEventArgs query = new CancelEventArgs(properties.ReadOnly);
-            properties.RaiseQueryPopUp(this, query);
-            CancelEventHandler handler = QueryPopUp;
-            if (handler != null) handler(this, query);
             if (query.Cancel && IsHandleCreated) BeginInvoke((MethodInvoker)delegate { DroppedDown = false; });
         }
 
@@ -477,16 +429,10 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDownClosed(e);
             CloseUpEventArgs args = new CloseUpEventArgs(editValue, true, PopupCloseMode.Normal);
-            properties.RaiseCloseUp(this, args);
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(this, args);
         }
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, e);
         }
 
         protected virtual void OnEditValueChanged()
@@ -536,10 +482,6 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
 
-        public StyleController StyleController { get; set; }
-
-        public HotTrackSelectMode HotTrackSelectMode { get; set; }
-
         public new BorderStyles BorderStyle
         {
             get { return borderStyle; }
@@ -556,12 +498,6 @@ namespace DevExpress.XtraEditors
         }
 
         public void UnSelectAll() { ClearSelected(); }
-
-        public void SelectAll()
-        {
-            if (SelectionMode == SelectionMode.One || SelectionMode == SelectionMode.None) return;
-            for (int i = 0; i < Items.Count; i++) SetSelected(i, true);
-        }
 
         public void BeginInit() { }
 
@@ -694,16 +630,12 @@ namespace DevExpress.XtraEditors
         /// <summary>Raised after an item's check state changed (Index, State).</summary>
         public new event Controls.ItemCheckEventHandler ItemCheck;
 
-        public event ItemCheckingEventHandler ItemChecking;
-
         public AppearanceObject Appearance { get; private set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new CheckedListBoxItemCollection Items { get { return items; } }
 
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
-
-        public StyleController StyleController { get; set; }
 
         public new BorderStyles BorderStyle
         {
@@ -719,14 +651,7 @@ namespace DevExpress.XtraEditors
             set { Sorted = value != SortOrder.None; }
         }
 
-        /// <summary>The check state of the item at <paramref name="index"/> in Items.</summary>
-        public new CheckState GetItemCheckState(int index) { return items[index].CheckState; }
-
         public new void SetItemCheckState(int index, CheckState state) { items[index].CheckState = state; }
-
-        public new void SetItemChecked(int index, bool value) { SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked); }
-
-        public void UnSelectAll() { ClearSelected(); }
 
         void SyncItems()
         {
@@ -771,8 +696,6 @@ namespace DevExpress.XtraEditors
                 return;
             }
             ItemCheckingEventArgs checking = new ItemCheckingEventArgs(items.IndexOf(item), ice.NewValue, ice.CurrentValue);
-            ItemCheckingEventHandler handler = ItemChecking;
-            if (handler != null) handler(this, checking);
             if (checking.Cancel)
             {
                 ice.NewValue = ice.CurrentValue;

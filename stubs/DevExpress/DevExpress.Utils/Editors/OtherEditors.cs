@@ -31,17 +31,14 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemCheckEdit Properties { get { return properties; } }
 
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
         public StyleController StyleController { get; set; }
-        public bool IsModified { get; set; }
 
         /// <summary>The value of the check state (ValueChecked/ValueUnchecked/ValueGrayed: true/false/null by default).</summary>
         [Bindable(true)]
@@ -61,12 +58,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public bool ReadOnly
-        {
-            get { return properties.ReadOnly; }
-            set { properties.ReadOnly = value; }
-        }
-
         protected override void OnClick(EventArgs e)
         {
             if (properties.ReadOnly) return;
@@ -82,7 +73,6 @@ namespace DevExpress.XtraEditors
             OnEditValueChanging(changing);
             if (!changing.Cancel)
             {
-                IsModified = true;
                 CheckState = properties.GetStateByValue(changing.NewValue);
             }
             base.OnClick(e);
@@ -98,7 +88,6 @@ namespace DevExpress.XtraEditors
             lastState = CheckState;
             UncheckGroup();
             base.OnCheckStateChanged(e);
-            properties.RaiseCheckStateChanged(this, e);
             OnEditValueChanged();
         }
 
@@ -124,9 +113,6 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, e);
         }
 
         protected virtual void OnEditValueChanged()
@@ -213,7 +199,6 @@ namespace DevExpress.XtraEditors
             if (valueChanged)
             {
                 ChangingEventArgs changing = new ChangingEventArgs(editValue, value);
-                properties.RaiseEditValueChanging(this, changing);
                 ChangingEventHandler handler = EditValueChanging;
                 if (handler != null) handler(this, changing);
                 if (changing.Cancel)
@@ -330,10 +315,7 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event EventHandler DateTimeChanged;
-        public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemDateEdit Properties { get { return properties; } }
@@ -365,19 +347,10 @@ namespace DevExpress.XtraEditors
             set { SetValue(value == DateTime.MinValue ? null : (object)value); }
         }
 
-        public new DateTime Value
-        {
-            get { return DateTime; }
-            set { DateTime = value; }
-        }
-
         void SetValue(object value)
         {
             if (EditorHelper.ValueEquals(editValue, value)) return;
             ChangingEventArgs changing = new ChangingEventArgs(editValue, value);
-            properties.RaiseEditValueChanging(this, changing);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, changing);
             if (changing.Cancel) return;
             editValue = changing.NewValue;
             ShowValue();
@@ -461,18 +434,12 @@ namespace DevExpress.XtraEditors
         {
             base.OnDropDown(eventargs);
             CancelEventArgs query = new CancelEventArgs(properties.ReadOnly);
-            properties.RaiseQueryPopUp(this, query);
-            CancelEventHandler handler = QueryPopUp;
-            if (handler != null) handler(this, query);
         }
 
         protected override void OnCloseUp(EventArgs eventargs)
         {
             base.OnCloseUp(eventargs);
             CloseUpEventArgs args = new CloseUpEventArgs(editValue, true, PopupCloseMode.Normal);
-            properties.RaiseCloseUp(this, args);
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(this, args);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -529,8 +496,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
-        public event SpinEventHandler Spin;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemSpinEdit Properties { get { return properties; } }
@@ -579,9 +544,6 @@ namespace DevExpress.XtraEditors
         {
             if (properties.ReadOnly) return true;
             SpinEventArgs args = new SpinEventArgs(up);
-            properties.RaiseSpin(this, args);
-            SpinEventHandler handler = Spin;
-            if (handler != null) handler(this, args);
             return args.Handled;
         }
 
@@ -594,9 +556,6 @@ namespace DevExpress.XtraEditors
                 return;
             }
             ChangingEventArgs changing = new ChangingEventArgs(lastValue, base.Value);
-            properties.RaiseEditValueChanging(this, changing);
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(this, changing);
             if (changing.Cancel)
             {
                 updating++;
@@ -670,7 +629,6 @@ namespace DevExpress.XtraEditors
             AutoSize = false;
         }
 
-        public event EventHandler EditValueChanged;
         public event OpenLinkEventHandler OpenLink;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -690,8 +648,6 @@ namespace DevExpress.XtraEditors
                 editValue = value;
                 ApplyProperties();
                 properties.RaiseEditValueChanged(this, EventArgs.Empty);
-                EventHandler handler = EditValueChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
@@ -741,15 +697,12 @@ namespace DevExpress.XtraEditors
             ApplyProperties();
         }
 
-        public event EventHandler EditValueChanged;
-
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemPictureEdit Properties { get { return properties; } }
 
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
 
         [Bindable(true)]
@@ -762,8 +715,6 @@ namespace DevExpress.XtraEditors
                 editValue = value;
                 base.Image = ToImage(value);
                 properties.RaiseEditValueChanged(this, EventArgs.Empty);
-                EventHandler handler = EditValueChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 
@@ -835,8 +786,6 @@ namespace DevExpress.XtraEditors
             ApplyProperties();
         }
 
-        public event EventHandler EditValueChanged;
-
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemProgressBar Properties { get { return properties; } }
 
@@ -856,12 +805,8 @@ namespace DevExpress.XtraEditors
                 if (clamped == Value) return;
                 Value = clamped;
                 properties.RaiseEditValueChanged(this, EventArgs.Empty);
-                EventHandler handler = EditValueChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
-
-        public void Increment() { Position = Value + properties.Step; }
 
         void ApplyProperties()
         {
@@ -896,8 +841,6 @@ namespace DevExpress.XtraEditors.Controls
             ApplyProperties();
         }
 
-        public event EventHandler DateTimeCommit;
-
         public RepositoryItemDateEdit Properties { get { return properties; } }
 
         /// <summary>The selected date.</summary>
@@ -916,8 +859,6 @@ namespace DevExpress.XtraEditors.Controls
         protected override void OnDateSelected(DateRangeEventArgs drevent)
         {
             base.OnDateSelected(drevent);
-            EventHandler handler = DateTimeCommit;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         void ApplyProperties()
@@ -943,15 +884,9 @@ namespace DevExpress.XtraEditors.Controls
     {
         public DateControlEx() { }
 
-        public DateControlEx(RepositoryItemDateEdit item, object editDate) : base(item, editDate) { }
-
-        public event EventHandler DateTimeChanged;
-
         protected override void OnDateChanged(DateRangeEventArgs drevent)
         {
             base.OnDateChanged(drevent);
-            EventHandler handler = DateTimeChanged;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
     }
 }

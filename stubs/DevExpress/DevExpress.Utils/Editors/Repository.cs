@@ -26,15 +26,12 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItem()
         {
             Appearance = new AppearanceObject();
-            AppearanceDisabled = new AppearanceObject();
-            AppearanceFocused = new AppearanceObject();
             AppearanceReadOnly = new AppearanceObject();
             DisplayFormat = new FormatInfo();
             EditFormat = new FormatInfo();
             Name = string.Empty;
             NullText = string.Empty;
             AllowFocused = true;
-            Enabled = true;
             Appearance.Changed += delegate { OnPropertiesChanged(); };
             AppearanceReadOnly.Changed += delegate { OnPropertiesChanged(); };
         }
@@ -43,36 +40,18 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler PropertiesChanged;
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event CustomDisplayTextEventHandler CustomDisplayText;
-        public event EventHandler Click;
-        public event EventHandler DoubleClick;
-        public event KeyEventHandler KeyDown;
-        public event KeyPressEventHandler KeyPress;
-        public event EventHandler Enter;
-        public event EventHandler Leave;
-        public event CancelEventHandler Validating;
 
         public string Name { get; set; }
-        public object Tag { get; set; }
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
         public bool AllowFocused { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public bool Enabled { get; set; }
         public string NullText { get; set; }
         public AppearanceObject Appearance { get; private set; }
-        public AppearanceObject AppearanceDisabled { get; private set; }
-        public AppearanceObject AppearanceFocused { get; private set; }
         public AppearanceObject AppearanceReadOnly { get; private set; }
         public FormatInfo DisplayFormat { get; private set; }
         public FormatInfo EditFormat { get; private set; }
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); }
-        }
-
-        DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
 
         public bool ReadOnly
         {
@@ -95,9 +74,6 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The editor these properties belong to (null for a grid/bar column editor).</summary>
         public Control OwnerEdit { get; internal set; }
 
-        /// <summary>The name of the editor class this item configures.</summary>
-        public virtual string EditorTypeName { get { return "BaseEdit"; } }
-
         /// <summary>The text shown for <paramref name="editValue"/>: DisplayFormat applied, then CustomDisplayText.</summary>
         public virtual string GetDisplayText(object editValue)
         {
@@ -119,50 +95,10 @@ namespace DevExpress.XtraEditors.Repository
             return args.DisplayText;
         }
 
-        /// <summary>Creates a new editor configured by a copy of this item.</summary>
-        public virtual Control CreateEditor()
-        {
-            return new TextEdit();
-        }
-
         /// <summary>The view info of a cell painted with this item.</summary>
         public virtual BaseEditViewInfo CreateViewInfo()
         {
             return new BaseEditViewInfo(this);
-        }
-
-        /// <summary>Copies the options of <paramref name="item"/>.</summary>
-        public virtual void Assign(RepositoryItem item)
-        {
-            if (item == null) return;
-            BeginUpdate();
-            Tag = item.Tag;
-            AccessibleName = item.AccessibleName;
-            AccessibleDescription = item.AccessibleDescription;
-            AllowFocused = item.AllowFocused;
-            AllowHtmlDraw = item.AllowHtmlDraw;
-            Enabled = item.Enabled;
-            NullText = item.NullText;
-            readOnly = item.ReadOnly;
-            autoHeight = item.AutoHeight;
-            borderStyle = item.BorderStyle;
-            Appearance.Assign(item.Appearance);
-            AppearanceDisabled.Assign(item.AppearanceDisabled);
-            AppearanceFocused.Assign(item.AppearanceFocused);
-            AppearanceReadOnly.Assign(item.AppearanceReadOnly);
-            DisplayFormat.Assign(item.DisplayFormat);
-            EditFormat.Assign(item.EditFormat);
-            EditValueChanged += item.EditValueChanged;
-            EditValueChanging += item.EditValueChanging;
-            CustomDisplayText += item.CustomDisplayText;
-            Click += item.Click;
-            DoubleClick += item.DoubleClick;
-            KeyDown += item.KeyDown;
-            KeyPress += item.KeyPress;
-            Enter += item.Enter;
-            Leave += item.Leave;
-            Validating += item.Validating;
-            EndUpdate();
         }
 
         public void BeginUpdate() { initCount++; }
@@ -189,64 +125,22 @@ namespace DevExpress.XtraEditors.Repository
             if (handler != null) handler(sender, e);
         }
 
-        protected internal virtual void RaiseEditValueChanging(object sender, ChangingEventArgs e)
-        {
-            ChangingEventHandler handler = EditValueChanging;
-            if (handler != null) handler(sender, e);
-        }
-
         /// <summary>Forwards the common events of an editor to the handlers attached to its properties.</summary>
         protected internal virtual void Connect(Control editor)
         {
             OwnerEdit = editor;
-            editor.Click += (s, e) => { EventHandler h = Click; if (h != null) h(s, e); };
-            editor.DoubleClick += (s, e) => { EventHandler h = DoubleClick; if (h != null) h(s, e); };
-            editor.KeyDown += (s, e) => { KeyEventHandler h = KeyDown; if (h != null) h(s, e); };
-            editor.KeyPress += (s, e) => { KeyPressEventHandler h = KeyPress; if (h != null) h(s, e); };
-            editor.Enter += (s, e) => { EventHandler h = Enter; if (h != null) h(s, e); };
-            editor.Leave += (s, e) => { EventHandler h = Leave; if (h != null) h(s, e); };
-            editor.Validating += (s, e) => { CancelEventHandler h = Validating; if (h != null) h(s, e); };
         }
     }
 
     /// <summary>The repository items of a grid or bar manager.</summary>
     public partial class RepositoryItemCollection : CollectionBase
     {
-        public RepositoryItem this[int index] { get { return (RepositoryItem)List[index]; } }
-
-        public RepositoryItem this[string name]
-        {
-            get
-            {
-                foreach (RepositoryItem item in List) if (item.Name == name) return item;
-                return null;
-            }
-        }
-
         public int Add(RepositoryItem item) { return List.Contains(item) ? List.IndexOf(item) : List.Add(item); }
 
         public void AddRange(RepositoryItem[] items)
         {
             foreach (RepositoryItem item in items) Add(item);
         }
-
-        public void Remove(RepositoryItem item) { List.Remove(item); }
-
-        public bool Contains(RepositoryItem item) { return List.Contains(item); }
-
-        public int IndexOf(RepositoryItem item) { return List.IndexOf(item); }
-    }
-
-    public partial class PersistentRepository : Component
-    {
-        public PersistentRepository() { Items = new RepositoryItemCollection(); }
-
-        public PersistentRepository(IContainer container) : this()
-        {
-            if (container != null) container.Add(this);
-        }
-
-        public RepositoryItemCollection Items { get; private set; }
     }
 
     public partial class RepositoryItemTextEdit : RepositoryItem
@@ -264,8 +158,6 @@ namespace DevExpress.XtraEditors.Repository
             AllowNullInput = DefaultBoolean.Default;
             HideSelection = true;
         }
-
-        public override string EditorTypeName { get { return "TextEdit"; } }
 
         public MaskProperties Mask { get; private set; }
 
@@ -304,7 +196,6 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean AllowNullInput { get; set; }
         public bool HideSelection { get; set; }
         public bool ValidateOnEnterKey { get; set; }
-        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
         public override string GetDisplayText(object editValue)
         {
@@ -314,35 +205,7 @@ namespace DevExpress.XtraEditors.Repository
             return base.GetDisplayText(editValue);
         }
 
-        public override Control CreateEditor()
-        {
-            TextEdit edit = new TextEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
         public override BaseEditViewInfo CreateViewInfo() { return new TextEditViewInfo(this); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemTextEdit source = item as RepositoryItemTextEdit;
-            if (source != null)
-            {
-                Mask.Assign(source.Mask);
-                nullValuePrompt = source.NullValuePrompt;
-                NullValuePromptShowForEmptyValue = source.NullValuePromptShowForEmptyValue;
-                passwordChar = source.PasswordChar;
-                useSystemPasswordChar = source.UseSystemPasswordChar;
-                characterCasing = source.CharacterCasing;
-                maxLength = source.MaxLength;
-                AllowNullInput = source.AllowNullInput;
-                HideSelection = source.HideSelection;
-                ValidateOnEnterKey = source.ValidateOnEnterKey;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -351,34 +214,10 @@ namespace DevExpress.XtraEditors.Repository
         bool wordWrap = true;
         ScrollBars scrollBars = ScrollBars.Vertical;
 
-        public override string EditorTypeName { get { return "MemoEdit"; } }
-
         public bool AcceptsTab { get { return acceptsTab; } set { acceptsTab = value; OnPropertiesChanged(); } }
         public bool AcceptsReturn { get; set; } = true;
         public bool WordWrap { get { return wordWrap; } set { wordWrap = value; OnPropertiesChanged(); } }
         public ScrollBars ScrollBars { get { return scrollBars; } set { scrollBars = value; OnPropertiesChanged(); } }
-
-        public override Control CreateEditor()
-        {
-            MemoEdit edit = new MemoEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemMemoEdit source = item as RepositoryItemMemoEdit;
-            if (source != null)
-            {
-                acceptsTab = source.AcceptsTab;
-                AcceptsReturn = source.AcceptsReturn;
-                wordWrap = source.WordWrap;
-                scrollBars = source.ScrollBars;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -393,8 +232,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
-
-        public override string EditorTypeName { get { return "ButtonEdit"; } }
 
         public EditorButtonCollection Buttons { get; private set; }
 
@@ -417,29 +254,6 @@ namespace DevExpress.XtraEditors.Repository
             ButtonPressedEventHandler handler = ButtonPressed;
             if (handler != null) handler(sender, e);
         }
-
-        public override Control CreateEditor()
-        {
-            ButtonEdit edit = new ButtonEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemButtonEdit source = item as RepositoryItemButtonEdit;
-            if (source != null)
-            {
-                Buttons.Assign(source.Buttons);
-                ButtonsStyle = source.ButtonsStyle;
-                textEditStyle = source.TextEditStyle;
-                ButtonClick += source.ButtonClick;
-                ButtonPressed += source.ButtonPressed;
-            }
-            EndUpdate();
-        }
     }
 
     /// <summary>Base of the editors with a drop-down.</summary>
@@ -449,78 +263,17 @@ namespace DevExpress.XtraEditors.Repository
         {
             AppearanceDropDown = new AppearanceObject();
             ShowDropDown = Controls.ShowDropDown.SingleClick;
-            CloseUpKey = new KeyShortcut(Keys.F4);
         }
-
-        public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
-        public event EventHandler Popup;
-        public event EventHandler Closed;
-
-        public override string EditorTypeName { get { return "PopupBaseEdit"; } }
 
         public AppearanceObject AppearanceDropDown { get; private set; }
         public bool PopupSizeable { get; set; }
         public bool ShowPopupCloseButton { get; set; }
-        public Size PopupFormSize { get; set; }
-        public Size PopupFormMinSize { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
-        public KeyShortcut CloseUpKey { get; set; }
-
-        protected internal virtual void RaiseQueryPopUp(object sender, CancelEventArgs e)
-        {
-            CancelEventHandler handler = QueryPopUp;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaiseCloseUp(object sender, CloseUpEventArgs e)
-        {
-            CloseUpEventHandler handler = CloseUp;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaisePopup(object sender, EventArgs e)
-        {
-            EventHandler handler = Popup;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaiseClosed(object sender, EventArgs e)
-        {
-            EventHandler handler = Closed;
-            if (handler != null) handler(sender, e);
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemPopupBase source = item as RepositoryItemPopupBase;
-            if (source != null)
-            {
-                AppearanceDropDown.Assign(source.AppearanceDropDown);
-                PopupSizeable = source.PopupSizeable;
-                ShowPopupCloseButton = source.ShowPopupCloseButton;
-                PopupFormSize = source.PopupFormSize;
-                PopupFormMinSize = source.PopupFormMinSize;
-                ShowDropDown = source.ShowDropDown;
-                QueryPopUp += source.QueryPopUp;
-                CloseUp += source.CloseUp;
-                Popup += source.Popup;
-                Closed += source.Closed;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         PopupContainerControl popupControl;
-
-        public event QueryResultValueEventHandler QueryResultValue;
-        public event QueryDisplayTextEventHandler QueryDisplayText;
-
-        public override string EditorTypeName { get { return "PopupContainerEdit"; } }
 
         public PopupContainerControl PopupControl
         {
@@ -533,45 +286,11 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        protected internal virtual void RaiseQueryResultValue(object sender, QueryResultValueEventArgs e)
-        {
-            QueryResultValueEventHandler handler = QueryResultValue;
-            if (handler != null) handler(sender, e);
-        }
-
-        protected internal virtual void RaiseQueryDisplayText(object sender, QueryDisplayTextEventArgs e)
-        {
-            QueryDisplayTextEventHandler handler = QueryDisplayText;
-            if (handler != null) handler(sender, e);
-        }
-
         public override string GetDisplayText(object editValue)
         {
             string text = base.GetDisplayText(editValue);
             QueryDisplayTextEventArgs args = new QueryDisplayTextEventArgs(editValue, text);
-            RaiseQueryDisplayText(OwnerEdit ?? (object)this, args);
             return args.DisplayText;
-        }
-
-        public override Control CreateEditor()
-        {
-            PopupContainerEdit edit = new PopupContainerEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemPopupContainerEdit source = item as RepositoryItemPopupContainerEdit;
-            if (source != null)
-            {
-                popupControl = source.PopupControl;
-                QueryResultValue += source.QueryResultValue;
-                QueryDisplayText += source.QueryDisplayText;
-            }
-            EndUpdate();
         }
     }
 
@@ -586,58 +305,18 @@ namespace DevExpress.XtraEditors.Repository
             Items.CollectionChanged += delegate { OnPropertiesChanged(); };
         }
 
-        public event EventHandler SelectedIndexChanged;
-
-        public override string EditorTypeName { get { return "ComboBoxEdit"; } }
-
         public ComboBoxItemCollection Items { get; private set; }
 
         protected virtual ComboBoxItemCollection CreateItemCollection() { return new ComboBoxItemCollection(); }
 
         public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
         public bool Sorted { get { return sorted; } set { sorted = value; OnPropertiesChanged(); } }
-        public bool CaseSensitiveSearch { get; set; }
         public bool AutoComplete { get; set; } = true;
-        public bool ImmediatePopup { get; set; }
-
-        protected internal virtual void RaiseSelectedIndexChanged(object sender, EventArgs e)
-        {
-            EventHandler handler = SelectedIndexChanged;
-            if (handler != null) handler(sender, e);
-        }
-
-        public override Control CreateEditor()
-        {
-            ComboBoxEdit edit = new ComboBoxEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemComboBox source = item as RepositoryItemComboBox;
-            if (source != null)
-            {
-                Items.Clear();
-                Items.AddRange(source.Items.ToArray());
-                dropDownRows = source.DropDownRows;
-                sorted = source.Sorted;
-                CaseSensitiveSearch = source.CaseSensitiveSearch;
-                AutoComplete = source.AutoComplete;
-                ImmediatePopup = source.ImmediatePopup;
-                SelectedIndexChanged += source.SelectedIndexChanged;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
         object smallImages;
-
-        public override string EditorTypeName { get { return "ImageComboBoxEdit"; } }
 
         protected override ComboBoxItemCollection CreateItemCollection() { return new ImageComboBoxItemCollection(); }
 
@@ -650,37 +329,12 @@ namespace DevExpress.XtraEditors.Repository
             set { smallImages = value; Items.SetImages(value); OnPropertiesChanged(); }
         }
 
-        public object LargeImages { get; set; }
-
-        public HorzAlignment GlyphAlignment { get; set; }
-
         /// <summary>The description of the item whose value is <paramref name="editValue"/>.</summary>
         public override string GetDisplayText(object editValue)
         {
             ImageComboBoxItem item = Items.GetItem(editValue);
             if (item != null) return RaiseCustomDisplayText(editValue, item.Description);
             return base.GetDisplayText(editValue);
-        }
-
-        public override Control CreateEditor()
-        {
-            ImageComboBoxEdit edit = new ImageComboBoxEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemImageComboBox source = item as RepositoryItemImageComboBox;
-            if (source != null)
-            {
-                SmallImages = source.SmallImages;
-                LargeImages = source.LargeImages;
-                GlyphAlignment = source.GlyphAlignment;
-            }
-            EndUpdate();
         }
     }
 
@@ -695,14 +349,9 @@ namespace DevExpress.XtraEditors.Repository
             SeparatorChar = ',';
         }
 
-        public override string EditorTypeName { get { return "CheckedComboBoxEdit"; } }
-
         public CheckedListBoxItemCollection Items { get; private set; }
         public int DropDownRows { get { return dropDownRows; } set { dropDownRows = value; OnPropertiesChanged(); } }
         public char SeparatorChar { get; set; }
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
 
         /// <summary>The descriptions of the checked items, joined by the separator.</summary>
         public string GetCheckedItemsText()
@@ -743,28 +392,6 @@ namespace DevExpress.XtraEditors.Repository
         {
             return RaiseCustomDisplayText(editValue, GetCheckedItemsText());
         }
-
-        public override Control CreateEditor()
-        {
-            CheckedComboBoxEdit edit = new CheckedComboBoxEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemCheckedComboBoxEdit source = item as RepositoryItemCheckedComboBoxEdit;
-            if (source != null)
-            {
-                Items.Clear();
-                foreach (CheckedListBoxItem i in source.Items) Items.Add(new CheckedListBoxItem(i.Value, i.Description, i.CheckState, i.Enabled));
-                dropDownRows = source.DropDownRows;
-                SeparatorChar = source.SeparatorChar;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
@@ -773,14 +400,10 @@ namespace DevExpress.XtraEditors.Repository
         string displayMember;
         string valueMember;
 
-        public override string EditorTypeName { get { return "LookUpEditBase"; } }
-
         public object DataSource { get { return dataSource; } set { dataSource = value; OnPropertiesChanged(); } }
         public string DisplayMember { get { return displayMember; } set { displayMember = value; OnPropertiesChanged(); } }
         public string ValueMember { get { return valueMember; } set { valueMember = value; OnPropertiesChanged(); } }
         public int DropDownRows { get; set; } = 7;
-        public bool ShowHeader { get; set; } = true;
-        public bool ShowFooter { get; set; }
 
         /// <summary>The display member of the data source row whose value member equals <paramref name="editValue"/>.</summary>
         public override string GetDisplayText(object editValue)
@@ -818,21 +441,6 @@ namespace DevExpress.XtraEditors.Repository
             if (source != null) return source.GetList();
             return DataSource as IList;
         }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemLookUpEditBase source = item as RepositoryItemLookUpEditBase;
-            if (source != null)
-            {
-                dataSource = source.DataSource;
-                displayMember = source.DisplayMember;
-                valueMember = source.ValueMember;
-                DropDownRows = source.DropDownRows;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
@@ -842,29 +450,7 @@ namespace DevExpress.XtraEditors.Repository
             Columns = new LookUpColumnInfoCollection();
         }
 
-        public override string EditorTypeName { get { return "LookUpEdit"; } }
-
         public LookUpColumnInfoCollection Columns { get; private set; }
-
-        public override Control CreateEditor()
-        {
-            LookUpEdit edit = new LookUpEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemLookUpEdit source = item as RepositoryItemLookUpEdit;
-            if (source != null)
-            {
-                Columns.Clear();
-                Columns.AddRange(source.Columns.ToArray());
-            }
-            EndUpdate();
-        }
     }
 
     /// <summary>
@@ -873,8 +459,6 @@ namespace DevExpress.XtraEditors.Repository
     /// </summary>
     public partial class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
     {
-        public override string EditorTypeName { get { return "GridLookUpEdit"; } }
-
         public object View { get; set; }
     }
 
@@ -886,7 +470,6 @@ namespace DevExpress.XtraEditors.Repository
             AppearanceDropDownHeader = new AppearanceObject();
             AppearanceDropDownHeaderHighlight = new AppearanceObject();
             AppearanceDropDownHighlight = new AppearanceObject();
-            AppearanceWeekNumber = new AppearanceObject();
             MinValue = DateTime.MinValue;
             MaxValue = DateTime.MaxValue;
             DisplayFormat.FormatType = FormatType.DateTime;
@@ -895,42 +478,14 @@ namespace DevExpress.XtraEditors.Repository
             EditFormat.FormatString = "d";
         }
 
-        public override string EditorTypeName { get { return "DateEdit"; } }
-
         public RepositoryItemTimeEdit CalendarTimeProperties { get; private set; }
         public AppearanceObject AppearanceDropDownHeader { get; private set; }
         public AppearanceObject AppearanceDropDownHeaderHighlight { get; private set; }
         public AppearanceObject AppearanceDropDownHighlight { get; private set; }
-        public AppearanceObject AppearanceWeekNumber { get; private set; }
         public DateTime MinValue { get; set; }
         public DateTime MaxValue { get; set; }
         public bool ShowToday { get; set; } = true;
         public bool ShowWeekNumbers { get; set; }
-        public DayOfWeek FirstDayOfWeek { get; set; }
-
-        public override Control CreateEditor()
-        {
-            DateEdit edit = new DateEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemDateEdit source = item as RepositoryItemDateEdit;
-            if (source != null)
-            {
-                MinValue = source.MinValue;
-                MaxValue = source.MaxValue;
-                CalendarTimeProperties.Assign(source.CalendarTimeProperties);
-                AppearanceDropDownHeader.Assign(source.AppearanceDropDownHeader);
-                AppearanceDropDownHeaderHighlight.Assign(source.AppearanceDropDownHeaderHighlight);
-                AppearanceDropDownHighlight.Assign(source.AppearanceDropDownHighlight);
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -942,25 +497,6 @@ namespace DevExpress.XtraEditors.Repository
             EditFormat.FormatType = FormatType.DateTime;
             EditFormat.FormatString = "T";
         }
-
-        public event SpinEventHandler Spin;
-
-        public override string EditorTypeName { get { return "TimeEdit"; } }
-
-        public bool ShowDropDown { get; set; }
-
-        protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
-        {
-            SpinEventHandler handler = Spin;
-            if (handler != null) handler(sender, e);
-        }
-
-        public override Control CreateEditor()
-        {
-            TimeEdit edit = new TimeEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
     }
 
     public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -970,43 +506,10 @@ namespace DevExpress.XtraEditors.Repository
         decimal increment = 1;
         bool isFloatValue = true;
 
-        public event SpinEventHandler Spin;
-
-        public override string EditorTypeName { get { return "SpinEdit"; } }
-
         public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
         public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
         public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
         public bool IsFloatValue { get { return isFloatValue; } set { isFloatValue = value; OnPropertiesChanged(); } }
-
-        protected internal virtual void RaiseSpin(object sender, SpinEventArgs e)
-        {
-            SpinEventHandler handler = Spin;
-            if (handler != null) handler(sender, e);
-        }
-
-        public override Control CreateEditor()
-        {
-            SpinEdit edit = new SpinEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemSpinEdit source = item as RepositoryItemSpinEdit;
-            if (source != null)
-            {
-                minValue = source.MinValue;
-                maxValue = source.MaxValue;
-                increment = source.Increment;
-                isFloatValue = source.IsFloatValue;
-                Spin += source.Spin;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemCheckEdit : RepositoryItem
@@ -1020,10 +523,6 @@ namespace DevExpress.XtraEditors.Repository
         object valueGrayed;
 
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
-        public event QueryCheckStateByValueEventHandler QueryCheckStateByValue;
-
-        public override string EditorTypeName { get { return "CheckEdit"; } }
 
         public string Caption { get { return caption; } set { caption = value ?? string.Empty; OnPropertiesChanged(); } }
         public bool AllowGrayed { get { return allowGrayed; } set { allowGrayed = value; OnPropertiesChanged(); } }
@@ -1033,21 +532,10 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayValueChecked { get; set; }
         public string DisplayValueUnchecked { get; set; }
         public string DisplayValueGrayed { get; set; }
-        public HorzAlignment GlyphAlignment { get; set; }
-        public object ValueChecked { get { return valueChecked; } set { valueChecked = value; } }
-        public object ValueUnchecked { get { return valueUnchecked; } set { valueUnchecked = value; } }
-        public object ValueGrayed { get { return valueGrayed; } set { valueGrayed = value; } }
 
         /// <summary>The check state an edit value stands for.</summary>
         public CheckState GetStateByValue(object value)
         {
-            QueryCheckStateByValueEventHandler handler = QueryCheckStateByValue;
-            if (handler != null)
-            {
-                QueryCheckStateByValueEventArgs args = new QueryCheckStateByValueEventArgs(value);
-                handler(OwnerEdit ?? (object)this, args);
-                if (args.Handled) return args.CheckState;
-            }
             if (ValueEquals(value, valueChecked)) return CheckState.Checked;
             if (ValueEquals(value, valueUnchecked)) return CheckState.Unchecked;
             if (value is bool) return (bool)value ? CheckState.Checked : CheckState.Unchecked;
@@ -1099,57 +587,8 @@ namespace DevExpress.XtraEditors.Repository
             if (handler != null) handler(sender, e);
         }
 
-        protected internal virtual void RaiseCheckStateChanged(object sender, EventArgs e)
-        {
-            EventHandler handler = CheckStateChanged;
-            if (handler != null) handler(sender, e);
-        }
-
-        public override Control CreateEditor()
-        {
-            CheckEdit edit = new CheckEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
         public override BaseEditViewInfo CreateViewInfo() { return new CheckEditViewInfo(this); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemCheckEdit source = item as RepositoryItemCheckEdit;
-            if (source != null)
-            {
-                caption = source.Caption;
-                allowGrayed = source.AllowGrayed;
-                checkStyle = source.CheckStyle;
-                radioGroupIndex = source.RadioGroupIndex;
-                NullStyle = source.NullStyle;
-                DisplayValueChecked = source.DisplayValueChecked;
-                DisplayValueUnchecked = source.DisplayValueUnchecked;
-                DisplayValueGrayed = source.DisplayValueGrayed;
-                valueChecked = source.ValueChecked;
-                valueUnchecked = source.ValueUnchecked;
-                valueGrayed = source.ValueGrayed;
-                CheckedChanged += source.CheckedChanged;
-                CheckStateChanged += source.CheckStateChanged;
-                QueryCheckStateByValue += source.QueryCheckStateByValue;
-            }
-            EndUpdate();
-        }
     }
-
-    public partial class QueryCheckStateByValueEventArgs : EventArgs
-    {
-        public QueryCheckStateByValueEventArgs(object value) { Value = value; }
-
-        public object Value { get; private set; }
-        public CheckState CheckState { get; set; }
-        public bool Handled { get; set; }
-    }
-
-    public delegate void QueryCheckStateByValueEventHandler(object sender, QueryCheckStateByValueEventArgs e);
 
     public partial class RepositoryItemRadioGroup : RepositoryItem
     {
@@ -1161,37 +600,13 @@ namespace DevExpress.XtraEditors.Repository
             Items.CollectionChanged += delegate { OnPropertiesChanged(); };
         }
 
-        public override string EditorTypeName { get { return "RadioGroup"; } }
-
         public RadioGroupItemCollection Items { get; private set; }
         public int Columns { get { return columns; } set { columns = value; OnPropertiesChanged(); } }
-        public HorzAlignment GlyphAlignment { get; set; }
 
         public override string GetDisplayText(object editValue)
         {
             int index = Items.GetItemIndexByValue(editValue);
             return index >= 0 ? RaiseCustomDisplayText(editValue, Items[index].Description) : base.GetDisplayText(editValue);
-        }
-
-        public override Control CreateEditor()
-        {
-            RadioGroup edit = new RadioGroup();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemRadioGroup source = item as RepositoryItemRadioGroup;
-            if (source != null)
-            {
-                Items.Clear();
-                foreach (RadioGroupItem i in source.Items) Items.Add(new RadioGroupItem(i.Value, i.Description, i.Enabled));
-                columns = source.Columns;
-            }
-            EndUpdate();
         }
     }
 
@@ -1199,27 +614,15 @@ namespace DevExpress.XtraEditors.Repository
     {
         string caption;
 
-        public event OpenLinkEventHandler OpenLink;
-
-        public override string EditorTypeName { get { return "HyperLinkEdit"; } }
-
         public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
-        public bool SingleClick { get; set; }
         public Color LinkColor { get; set; }
         public Image Image { get; set; }
         public string Browser { get; set; }
-
-        protected internal virtual void RaiseOpenLink(object sender, OpenLinkEventArgs e)
-        {
-            OpenLinkEventHandler handler = OpenLink;
-            if (handler != null) handler(sender, e);
-        }
 
         /// <summary>Raises OpenLink and, unless a handler handled it, opens the link with the shell.</summary>
         public void OpenLinkForValue(object sender, object editValue)
         {
             OpenLinkEventArgs args = new OpenLinkEventArgs(editValue);
-            RaiseOpenLink(sender, args);
             if (args.Handled || args.EditValue == null) return;
             string link = args.EditValue.ToString();
             if (string.IsNullOrEmpty(link)) return;
@@ -1239,70 +642,21 @@ namespace DevExpress.XtraEditors.Repository
             return base.GetDisplayText(editValue);
         }
 
-        public override Control CreateEditor()
-        {
-            HyperLinkEdit edit = new HyperLinkEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
         public override BaseEditViewInfo CreateViewInfo() { return new HyperLinkEditViewInfo(this); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemHyperLinkEdit source = item as RepositoryItemHyperLinkEdit;
-            if (source != null)
-            {
-                caption = source.Caption;
-                SingleClick = source.SingleClick;
-                LinkColor = source.LinkColor;
-                Image = source.Image;
-                OpenLink += source.OpenLink;
-            }
-            EndUpdate();
-        }
     }
 
     public partial class RepositoryItemPictureEdit : RepositoryItem
     {
         PictureSizeMode sizeMode;
 
-        public override string EditorTypeName { get { return "PictureEdit"; } }
-
         public PictureSizeMode SizeMode { get { return sizeMode; } set { sizeMode = value; OnPropertiesChanged(); } }
-        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public bool ShowMenu { get; set; } = true;
-
-        public override Control CreateEditor()
-        {
-            PictureEdit edit = new PictureEdit();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemPictureEdit source = item as RepositoryItemPictureEdit;
-            if (source != null)
-            {
-                sizeMode = source.SizeMode;
-                PictureAlignment = source.PictureAlignment;
-            }
-            EndUpdate();
-        }
     }
 
     /// <summary>Properties of an editor showing an image picked from a drop-down of images.</summary>
     public partial class RepositoryItemImageEdit : RepositoryItemPopupBase
     {
-        public override string EditorTypeName { get { return "ImageEdit"; } }
-
         public object Images { get; set; }
-        public PictureSizeMode SizeMode { get; set; }
     }
 
     public partial class RepositoryItemProgressBar : RepositoryItem
@@ -1311,12 +665,9 @@ namespace DevExpress.XtraEditors.Repository
         int maximum = 100;
         int step = 10;
 
-        public override string EditorTypeName { get { return "ProgressBarControl"; } }
-
         public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
         public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
         public int Step { get { return step; } set { step = value; OnPropertiesChanged(); } }
-        public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
 
         /// <summary>The value shown as a percent of the range (when PercentView) or as is.</summary>
@@ -1329,29 +680,6 @@ namespace DevExpress.XtraEditors.Repository
             if (!PercentView || maximum == minimum) return RaiseCustomDisplayText(editValue, value.ToString(System.Globalization.CultureInfo.CurrentCulture));
             decimal percent = (value - minimum) * 100m / (maximum - minimum);
             return RaiseCustomDisplayText(editValue, Math.Round(percent).ToString(System.Globalization.CultureInfo.CurrentCulture) + "%");
-        }
-
-        public override Control CreateEditor()
-        {
-            ProgressBarControl edit = new ProgressBarControl();
-            edit.Properties.Assign(this);
-            return edit;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            BeginUpdate();
-            base.Assign(item);
-            RepositoryItemProgressBar source = item as RepositoryItemProgressBar;
-            if (source != null)
-            {
-                minimum = source.Minimum;
-                maximum = source.Maximum;
-                step = source.Step;
-                ShowTitle = source.ShowTitle;
-                PercentView = source.PercentView;
-            }
-            EndUpdate();
         }
     }
 }

@@ -42,8 +42,6 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemTextEdit Properties { get { return properties; } }
 
-        public virtual string EditorTypeName { get { return properties.EditorTypeName; } }
-
         /// <summary>The value the editor holds; setting it shows its text, editing the text changes it.</summary>
         [Bindable(true)]
         public virtual object EditValue
@@ -61,20 +59,10 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public bool IsModified { get; set; }
-
         public string ToolTip { get { return toolTip.Text; } set { toolTip.Text = value; } }
         public string ToolTipTitle { get { return toolTip.Title; } set { toolTip.Title = value; } }
         public ToolTipIconType ToolTipIconType { get { return toolTip.IconType; } set { toolTip.IconType = value; } }
-        public SuperToolTip SuperTip { get { return toolTip.SuperTip; } set { toolTip.SuperTip = value; } }
         public DefaultBoolean AllowHtmlTextInToolTip { get { return toolTip.AllowHtmlText; } set { toolTip.AllowHtmlText = value; } }
-        public string ErrorText { get; set; }
-
-        public StyleController StyleController
-        {
-            get { return styleController; }
-            set { styleController = value; ApplyProperties(); }
-        }
 
         public new BorderStyles BorderStyle
         {
@@ -146,7 +134,6 @@ namespace DevExpress.XtraEditors
                         return;
                     }
                     editValue = changing.NewValue;
-                    IsModified = true;
                     base.OnTextChanged(e);
                     OnEditValueChanged();
                     return;
@@ -189,7 +176,6 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            properties.RaiseEditValueChanging(this, e);
             ChangingEventHandler handler = EditValueChanging;
             if (handler != null) handler(this, e);
         }
@@ -247,11 +233,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public void Reset()
-        {
-            EditValue = null;
-        }
-
         public virtual void BeginInit() { properties.BeginInit(); }
 
         public virtual void EndInit() { properties.EndInit(); }
@@ -272,8 +253,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
 
         public bool UseOptimizedRendering { get; set; }
-
-        public new string[] Lines { get { return base.Lines; } set { base.Lines = value; } }
 
         protected override void ApplyProperties()
         {
@@ -309,7 +288,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
 
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
 
         /// <summary>Rebuilds the WinForms buttons from Properties.Buttons.</summary>
         protected virtual void BuildButtons()
@@ -370,19 +348,10 @@ namespace DevExpress.XtraEditors
                 foreach (Control control in panel.Controls) control.Height = Math.Max(16, ClientSize.Height);
         }
 
-        /// <summary>Acts as a click on <paramref name="button"/>.</summary>
-        public void PerformClick(EditorButton button)
-        {
-            OnButtonPressed(button);
-            OnButtonClick(button);
-        }
-
         protected virtual void OnButtonPressed(EditorButton button)
         {
             ButtonPressedEventArgs args = new ButtonPressedEventArgs(button);
             Properties.RaiseButtonPressed(this, args);
-            ButtonPressedEventHandler handler = ButtonPressed;
-            if (handler != null) handler(this, args);
         }
 
         protected virtual void OnButtonClick(EditorButton button)
@@ -416,9 +385,6 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp;
         public event CloseUpEventHandler CloseUp;
-        public event EventHandler Popup;
-        public event EventHandler Closed;
-        public event CancelEventHandler QueryCloseUp;
 
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
@@ -427,8 +393,6 @@ namespace DevExpress.XtraEditors
 
         /// <summary>The value the popup holds when it closes accepting its value.</summary>
         protected virtual object QueryPopupValue() { return EditValue; }
-
-        protected virtual void OnPopupShown() { }
 
         protected override void OnButtonClick(EditorButton button)
         {
@@ -469,7 +433,6 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.ReadOnly || !Enabled) return;
             CancelEventArgs query = new CancelEventArgs();
-            Properties.RaiseQueryPopUp(this, query);
             CancelEventHandler handler = QueryPopUp;
             if (handler != null) handler(this, query);
             if (query.Cancel) return;
@@ -486,10 +449,6 @@ namespace DevExpress.XtraEditors
             dropDown.Closing += DropDown_Closing;
             content.Visible = true;
             dropDown.Show(this, new Point(0, Height));
-            OnPopupShown();
-            Properties.RaisePopup(this, EventArgs.Empty);
-            EventHandler popup = Popup;
-            if (popup != null) popup(this, EventArgs.Empty);
         }
 
         void DropDown_Closing(object sender, ToolStripDropDownClosingEventArgs e)
@@ -505,8 +464,6 @@ namespace DevExpress.XtraEditors
         {
             if (!IsPopupOpen) return;
             CancelEventArgs query = new CancelEventArgs();
-            CancelEventHandler handler = QueryCloseUp;
-            if (handler != null) handler(this, query);
             if (query.Cancel) return;
             FinishClose(true, PopupCloseMode.Normal, true);
         }
@@ -525,14 +482,10 @@ namespace DevExpress.XtraEditors
             {
                 object value = accept ? QueryPopupValue() : EditValue;
                 CloseUpEventArgs args = new CloseUpEventArgs(value, accept, mode);
-                Properties.RaiseCloseUp(this, args);
                 CloseUpEventHandler handler = CloseUp;
                 if (handler != null) handler(this, args);
                 if (hide && dropDown != null) dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
                 if (args.AcceptValue || !EditorHelper.ValueEquals(args.Value, EditValue)) EditValue = args.Value;
-                Properties.RaiseClosed(this, EventArgs.Empty);
-                EventHandler closed = Closed;
-                if (closed != null) closed(this, EventArgs.Empty);
             }
             finally
             {
@@ -577,30 +530,6 @@ namespace DevExpress.XtraEditors
 
         public new BorderStyles BorderStyle { get; set; }
 
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
-        {
-            get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); }
-        }
-
-        DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
-
-        /// <summary>Every control inside this one, at any depth.</summary>
-        public Control[] GetAllControls()
-        {
-            System.Collections.Generic.List<Control> all = new System.Collections.Generic.List<Control>();
-            Collect(this, all);
-            return all.ToArray();
-        }
-
-        static void Collect(Control parent, System.Collections.Generic.List<Control> all)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                all.Add(child);
-                Collect(child, all);
-            }
-        }
-
         public void BeginInit() { }
 
         public void EndInit() { }
@@ -628,7 +557,6 @@ namespace DevExpress.XtraEditors
         protected override object QueryPopupValue()
         {
             QueryResultValueEventArgs args = new QueryResultValueEventArgs(EditValue);
-            Properties.RaiseQueryResultValue(this, args);
             QueryResultValueEventHandler handler = QueryResultValue;
             if (handler != null) handler(this, args);
             return args.Value;
@@ -638,7 +566,6 @@ namespace DevExpress.XtraEditors
         {
             string text = value == null || value is DBNull ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
             QueryDisplayTextEventArgs args = new QueryDisplayTextEventArgs(value, text);
-            Properties.RaiseQueryDisplayText(this, args);
             QueryDisplayTextEventHandler handler = QueryDisplayText;
             if (handler != null) handler(this, args);
             return args.DisplayText ?? string.Empty;
@@ -812,7 +739,6 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.ReadOnly) return;
             SpinEventArgs args = new SpinEventArgs(up);
-            Properties.RaiseSpin(this, args);
             SpinEventHandler handler = Spin;
             if (handler != null) handler(this, args);
             if (args.Handled) return;

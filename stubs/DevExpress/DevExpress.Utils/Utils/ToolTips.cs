@@ -11,40 +11,27 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning }
 
-    public enum ToolTipStyle { Default, WindowsXP, Windows7 }
-
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
-
-    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight }
+    public enum ToolTipStyle { Default, Windows7 }
 
     /// <summary>One block of text of a SuperToolTip.</summary>
     public partial class ToolTipItem
     {
-        public ToolTipItem() { Appearance = new AppearanceObject(); }
+        public ToolTipItem() { }
 
         public string Text { get; set; }
         public Image Image { get; set; }
-        public AppearanceObject Appearance { get; private set; }
-        public bool AllowHtmlText { get; set; }
     }
 
     public partial class ToolTipTitleItem : ToolTipItem { }
 
     public partial class ToolTipItemCollection : CollectionBase
     {
-        public ToolTipItem this[int index] { get { return (ToolTipItem)List[index]; } }
-
         public ToolTipItem Add(ToolTipItem item)
         {
             List.Add(item);
             return item;
-        }
-
-        public ToolTipItem Add(string text)
-        {
-            return Add(new ToolTipItem { Text = text });
         }
 
         public ToolTipTitleItem AddTitle(string title)
@@ -62,8 +49,6 @@ namespace DevExpress.Utils
         [NonSerialized] ToolTipItemCollection items = new ToolTipItemCollection();
 
         public ToolTipItemCollection Items { get { return items ?? (items = new ToolTipItemCollection()); } }
-
-        public bool AllowHtmlText { get; set; }
 
         public bool IsEmpty { get { return Items.Count == 0; } }
 
@@ -108,25 +93,11 @@ namespace DevExpress.Utils
             Text = text;
         }
 
-        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text)
-        {
-            Title = title;
-        }
-
-        public ToolTipControlInfo(object obj, string text, string title, ToolTipIconType iconType) : this(obj, text, title)
-        {
-            IconType = iconType;
-        }
-
         public object Object { get; set; }
         public string Text { get; set; }
         public string Title { get; set; }
         public ToolTipIconType IconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public ToolTipType ToolTipType { get; set; }
-        public bool AllowHtmlText { get; set; }
-        public int Interval { get; set; }
-        public Point? ToolTipPosition { get; set; }
     }
 
     public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
@@ -134,13 +105,11 @@ namespace DevExpress.Utils
         public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point controlMousePosition)
         {
             SelectedControl = control;
-            SelectedObject = selectedObject;
             Info = info;
             ControlMousePosition = controlMousePosition;
         }
 
         public Control SelectedControl { get; private set; }
-        public object SelectedObject { get; set; }
         public ToolTipControlInfo Info { get; set; }
         public Point ControlMousePosition { get; private set; }
     }
@@ -166,12 +135,9 @@ namespace DevExpress.Utils
         public ToolTipController()
         {
             Appearance = new AppearanceObject();
-            AppearanceTitle = new AppearanceObject();
             Active = true;
             ShowShadow = true;
             AutoPopDelay = 5000;
-            InitialDelay = 500;
-            ReshowDelay = 100;
         }
 
         public ToolTipController(IContainer container) : this()
@@ -181,20 +147,12 @@ namespace DevExpress.Utils
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        public event EventHandler BeforeShow;
-
         public AppearanceObject Appearance { get; private set; }
-        public AppearanceObject AppearanceTitle { get; private set; }
         public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
         public bool ShowShadow { get; set; }
-        public bool AllowHtmlText { get; set; }
         public ToolTipStyle ToolTipStyle { get; set; }
-        public ToolTipType ToolTipType { get; set; }
         public ToolTipIconType IconType { get; set; }
-        public ToolTipLocation ToolTipLocation { get; set; }
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
-        public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
-        public int ReshowDelay { get { return toolTip.ReshowDelay; } set { toolTip.ReshowDelay = value; } }
 
         public void SetToolTip(Control control, string text)
         {
@@ -214,12 +172,6 @@ namespace DevExpress.Utils
             if (control == null) return;
             titles[control] = title;
             Apply(control);
-        }
-
-        public string GetTitle(Control control)
-        {
-            string title;
-            return control != null && titles.TryGetValue(control, out title) ? title : null;
         }
 
         public void SetToolTipIconType(Control control, ToolTipIconType type)
@@ -328,20 +280,7 @@ namespace DevExpress.Utils
             toolTip.ToolTipTitle = title ?? string.Empty;
             toolTip.ToolTipIcon = ToToolTipIcon(IconType);
             Point client = owner.PointToClient(screenPoint);
-            EventHandler before = BeforeShow;
-            if (before != null) before(this, EventArgs.Empty);
             toolTip.Show(text ?? string.Empty, owner, client.X + 12, client.Y + 18, AutoPopDelay);
-        }
-
-        public void ShowHint(string text)
-        {
-            ShowHint(text, Cursor.Position);
-        }
-
-        public void ShowHint(ToolTipControlInfo info)
-        {
-            if (info == null) return;
-            ShowHint(info.Text, info.Title, info.ToolTipPosition ?? Cursor.Position);
         }
 
         public void HideHint()

@@ -16,18 +16,6 @@ namespace DevExpress.Web.ASPxCallback
             set { SetEventHandler("CallbackComplete", value); }
         }
 
-        public string BeginCallback
-        {
-            get { return GetEventHandler("BeginCallback"); }
-            set { SetEventHandler("BeginCallback", value); }
-        }
-
-        public string EndCallback
-        {
-            get { return GetEventHandler("EndCallback"); }
-            set { SetEventHandler("EndCallback", value); }
-        }
-
         public string CallbackError
         {
             get { return GetEventHandler("CallbackError"); }
@@ -57,8 +45,6 @@ namespace DevExpress.Web.ASPxCallback
     }
 
     public delegate void CallbackEventHandler(object source, CallbackEventArgs e);
-
-    public delegate void CallbackEventHandlerBase(object sender, CallbackEventArgsBase e);
 
     [ParseChildren(true)]
     [PersistChildren(false)]

@@ -248,34 +248,19 @@ namespace DevExpress.Web.ASPxEditors
         {
         }
 
-        public EditButton(string text)
-        {
-            Text = text;
-        }
-
         public string Text { get; set; } = string.Empty;
         public bool Visible { get; set; } = true;
-        public string ImageUrl { get; set; } = string.Empty;
     }
 
     public class EditButtonCollection : System.Collections.ObjectModel.Collection<EditButton>
     {
-        public EditButton Add(string text)
-        {
-            EditButton button = new EditButton(text);
-            Add(button);
-            return button;
-        }
     }
 
     public class ButtonEditClickEventArgs : EventArgs
     {
         public ButtonEditClickEventArgs(int buttonIndex)
         {
-            ButtonIndex = buttonIndex;
         }
-
-        public int ButtonIndex { get; private set; }
     }
 
     public delegate void ButtonEditClickEventHandler(object source, ButtonEditClickEventArgs e);

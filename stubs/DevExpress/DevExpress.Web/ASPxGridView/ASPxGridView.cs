@@ -33,7 +33,6 @@ namespace DevExpress.Web.ASPxGridView
         ASPxGridViewPagerSettings settingsPager = new ASPxGridViewPagerSettings();
         ASPxGridViewSettings settings = new ASPxGridViewSettings();
         ASPxGridViewBehaviorSettings settingsBehavior = new ASPxGridViewBehaviorSettings();
-        ASPxGridViewDetailSettings settingsDetail = new ASPxGridViewDetailSettings();
         ASPxGridViewLoadingPanelSettings settingsLoadingPanel = new ASPxGridViewLoadingPanelSettings();
         ASPxGridViewEditingSettings settingsEditing = new ASPxGridViewEditingSettings();
         ASPxGridViewTextSettings settingsText = new ASPxGridViewTextSettings();
@@ -109,20 +108,6 @@ namespace DevExpress.Web.ASPxGridView
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewBehaviorSettings SettingsBehavior
-        {
-            get { return settingsBehavior; }
-        }
-
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewDetailSettings SettingsDetail
-        {
-            get { return settingsDetail; }
-        }
-
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public ASPxGridViewLoadingPanelSettings SettingsLoadingPanel
         {
             get { return settingsLoadingPanel; }
@@ -158,13 +143,6 @@ namespace DevExpress.Web.ASPxGridView
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxSummaryItemCollection TotalSummary
-        {
-            get { return totalSummary; }
-        }
-
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridViewClientSideEvents ClientSideEvents
         {
             get { return clientSideEvents; }
@@ -183,7 +161,6 @@ namespace DevExpress.Web.ASPxGridView
             settingsPager = pager;
             settings = display;
             settingsBehavior = behavior;
-            settingsDetail = detail;
             settingsLoadingPanel = loadingPanel;
             settingsEditing = editingSettings;
             settingsText = text;
@@ -212,8 +189,6 @@ namespace DevExpress.Web.ASPxGridView
         public event ASPxDataDeletingEventHandler RowDeleting;
         public event ASPxDataValidationEventHandler RowValidating;
         public event EventHandler PageIndexChanged;
-        public event EventHandler SelectionChanged;
-        public event EventHandler BeforePerformDataSelect;
 
         protected virtual void OnHtmlRowCreated(ASPxGridViewTableRowEventArgs e)
         {
@@ -273,11 +248,6 @@ namespace DevExpress.Web.ASPxGridView
         protected virtual void OnPageIndexChanged(EventArgs e)
         {
             if (PageIndexChanged != null) PageIndexChanged(this, e);
-        }
-
-        protected virtual void OnSelectionChanged(EventArgs e)
-        {
-            if (SelectionChanged != null) SelectionChanged(this, e);
         }
 
         #endregion
@@ -388,10 +358,6 @@ namespace DevExpress.Web.ASPxGridView
 
         protected override void PerformSelect()
         {
-            if (BeforePerformDataSelect != null)
-            {
-                BeforePerformDataSelect(this, EventArgs.Empty);
-            }
             base.PerformSelect();
         }
 
@@ -645,12 +611,6 @@ namespace DevExpress.Web.ASPxGridView
             return values;
         }
 
-        public object GetRowKey(int visibleIndex)
-        {
-            object row = GetRow(visibleIndex);
-            return row == null ? null : KeyOf(row, visibleIndex);
-        }
-
         internal string GetRowKeyString(int visibleIndex)
         {
             object row = GetRow(visibleIndex);
@@ -782,11 +742,6 @@ namespace DevExpress.Web.ASPxGridView
         #endregion
 
         #region Commands
-
-        public bool IsEditing
-        {
-            get { return editing; }
-        }
 
         /// <summary>The visible index of the edited row; -1 when no row or a new row is edited.</summary>
         public int EditingRowVisibleIndex
@@ -1185,7 +1140,6 @@ namespace DevExpress.Web.ASPxGridView
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
             selectionChanged = false;
-            OnSelectionChanged(EventArgs.Empty);
         }
 
         #endregion

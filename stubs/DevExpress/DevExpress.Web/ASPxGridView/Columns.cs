@@ -53,11 +53,6 @@ namespace DevExpress.Web.ASPxGridView
         /// <summary>The collection (and grid) that holds the column.</summary>
         internal GridViewColumnCollection Collection { get; set; }
 
-        public ASPxGridView Grid
-        {
-            get { return Collection == null ? null : Collection.Grid; }
-        }
-
         /// <summary>The position of the column in the grid's Columns.</summary>
         public int Index
         {
@@ -116,11 +111,10 @@ namespace DevExpress.Web.ASPxGridView
     {
         public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowAutoFilter { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
         public AutoFilterCondition AutoFilterCondition { get; set; } = AutoFilterCondition.Default;
     }
 
-    public enum AutoFilterCondition { Default, BeginsWith, EndsWith, Contains, DoesNotContain, Equals, Less, LessOrEqual, Greater, GreaterOrEqual, NotEqual, Like }
+    public enum AutoFilterCondition { Default, BeginsWith, EndsWith, Contains, DoesNotContain, Equals, NotEqual, Like }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public class EditPropertiesBase
@@ -146,12 +140,6 @@ namespace DevExpress.Web.ASPxGridView
         public GridViewDataColumn(string fieldName)
         {
             FieldName = fieldName;
-        }
-
-        public GridViewDataColumn(string fieldName, string caption)
-        {
-            FieldName = fieldName;
-            Caption = caption;
         }
 
         public string FieldName { get; set; } = string.Empty;
@@ -191,8 +179,6 @@ namespace DevExpress.Web.ASPxGridView
 
         public int SortIndex { get; set; } = -1;
 
-        public int GroupIndex { get; set; } = -1;
-
         /// <summary>A template instantiated in each data cell of the column, bound to the row.</summary>
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [Browsable(false)]
@@ -204,8 +190,6 @@ namespace DevExpress.Web.ASPxGridView
             get { return string.IsNullOrEmpty(FieldName) ? Name : FieldName; }
         }
     }
-
-    public enum GridViewCommandButtonType { Link, Button, Image }
 
     /// <summary>One of the command buttons of a command column.</summary>
     [TypeConverter(typeof(ExpandableObjectConverter))]
@@ -223,8 +207,6 @@ namespace DevExpress.Web.ASPxGridView
         public string Text { get; set; }
 
         public bool Visible { get; set; }
-
-        public string ImageUrl { get; set; } = string.Empty;
 
         internal string DisplayText
         {
@@ -247,8 +229,6 @@ namespace DevExpress.Web.ASPxGridView
         }
 
         public bool ShowSelectCheckbox { get; set; }
-
-        public GridViewCommandButtonType ButtonType { get; set; } = GridViewCommandButtonType.Link;
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -287,10 +267,7 @@ namespace DevExpress.Web.ASPxGridView
 
         public GridViewColumnCollection(ASPxGridView grid)
         {
-            Grid = grid;
         }
-
-        public ASPxGridView Grid { get; private set; }
 
         /// <summary>The column with that Name, else with that FieldName, else with that Caption; null if none.</summary>
         public GridViewColumn this[string key]
@@ -319,21 +296,6 @@ namespace DevExpress.Web.ASPxGridView
             GridViewDataColumn column = new GridViewDataColumn(fieldName);
             Add(column);
             return column;
-        }
-
-        public GridViewDataColumn Add(string fieldName, string caption)
-        {
-            GridViewDataColumn column = new GridViewDataColumn(fieldName, caption);
-            Add(column);
-            return column;
-        }
-
-        public void AddRange(params GridViewColumn[] columns)
-        {
-            foreach (GridViewColumn column in columns)
-            {
-                Add(column);
-            }
         }
 
         protected override void InsertItem(int index, GridViewColumn item)

@@ -11,26 +11,16 @@ namespace DevExpress.Web.ASPxGridView
 {
     public class ASPxGridViewTableRowEventArgs : EventArgs
     {
-        readonly ASPxGridView grid;
-
         internal ASPxGridViewTableRowEventArgs(ASPxGridView grid, TableRow row, GridViewRowType rowType, int visibleIndex, object keyValue)
         {
-            this.grid = grid;
             Row = row;
             RowType = rowType;
             VisibleIndex = visibleIndex;
-            KeyValue = keyValue;
         }
 
         public TableRow Row { get; private set; }
         public GridViewRowType RowType { get; private set; }
         public int VisibleIndex { get; private set; }
-        public object KeyValue { get; private set; }
-
-        public object GetValue(string fieldName)
-        {
-            return grid.GetRowValues(VisibleIndex, fieldName);
-        }
     }
 
     public class ASPxGridViewTableDataCellEventArgs : EventArgs
@@ -82,13 +72,11 @@ namespace DevExpress.Web.ASPxGridView
         internal ASPxGridViewColumnDisplayTextEventArgs(GridViewDataColumn column, int visibleIndex, object value, string displayText)
         {
             Column = column;
-            VisibleIndex = visibleIndex;
             Value = value;
             DisplayText = displayText;
         }
 
         public GridViewDataColumn Column { get; private set; }
-        public int VisibleIndex { get; private set; }
         public object Value { get; private set; }
         public string DisplayText { get; set; }
     }
@@ -97,11 +85,7 @@ namespace DevExpress.Web.ASPxGridView
     {
         internal ASPxGridViewEditFormEventArgs(WebControl editForm)
         {
-            EditForm = editForm;
         }
-
-        /// <summary>The cell that holds the edit form.</summary>
-        public WebControl EditForm { get; private set; }
     }
 
     public class ASPxGridViewCustomErrorTextEventArgs : EventArgs
@@ -114,16 +98,6 @@ namespace DevExpress.Web.ASPxGridView
 
         public Exception Exception { get; private set; }
         public string ErrorText { get; set; }
-    }
-
-    public class ASPxGridViewPageSizeEventArgs : EventArgs
-    {
-        internal ASPxGridViewPageSizeEventArgs(int newPageSize)
-        {
-            NewPageSize = newPageSize;
-        }
-
-        public int NewPageSize { get; private set; }
     }
 
     public delegate void ASPxGridViewTableRowEventHandler(object sender, ASPxGridViewTableRowEventArgs e);
@@ -154,11 +128,6 @@ namespace DevExpress.Web.ASPxGridView
         public object DataItem { get; internal set; }
         public int VisibleIndex { get; private set; }
 
-        public object KeyValue
-        {
-            get { return VisibleIndex < 0 ? null : Grid.GetRowKey(VisibleIndex); }
-        }
-
         int IDataItemContainer.DataItemIndex
         {
             get { return VisibleIndex; }
@@ -176,20 +145,12 @@ namespace DevExpress.Web.ASPxGridView
     {
         internal GridViewDataItemTemplateContainer(ASPxGridView grid, GridViewDataColumn column, object dataItem, int visibleIndex, object keyValue, string text)
         {
-            Grid = grid;
-            Column = column;
             DataItem = dataItem;
             VisibleIndex = visibleIndex;
-            KeyValue = keyValue;
-            Text = text;
         }
 
-        public ASPxGridView Grid { get; private set; }
-        public GridViewDataColumn Column { get; private set; }
         public object DataItem { get; private set; }
         public int VisibleIndex { get; private set; }
-        public object KeyValue { get; private set; }
-        public string Text { get; private set; }
 
         int IDataItemContainer.DataItemIndex
         {
@@ -202,7 +163,7 @@ namespace DevExpress.Web.ASPxGridView
         }
     }
 
-    public enum GridViewTemplateReplacementType { EditFormUpdateButton, EditFormCancelButton, EditFormEditors }
+    public enum GridViewTemplateReplacementType { EditFormUpdateButton, EditFormCancelButton }
 
     /// <summary>Placed in an edit form template: renders the grid's Update or Cancel command there.</summary>
     public class ASPxGridViewTemplateReplacement : Control
@@ -242,12 +203,10 @@ namespace DevExpress.Web.ASPxGridView.Rendering
         internal GridViewTableDataCell(GridViewDataColumn column, int visibleIndex, object value)
         {
             DataColumn = column;
-            VisibleIndex = visibleIndex;
             Value = value;
         }
 
         public GridViewDataColumn DataColumn { get; private set; }
-        public int VisibleIndex { get; private set; }
         internal object Value { get; private set; }
     }
 
@@ -258,11 +217,9 @@ namespace DevExpress.Web.ASPxGridView.Rendering
         {
             Column = column;
             CellType = cellType;
-            VisibleIndex = visibleIndex;
         }
 
         public GridViewCommandColumn Column { get; private set; }
-        public int VisibleIndex { get; private set; }
         internal GridViewTableCommandCellType CellType { get; private set; }
     }
 
@@ -271,9 +228,6 @@ namespace DevExpress.Web.ASPxGridView.Rendering
     {
         internal GridViewTableHeaderCell(GridViewColumn column)
         {
-            Column = column;
         }
-
-        public GridViewColumn Column { get; private set; }
     }
 }

@@ -21,17 +21,6 @@ namespace DevExpress.Web.ASPxMenu
         {
         }
 
-        public MenuItem(string text)
-        {
-            Text = text;
-        }
-
-        public MenuItem(string text, string name)
-        {
-            Text = text;
-            Name = name;
-        }
-
         public string Text { get; set; } = string.Empty;
         public string Name { get; set; } = string.Empty;
         public string NavigateUrl { get; set; } = string.Empty;
@@ -87,20 +76,6 @@ namespace DevExpress.Web.ASPxMenu
         public MenuItemCollection(MenuItem owner)
         {
             this.owner = owner;
-        }
-
-        public MenuItem Add(string text)
-        {
-            MenuItem item = new MenuItem(text);
-            Add(item);
-            return item;
-        }
-
-        public MenuItem Add(string text, string name)
-        {
-            MenuItem item = new MenuItem(text, name);
-            Add(item);
-            return item;
         }
 
         protected override void InsertItem(int index, MenuItem item)

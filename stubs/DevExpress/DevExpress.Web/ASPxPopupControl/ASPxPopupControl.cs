@@ -22,11 +22,6 @@ namespace DevExpress.Web.ASPxPopupControl
         {
         }
 
-        public PopupWindow(string text)
-        {
-            Text = text;
-        }
-
         public string HeaderText { get; set; } = string.Empty;
 
         /// <summary>The window's plain content text, shown when it has no content controls.</summary>
@@ -39,17 +34,7 @@ namespace DevExpress.Web.ASPxPopupControl
 
     public class PopupWindowCollection : System.Collections.ObjectModel.Collection<PopupWindow>
     {
-        public PopupWindow Add(string text)
-        {
-            PopupWindow window = new PopupWindow(text);
-            Add(window);
-            return window;
-        }
     }
-
-    public enum PopupHorizontalAlign { NotSet, Center, LeftSides, RightSides, OutsideLeft, OutsideRight, WindowCenter }
-
-    public enum PopupVerticalAlign { NotSet, Middle, TopSides, BottomSides, Above, Below, WindowCenter }
 
     [ParseChildren(true)]
     [PersistChildren(false)]
@@ -70,10 +55,6 @@ namespace DevExpress.Web.ASPxPopupControl
         public bool ShowCloseButton { get; set; } = true;
 
         public bool Modal { get; set; }
-
-        public PopupHorizontalAlign PopupHorizontalAlign { get; set; } = PopupHorizontalAlign.WindowCenter;
-
-        public PopupVerticalAlign PopupVerticalAlign { get; set; } = PopupVerticalAlign.WindowCenter;
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -17,26 +17,13 @@ namespace DevExpress.Web.ASPxTabControl
         {
         }
 
-        public TabPage(string text)
-        {
-            Text = text;
-        }
-
         public string Text { get; set; } = string.Empty;
 
         public string ToolTip { get; set; } = string.Empty;
-
-        internal View View { get; set; }
     }
 
     public class TabPageCollection : System.Collections.ObjectModel.Collection<TabPage>
     {
-        public TabPage Add(string text)
-        {
-            TabPage page = new TabPage(text);
-            Add(page);
-            return page;
-        }
     }
 
     [ParseChildren(true)]
@@ -99,7 +86,6 @@ namespace DevExpress.Web.ASPxTabControl
                 {
                     view.Controls.Add(content);
                 }
-                page.View = view;
                 Views.Add(view);
             }
             if (pendingActiveIndex >= 0 && pendingActiveIndex < tabPages.Count)
@@ -108,8 +94,6 @@ namespace DevExpress.Web.ASPxTabControl
             }
         }
 
-        public event EventHandler ActiveTabChanged;
-
         void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)
         {
             int index;
@@ -117,10 +101,6 @@ namespace DevExpress.Web.ASPxTabControl
                 && index >= 0 && index < Views.Count && index != ActiveViewIndex)
             {
                 ActiveViewIndex = index;
-                if (ActiveTabChanged != null)
-                {
-                    ActiveTabChanged(this, EventArgs.Empty);
-                }
             }
         }
 

@@ -22,13 +22,10 @@ namespace DevExpress.Web.ASPxTreeList
 
         internal TreeListNode(ASPxTreeList treeList, string key, TreeListNode parent)
         {
-            TreeList = treeList;
             Key = key;
             ParentNode = parent;
             childNodes = new TreeListNodeCollection();
         }
-
-        public ASPxTreeList TreeList { get; private set; }
 
         public string Key { get; private set; }
 
@@ -54,8 +51,6 @@ namespace DevExpress.Web.ASPxTreeList
         public bool Expanded { get; set; } = true;
 
         public bool Selected { get; set; }
-
-        public object DataItem { get; set; }
 
         /// <summary>The node's value for a field (column).</summary>
         public object this[string fieldName]
@@ -137,11 +132,6 @@ namespace DevExpress.Web.ASPxTreeList
         {
             Items.Add(node);
         }
-
-        internal void Clear()
-        {
-            Items.Clear();
-        }
     }
 
     [ParseChildren(true)]
@@ -174,17 +164,6 @@ namespace DevExpress.Web.ASPxTreeList
         {
         }
 
-        public TreeListDataColumn(string fieldName)
-        {
-            FieldName = fieldName;
-        }
-
-        public TreeListDataColumn(string fieldName, string caption)
-        {
-            FieldName = fieldName;
-            Caption = caption;
-        }
-
         public string FieldName { get; set; } = string.Empty;
 
         /// <summary>The composite format ({0:...}) of the cell value.</summary>
@@ -199,22 +178,6 @@ namespace DevExpress.Web.ASPxTreeList
 
     public class TreeListColumnCollection : System.Collections.ObjectModel.Collection<TreeListColumn>
     {
-        public TreeListColumn this[string name]
-        {
-            get
-            {
-                foreach (TreeListColumn column in this)
-                {
-                    TreeListDataColumn data = column as TreeListDataColumn;
-                    if (column.Name == name || (data != null && data.FieldName == name))
-                    {
-                        return column;
-                    }
-                }
-                return null;
-            }
-        }
-
         protected override void InsertItem(int index, TreeListColumn item)
         {
             item.Collection = this;
@@ -270,11 +233,6 @@ namespace DevExpress.Web.ASPxTreeList
             get { return Node; }
         }
 
-        public string NodeKey
-        {
-            get { return Node.Key; }
-        }
-
         public object Value
         {
             get { return Node.GetValue(Column.FieldName); }
@@ -287,11 +245,6 @@ namespace DevExpress.Web.ASPxTreeList
                 object value = Value;
                 return value == null ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
             }
-        }
-
-        public int Level
-        {
-            get { return Node.Level; }
         }
 
         int IDataItemContainer.DataItemIndex
@@ -309,12 +262,10 @@ namespace DevExpress.Web.ASPxTreeList
     {
         internal TreeListHtmlDataCellEventArgs(TableCell cell, TreeListNode node, TreeListDataColumn column)
         {
-            Cell = cell;
             Node = node;
             Column = column;
         }
 
-        public TableCell Cell { get; private set; }
         internal TreeListNode Node { get; private set; }
         public TreeListDataColumn Column { get; private set; }
 
@@ -331,11 +282,6 @@ namespace DevExpress.Web.ASPxTreeList
         public object CellValue
         {
             get { return Node.GetValue(Column.FieldName); }
-        }
-
-        public object GetValue(string fieldName)
-        {
-            return Node.GetValue(fieldName);
         }
     }
 
@@ -373,12 +319,6 @@ namespace DevExpress.Web.ASPxTreeList
             get { return GetEventHandler("NodeClick"); }
             set { SetEventHandler("NodeClick", value); }
         }
-
-        public string FocusedNodeChanged
-        {
-            get { return GetEventHandler("FocusedNodeChanged"); }
-            set { SetEventHandler("FocusedNodeChanged", value); }
-        }
     }
 
     [ParseChildren(true)]
@@ -404,12 +344,6 @@ namespace DevExpress.Web.ASPxTreeList
         public TreeListColumnCollection Columns
         {
             get { return columns; }
-        }
-
-        /// <summary>The root nodes.</summary>
-        public TreeListNodeCollection Nodes
-        {
-            get { return nodes; }
         }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
@@ -470,19 +404,6 @@ namespace DevExpress.Web.ASPxTreeList
         {
             TreeListNode node;
             return keyValue != null && nodesByKey.TryGetValue(keyValue, out node) ? node : null;
-        }
-
-        public void ClearNodes()
-        {
-            nodes.Clear();
-            nodesByKey.Clear();
-            built = false;
-        }
-
-        /// <summary>Builds the node's rows again (all rows), so changed node values are shown.</summary>
-        public void RefreshVirtualTree()
-        {
-            built = false;
         }
 
         public void RefreshVirtualTree(TreeListNode node)

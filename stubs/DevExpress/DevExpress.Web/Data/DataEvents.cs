@@ -50,18 +50,10 @@ namespace DevExpress.Web.Data
     {
         public ASPxDataValidationEventArgs(bool isNewRow, OrderedDictionary keys, OrderedDictionary oldValues, OrderedDictionary newValues)
         {
-            IsNewRow = isNewRow;
-            Keys = keys;
-            OldValues = oldValues;
-            NewValues = newValues;
             RowError = string.Empty;
             Errors = new Dictionary<object, string>();
         }
 
-        public bool IsNewRow { get; private set; }
-        public OrderedDictionary Keys { get; private set; }
-        public OrderedDictionary OldValues { get; private set; }
-        public OrderedDictionary NewValues { get; private set; }
         public string RowError { get; set; }
         public Dictionary<object, string> Errors { get; private set; }
 
@@ -69,18 +61,6 @@ namespace DevExpress.Web.Data
         {
             get { return !string.IsNullOrEmpty(RowError) || Errors.Count > 0; }
         }
-    }
-
-    public class ASPxDataBaseUpdatedEventArgs : EventArgs
-    {
-        public ASPxDataBaseUpdatedEventArgs(int affectedRecords, Exception exception)
-        {
-            AffectedRecords = affectedRecords;
-            Exception = exception;
-        }
-
-        public int AffectedRecords { get; private set; }
-        public Exception Exception { get; private set; }
     }
 
     public delegate void ASPxDataInsertingEventHandler(object sender, ASPxDataInsertingEventArgs e);

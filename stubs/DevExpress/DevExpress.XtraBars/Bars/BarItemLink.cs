@@ -114,13 +114,6 @@ namespace DevExpress.XtraBars
             return Insert(links.Count, item);
         }
 
-        public BarItemLink Add(BarItem item, bool beginGroup)
-        {
-            BarItemLink link = Add(item);
-            link.BeginGroup = beginGroup;
-            return link;
-        }
-
         public BarItemLink Insert(int index, BarItem item)
         {
             if (item == null) throw new ArgumentNullException("item");
@@ -140,12 +133,6 @@ namespace DevExpress.XtraBars
             links.RemoveAt(index);
             Detach(link);
             NotifyOwner();
-        }
-
-        public void Remove(BarItemLink link)
-        {
-            int index = links.IndexOf(link);
-            if (index >= 0) RemoveAt(index);
         }
 
         public void Clear()
@@ -221,8 +208,6 @@ namespace DevExpress.XtraBars
             : this(item, beginGroup)
         {
             UserDefine = userDefine;
-            KeyTip = keyTip;
-            MostRecentlyUsed = mostRecentlyUsed;
             Visible = visible;
             Width = width;
         }
@@ -230,8 +215,6 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; set; }
         public bool BeginGroup { get; set; }
         public BarLinkUserDefines UserDefine { get; set; }
-        public string KeyTip { get; set; }
-        public bool MostRecentlyUsed { get; set; }
         public bool Visible { get; set; }
         public int Width { get; set; }
     }
@@ -245,8 +228,6 @@ namespace DevExpress.XtraBars
         {
             this.links = links;
         }
-
-        public LinkPersistInfo this[int index] { get { return (LinkPersistInfo)List[index]; } }
 
         public int Add(LinkPersistInfo info)
         {

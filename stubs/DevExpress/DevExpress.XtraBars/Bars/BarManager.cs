@@ -263,8 +263,6 @@ namespace DevExpress.XtraBars
             this.manager = manager;
         }
 
-        public BarItem this[int index] { get { return (BarItem)List[index]; } }
-
         public int Add(BarItem item)
         {
             if (List.Contains(item)) return List.IndexOf(item);
@@ -302,14 +300,10 @@ namespace DevExpress.XtraBars
     public class BarDockControls : CollectionBase
     {
         static readonly BarDockStyle[] Sides = { BarDockStyle.Top, BarDockStyle.Bottom, BarDockStyle.Left, BarDockStyle.Right };
-        readonly BarManager manager;
 
         internal BarDockControls(BarManager manager)
         {
-            this.manager = manager;
         }
-
-        public BarDockControl this[int index] { get { return (BarDockControl)List[index]; } }
 
         public int Add(BarDockControl dockControl)
         {
@@ -319,7 +313,6 @@ namespace DevExpress.XtraBars
         protected override void OnInsertComplete(int index, object value)
         {
             BarDockControl dockControl = (BarDockControl)value;
-            dockControl.Manager = manager;
             if (dockControl.DockStyle == BarDockStyle.None && index < Sides.Length)
                 dockControl.DockStyle = Sides[index];
         }
@@ -328,8 +321,6 @@ namespace DevExpress.XtraBars
     /// <summary>The repository items (in-place editors) of a manager.</summary>
     public class BarRepositoryItemCollection : CollectionBase
     {
-        public RepositoryItem this[int index] { get { return (RepositoryItem)List[index]; } }
-
         public int Add(RepositoryItem item) { return List.Add(item); }
 
         public void AddRange(RepositoryItem[] items)
@@ -355,8 +346,6 @@ namespace DevExpress.XtraBars
             CausesValidation = false;
             Size = Size.Empty;
         }
-
-        internal BarManager Manager { get; set; }
 
         internal BarDockStyle DockStyle
         {

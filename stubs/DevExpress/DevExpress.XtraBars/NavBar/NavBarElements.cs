@@ -11,25 +11,22 @@ using System.Windows.Forms;
 namespace DevExpress.XtraNavBar
 {
     [Flags]
-    public enum NavBarDragDrop { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 8 }
+    public enum NavBarDragDrop { None = 0 }
 
-    public enum NavBarGroupStyle { Default, SmallIconsText, LargeIconsText, SmallIconsList, LargeIconsList, ControlContainer }
+    public enum NavBarGroupStyle { Default, ControlContainer }
 
     public enum NavBarViewKind { Default, ExplorerBar, SideBar, NavigationPane }
 
     public enum NavBarScrollMode { Default, ScrollAlways }
 
-    public enum SkinExplorerBarViewScrollStyle { Default, Buttons, ScrollBar }
+    public enum SkinExplorerBarViewScrollStyle { Default, ScrollBar }
 
     /// <summary>Data of GroupExpanded and GroupCollapsed.</summary>
     public class NavBarGroupEventArgs : EventArgs
     {
         public NavBarGroupEventArgs(NavBarGroup group)
         {
-            Group = group;
         }
-
-        public NavBarGroup Group { get; private set; }
     }
 
     public delegate void NavBarGroupEventHandler(object sender, NavBarGroupEventArgs e);
@@ -39,10 +36,7 @@ namespace DevExpress.XtraNavBar
     {
         public NavBarLinkEventArgs(NavBarItemLink link)
         {
-            Link = link;
         }
-
-        public NavBarItemLink Link { get; private set; }
     }
 
     public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);
@@ -81,8 +75,6 @@ namespace DevExpress.XtraNavBar
         }
 
         public event NavBarLinkEventHandler LinkClicked;
-
-        internal NavBarControl NavBar { get; set; }
 
         internal IList<NavBarItemLink> Links { get { return links; } }
 
@@ -163,8 +155,6 @@ namespace DevExpress.XtraNavBar
 
         public int Count { get { return links.Count; } }
 
-        public NavBarItemLink this[int index] { get { return links[index]; } }
-
         public NavBarItemLink Add(NavBarItem item)
         {
             NavBarItemLink link = new NavBarItemLink(item, group);
@@ -172,13 +162,6 @@ namespace DevExpress.XtraNavBar
             item.Links.Add(link);
             group.OnLinksChanged();
             return link;
-        }
-
-        public void Remove(NavBarItemLink link)
-        {
-            if (!links.Remove(link)) return;
-            link.Item.Links.Remove(link);
-            group.OnLinksChanged();
         }
 
         public void Clear()
@@ -263,8 +246,6 @@ namespace DevExpress.XtraNavBar
                 if (NavBar != null) NavBar.OnGroupContentChanged(this);
             }
         }
-
-        internal NavBarGroupControlContainer ContainerCore { get { return controlContainer; } }
 
         /// <summary>The height of the group's container area.</summary>
         public int GroupClientHeight
@@ -355,8 +336,6 @@ namespace DevExpress.XtraNavBar
             }
         }
 
-        public int IndexOf(NavBarGroup group) { return groups.IndexOf(group); }
-
         public IEnumerator<NavBarGroup> GetEnumerator() { return groups.GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return groups.GetEnumerator(); }
@@ -373,20 +352,10 @@ namespace DevExpress.XtraNavBar
             this.navBar = navBar;
         }
 
-        public int Count { get { return items.Count; } }
-
-        public NavBarItem this[int index] { get { return items[index]; } }
-
         public NavBarItem Add(NavBarItem item)
         {
             items.Add(item);
-            item.NavBar = navBar;
             return item;
-        }
-
-        public NavBarItem Add()
-        {
-            return Add(new NavBarItem());
         }
 
         public void Clear()
@@ -397,7 +366,6 @@ namespace DevExpress.XtraNavBar
             {
                 foreach (NavBarGroup group in navBar.Groups) group.ItemLinks.RemoveItem(item);
                 item.Links.Clear();
-                item.NavBar = null;
             }
         }
 

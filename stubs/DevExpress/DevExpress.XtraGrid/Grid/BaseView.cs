@@ -25,12 +25,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string Name { get; set; }
 
-        public object Tag { get; set; }
-
         /// <summary>The name the view is registered under (GridInfoRegistrator.ViewName).</summary>
         protected virtual string ViewName { get { return "BaseView"; } }
-
-        internal string RegisteredViewName { get { return ViewName; } }
 
         /// <summary>The grid control that shows the view.</summary>
         public GridControl GridControl
@@ -47,32 +43,19 @@ namespace DevExpress.XtraGrid.Views.Base
             gridControl = newControl;
             if (old != null) old.ViewCollection.Remove(this);
             if (newControl != null && !newControl.ViewCollection.Contains(this)) newControl.ViewCollection.Add(this);
-            OnGridControlChanged(old);
         }
-
-        protected virtual void OnGridControlChanged(GridControl oldControl) { }
 
         /// <summary>Makes this view a shown copy of <paramref name="source"/> under a master row of <paramref name="parent"/>.</summary>
         internal void AttachAsDetailCore(GridControl control, BaseView parent, BaseView source)
         {
             gridControl = control;
             ParentView = parent;
-            SourceView = source;
         }
 
         /// <summary>The view whose master row this detail view belongs to (null for a main view).</summary>
         public BaseView ParentView { get; internal set; }
 
-        /// <summary>The level template this detail view was copied from (null for a main view).</summary>
-        public BaseView SourceView { get; internal set; }
-
         public bool IsDetailView { get { return ParentView != null; } }
-
-        /// <summary>True while the view is the one the grid shows or one of its shown detail views.</summary>
-        public bool IsVisible
-        {
-            get { return gridControl != null && (gridControl.MainView == this || ParentView != null); }
-        }
 
         public bool IsInitializing { get { return initCount > 0; } }
 
@@ -108,15 +91,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (gridControl != null) gridControl.InvalidateView(this);
         }
 
-        public void Focus()
-        {
-            if (gridControl != null)
-            {
-                gridControl.SetFocusedView(this);
-                gridControl.Focus();
-            }
-        }
-
         /// <summary>The layout information of the view (cell bounds and row infos).</summary>
         public virtual BaseViewInfo GetViewInfo()
         {
@@ -128,24 +102,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event KeyEventHandler KeyDown;
-        public event KeyEventHandler KeyUp;
-        public event KeyPressEventHandler KeyPress;
-        public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
-        public event MouseEventHandler MouseMove;
-        public event EventHandler GotFocus;
-        public event EventHandler LostFocus;
 
         protected internal virtual void RaiseClick(EventArgs e) { EventHandler h = Click; if (h != null) h(this, e); }
         protected internal virtual void RaiseDoubleClick(EventArgs e) { EventHandler h = DoubleClick; if (h != null) h(this, e); }
         protected internal virtual void RaiseKeyDown(KeyEventArgs e) { KeyEventHandler h = KeyDown; if (h != null) h(this, e); }
-        protected internal virtual void RaiseKeyUp(KeyEventArgs e) { KeyEventHandler h = KeyUp; if (h != null) h(this, e); }
-        protected internal virtual void RaiseKeyPress(KeyPressEventArgs e) { KeyPressEventHandler h = KeyPress; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseDown(MouseEventArgs e) { MouseEventHandler h = MouseDown; if (h != null) h(this, e); }
         protected internal virtual void RaiseMouseUp(MouseEventArgs e) { MouseEventHandler h = MouseUp; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseMove(MouseEventArgs e) { MouseEventHandler h = MouseMove; if (h != null) h(this, e); }
-        protected internal virtual void RaiseGotFocus(EventArgs e) { EventHandler h = GotFocus; if (h != null) h(this, e); }
-        protected internal virtual void RaiseLostFocus(EventArgs e) { EventHandler h = LostFocus; if (h != null) h(this, e); }
 
         #endregion
 
@@ -204,8 +166,5 @@ namespace DevExpress.XtraGrid.Views.Base.ViewInfo
         }
 
         public BaseView View { get; private set; }
-
-        /// <summary>The bounds of the view inside its grid control.</summary>
-        public virtual Rectangle Bounds { get { return Rectangle.Empty; } }
     }
 }

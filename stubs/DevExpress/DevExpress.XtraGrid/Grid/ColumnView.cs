@@ -21,10 +21,10 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public enum GridRowCellState
     {
-        Default = 0, Dirty = 1, Focused = 2, Selected = 4, Pressed = 8, Hot = 16, GridFocused = 32, Even = 64, Odd = 128, FocusedAndGridFocused = 256
+        Default = 0, Focused = 2, Selected = 4, Even = 64, Odd = 128
     }
 
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, Never }
 
     /// <summary>A row group: the rows that share the values of the grouped columns up to its level.</summary>
     internal class GroupRowData
@@ -67,7 +67,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public abstract class ColumnView : BaseView
     {
         public const int InvalidRowHandle = GridControl.InvalidRowHandle;
-        public const int NewItemRowHandle = GridControl.NewItemRowHandle;
         public const int AutoFilterRowHandle = GridControl.AutoFilterRowHandle;
 
         object dataSource;
@@ -90,7 +89,6 @@ namespace DevExpress.XtraGrid.Views.Base
         string findFilterText = string.Empty;
         int columnsUpdate;
         int dataUpdate;
-        bool dataDirty;
         int lastRowCount;
         bool buildingRows;
 
@@ -100,8 +98,6 @@ namespace DevExpress.XtraGrid.Views.Base
             SortInfo = new GridColumnSortInfoCollection(this);
             ActiveFilter = new ViewFilter(this);
             DataController = new ViewDataController(this);
-            AutoPopulateColumns = true;
-            ActiveFilterEnabled = true;
         }
 
         public GridColumnCollection Columns { get; private set; }
@@ -111,12 +107,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The column filters; rows that a filter rejects are not shown.</summary>
         public ViewFilter ActiveFilter { get; private set; }
 
-        public bool ActiveFilterEnabled { get; set; }
-
         public ViewDataController DataController { get; private set; }
-
-        /// <summary>Whether columns are made from the data source's fields when the view has none.</summary>
-        public bool AutoPopulateColumns { get; set; }
 
         internal IList List { get { return list; } }
 
@@ -137,14 +128,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public event RowAllowEventHandler BeforeLeaveRow;
         public event EventHandler RowCountChanged;
         public event EventHandler ColumnFilterChanged;
-        public event EventHandler DataSourceChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
-        public event InitNewRowEventHandler InitNewRow;
-        public event EventHandler ShownEditor;
-        public event EventHandler HiddenEditor;
-        public event CancelEventHandler ShowingEditor;
 
         #endregion
 
@@ -162,18 +148,16 @@ namespace DevExpress.XtraGrid.Views.Base
             properties = list != null ? ListBindingHelper.GetListItemProperties(list) : null;
             selected.Clear();
             collapsedGroups.Clear();
-            if (list != null && Columns.Count == 0 && AutoPopulateColumns && !IsInitializing) PopulateColumns();
+            if (list != null && Columns.Count == 0 && !IsInitializing) PopulateColumns();
             focusedRowHandle = InvalidRowHandle;
             RebuildRows(false);
             if (RowCount > 0) SetFocusedRowCore(GetVisibleRowHandle(0), false);
-            EventHandler handler = DataSourceChanged;
-            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         protected override void OnEndInit()
         {
             base.OnEndInit();
-            if (list != null && Columns.Count == 0 && AutoPopulateColumns) PopulateColumns();
+            if (list != null && Columns.Count == 0) PopulateColumns();
             else if (list != null) RefreshData();
         }
 
@@ -280,7 +264,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (dataUpdate > 0)
             {
-                dataDirty = true;
                 return;
             }
             if (list != null && properties == null) properties = ListBindingHelper.GetListItemProperties(list);
@@ -297,7 +280,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (dataUpdate > 0) dataUpdate--;
             if (dataUpdate == 0)
             {
-                dataDirty = false;
                 RefreshData();
             }
         }
@@ -420,7 +402,7 @@ namespace DevExpress.XtraGrid.Views.Base
         bool FitFilters(int listIndex)
         {
             object row = list[listIndex];
-            if (ActiveFilterEnabled && !ActiveFilter.IsEmpty)
+            if (!ActiveFilter.IsEmpty)
             {
                 if (!ActiveFilter.Fit(field => GetListValue(listIndex, row, field))) return false;
             }
@@ -845,16 +827,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual bool ShowGroupedColumnsCore { get { return false; } }
 
-        public List<GridColumn> VisibleColumns { get { return GetShownColumns(); } }
-
         internal virtual int GetShownColumnWidth(GridColumn column) { return -1; }
 
         internal virtual void BestFitColumn(GridColumn column) { }
-
-        public virtual void BestFitColumns()
-        {
-            foreach (GridColumn column in GetShownColumns()) BestFitColumn(column);
-        }
 
         internal void BeginUpdateColumns() { columnsUpdate++; }
 
@@ -922,25 +897,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (findFilterText == value) return;
                 findFilterText = value;
                 RefreshData();
-                OnFindFilterTextChanged();
             }
-        }
-
-        protected virtual void OnFindFilterTextChanged() { }
-
-        public void ApplyFindFilter(string text)
-        {
-            FindFilterText = text;
-        }
-
-        public void ClearFindFilter()
-        {
-            FindFilterText = string.Empty;
-        }
-
-        public void ClearSorting()
-        {
-            SortInfo.ClearSorting();
         }
 
         #endregion
@@ -991,12 +948,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return GetListValue(listSourceRowIndex, list[listSourceRowIndex], column);
         }
 
-        public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName)
-        {
-            if (list == null || listSourceRowIndex < 0 || listSourceRowIndex >= list.Count) return null;
-            return GetListValue(listSourceRowIndex, list[listSourceRowIndex], fieldName);
-        }
-
         object GetUnboundValue(int listIndex, object row, GridColumn column)
         {
             CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, listIndex, row, null, true);
@@ -1025,11 +976,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             InvalidateRow(rowHandle);
             RaiseCellValueChanged(rowHandle, column, value);
-        }
-
-        public void SetRowCellValue(int rowHandle, string fieldName, object value)
-        {
-            SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
         }
 
         /// <summary>Converts an entered value (often a text) to the type of a field.</summary>
@@ -1073,26 +1019,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return e.Valid;
         }
 
-        internal bool RaiseShowingEditor()
-        {
-            CancelEventArgs e = new CancelEventArgs();
-            CancelEventHandler handler = ShowingEditor;
-            if (handler != null) handler(this, e);
-            return !e.Cancel;
-        }
-
-        internal void RaiseShownEditor()
-        {
-            EventHandler handler = ShownEditor;
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
-
-        internal void RaiseHiddenEditor()
-        {
-            EventHandler handler = HiddenEditor;
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
-
         #endregion
 
         #region Display text
@@ -1116,11 +1042,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column != null) return GetRowCellDisplayText(rowHandle, column);
             object value = GetRowCellValue(rowHandle, fieldName);
             return value == null || value is DBNull ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
-        }
-
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column, object value)
-        {
-            return GetDisplayTextCore(rowHandle, GetDataSourceRowIndex(rowHandle), column, value);
         }
 
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(focusedRowHandle, column); }
@@ -1330,16 +1251,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public void SelectRange(int startRowHandle, int endRowHandle)
-        {
-            if (!IsMultiSelect) return;
-            int a = GetVisibleIndex(startRowHandle), b = GetVisibleIndex(endRowHandle);
-            if (a < 0 || b < 0) return;
-            for (int i = Math.Min(a, b); i <= Math.Max(a, b); i++) selected.Add(visibleRows[i]);
-            Invalidate();
-            RaiseSelectionChanged(CollectionChangeAction.Refresh, InvalidRowHandle);
-        }
-
         public void SelectAll()
         {
             if (!IsMultiSelect) return;
@@ -1401,20 +1312,7 @@ namespace DevExpress.XtraGrid.Views.Base
             RebuildRows(true);
             int index = IndexInList(newRow);
             int handle = index >= 0 ? GetRowHandle(index) : InvalidRowHandle;
-            InitNewRowEventHandler handler = InitNewRow;
-            if (handler != null && handle != InvalidRowHandle) handler(this, new InitNewRowEventArgs(handle));
             if (handle != InvalidRowHandle) SetFocusedRowCore(handle, true);
-        }
-
-        /// <summary>Removes a data row from the data source.</summary>
-        public virtual void DeleteRow(int rowHandle)
-        {
-            object row = GetRow(rowHandle);
-            if (row == null) return;
-            DataRowView rowView = row as DataRowView;
-            if (rowView != null) rowView.Delete();
-            else if (!list.IsFixedSize && !list.IsReadOnly) list.Remove(row);
-            RebuildRows(true);
         }
 
         public void DeleteSelectedRows()
@@ -1614,8 +1512,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             this.columns = columns;
         }
-
-        public int Count { get { return columns.Count; } }
 
         public GridColumn this[int index] { get { return index >= 0 && index < columns.Count ? columns[index] : null; } }
 

@@ -36,7 +36,6 @@ namespace DevExpress.XtraGrid.Controls
         public FindControl(ColumnView view, object properties)
         {
             View = view;
-            Properties = properties;
             ColumnViewOptionsFind options = properties as ColumnViewOptionsFind;
 
             panel = new PanelControl();
@@ -77,8 +76,6 @@ namespace DevExpress.XtraGrid.Controls
         }
 
         public ColumnView View { get; private set; }
-
-        public object Properties { get; private set; }
 
         void TeFind_KeyDown(object sender, KeyEventArgs e)
         {
@@ -328,12 +325,6 @@ namespace DevExpress.XtraGrid.FilterEditor
             set { text.Text = value ?? string.Empty; }
         }
 
-        public CriteriaOperator FilterCriteria
-        {
-            get { return CriteriaOperator.TryParse(text.Text); }
-            set { text.Text = CriteriaOperator.ToString(value); }
-        }
-
         internal void SetColumns(FilterColumnCollection filterColumns, FilterColumn defaultColumn)
         {
             columns.Items.Clear();
@@ -516,16 +507,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
     public class GridBandCollection : System.Collections.CollectionBase
     {
-        public GridBand this[int index] { get { return (GridBand)List[index]; } }
-
-        public int Add(GridBand band) { return List.Add(band); }
-
-        public void AddRange(GridBand[] bands)
-        {
-            foreach (GridBand band in bands) Add(band);
-        }
-
-        public void Remove(GridBand band) { List.Remove(band); }
     }
 
     /// <summary>A grid view whose columns are grouped under bands (shown as a grid view).</summary>
@@ -534,11 +515,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public BandedGridView()
         {
             Bands = new GridBandCollection();
-        }
-
-        public BandedGridView(GridControl ownerGrid) : this()
-        {
-            SetGridControl(ownerGrid);
         }
 
         protected override string ViewName { get { return "BandedGridView"; } }

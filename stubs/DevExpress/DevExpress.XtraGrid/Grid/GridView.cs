@@ -53,13 +53,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             LevelIndent = -1;
             DetailVerticalIndent = 0;
             FocusRectStyle = DrawFocusRectStyle.CellFocus;
-            VertScrollVisibility = ScrollVisibility.Auto;
-            HorzScrollVisibility = ScrollVisibility.Auto;
-        }
-
-        public GridView(GridControl ownerGrid) : this()
-        {
-            SetGridControl(ownerGrid);
         }
 
         T Hook<T>(T options) where T : ViewOptionsBase
@@ -117,13 +110,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public DrawFocusRectStyle FocusRectStyle { get; set; }
 
-        public ScrollVisibility VertScrollVisibility { get; set; }
-
-        public ScrollVisibility HorzScrollVisibility { get; set; }
-
         public object Images { get; set; }
-
-        public string ViewCaption { get; set; }
 
         public override bool IsEditing { get { return IsEditingCore; } }
 
@@ -145,13 +132,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
         public event RowCellStyleEventHandler RowCellStyle;
-        public event RowStyleEventHandler RowStyle;
         public event GroupLevelStyleEventHandler GroupLevelStyle;
         public event CellMergeEventHandler CellMerge;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event CustomMasterRowEventHandler MasterRowExpanded;
-        public event CustomMasterRowEventHandler MasterRowCollapsed;
-        public event MasterRowCanExpandEventHandler MasterRowExpanding;
         public event CustomFilterDialogEventHandler CustomFilterDialog;
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
         public event FilterPopupCheckedListBoxEventHandler ShowFilterPopupCheckedListBox;
@@ -177,11 +161,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         readonly Dictionary<GridColumn, RepositoryItem> defaultEdits = new Dictionary<GridColumn, RepositoryItem>();
 
-        public RepositoryItem GetRowCellRepositoryItem(int rowHandle, string fieldName)
-        {
-            return GetRowCellRepositoryItem(rowHandle, Columns.ColumnByFieldName(fieldName));
-        }
-
         #endregion
 
         #region Group rows
@@ -203,11 +182,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return column.GetTextCaption() + ": " + valueText;
             }
-        }
-
-        public string GetGroupRowDisplayText(int rowHandle, GridColumn column)
-        {
-            return GetDisplayTextCore(rowHandle, -1, column, GetGroupRowValue(rowHandle, column));
         }
 
         string GetGroupSummaryText(int rowHandle)
@@ -267,16 +241,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 details.Remove(row);
                 state.View.Dispose();
                 RefreshDisplayRows();
-                CustomMasterRowEventHandler collapsed = MasterRowCollapsed;
-                if (collapsed != null) collapsed(this, new CustomMasterRowEventArgs(rowHandle, state.RelationIndex));
                 return;
             }
             if (GetRelationCount(rowHandle) <= relationIndex || relationIndex < 0) return;
             if (IsMasterRowEmptyEx(rowHandle, relationIndex) && !OptionsDetail.AllowExpandEmptyDetails) return;
-            MasterRowCanExpandEventArgs can = new MasterRowCanExpandEventArgs(rowHandle, relationIndex, true);
-            MasterRowCanExpandEventHandler expanding = MasterRowExpanding;
-            if (expanding != null) expanding(this, can);
-            if (!can.Allow) return;
             DetailState existing;
             if (details.TryGetValue(row, out existing))
             {
@@ -437,11 +405,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return new FilterBuilderForm(this, filterColumns, defaultFilterColumn);
         }
 
-        public void ShowFindPanel()
-        {
-            if (GridControl != null) GridControl.ShowFindPanel(this);
-        }
-
         public void HideFindPanel()
         {
             if (GridControl != null) GridControl.HideFindPanel(this);
@@ -474,13 +437,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return true;
         }
 
-        internal bool RaiseShowFilterPopupCheckedListBox(FilterPopupCheckedListBoxEventArgs e)
-        {
-            FilterPopupCheckedListBoxEventHandler handler = ShowFilterPopupCheckedListBox;
-            if (handler != null) handler(this, e);
-            return true;
-        }
-
         internal DateFilterPopup CreateDateFilterPopupCore(GridColumn column, Control ownerControl)
         {
             return CreateDateFilterPopup(column, ownerControl, this);
@@ -499,6 +455,4 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.Dispose(disposing);
         }
     }
-
-    public enum ScrollVisibility { Never, Always, Auto }
 }

@@ -72,7 +72,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowValidating += Grid_RowValidating;
             grid.CellValidating += Grid_CellValidating;
             grid.CellBeginEdit += Grid_CellBeginEdit;
-            grid.CellEndEdit += Grid_CellEndEdit;
             grid.SelectionChanged += Grid_SelectionChanged;
             grid.CellMouseClick += Grid_CellMouseClick;
             grid.CellMouseDoubleClick += Grid_CellMouseDoubleClick;
@@ -109,7 +108,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.RowValidating -= Grid_RowValidating;
             grid.CellValidating -= Grid_CellValidating;
             grid.CellBeginEdit -= Grid_CellBeginEdit;
-            grid.CellEndEdit -= Grid_CellEndEdit;
             grid.SelectionChanged -= Grid_SelectionChanged;
             grid.CellMouseClick -= Grid_CellMouseClick;
             grid.CellMouseDoubleClick -= Grid_CellMouseDoubleClick;
@@ -645,18 +643,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             CellKind kind = GetCellKind(row.View.GetRowCellRepositoryItem(row.RowHandle, column), column);
-            if (kind != CellKind.Text || !row.View.RaiseShowingEditor())
-            {
-                e.Cancel = true;
-                return;
-            }
-            row.View.RaiseShownEditor();
-        }
-
-        void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
-        {
-            DisplayRow row;
-            if (TryGetRow(e.RowIndex, out row)) row.View.RaiseHiddenEditor();
+            if (kind != CellKind.Text) e.Cancel = true;
         }
 
         void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -690,16 +677,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool focused = rowHandle == view.FocusedRowHandle && view.IsFocusedViewOrMain;
             GridRowCellState state = (focused ? GridRowCellState.Focused : 0) | (selected ? GridRowCellState.Selected : 0)
                 | (even ? GridRowCellState.Even : GridRowCellState.Odd);
-            RowStyleEventArgs rowStyle = null;
-            RowStyleEventHandler rowHandler = view.RowStyle;
-            if (rowHandler != null)
-            {
-                rowStyle = new RowStyleEventArgs(rowHandle, state, appearance);
-                rowHandler(view, rowStyle);
-            }
             RowCellStyleEventHandler cellHandler = view.RowCellStyle;
             if (cellHandler != null && column != null) cellHandler(view, new RowCellStyleEventArgs(rowHandle, column, state, appearance));
-            if ((selected || focused) && (rowStyle == null || !rowStyle.HighPriority))
+            if (selected || focused)
             {
                 bool gridFocused = display != null && display.ContainsFocus;
                 AppearanceObject selection = focused && view.OptionsSelection.EnableAppearanceFocusedRow ? view.Appearance.FocusedRow
@@ -1046,20 +1026,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return gridBounds;
         }
 
-        Rectangle FromControl(Rectangle controlBounds)
-        {
-            GridDataView grid = Display;
-            if (grid == null || controlBounds.IsEmpty) return controlBounds;
-            controlBounds.Offset(-grid.Left, -grid.Top);
-            return controlBounds;
-        }
-
-        internal Rectangle GetViewBounds()
-        {
-            GridDataView grid = Display;
-            return grid != null ? grid.Bounds : Rectangle.Empty;
-        }
-
         internal int GetColumnHeaderHeight()
         {
             GridDataView grid = Display;
@@ -1074,8 +1040,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridRowInfo info = IsGroupRow(rowHandle) ? (GridRowInfo)new GridGroupRowInfo(CurrentViewInfo, rowHandle, GetRowLevel(rowHandle))
                 : new GridDataRowInfo(CurrentViewInfo, rowHandle, GetRowLevel(rowHandle));
             info.Bounds = bounds;
-            info.DataBounds = bounds;
-            info.VisibleIndex = GetVisibleIndex(rowHandle);
             info.RowState = (rowHandle == FocusedRowHandle ? GridRowCellState.Focused : 0) | (IsRowSelected(rowHandle) ? GridRowCellState.Selected : 0);
             int indent = LevelIndent >= 0 ? LevelIndent : 16;
             int levels = IsGroupRow(rowHandle) ? GetRowLevel(rowHandle) : GetGroupedColumns().Count;
@@ -1096,8 +1060,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             int indent = LevelIndent >= 0 ? LevelIndent : 16;
             info.IndentRect = level > 0 ? new Rectangle(bounds.Left, bounds.Top, level * indent, bounds.Height) : Rectangle.Empty;
             info.ButtonBounds = new Rectangle(bounds.Left + level * indent + 4, bounds.Top + (bounds.Height - DetailButtonSize) / 2, DetailButtonSize, DetailButtonSize);
-            info.Column = GetGroupRowColumn(rowHandle);
-            info.EditValue = GetGroupRowValue(rowHandle);
             info.GroupExpanded = GetRowExpanded(rowHandle);
             info.GroupText = GetGroupRowDisplayText(rowHandle);
             AppearanceObject appearance = new AppearanceObject(Appearance.GroupRow);
@@ -1118,11 +1080,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GridRowInfo rowInfo = MakeRowInfo(rowHandle, bounds);
             GridCellInfo cell = new GridCellInfo(rowInfo, column, bounds);
-            cell.CellValueRect = bounds;
             cell.Editor = item;
-            cell.CellValue = value;
-            cell.Appearance = appearance;
-            cell.State = rowInfo.RowState;
             cell.ViewInfo = EditorSupport.CreateViewInfo(item);
             return cell;
         }
@@ -1146,24 +1104,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             return cell;
         }
 
-        internal GridRowInfo CreateRowInfo(int rowHandle)
-        {
-            GridDataView grid = Display;
-            if (grid == null) return null;
-            int rowIndex = RootView.FindDisplayIndex(this, rowHandle);
-            if (rowIndex < 0 || rowIndex >= grid.RowCount) return null;
-            Rectangle bounds = grid.GetRowDisplayRectangle(rowIndex, false);
-            if (bounds.IsEmpty) return null;
-            if (IsGroupRow(rowHandle)) return BuildGroupRowInfo(rowHandle, ToControl(bounds));
-            return MakeRowInfo(rowHandle, ToControl(bounds));
-        }
-
         /// <summary>What lies under a point of the grid control (in the grid control's coordinates).</summary>
         GridHitInfo CalcHitInfoCore(Point point)
         {
             GridHitInfo hit = new GridHitInfo();
-            hit.View = this;
-            hit.HitPoint = point;
             GridDataView grid = Display;
             if (grid == null || !grid.Bounds.Contains(point)) return hit;
             GridView root = RootView;
@@ -1468,7 +1412,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             MouseEventArgs args = ToControlArgs(e);
             if (GridControl != null) GridControl.RaiseMouseDown(args);
-            ViewAt(e.Location).RaiseMouseDown(args);
         }
 
         void Grid_MouseUp(object sender, MouseEventArgs e)
@@ -1483,7 +1426,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             MouseEventArgs args = ToControlArgs(e);
             if (GridControl != null) GridControl.RaiseMouseMove(args);
-            ViewAt(e.Location).RaiseMouseMove(args);
         }
 
         void Grid_Click(object sender, EventArgs e)
@@ -1547,24 +1489,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         void Grid_KeyUp(object sender, KeyEventArgs e)
         {
             if (GridControl != null) GridControl.RaiseKeyUp(e);
-            if (!e.Handled) FocusedShownView.RaiseKeyUp(e);
         }
 
         void Grid_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (GridControl != null) GridControl.RaiseKeyPress(e);
-            if (!e.Handled) FocusedShownView.RaiseKeyPress(e);
         }
 
         void Grid_Enter(object sender, EventArgs e)
         {
-            RaiseGotFocus(EventArgs.Empty);
             display.Invalidate();
         }
 
         void Grid_Leave(object sender, EventArgs e)
         {
-            RaiseLostFocus(EventArgs.Empty);
             display.Invalidate();
         }
 

@@ -9,13 +9,11 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
 
-    public enum DetailExpandButtonMode { Default, AlwaysEnabled, CheckDefaultDetail, CheckAllDetails }
+    public enum DetailExpandButtonMode { Default, AlwaysEnabled, CheckAllDetails }
 
-    public enum GroupDrawMode { Default, Standard, Office2003, Office }
-
-    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum GroupDrawMode { Default, Office2003 }
 
     /// <summary>Base of the option groups: tells the view when a value changes.</summary>
     public abstract class ViewOptionsBase
@@ -69,7 +67,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get { return editable; } set { editable = value; OnChanged(); } }
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnChanged(); } }
         public EditorShowMode EditorShowMode { get { return editorShowMode; } set { editorShowMode = value; OnChanged(); } }
-        public bool AutoPopulateColumns { get; set; }
     }
 
     public class GridOptionsCustomization : ViewOptionsBase
@@ -127,12 +124,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             AddNewColumns = true;
             RemoveOldColumns = true;
-            StoreLayout = true;
         }
 
         public bool AddNewColumns { get; set; }
         public bool RemoveOldColumns { get; set; }
-        public bool StoreLayout { get; set; }
     }
 
     public class OptionsLayoutGrid : ViewOptionsBase
@@ -141,25 +136,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Columns = new OptionsLayoutColumns();
             StoreDataSettings = true;
-            StoreVisualOptions = true;
         }
 
         public OptionsLayoutColumns Columns { get; private set; }
         public bool StoreDataSettings { get; set; }
-        public bool StoreVisualOptions { get; set; }
     }
 
     public class GridOptionsMenu : ViewOptionsBase
     {
         public GridOptionsMenu()
         {
-            EnableColumnMenu = true;
-            EnableFooterMenu = true;
             EnableGroupPanelMenu = true;
         }
 
-        public bool EnableColumnMenu { get; set; }
-        public bool EnableFooterMenu { get; set; }
         public bool EnableGroupPanelMenu { get; set; }
     }
 
@@ -167,15 +156,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridOptionsNavigation()
         {
-            AutoFocusNewRow = false;
-            AutoMoveRowFocus = true;
-            UseTabKey = true;
         }
 
         public bool EnterMoveNextColumn { get; set; }
-        public bool AutoFocusNewRow { get; set; }
-        public bool AutoMoveRowFocus { get; set; }
-        public bool UseTabKey { get; set; }
     }
 
     public class GridOptionsSelection : ViewOptionsBase
@@ -190,7 +173,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceHideSelection { get { return enableAppearanceHideSelection; } set { enableAppearanceHideSelection = value; OnChanged(); } }
         public bool MultiSelect { get { return multiSelect; } set { multiSelect = value; OnChanged(); } }
         public bool UseIndicatorForSelection { get; set; }
-        public bool InvertSelection { get; set; }
     }
 
     public class GridOptionsView : ViewOptionsBase
@@ -208,7 +190,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool showGroupPanel = true;
         bool showIndicator = true;
         bool showGroupedColumns;
-        bool showFooter;
         DefaultBoolean showHorizontalLines = DefaultBoolean.Default;
         DefaultBoolean showVerticalLines = DefaultBoolean.Default;
 
@@ -225,11 +206,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get { return showGroupPanel; } set { showGroupPanel = value; OnChanged(); } }
         public bool ShowIndicator { get { return showIndicator; } set { showIndicator = value; OnChanged(); } }
         public bool ShowGroupedColumns { get { return showGroupedColumns; } set { showGroupedColumns = value; OnChanged(); } }
-        public bool ShowFooter { get { return showFooter; } set { showFooter = value; OnChanged(); } }
         public DefaultBoolean ShowHorizontalLines { get { return showHorizontalLines; } set { showHorizontalLines = value; OnChanged(); } }
         public DefaultBoolean ShowVerticalLines { get { return showVerticalLines; } set { showVerticalLines = value; OnChanged(); } }
-        public bool ShowPreview { get; set; }
-        public NewItemRowPosition NewItemRowPosition { get; set; }
     }
 
     /// <summary>The appearances of the parts of a grid view.</summary>

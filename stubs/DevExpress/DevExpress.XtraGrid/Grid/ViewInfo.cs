@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         None, Row, RowCell, RowIndicator, RowDetail, RowPreview, RowEdge, Column, ColumnEdge, ColumnButton,
         ColumnFilterButton, ColumnPanel, GroupPanel, GroupPanelColumn, FilterPanel, FilterPanelCloseButton,
-        EmptyRow, MasterTabPageHeader, VScrollBar, HScrollBar, Footer, RowFooter, CustomizationForm, Band
+        EmptyRow, VScrollBar, HScrollBar
     }
 
     /// <summary>An indent line drawn left of a row (one per grouping level).</summary>
@@ -29,12 +29,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public IndentInfo(Rectangle bounds, AppearanceObject appearance)
         {
             Bounds = bounds;
-            Appearance = appearance;
         }
 
         public Rectangle Bounds { get; private set; }
-
-        public AppearanceObject Appearance { get; private set; }
 
         /// <summary>Moves the indent by (x, y).</summary>
         public void OffsetContent(int x, int y)
@@ -51,11 +48,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public int Count { get { return list.Count; } }
 
-        public IndentInfo this[int index] { get { return list[index]; } }
-
         public void Add(IndentInfo info) { list.Add(info); }
-
-        public void Clear() { list.Clear(); }
 
         public IEnumerator<IndentInfo> GetEnumerator() { return list.GetEnumerator(); }
 
@@ -67,24 +60,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public GridRowInfo(GridViewInfo viewInfo, int rowHandle, int level)
         {
-            ViewInfo = viewInfo;
-            RowHandle = rowHandle;
             Level = level;
             Lines = new IndentInfoCollection();
             Indents = new IndentInfoCollection();
         }
 
-        public GridViewInfo ViewInfo { get; private set; }
-
-        public int RowHandle { get; private set; }
-
         public int Level { get; private set; }
 
-        public int VisibleIndex { get; internal set; }
-
         public Rectangle Bounds { get; set; }
-
-        public Rectangle DataBounds { get; set; }
 
         /// <summary>The lines between the cells of the row (the indent lines of grouped rows).</summary>
         public IndentInfoCollection Lines { get; private set; }
@@ -98,8 +81,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         /// <summary>Where the row is painted (set while the row is being drawn).</summary>
         public GraphicsCache Cache { get; set; }
-
-        public bool IsGroupRow { get { return this is GridGroupRowInfo; } }
     }
 
     public class GridDataRowInfo : GridRowInfo
@@ -114,10 +95,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public string GroupText { get; set; }
 
-        public object EditValue { get; set; }
-
-        public GridColumn Column { get; set; }
-
         public bool GroupExpanded { get; set; }
 
         public Rectangle IndentRect { get; set; }
@@ -131,28 +108,15 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridCellInfo(GridRowInfo rowInfo, GridColumn column, Rectangle bounds)
         {
             RowInfo = rowInfo;
-            Column = column;
             Bounds = bounds;
         }
 
-        public GridColumn Column { get; private set; }
-
         public GridRowInfo RowInfo { get; private set; }
-
-        public int RowHandle { get { return RowInfo != null ? RowInfo.RowHandle : GridControl.InvalidRowHandle; } }
 
         public Rectangle Bounds { get; set; }
 
-        public Rectangle CellValueRect { get; set; }
-
         /// <summary>The bounds of the detail (expand) button drawn in the cell; empty for no button.</summary>
         public Rectangle CellButtonRect { get; set; }
-
-        public object CellValue { get; set; }
-
-        public GridRowCellState State { get; set; }
-
-        public AppearanceObject Appearance { get; set; }
 
         /// <summary>The editor the cell is shown with.</summary>
         public RepositoryItem Editor { get; set; }
@@ -168,8 +132,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public new GridView View { get { return (GridView)base.View; } }
 
-        public override Rectangle Bounds { get { return View.GetViewBounds(); } }
-
         /// <summary>The height of the column header row.</summary>
         public int ColumnRowHeight { get { return View.GetColumnHeaderHeight(); } }
 
@@ -177,16 +139,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
         {
             return View.CreateCellInfo(rowHandle, column);
-        }
-
-        public GridCellInfo GetGridCellInfo(GridHitInfo hitInfo)
-        {
-            return hitInfo == null ? null : GetGridCellInfo(hitInfo.RowHandle, hitInfo.Column);
-        }
-
-        public GridHitInfo CalcHitInfo(Point point)
-        {
-            return View.CalcHitInfo(point);
         }
     }
 
@@ -199,17 +151,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             HitTest = GridHitTest.None;
         }
 
-        public GridView View { get; set; }
-
-        public Point HitPoint { get; set; }
-
         public GridHitTest HitTest { get; set; }
 
         public int RowHandle { get; set; }
 
         public GridColumn Column { get; set; }
-
-        public bool IsValid { get { return View != null; } }
 
         public bool InRow
         {

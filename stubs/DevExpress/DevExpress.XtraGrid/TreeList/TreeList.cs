@@ -22,14 +22,12 @@ namespace DevExpress.XtraTreeList
         {
             Editable = true;
             KeepSelectedOnClick = true;
-            AllowExpandOnDblClick = true;
         }
 
         public bool Editable { get; set; }
         public bool DragNodes { get; set; }
         public bool ImmediateEditor { get; set; }
         public bool KeepSelectedOnClick { get; set; }
-        public bool AllowExpandOnDblClick { get; set; }
     }
 
     public class TreeListOptionsSelection
@@ -44,7 +42,6 @@ namespace DevExpress.XtraTreeList
         public bool EnableAppearanceFocusedRow { get; set; }
         public bool InvertSelection { get; set; }
         public bool MultiSelect { get; set; }
-        public bool UseIndicatorForSelection { get; set; }
     }
 
     public class TreeListOptionsView
@@ -90,26 +87,18 @@ namespace DevExpress.XtraTreeList
         {
             Empty = new AppearanceObject();
             Row = new AppearanceObject();
-            EvenRow = new AppearanceObject();
-            OddRow = new AppearanceObject();
             FocusedRow = new AppearanceObject();
             FocusedCell = new AppearanceObject();
             SelectedRow = new AppearanceObject();
             HideSelectionRow = new AppearanceObject();
-            HeaderPanel = new AppearanceObject();
-            TreeLine = new AppearanceObject();
         }
 
         public AppearanceObject Empty { get; private set; }
         public AppearanceObject Row { get; private set; }
-        public AppearanceObject EvenRow { get; private set; }
-        public AppearanceObject OddRow { get; private set; }
         public AppearanceObject FocusedRow { get; private set; }
         public AppearanceObject FocusedCell { get; private set; }
         public AppearanceObject SelectedRow { get; private set; }
         public AppearanceObject HideSelectionRow { get; private set; }
-        public AppearanceObject HeaderPanel { get; private set; }
-        public AppearanceObject TreeLine { get; private set; }
     }
 
     /// <summary>A tree of nodes with one value per column.</summary>
@@ -199,14 +188,11 @@ namespace DevExpress.XtraTreeList
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         public event BeforeCollapseEventHandler BeforeCollapse;
         public event NodeEventHandler AfterCollapse;
-        public event BeforeExpandEventHandler BeforeExpand;
-        public event NodeEventHandler AfterExpand;
         public event BeforeDragNodeEventHandler BeforeDragNode;
         public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
         public event CellValueChangedEventHandler CellValueChanged;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
         public event GetStateImageEventHandler GetStateImage;
-        public event GetSelectImageEventHandler GetSelectImage;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event EventHandler SelectionChanged;
         public event CancelEventHandler ShowingEditor;
@@ -220,19 +206,9 @@ namespace DevExpress.XtraTreeList
             return AppendNode(nodeData, FindNodeByID(parentNodeId), -1, -1, -1, null);
         }
 
-        public TreeListNode AppendNode(object nodeData, int parentNodeId, object tag)
-        {
-            return AppendNode(nodeData, FindNodeByID(parentNodeId), -1, -1, -1, tag);
-        }
-
         public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex)
         {
             return AppendNode(nodeData, FindNodeByID(parentNodeId), imageIndex, selectImageIndex, stateImageIndex, null);
-        }
-
-        public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex, object tag)
-        {
-            return AppendNode(nodeData, FindNodeByID(parentNodeId), imageIndex, selectImageIndex, stateImageIndex, tag);
         }
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
@@ -382,11 +358,6 @@ namespace DevExpress.XtraTreeList
             base.ExpandAll();
         }
 
-        public new void CollapseAll()
-        {
-            base.CollapseAll();
-        }
-
         #endregion
 
         #region Focus and selection
@@ -480,14 +451,6 @@ namespace DevExpress.XtraTreeList
             if (handler != null) handler(this, EventArgs.Empty);
         }
 
-        public void SelectAll()
-        {
-            if (!OptionsSelection.MultiSelect) return;
-            List<TreeListNode> all = new List<TreeListNode>();
-            CollectVisible(nodes, all);
-            foreach (TreeListNode node in all) Selection.Add(node);
-        }
-
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
         {
             base.OnBeforeSelect(e);
@@ -547,25 +510,6 @@ namespace DevExpress.XtraTreeList
             if (node != null && handler != null) handler(this, new NodeEventArgs(node));
         }
 
-        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
-        {
-            base.OnBeforeExpand(e);
-            TreeListNode node = e.Node != null ? e.Node.Tag as TreeListNode : null;
-            if (node == null || e.Cancel) return;
-            BeforeExpandEventArgs args = new BeforeExpandEventArgs(node);
-            BeforeExpandEventHandler handler = BeforeExpand;
-            if (handler != null) handler(this, args);
-            if (!args.CanExpand) e.Cancel = true;
-        }
-
-        protected override void OnAfterExpand(TreeViewEventArgs e)
-        {
-            base.OnAfterExpand(e);
-            TreeListNode node = e.Node != null ? e.Node.Tag as TreeListNode : null;
-            NodeEventHandler handler = AfterExpand;
-            if (node != null && handler != null) handler(this, new NodeEventArgs(node));
-        }
-
         #endregion
 
         #region Editing
@@ -591,16 +535,6 @@ namespace DevExpress.XtraTreeList
         }
 
         bool editRequested;
-
-        public void CloseEditor()
-        {
-            if (focusedNode != null && focusedNode.TreeNode.IsEditing) focusedNode.TreeNode.EndEdit(false);
-        }
-
-        public void HideEditor()
-        {
-            if (focusedNode != null && focusedNode.TreeNode.IsEditing) focusedNode.TreeNode.EndEdit(true);
-        }
 
         TreeListColumn GetEditColumn()
         {
@@ -748,13 +682,6 @@ namespace DevExpress.XtraTreeList
             }
             if (stateImage > 14) stateImage = -1;
             if (node.TreeNode.StateImageIndex != stateImage) node.TreeNode.StateImageIndex = stateImage;
-            GetSelectImageEventHandler selectHandler = GetSelectImage;
-            if (selectHandler != null)
-            {
-                GetSelectImageEventArgs e = new GetSelectImageEventArgs(node, node.ImageIndex, node == focusedNode);
-                selectHandler(this, e);
-                node.TreeNode.ImageIndex = e.NodeImageIndex;
-            }
             if (IsHandleCreated && node.TreeNode.TreeView == this && !node.TreeNode.Bounds.IsEmpty)
                 Invalidate(new Rectangle(0, node.TreeNode.Bounds.Y, ClientSize.Width, node.TreeNode.Bounds.Height));
         }
@@ -902,11 +829,8 @@ namespace DevExpress.XtraTreeList.ViewInfo
     {
         public CellInfo(TreeListColumn column, Rectangle bounds)
         {
-            Column = column;
             Bounds = bounds;
         }
-
-        public TreeListColumn Column { get; private set; }
 
         public Rectangle Bounds { get; private set; }
     }
@@ -916,14 +840,8 @@ namespace DevExpress.XtraTreeList.ViewInfo
     {
         public RowInfo(TreeListNode node, Rectangle bounds, List<CellInfo> cells)
         {
-            Node = node;
-            Bounds = bounds;
             Cells = cells;
         }
-
-        public TreeListNode Node { get; private set; }
-
-        public Rectangle Bounds { get; private set; }
 
         public List<CellInfo> Cells { get; private set; }
     }

@@ -47,11 +47,6 @@ namespace DevExpress.XtraReports.Native
             Bounds.Offset(dx, dy);
         }
 
-        public ReportBrick Clone()
-        {
-            return (ReportBrick)MemberwiseClone();
-        }
-
         public bool HasText
         {
             get { return (Kind == BrickKind.Text) && !string.IsNullOrEmpty(Text); }
@@ -209,7 +204,6 @@ namespace DevExpress.XtraReports.Native
 
         public float Height;
         public readonly List<ReportBrick> Bricks;
-        public bool IsPageBand;
         /// <summary>Kept on the same page as the block after it (a group header printed with its first row).</summary>
         public bool KeepWithNext;
     }
@@ -220,7 +214,6 @@ namespace DevExpress.XtraReports.Native
         {
             Index = index;
             Size = size;
-            Margins = margins;
             Bricks = new List<ReportBrick>();
         }
 
@@ -228,8 +221,6 @@ namespace DevExpress.XtraReports.Native
 
         /// <summary>Page size in hundredths of an inch.</summary>
         public SizeF Size { get; private set; }
-
-        public Margins Margins { get; private set; }
 
         public List<ReportBrick> Bricks { get; private set; }
     }

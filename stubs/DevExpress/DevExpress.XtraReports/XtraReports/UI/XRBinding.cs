@@ -33,8 +33,6 @@ namespace DevExpress.XtraReports.UI
 
         public string FormatString { get; set; }
 
-        public XRControl Control { get; internal set; }
-
         /// <summary>The value as the bound property shows it: FormatString applied, null and DBNull as empty text.</summary>
         public string FormatValue(object value)
         {
@@ -56,12 +54,10 @@ namespace DevExpress.XtraReports.UI
 
     public partial class XRBindingCollection : IEnumerable
     {
-        private readonly XRControl owner;
         private readonly List<XRBinding> items = new List<XRBinding>();
 
         public XRBindingCollection(XRControl owner)
         {
-            this.owner = owner;
         }
 
         public int Count
@@ -88,7 +84,6 @@ namespace DevExpress.XtraReports.UI
             XRBinding existing = this[binding.PropertyName];
             if (existing != null)
                 items.Remove(existing);
-            binding.Control = owner;
             items.Add(binding);
         }
 
@@ -99,22 +94,10 @@ namespace DevExpress.XtraReports.UI
             return binding;
         }
 
-        public XRBinding Add(string propertyName, object dataSource, string dataMember, string formatString)
-        {
-            XRBinding binding = new XRBinding(propertyName, dataSource, dataMember, formatString);
-            Add(binding);
-            return binding;
-        }
-
         public void AddRange(XRBinding[] bindings)
         {
             foreach (XRBinding binding in bindings)
                 Add(binding);
-        }
-
-        public void Remove(XRBinding binding)
-        {
-            items.Remove(binding);
         }
 
         public void Clear()
@@ -202,16 +185,6 @@ namespace DevExpress.XtraReports.UI
     {
         private readonly List<XRControlStyle> items = new List<XRControlStyle>();
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public XRControlStyle this[int index]
-        {
-            get { return items[index]; }
-        }
-
         public XRControlStyle this[string styleName]
         {
             get { return items.Find(s => s.Name == styleName); }
@@ -230,16 +203,6 @@ namespace DevExpress.XtraReports.UI
         {
             foreach (XRControlStyle style in styles)
                 Add(style);
-        }
-
-        public void Remove(XRControlStyle style)
-        {
-            items.Remove(style);
-        }
-
-        public void Clear()
-        {
-            items.Clear();
         }
 
         public IEnumerator GetEnumerator()

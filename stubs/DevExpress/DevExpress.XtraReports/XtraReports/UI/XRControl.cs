@@ -48,7 +48,6 @@ namespace DevExpress.XtraReports.UI
         private string text = string.Empty;
         private XRControlCollection controls;
         private XRBindingCollection dataBindings;
-        private bool initializing;
 
         /// <summary>Set by the renderer while a detail row is printed: the even or odd style of that row.</summary>
         internal XRControlStyle RowStyle;
@@ -143,18 +142,6 @@ namespace DevExpress.XtraReports.UI
                 for (XRControl c = this; c != null; c = c.Parent)
                     if (c is XtraReportBase)
                         return (XtraReportBase)c;
-                return null;
-            }
-        }
-
-        /// <summary>The band this control is printed in.</summary>
-        public Band Band
-        {
-            get
-            {
-                for (XRControl c = this; c != null; c = c.Parent)
-                    if (c is Band && !(c is XtraReportBase))
-                        return (Band)c;
                 return null;
             }
         }
@@ -378,17 +365,10 @@ namespace DevExpress.XtraReports.UI
 
         public void BeginInit()
         {
-            initializing = true;
         }
 
         public void EndInit()
         {
-            initializing = false;
-        }
-
-        protected bool IsInitializing
-        {
-            get { return initializing; }
         }
 
         #endregion
@@ -420,19 +400,9 @@ namespace DevExpress.XtraReports.UI
             this.owner = owner;
         }
 
-        public XRControl Owner
-        {
-            get { return owner; }
-        }
-
         public int Count
         {
             get { return items.Count; }
-        }
-
-        public XRControl this[int index]
-        {
-            get { return items[index]; }
         }
 
         /// <summary>The child with this name; children of children are searched when no direct child has it.</summary>
@@ -474,23 +444,6 @@ namespace DevExpress.XtraReports.UI
         {
             if (items.Remove(control))
                 control.Parent = null;
-        }
-
-        public void Clear()
-        {
-            foreach (XRControl control in items)
-                control.Parent = null;
-            items.Clear();
-        }
-
-        public bool Contains(XRControl control)
-        {
-            return items.Contains(control);
-        }
-
-        public int IndexOf(XRControl control)
-        {
-            return items.IndexOf(control);
         }
 
         public void SetChildIndex(XRControl control, int index)
