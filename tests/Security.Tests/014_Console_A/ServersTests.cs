@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
 using ObtaTia.DocumentLibrary;
@@ -100,7 +99,6 @@ namespace Security.Tests.Console_A
                     var flags = BindingFlags.NonPublic | BindingFlags.Instance;
                     typeof(MainFormBase).GetMethod("PopupConfigTree", flags).Invoke(console.Form, new object[] { DocumentTreeHelper.FindNode(typeof(ServersConfig).FullName), Point.Empty });
                     var menu = (PopupMenu)typeof(MainFormBase).GetField("popupMenuConfigTree", flags).GetValue(console.Form);
-                    ((IDXDropDownControl)menu).Hide();
                     var link = menu.ItemLinks.Cast<BarItemLink>().Single(l => l.Item.Caption == "Add a server");
                     link.Item.PerformClick(link);
                     ConsoleHost.Pump(1000);

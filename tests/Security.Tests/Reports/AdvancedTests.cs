@@ -64,14 +64,11 @@ namespace Security.Tests.ReportsTests
         }
 
         [Fact]
-        public void EventTables_AndSqlQuery_AreShownInTheGrid_AndExported()
+        public void EventTables_AndSqlQuery_AreShownInTheGrid()
         {
             DataGridForm form;
             GridView events = Launch(ReportTests.Saved<UserLogonEventsConfig>(rows.ConnectionString, null, null), out form);
             Assert.Equal(7, Column(events, "UserAccount").Count(u => u == rows.User));
-            string csv = Path.Combine(EventRows.NewFolder(), "events.csv");
-            form.GridControl.ExportToCsv(csv);
-            Assert.Contains(EventRows.RasPort, File.ReadAllText(csv));
             form.Close();
 
             GridView status = Launch(ReportTests.Saved<UserStatusConfig>(rows.ConnectionString, null, null), out form);

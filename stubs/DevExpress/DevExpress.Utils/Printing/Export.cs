@@ -98,7 +98,7 @@ namespace DevExpress.XtraPrinting
         }
     }
 
-    public enum ExportFormat { Txt, Csv, Html, Mht, Rtf, Pdf, Xls }
+    public enum ExportFormat { Txt, Html, Mht, Rtf, Pdf, Xls }
 
     /// <summary>Writes an ExportTable in each of the export formats.</summary>
     public static partial class TableExporter
@@ -115,7 +115,6 @@ namespace DevExpress.XtraPrinting
             switch (format)
             {
                 case ExportFormat.Txt: ExportToText(table, stream, options as TextExportOptions ?? new TextExportOptions()); break;
-                case ExportFormat.Csv: ExportToText(table, stream, options as TextExportOptions ?? new CsvExportOptions()); break;
                 case ExportFormat.Html: ExportToHtml(table, stream, options as HtmlExportOptionsBase ?? new HtmlExportOptions()); break;
                 case ExportFormat.Mht: ExportToMht(table, stream, options as HtmlExportOptionsBase ?? new MhtExportOptions()); break;
                 case ExportFormat.Rtf: ExportToRtf(table, stream); break;

@@ -44,7 +44,6 @@ namespace DevExpress.Utils.Menu
     public partial interface IDXDropDownControl
     {
         void Show(Control owner, Point location);
-        void Hide();
         bool Visible { get; }
     }
 

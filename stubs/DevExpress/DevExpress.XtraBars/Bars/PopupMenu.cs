@@ -98,11 +98,6 @@ namespace DevExpress.XtraBars
             menu.Show(owner, location);
         }
 
-        void IDXDropDownControl.Hide()
-        {
-            if (shown != null) shown.Close();
-        }
-
         bool IDXDropDownControl.Visible { get { return shown != null && shown.Visible; } }
 
         ContextMenuStrip BuildMenu()

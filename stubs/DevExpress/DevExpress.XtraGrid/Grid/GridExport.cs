@@ -76,8 +76,6 @@ namespace DevExpress.XtraGrid
 
         public void ExportToText(string filePath, TextExportOptions options) { Export(filePath, ExportFormat.Txt, options); }
 
-        public void ExportToCsv(string filePath) { Export(filePath, ExportFormat.Csv, null); }
-
         /// <summary>Shows the print preview of the main view's rows.</summary>
         public void ShowPrintPreview()
         {
