@@ -366,7 +366,7 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
-        public void AccountGeneral_ShowsNoSeveralAccountsNoticeForOneAccount()
+        public void AccountProperties_ShowNoSeveralAccountsNoticeForOneAccount_AndWordsForTheSessionLength()
         {
             using (var console = new ConsoleHost())
             {
@@ -382,34 +382,14 @@ namespace Security.Tests.Console_A
                     ConsoleHost.Action("Properties");
                     ConsoleHost.Pump(500);
                     var page = ConsoleHost.All<Control>(console.Document<PropertyForm>()).First(c => c.Name == "ProtectedAccountGeneralSection");
-                    return new { Page = page.Visible, Notice = ConsoleHost.Find<Control>(page, "labelControlInformation").Visible };
+                    var combo = ConsoleHost.Find<ComboBoxEdit>(console.Document<PropertyForm>(), "comboBoxEditMaxSessionLength");
+                    return new { Page = page.Visible, Notice = ConsoleHost.Find<Control>(page, "labelControlInformation").Visible,
+                        Choices = combo.Properties.Items.Cast<object>().Select(i => i.ToString()).ToArray() };
                 });
                 Assert.True(shown.Page);
                 Assert.False(shown.Notice);
-            }
-        }
-
-        [Fact]
-        public void AccountHours_SessionLengthChoicesAreWords()
-        {
-            using (var console = new ConsoleHost())
-            {
-                var choices = console.Run(() =>
-                {
-                    ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
-                    var view = (GridView)ConsoleHost.All<GridControl>(ConfigForm.CurrentControl).Single().MainView;
-                    int row = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => ((ProtectedAccount)view.GetRow(h)).AccountName == "jdoe");
-                    view.ClearSelection();
-                    view.FocusedRowHandle = row;
-                    view.SelectRow(row);
-                    ConsoleHost.Pump(300);
-                    ConsoleHost.Action("Properties");
-                    ConsoleHost.Pump(500);
-                    var combo = ConsoleHost.Find<ComboBoxEdit>(console.Document<PropertyForm>(), "comboBoxEditMaxSessionLength");
-                    return combo.Properties.Items.Cast<object>().Select(i => i.ToString()).ToArray();
-                });
-                Assert.Contains(ObtaTia.DocumentLibrary.Properties.Resources.AllowedSessions_Unlimited, choices);
-                Assert.DoesNotContain(choices, c => c.Contains("{"));
+                Assert.Contains(ObtaTia.DocumentLibrary.Properties.Resources.AllowedSessions_Unlimited, shown.Choices);
+                Assert.DoesNotContain(shown.Choices, c => c.Contains("{"));
             }
         }
 

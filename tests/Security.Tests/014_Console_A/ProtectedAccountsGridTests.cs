@@ -134,27 +134,6 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
-        public void Properties_OfATemporaryAccountSaveItsPeriod()
-        {
-            using (var console = new ConsoleHost())
-            using (new Protected(console.Checker, User, ProtectedAccountType.User))
-            {
-                DateTime end = DateTime.Today.AddDays(4);
-                Assert.True(console.Checker.AddTemporaryProtectedAccount(User, DateTime.Today.AddDays(3), end, ProtectedAccountType.User));
-                console.Run(() =>
-                {
-                    SelectRow(OpenAccounts(), a => a.AccountName == User && a.IsTemporary);
-                    ConsoleHost.Action("Properties");
-                    ConsoleHost.Find<DateTimeConfig>(Page(console.Document<PropertyForm>(), "TemporarySection"), "dateTimeConfigEnd").DateTime = end.AddDays(1);
-                    ConsoleHost.Action("Ok");
-                });
-                console.Checker.Refresh(ServerDataElement.ProtectedAccounts);
-                Assert.Equal(end.AddDays(1), console.Checker.ProtectedAccounts.OfType<ProtectedAccountTemporary>().Single(a => a.AccountName == User).EndDate);
-                console.AssertNoErrors();
-            }
-        }
-
-        [Fact]
         public void Properties_OfATemporaryAccountSaveItsPeriodAndALimitTogether()
         {
             using (var console = new ConsoleHost())
