@@ -266,13 +266,7 @@ namespace Security.Tests.Console_A
                     });
                     console.Run(() =>
                     {
-                        ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
-                        var view = (GridView)ConsoleHost.All<GridControl>(ConfigForm.CurrentControl).Single().MainView;
-                        int row = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => ((ProtectedAccount)view.GetRow(h)).AccountName == "asmith");
-                        view.ClearSelection();
-                        view.FocusedRowHandle = row;
-                        view.SelectRow(row);
-                        ConsoleHost.Pump(300);
+                        ProtectedAccountsTests.SelectRow(ProtectedAccountsTests.OpenAccounts(), a => a.AccountName == "asmith");
                         ConsoleHost.Action("Block the user");
                     });
                     Assert.Empty(hidden);
@@ -372,13 +366,7 @@ namespace Security.Tests.Console_A
             {
                 var shown = console.Run(() =>
                 {
-                    ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
-                    var view = (GridView)ConsoleHost.All<GridControl>(ConfigForm.CurrentControl).Single().MainView;
-                    int row = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => ((ProtectedAccount)view.GetRow(h)).AccountName == "jdoe");
-                    view.ClearSelection();
-                    view.FocusedRowHandle = row;
-                    view.SelectRow(row);
-                    ConsoleHost.Pump(300);
+                    ProtectedAccountsTests.SelectRow(ProtectedAccountsTests.OpenAccounts(), "jdoe");
                     ConsoleHost.Action("Properties");
                     ConsoleHost.Pump(500);
                     var page = ConsoleHost.All<Control>(console.Document<PropertyForm>()).First(c => c.Name == "ProtectedAccountGeneralSection");

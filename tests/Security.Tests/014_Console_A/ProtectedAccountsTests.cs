@@ -27,7 +27,7 @@ namespace Security.Tests.Console_A
         const string User = "asmith";
         const string Ou = "OU=ConsoleA,DC=example,DC=local";
 
-        static GridView OpenAccounts()
+        internal static GridView OpenAccounts()
         {
             ConsoleHost.Select(ConsoleHost.ServerChild("ProtectedAccounts"));
             return (GridView)ConsoleHost.All<GridControl>(ConfigForm.CurrentControl).Single().MainView;
@@ -39,7 +39,7 @@ namespace Security.Tests.Console_A
         }
 
         /// <summary>Selects the account's row alone, as a click on it does.</summary>
-        static void SelectRow(GridView view, Func<ProtectedAccount, bool> match)
+        internal static void SelectRow(GridView view, Func<ProtectedAccount, bool> match)
         {
             int handle = Enumerable.Range(0, view.RowCount).Select(i => view.GetVisibleRowHandle(i)).First(h => match((ProtectedAccount)view.GetRow(h)));
             view.ClearSelection();
@@ -48,7 +48,7 @@ namespace Security.Tests.Console_A
             ConsoleHost.Pump(300);
         }
 
-        static void SelectRow(GridView view, string accountName)
+        internal static void SelectRow(GridView view, string accountName)
         {
             SelectRow(view, a => a.AccountName == accountName && !a.IsTemporary);
         }
