@@ -89,21 +89,6 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    public partial class DXMenuCheckItem : DXMenuItem
-    {
-        public DXMenuCheckItem() { }
-
-        public bool Checked { get; set; }
-
-        internal override ToolStripItem CreateToolStripItem()
-        {
-            ToolStripMenuItem item = (ToolStripMenuItem)base.CreateToolStripItem();
-            item.Checked = Checked;
-            item.Click += delegate { Checked = !Checked; };
-            return item;
-        }
-    }
-
     public partial class DXMenuItemCollection : CollectionBase
     {
         public DXMenuItem Add(DXMenuItem item)

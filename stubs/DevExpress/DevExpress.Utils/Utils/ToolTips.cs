@@ -85,8 +85,6 @@ namespace DevExpress.Utils
     /// <summary>What the tool tip shows for the object under the mouse.</summary>
     public partial class ToolTipControlInfo
     {
-        public ToolTipControlInfo() { }
-
         public ToolTipControlInfo(object obj, string text)
         {
             Object = obj;

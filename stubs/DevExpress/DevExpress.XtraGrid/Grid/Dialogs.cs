@@ -485,26 +485,6 @@ namespace DevExpress.XtraGrid.Filter
 
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
-    /// <summary>A band: a header over a group of columns of a banded view.</summary>
-    public class GridBand
-    {
-        public GridBand()
-        {
-            Caption = string.Empty;
-            Name = string.Empty;
-            Columns = new List<GridColumn>();
-            Visible = true;
-        }
-
-        public string Caption { get; set; }
-        public string Name { get; set; }
-        public bool Visible { get; set; }
-        public int VisibleIndex { get; set; }
-        public int Width { get; set; }
-        public List<GridColumn> Columns { get; private set; }
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
-    }
-
     public class GridBandCollection : System.Collections.CollectionBase
     {
     }

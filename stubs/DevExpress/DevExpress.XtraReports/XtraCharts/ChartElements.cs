@@ -25,13 +25,13 @@ namespace DevExpress.XtraCharts
 
     public enum SortingMode { None, Ascending, Descending }
 
-    public enum SeriesPointKey { Argument, Value_1, Value_2, Value_3, Value_4 }
+    public enum SeriesPointKey { Argument, Value_1 }
 
     public enum PointView { Undefined, Argument, Values, ArgumentAndValues, SeriesName, SeriesNameAndValues, SeriesNameAndArgument }
 
-    public enum PieSeriesLabelPosition { Inside, Outside, TwoColumns, Radial, Tangent }
+    public enum PieSeriesLabelPosition { Inside, Outside, TwoColumns }
 
-    public enum ResolveOverlappingMode { None, Default, HideOverlapped, JustifyAroundPoint, JustifyAllAroundPoint }
+    public enum ResolveOverlappingMode { None, Default }
 
     public enum ChartTitleDockStyle { Top, Bottom, Left, Right }
 
