@@ -54,13 +54,7 @@ namespace DevExpress.XtraReports.Native
         private void ShowPages()
         {
             pagesPanel.SuspendLayout();
-            foreach (Control control in pagesPanel.Controls)
-            {
-                PictureBox box = control as PictureBox;
-                if (box != null && box.Image != null)
-                    box.Image.Dispose();
-            }
-            pagesPanel.Controls.Clear();
+            DisposePages();
             for (int i = 0; i < document.PageCount; i++)
             {
                 Bitmap page = document.CreatePageImage(i, 96F * zoom);
@@ -98,15 +92,23 @@ namespace DevExpress.XtraReports.Native
         protected override void Dispose(bool disposing)
         {
             if (disposing)
-            {
-                foreach (Control control in pagesPanel.Controls)
-                {
-                    PictureBox box = control as PictureBox;
-                    if (box != null && box.Image != null)
-                        box.Image.Dispose();
-                }
-            }
+                DisposePages();
             base.Dispose(disposing);
+        }
+
+        /// <summary>Takes the page boxes out and disposes them, then their images (a live box may still paint its image).</summary>
+        private void DisposePages()
+        {
+            Control[] boxes = new Control[pagesPanel.Controls.Count];
+            pagesPanel.Controls.CopyTo(boxes, 0);
+            pagesPanel.Controls.Clear();
+            foreach (PictureBox box in boxes)
+            {
+                Image image = box.Image;
+                box.Dispose();
+                if (image != null)
+                    image.Dispose();
+            }
         }
     }
 }
