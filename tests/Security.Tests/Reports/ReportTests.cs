@@ -166,7 +166,7 @@ namespace Security.Tests.ReportsTests
                 string[] sessions = Displayed(console, typeof(ServerUserSessionConfig));
                 string[] agents = Displayed(console, typeof(ServerAgentDistributionConfig));
                 foreach (var session in console.Checker.AllUserSessions)
-                    Assert.Contains(sessions, l => l.StartsWith(session.DisplayName + "\t") && l.Contains("\t" + session.UserName + "\t"));
+                    Assert.Contains(sessions, l => l.StartsWith(session.DisplayName + "\t" + session.UserName + "\t"));
                 foreach (var machine in console.Checker.AgentDistribution)
                     Assert.Contains(agents, l => l.StartsWith(machine.MachineName + "\t") && l.Contains(machine.AgentVersion));
                 console.AssertNoErrors();
