@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress XtraTreeList TreeList control (not served by any registry here): a tree of
 // nodes with one value per column, shown through a WinForms TreeView that draws the visible columns side by
-// side; it keeps the focused node and the selection and raises the tree's events when the user or the code
-// focuses, selects, expands, collapses, edits or drags nodes.
+// side under their headers; it keeps the focused node and the selection and raises the tree's events when the
+// user or the code focuses, selects, expands, collapses, edits or drags nodes.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -49,18 +49,23 @@ namespace DevExpress.XtraTreeList
         readonly TreeList owner;
         bool showRoot = true;
         bool showButtons = true;
+        bool showColumns = true;
 
         internal TreeListOptionsView(TreeList owner)
         {
             this.owner = owner;
-            ShowColumns = true;
             ShowFocusedFrame = true;
             ShowHorzLines = true;
             ShowVertLines = true;
             ShowIndicator = true;
         }
 
-        public bool ShowColumns { get; set; }
+        public bool ShowColumns
+        {
+            get { return showColumns; }
+            set { showColumns = value; owner.ApplyOptions(); }
+        }
+
         public bool ShowFocusedFrame { get; set; }
         public bool ShowHorzLines { get; set; }
         public bool ShowVertLines { get; set; }
@@ -114,6 +119,8 @@ namespace DevExpress.XtraTreeList
         object selectImageList;
         BorderStyles borderStyle = BorderStyles.Default;
         TreeListNode dragNode;
+        readonly TreeListHeader header;
+        int headerHeight;
 
         public TreeList()
         {
@@ -130,6 +137,7 @@ namespace DevExpress.XtraTreeList
             ViewInfo = new TreeListViewInfo(this);
             HideSelection = false;
             DrawMode = TreeViewDrawMode.OwnerDrawText;
+            header = new TreeListHeader(this);
         }
 
         internal TreeNodeCollection BaseNodes { get { return base.Nodes; } }
@@ -700,12 +708,16 @@ namespace DevExpress.XtraTreeList
             if (initCount > 0) return;
             RefreshAll(nodes);
             Invalidate();
+            header.Invalidate();
         }
 
         internal void ApplyOptions()
         {
             ShowRootLines = OptionsView.ShowRoot;
             ShowPlusMinus = OptionsView.ShowButtons;
+            // The band of the headers is kept out of the rows' (client) area when the handle is made.
+            if (IsHandleCreated && headerHeight != (OptionsView.ShowColumns ? Font.Height + 6 : 0)) RecreateHandle();
+            PlaceHeader();
         }
 
         void ApplyAppearance()
@@ -776,8 +788,7 @@ namespace DevExpress.XtraTreeList
                     if (drawHandler != null) drawHandler(this, args);
                     if (args.Handled) continue;
                     if (!selected && appearance.Options.UseBackColor) appearance.DrawBackground(cache, bounds);
-                    TextRenderer.DrawText(e.Graphics, args.CellText, appearance.Font, bounds, appearance.ForeColor,
-                        TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
+                    TreeListHeader.DrawText(e.Graphics, args.CellText, appearance.Font, bounds, appearance.ForeColor);
                 }
                 if (focused && OptionsView.ShowFocusedFrame && Focused)
                     ControlPaint.DrawFocusRectangle(e.Graphics, e.Bounds);
@@ -819,6 +830,113 @@ namespace DevExpress.XtraTreeList
         }
 
         #endregion
+
+        #region Column headers
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // WM_NCCALCSIZE: the rows start below the column headers.
+            if (m.Msg != 0x83 || m.WParam == IntPtr.Zero) return;
+            headerHeight = OptionsView.ShowColumns ? Font.Height + 6 : 0;
+            int[] rect = new int[4];
+            System.Runtime.InteropServices.Marshal.Copy(m.LParam, rect, 0, 4);
+            rect[1] = Math.Min(rect[1] + headerHeight, rect[3]);
+            System.Runtime.InteropServices.Marshal.Copy(rect, 0, m.LParam, 4);
+        }
+
+        /// <summary>Puts the headers over the band above the rows, in front of the tree in its parent.</summary>
+        void PlaceHeader()
+        {
+            if (header == null) return;
+            header.Visible = Visible && headerHeight > 0;
+            if (Parent == null || header.Parent != Parent) return;
+            int border = (Width - ClientSize.Width) / 2;
+            header.Bounds = new Rectangle(Left + border, Top + border, ClientSize.Width, headerHeight);
+            if (Parent.Controls.GetChildIndex(header) > Parent.Controls.GetChildIndex(this)) header.BringToFront();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (header.Parent != null) header.Parent.Controls.Remove(header);
+            if (Parent != null) Parent.Controls.Add(header);
+            PlaceHeader();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            PlaceHeader();
+        }
+
+        protected override void OnLocationChanged(EventArgs e)
+        {
+            base.OnLocationChanged(e);
+            PlaceHeader();
+        }
+
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            base.OnClientSizeChanged(e);
+            PlaceHeader();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            PlaceHeader();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) header.Dispose();
+            base.Dispose(disposing);
+        }
+
+        #endregion
+    }
+}
+
+namespace DevExpress.XtraTreeList
+{
+    /// <summary>The column headers of a tree, over the band the tree keeps free above its rows.</summary>
+    class TreeListHeader : Control
+    {
+        readonly TreeList tree;
+
+        internal TreeListHeader(TreeList tree)
+        {
+            this.tree = tree;
+            DoubleBuffered = true;
+            TabStop = false;
+            Visible = false;
+        }
+
+        /// <summary>The text inside its cell: padded and clipped to it, cut with an ellipsis.</summary>
+        internal static void DrawText(Graphics graphics, string text, Font font, Rectangle cell, Color color)
+        {
+            Rectangle bounds = Rectangle.Inflate(cell, -3, 0);
+            if (bounds.Width > 0)
+                TextRenderer.DrawText(graphics, text, font, bounds, color,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            e.Graphics.Clear(SystemColors.Control);
+            List<TreeListColumn> visible = tree.Columns.GetVisibleColumns();
+            int left = 0;
+            foreach (TreeListColumn column in visible)
+            {
+                // The cells of a single column fill the width; the last header takes what is left.
+                int width = visible.Count == 1 || column == visible[visible.Count - 1] ? Math.Max(column.Width, Width - left) : column.Width;
+                Rectangle cell = new Rectangle(left, 0, width, Height);
+                ControlPaint.DrawBorder3D(e.Graphics, cell, Border3DStyle.RaisedInner);
+                DrawText(e.Graphics, column.Caption, tree.Font, cell, SystemColors.ControlText);
+                left += width;
+            }
+        }
     }
 }
 
