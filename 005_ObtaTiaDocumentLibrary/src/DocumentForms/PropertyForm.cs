@@ -97,7 +97,6 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
 
             ActionPanelHelper.Clear();
             _GroupMissingParameters = ActionPanelHelper.AddActionGroup(Properties.Resources.MissingParameters);
-            ActionPanelHelper.AddActionItem(_GroupMissingParameters, Properties.Resources.MissingParameters_Text, null, -1, false);
 
             NavBarGroup group = ActionPanelHelper.AddActionGroup(Properties.Resources.Modifications);
             _ApplyLink = ActionPanelHelper.AddActionItem(group, Properties.Resources.Apply, OnApply, -1);
