@@ -12,18 +12,23 @@ namespace UserLockServer
     {
         static readonly string[] TypeNames = { "", "USER", "GROUP", "OU" };
 
-        /// <summary>One LISTEX line, in the field order ProtectedAccount(UserLockServer, string) reads.</summary>
+        /// <summary>
+        /// One LISTEX line, in the field order ProtectedAccount(UserLockServer, string) reads. A
+        /// notification flag goes as the state GET gives it: -2 not configured (flag not 1), 0 disabled
+        /// (flag 1, empty list), 1 enabled.
+        /// </summary>
         string ListExLine(Account a)
         {
             Func<string, string> p = n => a.Get(n, "0");
+            Func<string, string> e = n => a.Get(n) != "1" ? "-2" : a.List(n.Substring(8)).Count > 0 ? "1" : "0";
             return string.Join(";", new[] {
                 a.Name, FullAccountName(a), Enc(FullName(a)), _S.AccountSid(a), Enc(CanonicalName(a)), a.Type.ToString(Inv),
                 p("LOGINS"), p("LOGINS WORKSTATION"), p("LOGINS TERMINAL"), p("RASLOGINS LOGINS"), p("IISCONFIG LOGINS"),
                 p("DISPLAY_WELCOME_MESSAGE"), p("ALLOW_LOGOFF_PREVIOUS"),
                 Enc(a.Get("POPUP_RECIPIENT")), "0", "0", "0", Enc(a.Get("EMAIL_RECIPIENT")), "0", "0", "0",
                 p("MAX_SESSION_LENGTH"), p("HOURS ACTION"), p("HOURS COUNTDOWN"), p("HOURS EXCEPT"), p("HOURS MAX_INACTIVITY"), p("WORKSTATIONS EXCEPT"),
-                p("HOURS TIMEQUOTAS_ENABLED"), p("ONLY_ONE_ACTIVE_SESSION"), p("ENABLED_SAME_CRED_NOTIFS"), p("ENABLED_POPUP_NOTIFS"),
-                p("ENABLED_EMAIL_NOTIFS"), p("CONCURRENT_CLIENTS"), p("IS_ACCOUNT_LOCKED"),
+                p("HOURS TIMEQUOTAS_ENABLED"), p("ONLY_ONE_ACTIVE_SESSION"), e("ENABLED_SAME_CRED_NOTIFS"), e("ENABLED_POPUP_NOTIFS"),
+                e("ENABLED_EMAIL_NOTIFS"), p("CONCURRENT_CLIENTS"), p("IS_ACCOUNT_LOCKED"),
                 a.Get("MSG_ACCOUNT_LOCKED").Replace(";", ",").Replace("\r", " ").Replace("\n", " ") });
         }
 

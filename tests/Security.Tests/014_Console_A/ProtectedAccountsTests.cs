@@ -374,6 +374,13 @@ namespace Security.Tests.Console_A
             using (new Protected(console.Checker, User, ProtectedAccountType.User))
             {
                 var get = "GET \"" + User + "\"";
+                // A temporary sibling is blocked too; its notification settings stay as they are.
+                DateTime start = DateTime.Today.AddDays(3), end = DateTime.Today.AddDays(4);
+                Assert.True(console.Checker.AddTemporaryProtectedAccount(User, start, end, ProtectedAccountType.User));
+                var getTemporary = "GET \"" + ProtectedAccountTemporary.ComputeTemporaryName(User, start, end) + "\"";
+                Func<List<bool>> notifications = () => new[] { "ENABLED_POPUP_NOTIFS", "ENABLED_EMAIL_NOTIFS", "ENABLED_SAME_CRED_NOTIFS" }
+                    .Select(n => console.Checker.Connection.GetBool(getTemporary, n)).ToList();
+                var before = notifications();
                 console.Answer<BlockUserActionForm>(f =>
                 {
                     ConsoleHost.Find<MemoEdit>(f, "memoEditMessage").Text = "Blocked by Console_A";
@@ -402,6 +409,7 @@ namespace Security.Tests.Console_A
                     ConsoleHost.Action("Unblock the user");
                 });
                 Assert.False(console.Checker.Connection.GetBool(get, "IS_ACCOUNT_LOCKED"));
+                Assert.Equal(before, notifications());
                 console.AssertNoErrors();
             }
         }
