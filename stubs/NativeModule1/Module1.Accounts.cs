@@ -2,10 +2,12 @@
 // lookups (LookupAccountName / LookupAccountSid). The accounts are this computer's own: users from
 // /etc/passwd and groups from /etc/group, named under this computer's name. Their security
 // identifiers are those of the Unix Users and Unix Groups authorities: S-1-22-1-<uid> for a user,
-// S-1-22-2-<gid> for a group.
+// S-1-22-2-<gid> for a group. The well-known Windows identifiers (S-1-5-32-544, S-1-1-0, ...) resolve
+// to their Windows names (BUILTIN\Administrators, Everyone, ...).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Principal;
 
 namespace NativeLibrary
 {
@@ -15,6 +17,10 @@ namespace NativeLibrary
         public const int SidTypeUser = 1;
         /// <summary>SID_NAME_USE of a group</summary>
         public const int SidTypeGroup = 2;
+        /// <summary>SID_NAME_USE of a local group (BUILTIN\Administrators)</summary>
+        public const int SidTypeAlias = 4;
+        /// <summary>SID_NAME_USE of a well-known group (Everyone)</summary>
+        public const int SidTypeWellKnownGroup = 5;
 
         const string UnixUsersSid = "S-1-22-1-";
         const string UnixGroupsSid = "S-1-22-2-";
@@ -76,7 +82,8 @@ namespace NativeLibrary
         }
 
         /// <summary>
-        /// Finds the account of a security identifier ("S-1-22-1-uid" or "S-1-22-2-gid") on the given system.
+        /// Finds the account of a security identifier ("S-1-22-1-uid", "S-1-22-2-gid" or a well-known
+        /// Windows one) on the given system.
         /// </summary>
         public static bool LookupAccountSid(string systemName, string sid, out string accountName, out string domainName, out int sidNameUse)
         {
@@ -99,7 +106,20 @@ namespace NativeLibrary
                 use = SidTypeGroup;
             }
             else
-                return false;
+            {
+                try
+                {
+                    string[] name = ((NTAccount)new SecurityIdentifier(sid).Translate(typeof(NTAccount))).Value.Split('\\');
+                    accountName = name[name.Length - 1];
+                    domainName = name.Length > 1 ? name[0] : "";
+                    sidNameUse = domainName == "BUILTIN" ? SidTypeAlias : SidTypeWellKnownGroup;
+                    return true;
+                }
+                catch (SystemException)
+                {
+                    return false;
+                }
+            }
 
             string id = sid.Substring(UnixUsersSid.Length);
             foreach (string[] entry in ReadAccountFile(file))

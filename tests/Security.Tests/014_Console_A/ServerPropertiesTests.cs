@@ -276,6 +276,8 @@ namespace Security.Tests.Console_A
                 var expected = console.Checker.Properties.Permissions.Cast<ObtaTia.UserLockLibrary.Permission>().Select(p => p.ToString()).ToList();
                 Assert.NotEmpty(expected);
                 Assert.Equal(expected, accounts);
+                // The stand-in's default entry, S-1-5-32-544, shows by its name.
+                Assert.Contains("ADMINISTRATORS", accounts);
                 console.AssertNoErrors();
             }
         }
