@@ -386,7 +386,7 @@ namespace ObtaTia.UserLockLibrary
 
         /// <summary>
         /// Before each print, swap the designer bindings on the MachineStates binding source for
-        /// bindings on the report's DataSource under the "QueryResult." path. Status, server flag
+        /// bindings on the report's DataSource under the "QueryResult." path. Status, roles
         /// and check status bind to their Text members, not the raw values.
         /// </summary>
         void ServerAgentDistributionReport_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
@@ -403,7 +403,7 @@ namespace ObtaTia.UserLockLibrary
             xrCellAgentVersion.DataBindings.Add("Text", DataSource, "QueryResult.AgentVersion");
 
             xrCellIsServer.DataBindings.Clear();
-            xrCellIsServer.DataBindings.Add("Text", DataSource, "QueryResult.IsServerText");
+            xrCellIsServer.DataBindings.Add("Text", DataSource, "QueryResult.RolesText");
 
             xrCellLastCheckTime.DataBindings.Clear();
             xrCellLastCheckTime.DataBindings.Add("Text", DataSource, "QueryResult.LastCheckTime");

@@ -168,7 +168,7 @@ namespace Security.Tests.ReportsTests
                 foreach (var session in console.Checker.AllUserSessions)
                     Assert.Contains(sessions, l => l.StartsWith(session.DisplayName + "\t") && l.Contains("\t" + session.UserName + "\t"));
                 foreach (var machine in console.Checker.AgentDistribution)
-                    Assert.Contains(agents, l => l.StartsWith(machine.MachineName + "\t") && l.Contains(machine.AgentVersion));
+                    Assert.Contains(agents, l => l.StartsWith(machine.MachineName + "\t") && l.Contains(machine.AgentVersion) && l.Contains("\t" + EnumTranlater.Translate(machine.Roles) + "\t"));
                 console.AssertNoErrors();
             }
         }
