@@ -128,7 +128,7 @@ namespace ObtaTia.DocumentLibrary
 
                 //Draw in CustomDocumentForm 
                 //This method will show progress
-                var customConfig = new CustomConfiguration(tableDictionaryList, chartImageList, _documentConfig, Landscape, null);
+                var customConfig = new CustomConfiguration(tableDictionaryList, chartImageList, _documentConfig, printConfigFrm.Landscape, printConfigFrm.Margins);
 
 
                 if (!_nodeControlFlow)

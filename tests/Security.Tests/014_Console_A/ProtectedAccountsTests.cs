@@ -452,5 +452,27 @@ namespace Security.Tests.Console_A
                 }
             }
         }
+
+        [Fact]
+        public void PrintMembers_WithLandscapeTicked_ComesOutLandscape()
+        {
+            using (var console = new ConsoleHost())
+            {
+                console.Answer<ObtaTia.DocumentLibrary.Forms.PrintConfigForm>(f =>
+                {
+                    f.Landscape = true;
+                    f.AcceptButton.PerformClick();
+                });
+                bool landscape = console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), "Sales");
+                    ConsoleHost.Action("Display the members");
+                    ConsoleHost.Action("Print");
+                    return console.Document<ReportForm>().Report.Landscape;
+                });
+                Assert.True(landscape);
+                console.AssertNoErrors();
+            }
+        }
     }
 }
