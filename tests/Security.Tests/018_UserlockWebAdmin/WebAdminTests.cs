@@ -79,11 +79,19 @@ namespace Security.Tests.WebAdmin
             page = browser.Post("ProtectedAccount/Properties.aspx", page, "__EVENTTARGET", Browser.Name(page, "ASPxButtonDisplayProperties"), "__EVENTARGUMENT", "jdoe");
             Assert.Contains("Properties of jdoe", page);
             string logins = Browser.Value(page, "textEditAllowedInteractiveSessions");
+            var overtime = Jdoe().ExpirationAction;
             page = browser.Post("ProtectedAccount/Properties.aspx", page, Browser.Button(page, "Apply"), "Apply",
                 Browser.Name(page, "checkEditAllowedInteractiveSessions"), "on", Browser.Name(page, "textEditAllowedInteractiveSessions"), "7");
             Assert.Contains(">jdoe</td><td>7<", Cells(browser.Get(list)));
+            // The overtime action, left untouched, is kept.
+            Assert.Equal(overtime, Jdoe().ExpirationAction);
             browser.Post("ProtectedAccount/Properties.aspx", page, Browser.Button(page, "Apply"), "Apply",
                 Browser.Name(page, "checkEditAllowedInteractiveSessions"), "on", Browser.Name(page, "textEditAllowedInteractiveSessions"), logins);
+        }
+
+        static ProtectedAccount Jdoe()
+        {
+            return new UserLockServer(".").ProtectedAccounts.Cast<ProtectedAccount>().First(a => a.AccountName == "jdoe");
         }
 
         [Fact]

@@ -176,11 +176,11 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
             switch (account.ExpirationAction)
             {
                 case ProtectedAccount.ExpirationActionEnum.LogOff:
-                    this.comboBoxEditActionOvertime.SelectedIndex = 0;
+                    this.comboBoxEditActionOvertime.SelectedIndex = 1;
                     break;
 
                 case ProtectedAccount.ExpirationActionEnum.DoNothing:
-                    this.comboBoxEditActionOvertime.SelectedIndex = 1;
+                    this.comboBoxEditActionOvertime.SelectedIndex = 0;
                     break;
 
                 case ProtectedAccount.ExpirationActionEnum.Lock:
@@ -531,7 +531,7 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
             // Any index other than 0 means the frames are exceptions (forbidden hours).
             account.ExceptTimeFrames = this.comboBoxEditTypePermission.SelectedIndex != 0;
             // The combo index is cast straight to the enum. The enum's values must therefore be
-            // LogOff = 0, DoNothing = 1 and Lock = 2, matching LoadProperties.
+            // DoNothing = 0, LogOff = 1 and Lock = 2, matching LoadProperties.
             account.ExpirationAction = (ProtectedAccount.ExpirationActionEnum) this.comboBoxEditActionOvertime.SelectedIndex;
             // Only a checked box reads the text. Non-numeric or empty text then throws
             // FormatException. Unchecked stores -1 for no limit.
