@@ -279,6 +279,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             grid.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // An auto-width view fits its columns to its width: it has no horizontal scroll bar.
+            grid.ScrollBars = OptionsView.ColumnAutoWidth ? ScrollBars.Vertical : ScrollBars.Both;
             int height = rowHeight > 0 ? rowHeight : Math.Max(18, (Appearance.Row.Options.UseFont ? Appearance.Row.Font : grid.Font).Height + 7);
             if (grid.RowTemplate.Height != height)
             {
