@@ -278,6 +278,42 @@ namespace Security.Tests.Console_A
             }
         }
 
+        /// <summary>jdoe's consumed time, displayed from the user sessions.</summary>
+        static Form ConsumedTime(ConsoleHost console)
+        {
+            var sessions = Open("UserSessions");
+            var view = (GridView)ConsoleHost.Find<GridControl>(sessions, "gridControlUserSessions").MainView;
+            view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => view.GetRowCellDisplayText(h, "UserName") == "jdoe");
+            ConsoleHost.Pump(300);
+            ConsoleHost.Action("Display the consumed time");
+            ConsoleHost.Pump(1000);
+            return console.Document<ObtaTia.UserLockLibrary.DocumentForms.TimeQuotasStatusForm>();
+        }
+
+        [Fact]
+        public void ConsumedTime_NarrowerThanItsColumnsShowsNoHorizontalScrollBar()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var shown = console.Run(() =>
+                {
+                    var grid = ConsoleHost.All<DataGridView>(ConsoleHost.Find<GridControl>(ConsumedTime(console), "gridControlUserQuotas")).First();
+                    int columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.MinimumWidth);
+                    // The console narrowed until the auto-width columns no longer fit.
+                    console.Form.WindowState = FormWindowState.Normal;
+                    while (grid.ClientSize.Width >= columns && console.Form.Width > 300)
+                    {
+                        console.Form.Width -= 100;
+                        ConsoleHost.Pump(200);
+                    }
+                    var scroll = (ScrollBar)typeof(DataGridView).GetProperty("HorizontalScrollBar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
+                    return new { Narrow = grid.ClientSize.Width < columns, Scroll = scroll.Visible };
+                });
+                Assert.True(shown.Narrow);
+                Assert.False(shown.Scroll);
+            }
+        }
+
         [Fact]
         public void ConsumedTime_GridsFillTheirPanesUnderTheirCaptions()
         {
@@ -285,13 +321,7 @@ namespace Security.Tests.Console_A
             {
                 var shown = console.Run(() =>
                 {
-                    var sessions = Open("UserSessions");
-                    var view = (GridView)ConsoleHost.Find<GridControl>(sessions, "gridControlUserSessions").MainView;
-                    view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Select(view.GetVisibleRowHandle).First(h => view.GetRowCellDisplayText(h, "UserName") == "jdoe");
-                    ConsoleHost.Pump(300);
-                    ConsoleHost.Action("Display the consumed time");
-                    ConsoleHost.Pump(1000);
-                    var document = console.Document<ObtaTia.UserLockLibrary.DocumentForms.TimeQuotasStatusForm>();
+                    var document = ConsumedTime(console);
                     var quotas = ConsoleHost.Find<GridControl>(document, "gridControlUserQuotas");
                     var grids = new[] { quotas, ConsoleHost.Find<GridControl>(document, "gridControlEffectiveUser") };
                     return new
