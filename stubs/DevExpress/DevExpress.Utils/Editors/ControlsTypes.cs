@@ -74,6 +74,8 @@ namespace DevExpress.XtraEditors.Controls
         public int Width { get; set; }
         public bool IsLeft { get; set; }
         public Image Image { get; set; }
+        /// <summary>The image the button draws: only a Glyph button draws its image, the others their kind's glyph.</summary>
+        internal Image ShownImage { get { return Kind == ButtonPredefines.Glyph ? Image : null; } }
         public AppearanceObject Appearance { get; private set; }
         public bool IsDefaultButton { get; set; }
         public int Index { get; internal set; }

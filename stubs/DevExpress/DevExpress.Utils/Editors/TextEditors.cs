@@ -300,8 +300,8 @@ namespace DevExpress.XtraEditors
                 EditorButton current = editorButton;
                 Button button = new Button
                 {
-                    Text = current.Image == null ? current.GetDisplayCaption() : string.Empty,
-                    Image = current.Image,
+                    Text = current.ShownImage == null ? current.GetDisplayCaption() : string.Empty,
+                    Image = current.ShownImage,
                     Enabled = current.Enabled && Enabled,
                     Visible = current.Visible,
                     FlatStyle = FlatStyle.Flat,
@@ -313,6 +313,14 @@ namespace DevExpress.XtraEditors
                     Cursor = Cursors.Default
                 };
                 button.FlatAppearance.BorderSize = 0;
+                // Mono lays a button's text out 4 px inside its edges and drops a line that does not fit
+                // there: in an editor's height the glyph is drawn here.
+                button.Paint += delegate(object sender, PaintEventArgs e)
+                {
+                    if (button.ClientSize.Height - 8 < button.Font.Height)
+                        TextRenderer.DrawText(e.Graphics, button.Text, button.Font, button.ClientRectangle, button.Enabled ? button.ForeColor : SystemColors.GrayText,
+                            TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
+                };
                 button.MouseDown += delegate { OnButtonPressed(current); };
                 button.Click += delegate { OnButtonClick(current); };
                 current.Changed -= EditorButton_Changed;
@@ -330,7 +338,7 @@ namespace DevExpress.XtraEditors
                         EditorButton editorButton = (EditorButton)sender;
                         control.Enabled = editorButton.Enabled && Enabled;
                         control.Visible = editorButton.Visible;
-                        if (editorButton.Image == null) control.Text = editorButton.GetDisplayCaption();
+                        if (editorButton.ShownImage == null) control.Text = editorButton.GetDisplayCaption();
                     }
         }
 
