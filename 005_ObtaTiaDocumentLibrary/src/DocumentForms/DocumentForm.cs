@@ -1689,11 +1689,15 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             m_DocConfig = null;
             m_newConfigurationSection = null;
             // The breadcrumb buttons live on the shared BarManagerHelper.BarManager, not on this
-            // form's bar manager, so they are removed explicitly here or they would stay on the
-            // shared bar.
-            foreach (KeyValuePair<string, BarButtonItem> kvp in m_dictionaryOfBarButtonItems)
-                BarManagerHelper.BarManager.Items.Remove(kvp.Value);
-            m_dictionaryOfBarButtonItems.Clear();
+            // form's bar manager, so the configuration form, which builds them, removes them here or
+            // they would stay on the shared bar; another document closing leaves them in place for
+            // the document active again.
+            if (this == Global.ConfigForm)
+            {
+                foreach (KeyValuePair<string, BarButtonItem> kvp in m_dictionaryOfBarButtonItems)
+                    BarManagerHelper.BarManager.Items.Remove(kvp.Value);
+                m_dictionaryOfBarButtonItems.Clear();
+            }
             // Unhooks the handler attached in the constructor; without this the shared bar manager
             // keeps a reference to this form and keeps calling into it.
             BarManagerHelper.BarManager.HighlightedLinkChanged -= BarManager_HighlightedLinkChanged;

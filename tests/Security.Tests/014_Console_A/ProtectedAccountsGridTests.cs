@@ -121,14 +121,17 @@ namespace Security.Tests.Console_A
             using (new Protected(console.Checker, User, ProtectedAccountType.User))
             {
                 Assert.True(console.Checker.AddTemporaryProtectedAccount(User, DateTime.Today.AddDays(3), DateTime.Today.AddDays(4), ProtectedAccountType.User));
-                console.Run(() =>
+                var path = console.Run(() =>
                 {
                     SelectRow(OpenAccounts(), User);
                     ConsoleHost.Action("Properties");
                     SetLimit(Page(console.Document<PropertyForm>(), "ProtectedAccountGeneralSection"), "AllowedWorkstationSessions", 3);
                     ConsoleHost.Action("Ok");
+                    // The path bar, with the sheet closed.
+                    return BarManagerHelper.BarManager.Bars["NavigationReport"].ItemLinks.Select(l => l.Item.Caption).ToList();
                 });
                 Assert.Equal(3, console.Checker.Connection.GetInt("GET \"" + User + "\"", "LOGINS WORKSTATION"));
+                Assert.Contains("Protected accounts", path);
                 console.AssertNoErrors();
             }
         }
