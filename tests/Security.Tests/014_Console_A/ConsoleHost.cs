@@ -330,6 +330,15 @@ namespace Security.Tests.Console_A
             return _Form.MdiChildren.OfType<T>().LastOrDefault();
         }
 
+        /// <summary>The report opened last, once its title no longer says it is loading (at most a minute).</summary>
+        public ReportForm LoadedReport()
+        {
+            var end = DateTime.Now.AddMinutes(1);
+            while ((Document<ReportForm>() == null || Document<ReportForm>().Text.EndsWith(ObtaTia.DocumentLibrary.Properties.Resources.Loading)) && DateTime.Now < end)
+                Pump(100);
+            return Document<ReportForm>();
+        }
+
         static void Assert(bool condition, string message)
         {
             if (!condition)

@@ -158,8 +158,7 @@ namespace Security.Tests.Console_A
                 var printed = console.Run(() =>
                 {
                     ConsoleHost.Action("Print the dashboard");
-                    ConsoleHost.Pump(500);
-                    var report = console.Document<ReportForm>();
+                    var report = console.LoadedReport();
                     return report == null ? null : report.Text;
                 });
                 Assert.Equal(server.DisplayName, printed);
