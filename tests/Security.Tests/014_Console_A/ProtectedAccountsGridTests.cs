@@ -101,20 +101,6 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
-        public void DecreaseConsumedTime_KeepsATypedTime()
-        {
-            Global.ApplicationName = "UserLock";
-            using (var form = new DecreaseConsumedTimeForm())
-            {
-                var time = ConsoleHost.Find<TimeEdit>(form, "timeEditTime");
-                // Typed one key at a time, through texts that are no time yet.
-                foreach (int length in Enumerable.Range(1, 8))
-                    time.Text = "00:30:00".Substring(0, length);
-                Assert.Equal(30, EnumTranlater.TimeFormated(form.TimeDecrease).TotalMinutes);
-            }
-        }
-
-        [Fact]
         public void Properties_OfAnAccountWithATemporaryAccountAreSaved()
         {
             using (var console = new ConsoleHost())
@@ -167,7 +153,7 @@ namespace Security.Tests.Console_A
                 {
                     OpenAccounts();
                     ConsoleHost.Action("Print the data grid");
-                    var form = console.Document<ReportForm>();
+                    var form = console.LoadedReport();
                     ReportDocument document = form.Report.Document;
                     var bricks = document.Pages.SelectMany(p => p.Bricks).Where(b => b.HasText).ToList();
                     // Each cell drawn at 150 pixels per inch, as the PDF is: its wrapped text stays inside it.
@@ -185,8 +171,11 @@ namespace Security.Tests.Console_A
                                     cut.Add(brick.Text);
                             }
                     }
-                    return new { Cut = cut, Footer = bricks.Where(b => b.IsPageBand).Select(b => b.Text).ToList(), form.DocumentConfig.Title };
+                    return new { Cut = cut, Footer = bricks.Where(b => b.IsPageBand).Select(b => b.Text).ToList(), form.DocumentConfig.Title, Text = string.Join("\n", bricks.Select(b => b.Text)) };
                 });
+                Assert.NotEmpty(console.Checker.ProtectedAccounts);
+                foreach (var account in console.Checker.ProtectedAccounts)
+                    Assert.Contains(account.DisplayAccountName, printed.Text);
                 Assert.Empty(printed.Cut);
                 Assert.Contains(printed.Title, printed.Footer);
                 Assert.DoesNotContain("Short description", printed.Footer);

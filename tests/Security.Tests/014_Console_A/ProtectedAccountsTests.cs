@@ -253,7 +253,11 @@ namespace Security.Tests.Console_A
                         .Select(r => string.Join(" | ", r.ItemArray)).ToList();
                 });
                 int workstations = console.Checker.Connection.GetInt("GET \"jdoe\"", "LOGINS WORKSTATION");
+                int logins = console.Checker.Connection.GetInt("GET \"jdoe\"", "LOGINS");
                 Assert.True(rows.Any(r => r.Contains("NbConcurrentWorkstations") && r.EndsWith("Limited to " + workstations)), string.Join("\n", rows));
+                Assert.True(rows.Any(r => r.Contains("| NbConcurrentLogins |") && r.EndsWith("Limited to " + logins)), string.Join("\n", rows));
+                // Limits left undefined are not shown.
+                Assert.DoesNotContain(rows, r => r.Contains("RasNbConcurrent"));
                 Assert.True(rows.Any(r => r.Contains("Group restrictions (from SALES)")), string.Join("\n", rows));
                 console.AssertNoErrors();
             }
@@ -422,34 +426,6 @@ namespace Security.Tests.Console_A
                 Assert.False(Exists(console, User));
                 Assert.DoesNotContain(User, rows);
                 console.AssertNoErrors();
-            }
-        }
-
-        [Fact]
-        public void PrintGrid_MakesAReportOfTheAccounts()
-        {
-            using (var console = new ConsoleHost())
-            {
-                string file = Path.Combine(Path.GetTempPath(), "Console_A_" + Guid.NewGuid().ToString("N") + ".txt");
-                try
-                {
-                    console.Run(() =>
-                    {
-                        OpenAccounts();
-                        ConsoleHost.Action("Print the data grid");
-                        ConsoleHost.Pump(500);
-                        console.Document<ReportForm>().Report.ExportToText(file);
-                    });
-                    var text = File.ReadAllText(file);
-                    Assert.NotEmpty(console.Checker.ProtectedAccounts);
-                    foreach (var account in console.Checker.ProtectedAccounts)
-                        Assert.Contains(account.DisplayAccountName, text);
-                    console.AssertNoErrors();
-                }
-                finally
-                {
-                    File.Delete(file);
-                }
             }
         }
     }

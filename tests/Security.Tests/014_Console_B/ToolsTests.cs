@@ -116,7 +116,7 @@ namespace Security.Tests.Console_B
         }
 
         /// <summary>Clicks the menu item of the main window held in this field.</summary>
-        static void Menu(ConsoleHost console, string item)
+        internal static void Menu(ConsoleHost console, string item)
         {
             ((BarItem)typeof(MainFormBase).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(console.Form)).PerformClick(null);
         }

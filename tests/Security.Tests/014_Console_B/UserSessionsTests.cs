@@ -164,7 +164,9 @@ namespace Security.Tests.Console_B
                 var before = Workstation("asmith");
                 console.Answer<DecreaseConsumedTimeForm>(f =>
                 {
-                    ConsoleHost.Find<Control>(f, "timeEditTime").Text = "0:01";
+                    // Typed one key at a time, through texts that are no time yet.
+                    foreach (int length in Enumerable.Range(1, 8))
+                        ConsoleHost.Find<Control>(f, "timeEditTime").Text = "00:01:00".Substring(0, length);
                     ConsoleHost.Click(f, "Ok");
                 });
                 console.AnswerMessage("Yes");
@@ -195,27 +197,6 @@ namespace Security.Tests.Console_B
                 var reset = Workstation("asmith");
                 Assert.True(reset.Day.TotalSeconds < 30, "day not reset: " + reset.Day);
                 Assert.True(reset.Week >= decreased.Week, "week changed by the reset of the day");
-                console.AssertNoErrors();
-            }
-        }
-
-        [Fact]
-        public void EffectiveRestrictions_OfAUser_AreDisplayed()
-        {
-            using (var console = new ConsoleHost())
-            {
-                var texts = console.Run(() =>
-                {
-                    ConsoleB.FocusUser(ConsoleB.Open("UserSessions"), "jdoe");
-                    ConsoleHost.Action("Display the effective restrictions");
-                    ConsoleHost.Pump(1000);
-                    var form = console.Document<EffectiveRestrictionForm>();
-                    var grid = (DevExpress.XtraGrid.Views.Grid.GridView)ConsoleB.Field(form, "gridViewMain");
-                    return Enumerable.Range(0, grid.RowCount).SelectMany(i => grid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => grid.GetRowCellDisplayText(i, c))).ToList();
-                });
-                var effective = Server(s => new ProtectedAccountEffective("jdoe", s));
-                Assert.Contains(ObtaTia.UserLockLibrary.Properties.Resources.LimitedTo + " " + effective.NbConcurrentLogins, texts);
-                Assert.Contains(ObtaTia.UserLockLibrary.Properties.Resources.LimitedTo + " " + effective.NbConcurrentWorkstations, texts);
                 console.AssertNoErrors();
             }
         }
@@ -276,10 +257,12 @@ namespace Security.Tests.Console_B
             using (var options = new CommonOptions())
             using (var console = new ConsoleHost())
             {
+                // Add > New on the computer commands page.
                 console.Answer<OptionsForm>(f => f.BeginInvoke((MethodInvoker)(() =>
                 {
-                    typeof(CommandSection).GetMethod("Add", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(f.ConfigurationSections["ComputerCommands"], null);
+                    var menu = (DevExpress.XtraBars.PopupMenu)ConsoleHost.Find<DevExpress.XtraEditors.DropDownButton>(f, "dropDownButtonAdd").DropDownControl;
+                    var link = menu.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single(l => l.Item.Caption == ObtaTia.UserLockLibrary.Properties.Resources.Command_New);
+                    link.Item.PerformClick(link);
                     ConsoleHost.Click(f, "Ok");
                 })));
                 console.Answer<CommandForm>(f =>
@@ -291,7 +274,7 @@ namespace Security.Tests.Console_B
                 });
                 console.Run(() =>
                 {
-                    new OptionsForm(new OptionsConfig()).ShowDialog(console.Form);
+                    ToolsTests.Menu(console, "barButtonItemOptions");
                     ConsoleB.TickSessions(ConsoleB.Open("UserSessions"), s => s.ComputerName == "WKS-001");
                     ConsoleHost.Action("Mark computer");
                 });

@@ -198,39 +198,6 @@ namespace Security.Tests.UserLockLibraryTests
             }
         }
 
-        [Fact]
-        public void EffectiveRestrictions_ShowTheRulesInForceForTheUser()
-        {
-            using (var server = new UserLockServer("."))
-                Assert.True(server.AddProtectedAccount("dlee", ProtectedAccountType.User));
-            try
-            {
-                using (var server = new UserLockServer("."))
-                {
-                    ProtectedAccount dlee = server.ProtectedAccounts.Single(p => p.AccountName == "dlee");
-                    dlee.GetInfo();
-                    dlee.NbConcurrentLogins = 1;
-                    dlee.SetInfo(ProtectedAccountBase.AccountPropertyList.UserLock);
-                }
-                using (var server = new UserLockServer("."))
-                using (var form = new EffectiveRestrictionForm(new ProtectedAccountEffective("dlee", server)))
-                {
-                    var dataSet = (DataSet)typeof(EffectiveRestrictionForm).GetField("_DataSet", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    Dictionary<string, string> shown = dataSet.Tables["Result"].Rows.Cast<DataRow>()
-                        .GroupBy(r => (string)r["colAccountName"]).ToDictionary(g => g.Key, g => (string)g.First()["Value"]);
-
-                    Assert.Equal(ObtaTia.UserLockLibrary.Properties.Resources.LimitedTo + " 1", shown["NbConcurrentLogins"]);
-                    // Limits left undefined are not shown.
-                    Assert.False(shown.ContainsKey("RasNbConcurrent"));
-                }
-            }
-            finally
-            {
-                using (var server = new UserLockServer("."))
-                    server.DeleteProtectedAccount("dlee", ProtectedAccountType.User);
-            }
-        }
-
         /// <summary>
         /// Pipe server answering the console's requests from a table (anything else is refused),
         /// in place of the stand-in server, for as many clients as connect until disposed.

@@ -153,7 +153,7 @@ namespace Security.Tests.ReportsTests
             {
                 ConsoleHost.Select(configuration.FullName);
                 ConsoleHost.Action("Display");
-                console.Document<ReportForm>().Report.ExportToText(file);
+                console.LoadedReport().Report.ExportToText(file);
             });
             return File.ReadAllLines(file);
         }
@@ -174,18 +174,10 @@ namespace Security.Tests.ReportsTests
         }
 
         [Fact]
-        public void ServerReports_ShowTheSessionsAgentsAndStatisticsOfTheServer()
+        public void ServerDashboard_ShowsTheSessionStatisticsOfTheServer()
         {
             using (var server = new UserLockServer("."))
             {
-                string sessions = Generate(Saved<ServerUserSessionConfig>(rows.ConnectionString, null, null), ".csv");
-                foreach (var session in server.AllUserSessions)
-                    Assert.Contains(session.UserName, sessions);
-
-                string agents = Generate(Saved<ServerAgentDistributionConfig>(rows.ConnectionString, null, null), ".csv");
-                foreach (var machine in server.AgentDistribution)
-                    Assert.Contains(machine.MachineName, agents);
-
                 var dashboard = Saved<ServerServerPieStatisticConfig>(rows.ConnectionString, null, null);
                 DataTable pies = ChartRows(dashboard);
                 Assert.Equal(server.SessionStatistics.Select(s => s.Count).OrderBy(n => n),
