@@ -85,6 +85,11 @@ namespace Security.Tests.Console_A
             }
             Run(() =>
             {
+                // Mono's WinForms posts the completions of background workers (the database section's
+                // connection test) to the thread of the process's first control: this window's thread.
+                var invoker = new Control();
+                invoker.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, invoker);
                 Pump(300);
                 // The actions panel may come back auto-hidden from a saved layout: pinned open.
                 for (Control c = ActionPanelHelper.NavBarControl; c != null; c = c.Parent)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using DevExpress.XtraGrid.Views.Grid;
+using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentConfigurations.DatabaseManager;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
@@ -13,6 +14,7 @@ using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary.DatabaseHelper;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
+using Security.Tests.Console_A;
 using Xunit;
 
 namespace Security.Tests.ReportsTests
@@ -121,61 +123,37 @@ namespace Security.Tests.ReportsTests
             rows.Execute("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, ComputerName) VALUES (?, 0, ?, ?, ?)",
                 rows.Now.AddDays(-400), rows.User, EventRows.Domain, EventRows.Computer1);
 
-            var cleaner = new LogonCleanerConfig { Operation = EventCleanOperation.RemoveOlderThan, DaysToKeep = 300 };
-            XmlDocument document;
-            cleaner.Save(out document);
-            XmlNode database = XmlDataHelper.GetCreateNode(document.DocumentElement, "DatabaseSection");
-            XmlDataHelper.WriteString(database, "ConnectionString", rows.ConnectionString);
-            XmlDataHelper.WriteString(database, "DatabaseProvider", "System.Data.Odbc");
-            cleaner = new LogonCleanerConfig();
-            cleaner.Load(document);
-
-            string before, after, interval;
-            DateTime oldest, newest;
-            using (DbConnectionEx connection = new DatabaseConnectionSettings(rows.ConnectionString, "System.Data.Odbc").GetConnectionEx())
-                EventCleanerConfigBase.GetDatabaseInformation(connection, cleaner.TableName, out before, out oldest, out newest, out interval);
-            Assert.True(oldest <= rows.Now.AddDays(-500), oldest.ToString());
-            Assert.True(newest >= rows.Now.AddHours(-1), newest.ToString());
-
-            // Run as a scheduled step (command-line mode).
-            var files = new List<string>();
-            cleaner.GenerateDocuments(ref files);
-
-            using (DbConnectionEx connection = new DatabaseConnectionSettings(rows.ConnectionString, "System.Data.Odbc").GetConnectionEx())
-                EventCleanerConfigBase.GetDatabaseInformation(connection, cleaner.TableName, out after, out oldest, out newest, out interval);
-            Assert.True(int.Parse(after) <= int.Parse(before) - 2, before + " -> " + after);
-            Assert.True(oldest > rows.Now.AddDays(-300), oldest.ToString());
-            Assert.Equal(7L, Convert.ToInt64(rows.Scalar("SELECT COUNT(*) FROM UserLogonEvents WHERE UserAccount = ?", rows.User)));
-        }
-
-        [Fact]
-        public void LogonCleaner_WithTheServersMaskedConnectionString_PurgesOlderEvents()
-        {
-            string user = "cln" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            rows.Execute("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, ComputerName) VALUES (?, 1, ?, ?, ?)",
-                rows.Now.AddDays(-700), user, EventRows.Domain, EventRows.Computer1);
-
-            // The database section as ServersConfig writes it: the string with the mask, the password apart.
-            var cleaner = new LogonCleanerConfig { Operation = EventCleanOperation.RemoveOlderThan, DaysToKeep = 600 };
-            XmlDocument document;
-            cleaner.Save(out document);
-            XmlNode database = XmlDataHelper.GetCreateNode(document.DocumentElement, "DatabaseSection");
-            using (var server = new ObtaTia.UserLockLibrary.UserLockServer("."))
+            using (var console = new ConsoleHost())
             {
-                Assert.Contains("********", server.ConnectionStringWithoutPassword);
-                XmlDataHelper.WriteString(database, "ConnectionString", server.ConnectionStringWithoutPassword);
-                XmlDataHelper.WriteString(database, "Password", ConfigurationBase.EncryptDecryptString(true, server.GetDatabasePassword(),
-                    typeof(ObtaTia.DocumentConfigurations.ConfigurationSections.DatabaseSection).Name));
+                // The node's database section holds the server's string, with the mask, as ServersConfig writes it.
+                Func<string, string> text = name => ConsoleHost.Find<Control>(console.Form, name).Text;
+                Func<string[]> figures = () => new[] { "RecordCount", "BeginDate" }.Select(n => ConsoleHost.Find<CheckValueConfig>(console.Form, n).TextValue).ToArray();
+                Action<Func<bool>> until = done =>
+                {
+                    for (int i = 0; i < 300 && !done(); i++)
+                        ConsoleHost.Pump(100);
+                };
+                var shown = console.Run(() =>
+                {
+                    ConsoleHost.Select(typeof(LogonCleanerConfig).FullName);
+                    string connection = text("TextConnectionString");
+                    until(() => text("textBoxStatus") == ObtaTia.DocumentConfigurations.Properties.Resources.Success);
+                    ConsoleHost.Find<CheckComboConfig>(console.Form, "Operation").SelectedIndex = (int)EventCleanOperation.RemoveOlderThan;
+                    ConsoleHost.Find<CheckComboConfig>(console.Form, "ConfigurationDays").SelectedText = "300";
+                    ConsoleHost.Click(console.Form, "Get information");
+                    var before = figures();
+                    ConsoleHost.Action("Display");
+                    // Done, the section shows the figures again.
+                    until(() => console.Document<EventCleanerFormBase>().Text.EndsWith(ObtaTia.DocumentConfigurations.Properties.Resources.Done));
+                    return new { connection, before, after = figures() };
+                });
+                Assert.Contains("********", shown.connection);
+                Assert.True(DateTime.Parse(shown.before[1]) <= rows.Now.AddDays(-500), shown.before[1]);
+                Assert.True(int.Parse(shown.after[0]) <= int.Parse(shown.before[0]) - 2, shown.before[0] + " -> " + shown.after[0]);
+                Assert.True(DateTime.Parse(shown.after[1]) > rows.Now.AddDays(-300), shown.after[1]);
+                Assert.Equal(7L, Convert.ToInt64(rows.Scalar("SELECT COUNT(*) FROM UserLogonEvents WHERE UserAccount = ?", rows.User)));
+                console.AssertNoErrors();
             }
-            XmlDataHelper.WriteString(database, "DatabaseProvider", "System.Data.Odbc");
-            cleaner = new LogonCleanerConfig();
-            cleaner.Load(document);
-
-            // Run as a scheduled step (command-line mode).
-            var files = new List<string>();
-            cleaner.GenerateDocuments(ref files);
-
-            Assert.Equal(0L, Convert.ToInt64(rows.Scalar("SELECT COUNT(*) FROM UserLogonEvents WHERE UserAccount = ?", user)));
         }
 
         [Fact]
