@@ -85,6 +85,11 @@ namespace Security.Tests.Console_A
             }
             Run(() =>
             {
+                // Mono's WinForms posts the completions of background workers (the database section's
+                // connection test) to the thread of the process's first control: this window's thread.
+                var invoker = new Control();
+                invoker.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, invoker);
                 Pump(300);
                 // The actions panel may come back auto-hidden from a saved layout: pinned open.
                 for (Control c = ActionPanelHelper.NavBarControl; c != null; c = c.Parent)
@@ -328,6 +333,15 @@ namespace Security.Tests.Console_A
         public T Document<T>() where T : Form
         {
             return _Form.MdiChildren.OfType<T>().LastOrDefault();
+        }
+
+        /// <summary>The report opened last, once its title no longer says it is loading (at most a minute).</summary>
+        public ReportForm LoadedReport()
+        {
+            var end = DateTime.Now.AddMinutes(1);
+            while ((Document<ReportForm>() == null || Document<ReportForm>().Text.EndsWith(ObtaTia.DocumentLibrary.Properties.Resources.Loading)) && DateTime.Now < end)
+                Pump(100);
+            return Document<ReportForm>();
         }
 
         static void Assert(bool condition, string message)
