@@ -940,6 +940,15 @@ namespace ObtaTia.DocumentLibrary.Properties {
                 return ResourceManager.GetString("MissingParameters", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The report started before your selected date range.  Data has been excluded.  Please make corrections to add additional information to your report..
+        /// </summary>
+        public static string MissingParameters_Text {
+            get {
+                return ResourceManager.GetString("MissingParameters_Text", resourceCulture);
+            }
+        }
         
         /// <summary>
         ///   Looks up a localized string similar to Modifications.
