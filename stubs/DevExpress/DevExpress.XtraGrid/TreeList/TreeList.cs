@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress XtraTreeList TreeList control (not served by any registry here): a tree of
 // nodes with one value per column, shown through a WinForms TreeView that draws the visible columns side by
-// side under their headers; it keeps the focused node and the selection and raises the tree's events when the
-// user or the code focuses, selects, expands, collapses, edits or drags nodes.
+// side across its width under their headers, with the whole text of a cut cell as a hint; it keeps the focused
+// node and the selection and raises the tree's events when the user or the code focuses, selects, expands,
+// collapses, edits or drags nodes.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -121,6 +122,8 @@ namespace DevExpress.XtraTreeList
         TreeListNode dragNode;
         readonly TreeListHeader header;
         int headerHeight;
+        readonly ToolTip hint = new ToolTip();
+        string hintText;
 
         public TreeList()
         {
@@ -795,6 +798,48 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        /// <summary>As the real control does, a cell too narrow for its text shows the whole text as a hint.</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            Rectangle cell;
+            string text = GetCutCellText(e.Location, out cell);
+            if (text == hintText) return;
+            hintText = text;
+            if (text == null) { hint.Hide(this); return; }
+            // From the cell's left, under the mouse, kept on the screen.
+            Rectangle screen = Screen.FromControl(this).WorkingArea;
+            Point at = PointToScreen(new Point(cell.X, e.Y + 18));
+            at.X = Math.Max(screen.Left, Math.Min(at.X, screen.Right - TextRenderer.MeasureText(text, Font).Width - 12));
+            hint.Show(text, this, PointToClient(at), hint.AutoPopDelay);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            hintText = null;
+            hint.Hide(this);
+        }
+
+        /// <summary>The whole text of the cell at <paramref name="point"/> when the cell cuts it, else null.</summary>
+        string GetCutCellText(Point point, out Rectangle bounds)
+        {
+            bounds = Rectangle.Empty;
+            TreeNode treeNode = HitTest(point).Node;
+            TreeListNode node = treeNode != null ? treeNode.Tag as TreeListNode : null;
+            if (node == null) return null;
+            List<TreeListColumn> visible = Columns.GetVisibleColumns();
+            for (int i = 0; i < visible.Count; i++)
+            {
+                bounds = ViewInfo.GetCellBounds(node, i, visible, treeNode.Bounds);
+                if (point.X < bounds.Left || point.X >= bounds.Right) continue;
+                string text = node.GetDisplayText(visible[i]);
+                Font font = Appearance.Row.Options.UseFont ? Appearance.Row.Font : Font;
+                return TextRenderer.MeasureText(text, font).Width > bounds.Width - 6 ? text : null;
+            }
+            return null;
+        }
+
         AppearanceObject GetSelectionAppearance(bool focused)
         {
             AppearanceObject source = focused && OptionsSelection.EnableAppearanceFocusedRow ? Appearance.FocusedRow
@@ -890,7 +935,7 @@ namespace DevExpress.XtraTreeList
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) header.Dispose();
+            if (disposing) { header.Dispose(); hint.Dispose(); }
             base.Dispose(disposing);
         }
 
@@ -926,11 +971,13 @@ namespace DevExpress.XtraTreeList
         {
             e.Graphics.Clear(SystemColors.Control);
             List<TreeListColumn> visible = tree.Columns.GetVisibleColumns();
+            int[] widths = tree.ViewInfo.GetColumnWidths(visible);
             int left = 0;
-            foreach (TreeListColumn column in visible)
+            for (int i = 0; i < visible.Count; i++)
             {
+                TreeListColumn column = visible[i];
                 // The cells of a single column fill the width; the last header takes what is left.
-                int width = visible.Count == 1 || column == visible[visible.Count - 1] ? Math.Max(column.Width, Width - left) : column.Width;
+                int width = i == visible.Count - 1 ? Math.Max(widths[i], Width - left) : widths[i];
                 Rectangle cell = new Rectangle(left, 0, width, Height);
                 ControlPaint.DrawBorder3D(e.Graphics, cell, Border3DStyle.RaisedInner);
                 DrawText(e.Graphics, column.Caption, tree.Font, cell, SystemColors.ControlText);
@@ -1013,18 +1060,40 @@ namespace DevExpress.XtraTreeList.ViewInfo
             List<TreeListColumn> visible = treeList.Columns.GetVisibleColumns();
             if (visible.Count <= 1) return treeList.ClientSize.Width;
             int right = 0;
-            foreach (TreeListColumn column in visible) right += column.Width;
+            foreach (int width in GetColumnWidths(visible)) right += width;
             return right;
+        }
+
+        /// <summary>
+        /// The widths of the shown columns: as in the real control by default (auto width), they share the
+        /// client width in proportion to their widths; a column of fixed width keeps it.
+        /// </summary>
+        internal int[] GetColumnWidths(List<TreeListColumn> visible)
+        {
+            int client = treeList.ClientSize.Width, total = 0, shared = 0, given = 0;
+            foreach (TreeListColumn column in visible)
+                if (column.OptionsColumn.FixedWidth) client -= column.Width; else total += column.Width;
+            int[] widths = new int[visible.Count];
+            for (int i = 0; i < visible.Count; i++)
+            {
+                if (visible[i].OptionsColumn.FixedWidth) { widths[i] = visible[i].Width; continue; }
+                shared += visible[i].Width;
+                int right = total > 0 ? (int)((long)Math.Max(client, 0) * shared / total) : 0;
+                widths[i] = right - given;
+                given = right;
+            }
+            return widths;
         }
 
         internal TreeListColumn GetColumnAt(int x)
         {
             List<TreeListColumn> visible = treeList.Columns.GetVisibleColumns();
             if (visible.Count == 0) return null;
+            int[] widths = GetColumnWidths(visible);
             int left = 0;
             for (int i = 0; i < visible.Count; i++)
             {
-                int right = i == visible.Count - 1 ? int.MaxValue : left + visible[i].Width;
+                int right = i == visible.Count - 1 ? int.MaxValue : left + widths[i];
                 if (x < right) return visible[i];
                 left = right;
             }
@@ -1039,11 +1108,12 @@ namespace DevExpress.XtraTreeList.ViewInfo
         {
             if (visible.Count == 1)
                 return new Rectangle(label.X, label.Y, Math.Max(label.Width, treeList.ClientSize.Width - label.X), label.Height);
+            int[] widths = GetColumnWidths(visible);
             int left = 0;
-            for (int i = 0; i < visibleIndex; i++) left += visible[i].Width;
+            for (int i = 0; i < visibleIndex; i++) left += widths[i];
             if (visibleIndex == 0)
-                return new Rectangle(label.X, label.Y, Math.Max(visible[0].Width - label.X, 0), label.Height);
-            return new Rectangle(left, label.Y, visible[visibleIndex].Width, label.Height);
+                return new Rectangle(label.X, label.Y, Math.Max(widths[0] - label.X, 0), label.Height);
+            return new Rectangle(left, label.Y, widths[visibleIndex], label.Height);
         }
     }
 }
