@@ -350,6 +350,34 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
+        public void Properties_ATimeQuotaEditedTo30HoursIsSavedBack()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                var get = "GET \"" + User + "\"";
+                console.Checker.Connection.SetString("SET \"" + User + "\"", "HOURS TIMEQUOTAS", new TimeQuota(TimeQuota.Period.Day, 480, SessionType.Workstation).Serialize());
+                console.Answer<TimeQuotaForm>(f =>
+                {
+                    ConsoleHost.Find<TimeEdit>(f, "timeEditTimeQuota").Text = "30:00";
+                    ClickOk(f);
+                });
+                console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), User);
+                    ConsoleHost.Action("Properties");
+                    var quotas = Page(console.Document<PropertyForm>(), "TimeQuotasSection");
+                    ((GridView)ConsoleHost.All<GridControl>(quotas).Single().MainView).SelectRow(0);
+                    ConsoleHost.Find<SimpleButton>(quotas, "simpleButtonEditQuotas").PerformClick();
+                    ConsoleHost.Pump(200);
+                    ConsoleHost.Action("Ok");
+                });
+                Assert.Equal(new[] { "1:1800:" + (int)SessionType.Workstation }, console.Checker.Connection.GetStringList(get, "HOURS TIMEQUOTAS"));
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
         public void Properties_OfAGroupSaveItsGroupLimits()
         {
             using (var console = new ConsoleHost())

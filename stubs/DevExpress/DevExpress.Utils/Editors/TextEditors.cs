@@ -707,6 +707,8 @@ namespace DevExpress.XtraEditors
 
         protected override object ParseEditValue(string text)
         {
+            // A text value (a quota "h:mm", past 24 h too) stays the text typed, even emptied.
+            if (EditValue is string) return text;
             if (string.IsNullOrEmpty(text)) return null;
             // A duration (TimeSpan value) stays a duration: "1:30" is one hour and a half.
             TimeSpan span;
