@@ -350,13 +350,19 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
-        public void Properties_ATimeQuotaEditedTo30HoursIsSavedBack()
+        public void Properties_ATimeQuotaAddedAndEditedTo30HoursIsSavedBack()
         {
             using (var console = new ConsoleHost())
             using (new Protected(console.Checker, User, ProtectedAccountType.User))
             {
                 var get = "GET \"" + User + "\"";
-                console.Checker.Connection.SetString("SET \"" + User + "\"", "HOURS TIMEQUOTAS", new TimeQuota(TimeQuota.Period.Day, 480, SessionType.Workstation).Serialize());
+                console.Answer<TimeQuotaForm>(f =>
+                {
+                    ConsoleHost.Find<ObtaTia.ConfigurationItems.CheckComboConfig>(f, "checkComboConfigPeriod").SelectedIndex = 1;
+                    ConsoleHost.Find<SessionTypeControl>(f, "sessionTypeControl").SessionTypeSelectedItems = SessionType.Workstation;
+                    ConsoleHost.Find<TimeEdit>(f, "timeEditTimeQuota").Text = "6:00";
+                    ClickOk(f);
+                });
                 console.Answer<TimeQuotaForm>(f =>
                 {
                     ConsoleHost.Find<TimeEdit>(f, "timeEditTimeQuota").Text = "30:00";
@@ -367,6 +373,9 @@ namespace Security.Tests.Console_A
                     SelectRow(OpenAccounts(), User);
                     ConsoleHost.Action("Properties");
                     var quotas = Page(console.Document<PropertyForm>(), "TimeQuotasSection");
+                    ConsoleHost.Find<ComboBoxEdit>(quotas, "comboBoxEditEnabledTimeQuotas").SelectedIndex = 1;
+                    ConsoleHost.Find<SimpleButton>(quotas, "simpleButtonAddQuotas").PerformClick();
+                    ConsoleHost.Pump(200);
                     ((GridView)ConsoleHost.All<GridControl>(quotas).Single().MainView).SelectRow(0);
                     ConsoleHost.Find<SimpleButton>(quotas, "simpleButtonEditQuotas").PerformClick();
                     ConsoleHost.Pump(200);

@@ -661,10 +661,11 @@ namespace DevExpress.XtraEditors
     /// <summary>A time editor: a text editor with spin buttons stepping the hour/minute/second under the caret.</summary>
     public partial class TimeEdit : ButtonEdit
     {
+        /// <summary>Holds no value until one is set; a time mask ("T") unless the designer sets another.</summary>
         public TimeEdit()
         {
             if (string.IsNullOrEmpty(Properties.Mask.EditMask)) Properties.Mask.EditMask = "T";
-            base.EditValue = DateTime.Today;
+            Properties.Mask.MaskType = MaskType.DateTime;
         }
 
         protected override RepositoryItemTextEdit CreateProperties() { return new RepositoryItemTimeEdit(); }
@@ -707,8 +708,9 @@ namespace DevExpress.XtraEditors
 
         protected override object ParseEditValue(string text)
         {
-            // A text value (a quota "h:mm", past 24 h too) stays the text typed, even emptied.
-            if (EditValue is string) return text;
+            // A text value (a quota "h:mm", past 24 h too) stays the text typed, even emptied; so does
+            // a first value typed without a mask (MaskType None: a plain text box).
+            if (EditValue is string || (EditValue == null && Properties.Mask.MaskType == MaskType.None)) return text;
             if (string.IsNullOrEmpty(text)) return null;
             // A duration (TimeSpan value) stays a duration: "1:30" is one hour and a half.
             TimeSpan span;
