@@ -350,6 +350,43 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
+        public void Properties_ATimeQuotaAddedAndEditedTo30HoursIsSavedBack()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                var get = "GET \"" + User + "\"";
+                console.Answer<TimeQuotaForm>(f =>
+                {
+                    ConsoleHost.Find<ObtaTia.ConfigurationItems.CheckComboConfig>(f, "checkComboConfigPeriod").SelectedIndex = 1;
+                    ConsoleHost.Find<SessionTypeControl>(f, "sessionTypeControl").SessionTypeSelectedItems = SessionType.Workstation;
+                    ConsoleHost.Find<TimeEdit>(f, "timeEditTimeQuota").Text = "6:00";
+                    ClickOk(f);
+                });
+                console.Answer<TimeQuotaForm>(f =>
+                {
+                    ConsoleHost.Find<TimeEdit>(f, "timeEditTimeQuota").Text = "30:00";
+                    ClickOk(f);
+                });
+                console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), User);
+                    ConsoleHost.Action("Properties");
+                    var quotas = Page(console.Document<PropertyForm>(), "TimeQuotasSection");
+                    ConsoleHost.Find<ComboBoxEdit>(quotas, "comboBoxEditEnabledTimeQuotas").SelectedIndex = 1;
+                    ConsoleHost.Find<SimpleButton>(quotas, "simpleButtonAddQuotas").PerformClick();
+                    ConsoleHost.Pump(200);
+                    ((GridView)ConsoleHost.All<GridControl>(quotas).Single().MainView).SelectRow(0);
+                    ConsoleHost.Find<SimpleButton>(quotas, "simpleButtonEditQuotas").PerformClick();
+                    ConsoleHost.Pump(200);
+                    ConsoleHost.Action("Ok");
+                });
+                Assert.Equal(new[] { "1:1800:" + (int)SessionType.Workstation }, console.Checker.Connection.GetStringList(get, "HOURS TIMEQUOTAS"));
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
         public void Properties_OfAGroupSaveItsGroupLimits()
         {
             using (var console = new ConsoleHost())
