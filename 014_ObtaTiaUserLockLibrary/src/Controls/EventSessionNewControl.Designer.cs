@@ -150,7 +150,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             this.tableLayoutUnlockReco.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutUnlockReco.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutUnlockReco.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
-            this.tableLayoutUnlockReco.Controls.Add(this.labelUnlockReco, 0, 0);
+            this.tableLayoutUnlockReco.Controls.Add(this.labelUnlockReco, 1, 0);
             this.tableLayoutUnlockReco.Controls.Add(this.check_OnInteractiveUnlock, 2, 0);
             this.tableLayoutUnlockReco.Controls.Add(this.pictureUnlockReco, 0, 0);
             this.tableLayoutUnlockReco.Location = new System.Drawing.Point(1, 203);
@@ -205,7 +205,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             this.tableLayoutLockDisc.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLockDisc.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLockDisc.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
-            this.tableLayoutLockDisc.Controls.Add(this.labelLockDisc, 0, 0);
+            this.tableLayoutLockDisc.Controls.Add(this.labelLockDisc, 1, 0);
             this.tableLayoutLockDisc.Controls.Add(this.check_OnInteractiveLock, 2, 0);
             this.tableLayoutLockDisc.Controls.Add(this.pictureLockDisc, 0, 0);
             this.tableLayoutLockDisc.Location = new System.Drawing.Point(1, 172);
@@ -260,7 +260,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             this.tableLayoutLogoff.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLogoff.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLogoff.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
-            this.tableLayoutLogoff.Controls.Add(this.labelLogoff, 0, 0);
+            this.tableLayoutLogoff.Controls.Add(this.labelLogoff, 1, 0);
             this.tableLayoutLogoff.Controls.Add(this.check_OnInteractiveLogoff, 2, 0);
             this.tableLayoutLogoff.Controls.Add(this.check_OnRasLogoff, 3, 0);
             this.tableLayoutLogoff.Controls.Add(this.check_OnIisLogoff, 4, 0);
@@ -337,7 +337,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             this.tableLayoutLogon.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLogon.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLogon.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
-            this.tableLayoutLogon.Controls.Add(this.labelLogon, 0, 0);
+            this.tableLayoutLogon.Controls.Add(this.labelLogon, 1, 0);
             this.tableLayoutLogon.Controls.Add(this.check_OnInteractiveLogon, 2, 0);
             this.tableLayoutLogon.Controls.Add(this.check_OnRasLogon, 3, 0);
             this.tableLayoutLogon.Controls.Add(this.check_OnIisLogon, 4, 0);
@@ -414,7 +414,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             this.tableLayoutLogonDeniedWin.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLogonDeniedWin.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutLogonDeniedWin.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
-            this.tableLayoutLogonDeniedWin.Controls.Add(this.labelLogonDeniedWindows, 0, 0);
+            this.tableLayoutLogonDeniedWin.Controls.Add(this.labelLogonDeniedWindows, 1, 0);
             this.tableLayoutLogonDeniedWin.Controls.Add(this.check_OnInteractiveLogonDeniedWindows, 2, 0);
             this.tableLayoutLogonDeniedWin.Controls.Add(this.check_OnRasLogonDeniedWindows, 3, 0);
             this.tableLayoutLogonDeniedWin.Controls.Add(this.check_OnIisLogonDeniedWindows, 4, 0);

@@ -452,7 +452,8 @@ namespace DevExpress.XtraEditors
             Size size = content.Size;
             if (size.Width < Width) size.Width = Width;
             host.Size = size;
-            content.Size = size;
+            // at the drop-down's top left, whatever place it had in its owner
+            content.Bounds = new Rectangle(Point.Empty, size);
             dropDown.Items.Add(host);
             dropDown.Closing += DropDown_Closing;
             content.Visible = true;
