@@ -387,6 +387,41 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
+        public void Properties_AnHoursRowEditedTo8To19IsSavedBack()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                var get = "GET \"" + User + "\"";
+                // A stored row 06:00-19:00, Monday to Friday, interactive sessions.
+                Assert.True(console.Checker.Connection.SetString("SET \"" + User + "\"", "HOURS CUSTOMSESSIONHOURS", "360:1140:31:1"));
+                TimeSpan shown = TimeSpan.Zero;
+                console.Answer<HoursForm>(f =>
+                {
+                    shown = ConsoleHost.Find<TimeEdit>(f, "timeEditBegin").Time.TimeOfDay;
+                    ConsoleHost.Find<TimeEdit>(f, "timeEditBegin").EditValue = DateTime.Today.AddHours(8);
+                    ConsoleHost.Find<TimeEdit>(f, "timeEditEnd").EditValue = DateTime.Today.AddHours(19);
+                    ClickOk(f);
+                });
+                console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), User);
+                    ConsoleHost.Action("Properties");
+                    var hours = Page(console.Document<PropertyForm>(), "HoursSection");
+                    // Hours allowed only at the listed times: the grid and its Edit button are enabled.
+                    ConsoleHost.Find<ComboBoxEdit>(hours, "comboBoxEditTypePermission").SelectedIndex = 0;
+                    ((GridView)ConsoleHost.Find<GridControl>(hours, "gridControlHours").MainView).SelectRow(0);
+                    ConsoleHost.Find<SimpleButton>(hours, "simpleButtonEditHours").PerformClick();
+                    ConsoleHost.Pump(200);
+                    ConsoleHost.Action("Ok");
+                });
+                Assert.Equal(TimeSpan.FromHours(6), shown);
+                Assert.Equal(new[] { "480:1140:31:1" }, console.Checker.Connection.GetStringList(get, "HOURS CUSTOMSESSIONHOURS"));
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
         public void Properties_OfAGroupSaveItsGroupLimits()
         {
             using (var console = new ConsoleHost())

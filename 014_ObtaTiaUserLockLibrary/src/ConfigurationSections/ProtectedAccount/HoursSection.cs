@@ -396,11 +396,11 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             else if (selectedRowHandles.Length > 0)
             {
                 DataRow row = gridViewTimeFrame.GetDataRow(selectedRowHandles[0]);
-                TimeFrame currProtectedItem = (TimeFrame)base.GetEditRow(row, typeof(TimeFrame));
+                TimeFrame currProtectedItem = (TimeFrame)GetEditRow(row, typeof(TimeFrame));
                 // A second GetEditRow call gives the form its own instance, separate from
                 // currProtectedItem, which stays as the reference for finding the dictionary
                 // entry.
-                HoursForm hoursForm = new HoursForm((TimeFrame)base.GetEditRow(row, typeof(TimeFrame)));
+                HoursForm hoursForm = new HoursForm((TimeFrame)GetEditRow(row, typeof(TimeFrame)));
                 if (hoursForm.ShowDialog() == DialogResult.OK)
                 {
                     this.SetUpdateButtonEdit(currProtectedItem, hoursForm.TimeFrameHour, row, _TimeFrameDictionary);
