@@ -58,7 +58,15 @@ namespace ObtaTia.RemoteAccessLibrary.DocumentConfigurations
 
     public override DatabaseReportConfiguration.SortGroupField[] SortFields
     {
-      get { return null; }
+      get
+      {
+        DatabaseReportConfiguration.SortGroupField[] fields =
+          {
+            new DatabaseReportConfiguration.SortGroupField(Resources.Time, "MIN(DateStart)") //not INVARIANT render
+          };
+
+        return fields;
+      }
     }
     #endregion
 
