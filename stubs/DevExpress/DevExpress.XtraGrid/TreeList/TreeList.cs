@@ -925,6 +925,9 @@ namespace DevExpress.XtraTreeList
         {
             base.OnClientSizeChanged(e);
             PlaceHeader();
+            // The columns share the width: every row and header is drawn anew.
+            Invalidate();
+            if (header != null) header.Invalidate();
         }
 
         protected override void OnVisibleChanged(EventArgs e)
