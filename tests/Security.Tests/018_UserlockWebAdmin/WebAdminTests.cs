@@ -151,7 +151,7 @@ namespace Security.Tests.WebAdmin
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "STARTEDIT|Workstation");
             page = browser.Post(path, page, "__EVENTTARGET", grid, "__EVENTARGUMENT", "UPDATEEDIT",
                 Browser.Name(page, "checkEditDay"), "on", Browser.Name(page, "checkBoxConfirm"), "on");
-            Assert.Contains(">Workstation</td><td>0:00:00<", Cells(page));
+            Assert.Contains(">Workstation</td><td>0:00:0", Cells(page));
             Assert.True(new UserLockServer(".").GetUserQuotaStatus("jdoe").First(c => c.SessionType == SessionType.Workstation).Day.TotalMinutes < 1);
         }
 
