@@ -651,7 +651,7 @@ namespace DevExpress.XtraEditors
             set { Sorted = value != SortOrder.None; }
         }
 
-        public new void SetItemCheckState(int index, CheckState state) { items[index].CheckState = state; }
+        public new void SetItemCheckState(int index, CheckState state) { if (index >= 0 && index < items.Count) items[index].CheckState = state; }
 
         void SyncItems()
         {
