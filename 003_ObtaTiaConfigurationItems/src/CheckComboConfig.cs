@@ -328,17 +328,24 @@ namespace ObtaTia.ConfigurationItems
 			{
 				ItemCheckBox.Checked = XmlDataHelper.ReadBool(xmlMyNode, "Enabled", false);
 				if (TextEditDisabled)
-					SelectedIndex = XmlDataHelper.ReadInt(xmlMyNode, "SelectedItem", SelectedIndex);
+					SelectStored(XmlDataHelper.ReadInt(xmlMyNode, "SelectedItem", SelectedIndex));
 				else
 					SelectedText = XmlDataHelper.ReadString(xmlMyNode, "SelectedText", SelectedText);
 			}
 			else
 			{
 				if (TextEditDisabled)
-					SelectedIndex = XmlDataHelper.ReadInt(xmlRptCfg, Name, SelectedIndex);
+					SelectStored(XmlDataHelper.ReadInt(xmlRptCfg, Name, SelectedIndex));
 				else
 					SelectedText = XmlDataHelper.ReadString(xmlRptCfg, Name, SelectedText);
 			}
+		}
+
+		/// <summary>A stored position this list has no item at (another report's longer list) leaves its own selection.</summary>
+		void SelectStored(int index)
+		{
+			if (index >= 0 && index < comboBoxValue.Properties.Items.Count)
+				SelectedIndex = index;
 		}
 
 		public override void SaveConfig(XmlNode xmlRptCfg)

@@ -156,6 +156,17 @@ namespace Security.Tests.ReportsTests
             Assert.Contains(rows.User + "," + EventRows.Domain + "," + EventRows.Computer1, Generate(history, ".csv"));
         }
 
+        [Fact]
+        public void SessionHistory_AfterASortPositionTheRasEvolutionListLacks_SortsOnItsOwnFields()
+        {
+            var user = new XmlDocument();
+            user.LoadXml("<Configuration><EventReportSortSection><EventSortField>3</EventSortField></EventReportSortSection></Configuration>");
+            Shown<RasSessionStatisticsEvolutionConfig>(user, "SortSection", rows.ConnectionString);
+            var history = Shown<SessionHistoryConfig>(user, "SortSection", rows.ConnectionString);
+            history.UserName = Filter(rows.User);
+            Assert.Contains(rows.User + "," + EventRows.Domain + "," + EventRows.Computer1, Generate(history, ".csv"));
+        }
+
         /// <summary>The lines of the report the console displays for the node of this configuration.</summary>
         static string[] Displayed(ConsoleHost console, Type configuration)
         {
