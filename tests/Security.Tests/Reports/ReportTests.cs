@@ -149,19 +149,8 @@ namespace Security.Tests.ReportsTests
         public void SessionHistory_AfterTheRasEvolutionReport_SortsOnItsOwnFields()
         {
             var user = new XmlDocument();
-            user.LoadXml("<Configuration/>");
-            Assert.Equal(0, Shown<RasSessionStatisticsEvolutionConfig>(user, "SortSection", rows.ConnectionString).EventSortField);
-            var history = Shown<SessionHistoryConfig>(user, "SortSection", rows.ConnectionString);
-            history.UserName = Filter(rows.User);
-            Assert.Contains(rows.User + "," + EventRows.Domain + "," + EventRows.Computer1, Generate(history, ".csv"));
-        }
-
-        [Fact]
-        public void SessionHistory_AfterASortPositionTheRasEvolutionListLacks_SortsOnItsOwnFields()
-        {
-            var user = new XmlDocument();
             user.LoadXml("<Configuration><EventReportSortSection><EventSortField>3</EventSortField></EventReportSortSection></Configuration>");
-            Shown<RasSessionStatisticsEvolutionConfig>(user, "SortSection", rows.ConnectionString);
+            Assert.Equal(0, Shown<RasSessionStatisticsEvolutionConfig>(user, "SortSection", rows.ConnectionString).EventSortField);
             var history = Shown<SessionHistoryConfig>(user, "SortSection", rows.ConnectionString);
             history.UserName = Filter(rows.User);
             Assert.Contains(rows.User + "," + EventRows.Domain + "," + EventRows.Computer1, Generate(history, ".csv"));
