@@ -72,7 +72,7 @@ namespace ObtaTia.ConfigurationItems
                     if (item.CheckState != CheckState.Checked)
                         continue;
 
-                    SqlGenerator.MergeWithSeparator(ref result, (string)item.Value, ";");
+                    SqlGenerator.MergeWithSeparator(ref result, Convert.ToString(item.Value), ";");
                 }
 
                 return result;
