@@ -81,8 +81,8 @@ namespace ObtaTia.ConfigurationItems
             XmlDataHelper.WriteDateTime(myNode, "DateTime", new DateTime(dateEdit1.DateTime.Date.Ticks + timeEdit1.Time.TimeOfDay.Ticks));
             XmlDataHelper.WriteLong(myNode, "Time", timeEdit1.Time.TimeOfDay.Ticks);
             // Days before today are positive, matching the subtraction in LoadConfig. The cast
-            // truncates toward zero, so any time part left on the date editor is dropped.
-            XmlDataHelper.WriteInt(myNode, "RelativeDate", (int)(DateTime.Today - dateEdit1.DateTime).TotalDays);
+            // uses only the date part of the editor, so the difference is a whole number of days.
+            XmlDataHelper.WriteInt(myNode, "RelativeDate", (int)(DateTime.Today - dateEdit1.DateTime.Date).TotalDays);
         }
 
         private void dateEdit1_DateTimeChanged(object sender, EventArgs e)

@@ -51,5 +51,17 @@ namespace Security.Tests.ConfigurationItemTests
             item.Checked = false;
             Assert.Equal(string.Empty, SaveToSection(item).ReadStringBoolEx("ServerName", null).AddCondition(" AND Computer = {0}"));
         }
+
+        [Fact]
+        public void DateRow_WithATimeOnTheDate_ReloadsTheSameDate()
+        {
+            var item = new DateTimeConfig { Name = "From" };
+            item.Date = System.DateTime.Today.AddDays(-3).AddHours(10);
+            var reloaded = new DateTimeConfig { Name = "From" };
+
+            reloaded.LoadConfig(SaveToSection(item).Node);
+
+            Assert.Equal(System.DateTime.Today.AddDays(-3), reloaded.Date);
+        }
     }
 }
