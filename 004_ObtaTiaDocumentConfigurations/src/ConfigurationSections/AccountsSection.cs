@@ -127,6 +127,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
             // user can see selected.
             if (hitInfo.Node == null)
                 AccountsList.Selection.Clear();
+            UpdateButtonsState();
         }
 
         private void ButtonAdd_Click(object sender, EventArgs e)
@@ -159,8 +160,8 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
 
         /// <summary>
         /// Edit, Up and Down need exactly one selected row. Delete needs at least one, and Clear
-        /// needs at least one row. This runs only on focus change and mouse-up, not after Add,
-        /// Delete or Clear.
+        /// needs at least one row. This runs only on focus change, mouse-up and mouse click, not
+        /// after Add, Delete or Clear.
         /// </summary>
         private void UpdateButtonsState()
         {
