@@ -498,7 +498,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections {
                 _IsReady = _DbStatus;
                 SendReadyNotification();
             }
-            if (_DbStatus) {
+            if (_DbStatus && !_ScheduleTryConnection) {
                 // The implementation is re-detected only after a successful open, so
                 // DatabaseImplementation keeps its previous value while the connection is failing.
                 _MyDatabaseImplementation = SqlGenerator.GetDatabaseImplementation(databaseProvider.SelectedText, DbConnectionEx.GetConnectionStringWithPassword(ConnectionString, Password));
@@ -510,7 +510,7 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections {
             }
             else {
                 // A text change that arrived while the worker was busy set this flag; the retry
-                // happens only after a failure, because a success has already tested the latest
+                // happens after either outcome, because the finished test did not see the latest
                 // text.
                 if (_ScheduleTryConnection) {
                     _ScheduleTryConnection = false;
