@@ -106,9 +106,9 @@ namespace ObtaTia.DocumentConfigurations.ConfigurationSections
         {
             get
             {
-                // Only the explicit end mode yields a date. Every other end mode returns null,
-                // even though a preset fills dateTimeEnd.
-                if (comboBoxTypeEnd.SelectedIndex == (int)DocumentConfigurations.EndTimeMode.EventTo)
+                // In the last-event mode there is no fixed end, so callers get null. Every other
+                // end mode yields the date held in dateTimeEnd.
+                if (comboBoxTypeEnd.SelectedIndex != (int)DocumentConfigurations.EndTimeMode.LastEvent)
                     return new DateTime?(dateTimeEnd.DateTime);
                 
                 return new DateTime?(); //null

@@ -46,5 +46,14 @@ namespace Security.Tests.DocumentConfigurationTests
             Assert.Equal(DateTime.Today, section.BeginDate);
             Assert.Null(section.EndDate);
         }
+
+        [Fact]
+        public void Yesterday_EndsAtTheBeginOfToday()
+        {
+            // Mode 3 is "Yesterday": the end mode becomes the beginning of the current day.
+            var section = Load("<TimeFrameMode>3</TimeFrameMode>");
+
+            Assert.Equal(DateTime.Today, section.EndDate);
+        }
     }
 }
