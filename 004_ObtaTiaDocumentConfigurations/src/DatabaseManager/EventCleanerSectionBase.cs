@@ -30,7 +30,11 @@ namespace ObtaTia.DocumentConfigurations.DatabaseManager
 		}
 		private void GetDatabaseInfo()
 		{
-			// This throws if no connection settings have arrived yet from the database section.
+			// Nothing is fetched until connection settings have arrived from the database section.
+			if (databaseConnectionSettings == null)
+			{
+				return;
+			}
 			using (DatabaseHelper.DbConnectionEx cnx = databaseConnectionSettings.GetConnectionEx())
 			{
 				string recordCount = null;
