@@ -457,9 +457,9 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
             //When arg.Equals("{1}") the outputtemplate is different compared to when arg.Equals("{0}")
             string searchTemplate = template.Replace("'", "|"), outputTemplate = string.Empty;
             bool changed = false;
-            // Each pass rewrites one quoted literal that holds the placeholder given by arg. The
-            // loop stops at the first literal that lacks the placeholder, so a later literal that
-            // does hold it is left untouched.
+            // Each pass rewrites one quoted literal that holds the placeholder given by arg. A
+            // literal that lacks the placeholder is blanked in the search copy and skipped, so a
+            // later literal that does hold it is still rewritten.
             while (searchTemplate.IndexOf("|") >= 0)
             {
                 findStart = searchTemplate.IndexOf("|");
@@ -486,7 +486,10 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
                     changed = true;
                 }
                 if (!changed)
-                    break;
+                {
+                    searchTemplate = searchTemplate.Remove(findStart, findIndex - findStart).Insert(findStart, new string(' ', findIndex - findStart));
+                    continue;
+                }
 
                 // The search copy gets the same replacement as the template, without the '|' swap.
                 // Any quotes the encoder adds do not show as '|', so that literal is not matched
