@@ -167,8 +167,8 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
             SmtpClient smtpMail = settings.GetSmtpClient();
             MailMessage mail = settings.GetNewMessage();
 
-            // Empty entries, such as from a trailing separator, are skipped; cc and bcc must not
-            // be null.
+            // Empty entries, such as from a trailing separator, are skipped; a null cc or bcc
+            // adds no recipients.
             string[] addresses = Split(to);
             foreach (string address in addresses)
             {
@@ -176,14 +176,14 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
                     mail.To.Add(MailAddress(address));
             }
 
-            addresses = Split(cc);
+            addresses = Split(cc ?? string.Empty);
             foreach (string address in addresses)
             {
                 if (!String.IsNullOrEmpty(address))
                     mail.CC.Add(MailAddress(address));
             }
 
-            addresses = Split(bcc);
+            addresses = Split(bcc ?? string.Empty);
             foreach (string address in addresses)
             {
                 if (!String.IsNullOrEmpty(address))
@@ -217,8 +217,10 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
         {
             System.Web.Mail.MailMessage mail = settings.GetNewMessageOld();
 
-            // This path passes the To string as it stands and does not set Cc or Bcc.
+            // This path passes the To, Cc and Bcc strings as they stand.
             mail.To = to;
+            mail.Cc = cc;
+            mail.Bcc = bcc;
             mail.Subject = subject;
             mail.Body = body;
 
