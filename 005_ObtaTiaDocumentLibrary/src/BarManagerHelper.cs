@@ -9,6 +9,8 @@ namespace ObtaTia.DocumentLibrary
   {
     public static BarManager BarManager;
 
+    private static readonly List<BarItem> CreatedItems = new List<BarItem>();
+
     /// <summary>
     /// Appends one button per menu item and marks the links of the first added item as starting a
     /// group, so a separator sets the new items apart from whatever the menu already held. A null
@@ -25,6 +27,7 @@ namespace ObtaTia.DocumentLibrary
       foreach (var menuItem in menuItems)
       {
         item = new BarButtonItem(BarManager, menuItem.DisplayName, menuItem.IconId);
+        CreatedItems.Add(item);
         if (firstItem == null)
         {
           firstItem = item;
@@ -44,6 +47,26 @@ namespace ObtaTia.DocumentLibrary
       }
     }
 
+    /// <summary>
+    /// Clears the menu's links and releases the buttons that AddPopupMenuItems made for them.
+    /// </summary>
+    public static void ClearPopupMenu(PopupMenu popupMenu)
+    {
+      var oldItems = new List<BarItem>();
+      foreach (BarItemLink link in popupMenu.ItemLinks)
+      {
+        if (CreatedItems.Remove(link.Item))
+        {
+          oldItems.Add(link.Item);
+        }
+      }
+      popupMenu.ClearLinks();
+      foreach (var oldItem in oldItems)
+      {
+        oldItem.Dispose();
+      }
+    }
+
     public static void ShowContextMenu(DocumentConfiguration selectedDocConfig, string menuName,
       PopupMenu popupMenu)
     {
@@ -56,7 +79,7 @@ namespace ObtaTia.DocumentLibrary
         }
         // Old links are cleared only after a non-empty list is known, so an empty configuration
         // leaves the previous menu as it was and shows nothing.
-        popupMenu.ClearLinks();
+        ClearPopupMenu(popupMenu);
         popupMenu.MenuCaption = menuName;
         AddPopupMenuItems(popupMenu, menuItems);
 
