@@ -515,8 +515,9 @@ namespace ObtaTia.DocumentLibrary.ConfigurationControls
 
                     if (!m_Grayed)
                     {
-                        // This sends the ready notice, not the modified one, so handlers on
-                        // IsModifiedNotification are not called by this setter.
+                        // This sends the modified notice, and the ready notice too, since the
+                        // document's readiness also depends on IsModified.
+                        SendModifiedNotification();
                         SendReadyNotification();
                     }
                 }
