@@ -312,6 +312,9 @@ namespace ObtaTia.DocumentLibrary.ConfigurationControls
                             break;
                         case "ComboBoxEdit":
                             //setting session type
+                            // A disabled combo marks differing values, so none of them is written.
+                            if (!((ComboBoxEdit)component1).Enabled)
+                                break;
                             if (property.PropertyType == typeof(bool))
                                 property.SetValue(obj, Convert.ToBoolean(((ComboBoxEdit)component1).SelectedIndex), null);
                             if (property.PropertyType == typeof(int))

@@ -350,6 +350,36 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
+        public void Properties_OfTwoUsersKeepTheirDifferingHoursTypes()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            using (new Protected(console.Checker, "bmartin", ProtectedAccountType.User))
+            {
+                Assert.True(console.Checker.Connection.SetInt("SET \"" + User + "\"", "HOURS EXCEPT", 1));
+                Assert.True(console.Checker.Connection.SetInt("SET \"bmartin\"", "HOURS EXCEPT", -2));
+                // The same hours row for both, so the shared grid is not empty.
+                foreach (var name in new[] { User, "bmartin" })
+                    Assert.True(console.Checker.Connection.SetString("SET \"" + name + "\"", "HOURS CUSTOMSESSIONHOURS", "360:1140:31:1"));
+                console.Run(() =>
+                {
+                    var view = OpenAccounts();
+                    SelectRow(view, "bmartin");
+                    view.SelectRow(Enumerable.Range(0, view.RowCount).Select(i => view.GetVisibleRowHandle(i))
+                        .First(h => ((ProtectedAccount)view.GetRow(h)).AccountName == User));
+                    ConsoleHost.Pump(300);
+                    ConsoleHost.Action("Properties");
+                    SetLimit(Page(console.Document<PropertyForm>(), "HoursSection"), "MaxSessionLength", 90);
+                    ConsoleHost.Action("Ok");
+                });
+                Assert.Equal(90, console.Checker.Connection.GetInt("GET \"bmartin\"", "MAX_SESSION_LENGTH"));
+                Assert.Equal(1, console.Checker.Connection.GetInt("GET \"" + User + "\"", "HOURS EXCEPT"));
+                Assert.Equal(-2, console.Checker.Connection.GetInt("GET \"bmartin\"", "HOURS EXCEPT"));
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
         public void Properties_ATimeQuotaAddedAndEditedTo30HoursIsSavedBack()
         {
             using (var console = new ConsoleHost())
