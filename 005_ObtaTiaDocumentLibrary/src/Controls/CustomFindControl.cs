@@ -70,6 +70,7 @@ namespace ObtaTia.DocumentLibrary.Controls
             {
                 f.FillRectangle(new SolidBrush(Color.FromArgb(243, 201, 74)), new Rectangle(0, 0, Width, 5));
             }
+            f.Dispose();
             // A white parent is switched to the grey tone once, so the text box's white background
             // stands out from it.
             if (teFind.Parent.BackColor == Color.White)
