@@ -201,7 +201,19 @@ namespace ObtaTia.DocumentLibrary.Controls
                 {
                     // The old name is read from the navigation node, because the list cell already
                     // holds the new value when this event fires.
-                    ChangeFavoriteItemName(sourceNode.GetDisplayText("Name"), e.Value.ToString(), e.Node);
+                    var oldName = sourceNode.GetDisplayText("Name");
+                    var newName = e.Value.ToString();
+                    if (newName == oldName)
+                        return;
+                    try
+                    {
+                        ChangeFavoriteItemName(oldName, newName, e.Node);
+                    }
+                    catch (Exception ex)
+                    {
+                        Global.DisplayException(ex);
+                        e.Node.SetValue("Name", oldName);
+                    }
                 }
             }
         }
