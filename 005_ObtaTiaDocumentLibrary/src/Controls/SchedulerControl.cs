@@ -54,14 +54,12 @@ namespace ObtaTia.DocumentLibrary.Controls
 		}
 
 		/// <summary>
-		/// The scheduler handle is released together with the window handle, and the field is
-		/// nulled so it is not used again.
+		/// The scheduler handle is released when the control is disposed, not with the window
+		/// handle, so a recreated window handle keeps using it.
 		/// </summary>
 		protected override void DestroyHandle()
 		{
 			base.DestroyHandle();
-			_st.Dispose();
-			_st = null;
 		}
 		private static string GetTime(DateTime dt)
 		{
@@ -137,11 +135,12 @@ namespace ObtaTia.DocumentLibrary.Controls
 		private void CreateTask(string taskName)
 		{
 			Task tsk = GetCreateTask(taskName, _TreeViewNode, _st, _tasksFolder);
-			treeListScheduledtasks.AppendNode(new object[] { taskName, 
+			TreeListNode node = treeListScheduledtasks.AppendNode(new object[] { taskName, 
 						 GetTime(tsk.NextRunTime),
 						 GetTime(tsk.MostRecentRunTime), 
 						 tsk.Status, 
 						 tsk.ExitCode }, -1);
+			node.Tag = taskName;
 		}
 
 		private void simpleButtonAddTask_Click(object sender, EventArgs e)
@@ -309,8 +308,18 @@ namespace ObtaTia.DocumentLibrary.Controls
 			// The tag holds the name from before this edit and e.Value holds the new one. The tag
 			// is updated only after the rename, so a later edit starts from the current name.
 			string sourceName = (string)e.Node.Tag;
-			RenameSchedulerTask(sourceName, (string)e.Value);
-			e.Node.Tag = (string)e.Value;
+			if ((string)e.Value == sourceName)
+				return;
+			try
+			{
+				RenameSchedulerTask(sourceName, (string)e.Value);
+				e.Node.Tag = (string)e.Value;
+			}
+			catch (Exception ex)
+			{
+				e.Node.SetValue(e.Column, sourceName);
+				Global.DisplayException(ex);
+			}
 		}
 
 		private void simpleButtonRenameTask_Click(object sender, EventArgs e)
@@ -477,6 +486,11 @@ namespace ObtaTia.DocumentLibrary.Controls
 			if( disposing && (components != null) )
 			{
 				components.Dispose();
+			}
+			if( disposing && (_st != null) )
+			{
+				_st.Dispose();
+				_st = null;
 			}
 			base.Dispose( disposing );
 		}
