@@ -212,9 +212,9 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                             this.ConnectionString = dBSQLServerForm.ConnectionString;
                         }
                         this.Password = dBSQLServerForm.Password;
-                        // Always recorded as SqlClient, even when the form was built with ODBC or
+                        // Recorded as the provider type the form was built with, which is ODBC or
                         // OLE DB in a personalized mode.
-                        this.ProviderType = ProviderTypeEnumeration.SqlClient;
+                        this.ProviderType = sqlDbProviderType;
                     }
                 }
                 else if (wizardForm.WizardProvider == 2) // Native ODBC DSN wizard
