@@ -38,14 +38,14 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetConnectionStringWithPassword(string connectionString, string password)
         {
-            // When the mask is found, the whole connection string is returned lower-cased with the
-            // password put in place of the mask. The mask itself contains no letters, so the
+            // When the mask is found, the connection string is returned with its original case and
+            // the password put in place of the mask. The mask itself contains no letters, so the
             // search does not depend on case.
             string connectionStringLower = connectionString.ToLower();
             if (!connectionStringLower.Contains(PasswordReplacement))
                 return connectionString;
 
-            return connectionStringLower.Replace(PasswordReplacement, password);
+            return connectionString.Replace(PasswordReplacement, password);
         }
 
         public DbConnection DbConnection

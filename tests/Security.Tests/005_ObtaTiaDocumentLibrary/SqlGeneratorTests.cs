@@ -118,5 +118,12 @@ namespace Security.Tests.DocumentLibraryTests
             SqlGenerator.MergeCondition(ref where, "b = 2");
             Assert.Equal("WHERE a = 1 AND b = 2", where.Trim().Replace("   ", " "));
         }
+
+        [Fact]
+        public void Password_IsPutInTheConnectionStringKeepingItsCase()
+        {
+            Assert.Equal("Driver={MariaDB Unicode};Database=UserLock;Pwd=Secret;",
+                DbConnectionEx.GetConnectionStringWithPassword("Driver={MariaDB Unicode};Database=UserLock;Pwd=" + DbConnectionEx.PasswordReplacement + ";", "Secret"));
+        }
     }
 }
