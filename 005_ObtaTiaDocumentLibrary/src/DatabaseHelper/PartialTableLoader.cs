@@ -30,9 +30,8 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             // left.
             dataTable.Rows.Clear();
             bool retVal = false;
-            // The count is tested after Read, so when a batch fills up, one row already read is
-            // skipped and never loaded.
-            while (reader.Read() && dataTable.Rows.Count < 1000)
+            // The count is tested before Read, so no row is read once a batch fills up.
+            while (dataTable.Rows.Count < 1000 && reader.Read())
             {
                 DataRow row = dataTable.NewRow();
                 // Columns are matched by position, so the table needs at least as many columns as

@@ -85,6 +85,35 @@ namespace Security.Tests.ReportsTests
         }
 
         [Fact]
+        public void QueryDataSet_QueriedAgainHoldsItsRowsOnce()
+        {
+            using (var data = new ObtaTia.DocumentLibrary.DatabaseHelper.QueryDataSet(rows.ConnectionString, "System.Data.Odbc", "SELECT EventType FROM UserLogonEvents"))
+            {
+                int once = data.Tables["QueryResult"].Rows.Count;
+                data.Query = "SELECT EventType FROM UserLogonEvents";
+                Assert.Equal(once, data.Tables["QueryResult"].Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void PartialTableLoader_LoadsTheRowAfterAFullBatch()
+        {
+            using (var connection = new System.Data.Odbc.OdbcConnection(rows.ConnectionString))
+            {
+                connection.Open();
+                using (var loader = new ObtaTia.DocumentLibrary.DatabaseHelper.PartialTableLoader(connection, "SELECT seq FROM seq_1_to_1001"))
+                {
+                    var table = new DataTable();
+                    table.Columns.Add("seq", typeof(long));
+                    int loaded = 0;
+                    while (loader.LoadData(table))
+                        loaded += table.Rows.Count;
+                    Assert.Equal(1001, loaded);
+                }
+            }
+        }
+
+        [Fact]
         public void DatabaseReports_ShowTheEventsOfTheDatabase()
         {
             string user = rows.User;
