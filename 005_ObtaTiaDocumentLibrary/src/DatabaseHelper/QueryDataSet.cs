@@ -500,6 +500,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                             // On a fill error an empty result table is added if none exists yet,
                             // and filling goes on.
                             adapter.FillError += new FillErrorEventHandler(DocumentLibraryFilterHelperExtensions_FillError);
+                            Tables.Clear();
                             adapter.Fill(this, "QueryResult");
                             adapter.FillError -= new FillErrorEventHandler(DocumentLibraryFilterHelperExtensions_FillError);
                         }
@@ -577,12 +578,12 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                 }
 
                 // The raw result is dropped when only statistics are wanted; the columns layout
-                // below then still reads the _QueryTable field.
+                // below is then skipped.
                 if (m_StatsOnly)
                     Tables.Remove("QueryResult");
             }
 
-            if (m_Columns > 1 && !string.IsNullOrEmpty(m_ColumnField) && _QueryTable.Rows.Count > 0)
+            if (m_Columns > 1 && !string.IsNullOrEmpty(m_ColumnField) && Tables.Contains("QueryResult") && _QueryTable.Rows.Count > 0)
             {
                 this.BuildColumnsTable();
             }
