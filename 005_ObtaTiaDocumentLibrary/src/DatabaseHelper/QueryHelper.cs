@@ -199,7 +199,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             {
                 // With one column, casting null to TValue throws if TValue is a non-nullable value
                 // type. Later duplicate keys overwrite earlier ones.
-                this[(TKey)dr[0]] = (TValue)(bHasTwoColumns ? dr[1] : null);
+                this[(TKey)dr[0]] = (TValue)(bHasTwoColumns && !dr.IsNull(1) ? dr[1] : null);
             }
         }
         public FillDictionary(DbConnection cnx, String databaseProvider, String query)
