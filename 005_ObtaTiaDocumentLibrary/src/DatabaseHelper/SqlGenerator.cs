@@ -446,8 +446,10 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                     return string.Format(wordSintaxFormat, "`", "`", field, tableName);
 
                 case DbImplementation.Other:
-                case DbImplementation.Oracle:
                     return string.Format(wordSintaxFormat, "`", "`", field, tableName);
+
+                case DbImplementation.Oracle:
+                    return string.Format(wordSintaxFormat, "\"", "\"", field, tableName);
 
                 default:
                     // Access, SQL Server and NotDetected get bracket quoting.
@@ -561,15 +563,15 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                         case TableDefinition.FieldType.VarChar:
                             return string.Format("varchar({0})", fieldLength);
                         case TableDefinition.FieldType.Text:
-                            return "text";
+                            return "clob";
                         case TableDefinition.FieldType.Double:
-                            return "double";
+                            return "double precision";
                         case TableDefinition.FieldType.Integer:
                             return "integer";
                         case TableDefinition.FieldType.DateTime:
                             return "date";
                         case TableDefinition.FieldType.LongInteger:
-                            return "bigint";                        
+                            return "number";                        
                     }
                     break;
             }

@@ -77,7 +77,7 @@ namespace Security.Tests.DocumentLibraryTests
         [InlineData(Db.MsAccess, "[Events].[Time]", "[Time]")]
         [InlineData(Db.SQLServer, "[Events].[Time]", "[Time]")]
         [InlineData(Db.MySQL, "`Events`.`Time`", "`Time`")]
-        [InlineData(Db.Oracle, "`Events`.`Time`", "`Time`")]
+        [InlineData(Db.Oracle, "\"Events\".\"Time\"", "\"Time\"")]
         public void Fields_AreQuotedPerDatabase(Db db, string withTable, string alone)
         {
             Assert.Equal(withTable, SqlGenerator.EncodeField("Events.Time", db));
@@ -89,7 +89,7 @@ namespace Security.Tests.DocumentLibraryTests
         [InlineData(Db.MySQL, "varchar(50)", "text", "datetime", "bigint")]
         [InlineData(Db.MsAccess, "varchar(50)", "longchar", "datetime", "integer")]
         [InlineData(Db.SQLServer, "nvarchar(50)", "ntext", "datetime", "bigint")]
-        [InlineData(Db.Oracle, "varchar(50)", "text", "date", "bigint")]
+        [InlineData(Db.Oracle, "varchar(50)", "clob", "date", "number")]
         public void ColumnTypes_PerDatabase(Db db, string varChar, string text, string dateTime, string longInteger)
         {
             Assert.Equal(varChar, SqlGenerator.GetDbImplementationType(TableDefinition.FieldType.VarChar, db, 50));
