@@ -103,9 +103,8 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             MergeableString tableItems = new MergeableString();
             MergeableString partialKey = new MergeableString();
 
-            // Partial key fields are collected even when their version is above the requested one.
-            // If such a field is not created, the key constraint would name a column that does not
-            // exist.
+            // Partial key fields are collected only when the field is created, so the key
+            // constraint names only columns that exist.
             foreach (FieldDefinition field in _Fields)
             {
                 if (field.Version <= version)
@@ -113,7 +112,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                     tableItems.MergeWithSeparator(field.GetCreateTableItem(dbImplementation), ",\n");
                 }
 
-                if (field.Constraint == FieldConstraint.PartialPrimaryKey)
+                if (field.Version <= version && field.Constraint == FieldConstraint.PartialPrimaryKey)
                 {
                     partialKey.MergeWithComa(field.FieldName);
                 }
@@ -404,12 +403,20 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             {
                 // Data is matched to fields by position. If any non-nullable field holds DBNull,
                 // the row is dropped without an error.
+                int dataIndex = 0;
                 for (int index = 0; index < _Fields.Count; index++)
                 {
-                    if (_Fields[index].Constraint != FieldConstraint.Nullable && data[index] is DBNull)
+                    if (_Fields[index].Constraint == FieldConstraint.AutoNumber)
+                    {
+                        continue;
+                    }
+
+                    if (_Fields[index].Constraint != FieldConstraint.Nullable && data[dataIndex] is DBNull)
                     {
                         return;
                     }
+
+                    dataIndex++;
                 }
 
                 table.Rows.Add(data);
@@ -548,7 +555,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             {
                 // Any field which may participate in search key should be passed as an ID_Old because
                 // probably the values will have been changed and we need to find it
-                if (field.Constraint != FieldConstraint.Nullable)
+                if (field.Constraint != FieldConstraint.Nullable && field.Constraint != FieldConstraint.AutoNumber)
                 {
                     // The parameter is always typed VarChar, whatever the real column type. Its
                     // value is taken from the row's original version.
