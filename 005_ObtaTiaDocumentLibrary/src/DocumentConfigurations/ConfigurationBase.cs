@@ -292,7 +292,7 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
 
                 //TypeBoolOp<string> enabled
                 else if (property.PropertyType == typeof(TypeBoolOp<string>))
-                    xmlSection.WriteStringBool(property.Name, (TypeBool<string>)property.GetValue(myObject));
+                    xmlSection.WriteStringBoolOp(property.Name, (TypeBoolOp<string>)property.GetValue(myObject));
                 //TypeBoolOp<int> enabled
                 else if (property.PropertyType == typeof(TypeBoolOp<int>))
                 {
@@ -673,7 +673,7 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
         public void SaveXml(out string xml)
         {
             XmlDocument xmlConfigDoc = new System.Xml.XmlDocument();
-            this.Save(xmlConfigDoc);
+            this.Save(XmlDataHelper.GetCreateConfigurationNode(xmlConfigDoc));
             xml = xmlConfigDoc.OuterXml;
         }
 
