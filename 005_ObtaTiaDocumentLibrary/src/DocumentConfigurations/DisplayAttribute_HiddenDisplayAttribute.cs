@@ -45,7 +45,7 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
 
         public override string Description
         {
-            get { return resources.GetString(base.Description); }
+            get { return base.Description == null ? null : resources.GetString(base.Description); }
             set { base.Description = value; }
         }
 
