@@ -4,8 +4,8 @@ using System.Reflection;
 namespace ObtaTia.DocumentLibrary.DocumentConfigurations
 {
     /// <summary>
-    /// Resolves display name and description from the resources of the assembly that declared the
-    /// attribute.
+    /// Resolves display name and description from the resources of the assembly that declares the
+    /// attribute class.
     /// </summary>
     public class TrDisplayAttribute : DisplayAttribute
     {
@@ -37,10 +37,10 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
         public TrDisplayAttribute(string displayName, string path, int sortIndex, string description)
             : base(displayName, path, sortIndex, description)
         {
-            // The resource set is "ObtaTia.<assembly name>.Properties.Resources"; an assembly
-            // named Docs gives "ObtaTia.Docs.Properties.Resources".
-            Assembly assembly = Assembly.GetCallingAssembly();
-            string resourceName = string.Format("ObtaTia.{0}.Properties.Resources", assembly.GetName().Name);
+            // The resource set is "<assembly name>.Properties.Resources" of this library:
+            // "ObtaTia.DocumentLibrary.Properties.Resources".
+            Assembly assembly = typeof(TrDisplayAttribute).Assembly;
+            string resourceName = string.Format("{0}.Properties.Resources", assembly.GetName().Name);
             this.resources = new ResourceManager(resourceName, assembly);
         }
 
