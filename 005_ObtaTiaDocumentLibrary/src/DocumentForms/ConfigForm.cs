@@ -371,8 +371,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
 					XmlNode actionActionsNode = XmlDataHelper.GetCreateNode(actionNode, "MultipleActionsSection");
 					string actionActionsPath = string.Format("Configuration/{0}/MultipleActionsSection", actionNodeKey);
 					// Child sub-actions of the source tree node are copied under the new action's
-					// MultipleActionsSection. This loop dereferences _TreeViewNode even when the
-					// guard above found it null.
+					// MultipleActionsSection. Nothing is copied when there is no source tree node.
+					if (_TreeViewNode != null)
 					foreach (TreeListNode childNode in _TreeViewNode.Nodes)
 					{
 						SubActionConfigInfo childAction = childNode.Tag as SubActionConfigInfo;
@@ -394,7 +394,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
 							// The file is reloaded because the wizard writes to it directly;
 							// saving the stale in-memory copy would overwrite those edits.
 							taskConfigDoc.Load(taskConfigFile);
-							if (scheduleReportForm.MoveReportNode)
+							if (scheduleReportForm.MoveReportNode && (actionTreeNode != null))
 							{
 								TreeListNode reportResultNode = null;
 								// The last email-notification sibling is found and swapped to sit
