@@ -238,6 +238,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         {
             // Runs in the background through Start. A DataSet supplies its "QueryResult" table;
             // any other non-null object is kept for the derived BindingListItems to wrap.
+            this._DataTable = null;
+            this._GenericDataSource = null;
             object genericDocument = this.m_DocConfig.GetGenericDocument();
             if (genericDocument != null)
             {
@@ -601,8 +603,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                 case NavigatorButtonType.EndEdit:
                     this.gridViewEdit.CloseEditor();
                     // UpdateCurrentRow returns true on success, so this flag becomes true after a
-                    // successful commit, and the next BeforeLeaveRow skips its prompt.
-                    this.gridViewEdit_ValidateRow_NotValidRow = this.gridViewEdit.UpdateCurrentRow();
+                    // failed commit, and the next BeforeLeaveRow skips its prompt.
+                    this.gridViewEdit_ValidateRow_NotValidRow = !this.gridViewEdit.UpdateCurrentRow();
                     this._ChangesToApply = true;
                     break;
 
@@ -814,15 +816,19 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                 macAddressRegEx = string.Empty;
                 foreach (string str in strArray)
                 {
-                    // A group too large for int raises OverflowException, which the
-                    // FormatException catch does not handle; a value above FF gives more than two
-                    // digits.
+                    // A group too large for int raises OverflowException, handled below; a value
+                    // outside 0 to FF is refused.
                     int num = int.Parse(str, NumberStyles.HexNumber);
+                    if ((num < 0) || (num > 0xFF))
+                    {
+                        macAddressRegEx = macAddress;
+                        return false;
+                    }
                     SqlGenerator.MergeWithSeparator(ref macAddressRegEx, $"{num:X2}", "-");
                 }
                 return true;
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 macAddressRegEx = macAddress;
                 return false;
