@@ -666,6 +666,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
 					// definition must expect that same order.
 					_TableDefinition.InsertRow(connection, row.ItemArray);
 				}
+
+				_QueryTable.AcceptChanges();
 			}
 		}
 		#endregion
