@@ -691,9 +691,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             }
             foreach (NavBarGroup group in navBarControl1.Groups)
             {
-                // If a group has no container, the null check leads straight to a dereference that
-                // throws; every group built by AddSection has a container.
-                if ((group.ControlContainer == null) ||
+                // A group without a container, such as one left by a failed AddSection, is skipped.
+                if ((group.ControlContainer != null) &&
                     (group.ControlContainer.Controls[0] is ConfigurationSection))
                     ((ConfigurationSection)(group.ControlContainer.Controls[0])).LoadSection(
                         curConfigurationNode != null ? curConfigurationNode : ConfigNode);
