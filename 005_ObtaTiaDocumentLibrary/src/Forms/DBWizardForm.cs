@@ -72,12 +72,21 @@ namespace ObtaTia.DocumentLibrary.Forms
         }
 
         /// <summary>
-        /// Returns the selected index, not the checked item, so it can differ from the item the
-        /// user checked.
+        /// Returns the index of the checked item, or the selected index when no item is checked.
         /// </summary>
         public int WizardProvider
         {
-            get { return checkedListBoxControlSelect.SelectedIndex; }
+            get
+            {
+                for (int i = 0; i < checkedListBoxControlSelect.Items.Count; i++)
+                {
+                    if (checkedListBoxControlSelect.Items[i].CheckState == CheckState.Checked)
+                    {
+                        return i;
+                    }
+                }
+                return checkedListBoxControlSelect.SelectedIndex;
+            }
         }
 
         public PersonalizedModeEnum PersonalizedMode

@@ -157,6 +157,20 @@ namespace Security.Tests.ReportsTests
         }
 
         [Fact]
+        public void DatabaseWizard_StartsTheCheckedProvider_NotTheHoveredOne()
+        {
+            using (var form = new ObtaTia.DocumentLibrary.Forms.DBWizardForm())
+            {
+                form.Show();
+                var list = (DevExpress.XtraEditors.CheckedListBoxControl)form.Controls.Find("checkedListBoxControlSelect", true)[0];
+                list.Items[4].CheckState = CheckState.Checked;
+                // Hot-tracking selects the item under the mouse, here SQL Server.
+                list.SelectedIndex = 1;
+                Assert.Equal(4, form.WizardProvider);
+            }
+        }
+
+        [Fact]
         public void DatabaseWizard_MySqlOdbcForm_BuildsAWorkingConnectionString()
         {
             // The form takes the first installed ODBC driver named MySQL (.ci/install registers the MariaDB one so).
