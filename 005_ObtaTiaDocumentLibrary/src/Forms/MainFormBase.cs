@@ -792,12 +792,14 @@ namespace ObtaTia.DocumentLibrary.Forms
             ActionPanelHelper.Clear();
             this.SelectedReport = this.GetSelectedReport();
             // PrepareActionItems fills the action panel cleared above.
-            this.GetActiveDocumentForm().PrepareActionItems();
+            DocumentForm activeDocumentForm = this.GetActiveDocumentForm();
+            if (activeDocumentForm != null)
+                activeDocumentForm.PrepareActionItems();
 
             // The action panel is opened automatically for document pages other than the
             // configuration page and the form named "UserLockAsyncProgressForm", and only when the
             // user's saved preference is Visible and the panel is now hidden.
-            if ((object)this.SelectedForm.GetType() != typeof(ConfigForm) && this.SelectedForm.GetType().Name != "UserLockAsyncProgressForm" && Global.DefaultQuickAccessVisibility == DevExpress.XtraBars.Docking.DockVisibility.Visible && this.dockPanelActions.Visibility == DevExpress.XtraBars.Docking.DockVisibility.Hidden)
+            if (this.SelectedForm != null && (object)this.SelectedForm.GetType() != typeof(ConfigForm) && this.SelectedForm.GetType().Name != "UserLockAsyncProgressForm" && Global.DefaultQuickAccessVisibility == DevExpress.XtraBars.Docking.DockVisibility.Visible && this.dockPanelActions.Visibility == DevExpress.XtraBars.Docking.DockVisibility.Hidden)
             {
                 try
                 {
