@@ -178,7 +178,7 @@ namespace ObtaTia.DocumentLibrary.Forms
       }
       _downloadInprogress = false;
       simpleButtonOk.Visible = true;
-      _closeAllow = true;
+      _closeAllow = !e.Cancelled && e.Error == null;
       simpleButtonDownload.Visible = false;
     }
 
