@@ -40,10 +40,12 @@ namespace ObtaTia.DocumentLibrary.Forms {
 
             if (!tasks.Count.Equals(0)) {
                 checkEditExisting.Checked = true;
+                this.evaluateState();
             } else {
                 // With no configured tasks, the new-name path is the only choice, so its field
                 // gets focus.
                 checkEditExisting.Checked = false;
+                checkEditAddNew.Checked = true;
                 comboBoxEditExistingTask.Enabled = false;
                 checkEditExisting.Enabled = false;
                 textEditTaskName.Select();

@@ -44,5 +44,38 @@ namespace Security.Tests.Console_A
                 }
             }
         }
+
+        [Fact]
+        public void Existing_IsOfferedWhenATaskExists()
+        {
+            using (var console = new ConsoleHost())
+            {
+                string task = string.Format("{0}\\{1}.xml", TaskSchedulerHelper.GetFolder(), "Console_A " + Guid.NewGuid().ToString("N"));
+                try
+                {
+                    File.WriteAllText(task, "<Configuration />");
+                    bool comboEnabled = false, nameEnabled = true, okEnabled = false;
+                    console.Answer<ScheduleActionForm>(f =>
+                    {
+                        comboEnabled = ConsoleHost.Find<ComboBoxEdit>(f, "comboBoxEditExistingTask").Enabled;
+                        nameEnabled = ConsoleHost.Find<TextEdit>(f, "textEditTaskName").Enabled;
+                        okEnabled = ConsoleHost.Find<SimpleButton>(f, "simpleButtonOk").Enabled;
+                        Assert.True(ConsoleHost.Click(f, "Cancel"));
+                    });
+                    console.Run(() =>
+                    {
+                        ConsoleHost.Select(typeof(SessionHistoryConfig).FullName);
+                        ConsoleHost.Action("Schedule");
+                    });
+                    Assert.True(comboEnabled);
+                    Assert.False(nameEnabled);
+                    Assert.True(okEnabled);
+                }
+                finally
+                {
+                    File.Delete(task);
+                }
+            }
+        }
     }
 }
