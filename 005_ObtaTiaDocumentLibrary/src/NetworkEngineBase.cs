@@ -27,7 +27,7 @@ namespace ObtaTia.DocumentLibrary
         protected volatile int _StartedItems;
         /// <summary>
         /// Set to the started count once PrepareComputerList has queued every target;
-        /// RemainingItems is measured against it.
+        /// RemainingItems counts down from it.
         /// </summary>
         protected int _SubmittedItems;
         protected volatile int _Errors;
@@ -196,7 +196,7 @@ namespace ObtaTia.DocumentLibrary
         {
             // Counts down as workers report completion, because ScanNotification decrements
             // _StartedItems.
-            get { return _SubmittedItems - _StartedItems; }
+            get { return _StartedItems; }
         }
 
         public int Errors
