@@ -689,7 +689,7 @@ namespace ObtaTia.DocumentConfigurations
 		public virtual void GetBookmarkTree(DevExpress.XtraReports.UI.XRTableCell xrTableCell, string columnName, DevExpress.XtraReports.UI.XRControl bookmarkParentControl, string columnNameParent)
 		{
 			//Bookmarks
-			var current = (string)this.GetCurrentColumnValue(columnName);
+			var current = this.GetCurrentColumnValue(columnName) as string;
 
 			// Rows with an empty value get no bookmark and keep whatever the cell already had.
 			if (string.IsNullOrEmpty(current))
@@ -702,7 +702,7 @@ namespace ObtaTia.DocumentConfigurations
 
 			// The key joins the parent and child values, so the same child under two parents still
 			// gets two bookmarks.
-			var parent = (string)this.GetCurrentColumnValue(columnNameParent) + "\\" + current;
+			var parent = this.GetCurrentColumnValue(columnNameParent) as string + "\\" + current;
 
 			if (!this.bookmarks.ContainsKey(parent))
 			{
