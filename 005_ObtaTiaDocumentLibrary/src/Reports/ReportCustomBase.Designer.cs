@@ -34,7 +34,8 @@ namespace ObtaTia.DocumentLibrary.Reports
                 foreach (KeyValuePair<object, MemoryStream> pair in allChartsInfo)
                 {
                     SetChart(pair.Key, pair.Value);
-                    pair.Value.Close();
+                    if (pair.Value != null)
+                        pair.Value.Close();
                 }
             }
             if (allDataGridsInfo != null)
