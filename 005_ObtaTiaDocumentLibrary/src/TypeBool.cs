@@ -190,7 +190,7 @@ namespace ObtaTia.DocumentLibrary
 				
 				if (!recog) { break; }
 
-				tstr = tstr.Replace(tmString, string.Format("{0}", SqlGenerator.EncodeString(str, SqlGenerator.DbImplementation.Other)));
+				tstr = tstr.Replace(tmString, string.Format("{0}", SqlGenerator.EncodeString(str, SqlGenerator.DbImplementation.Other).Replace("|", " ")));
 				template = template.Replace(tmTemplate, String.Format(_Convert.NeutralProvider, "{0}", SqlGenerator.EncodeString(str, SqlGenerator.DbImplementation.Other)));
 				recog = false;
 			}

@@ -53,6 +53,13 @@ namespace Security.Tests.DocumentLibraryTests
         }
 
         [Fact]
+        public void Strings_WithABar_InAQuotedPattern_AreEncodedWithThePattern()
+        {
+            var filter = new TypeBoolString { Enabled = true, Value = "a|b" };
+            Assert.Equal("Name LIKE '%a|b%'", filter.AddCondition("Name LIKE '%{0}%'"));
+        }
+
+        [Fact]
         public void InternalValue_SplitsCodeAndText()
         {
             var filter = new TypeBoolInternalValue(new TypeBool<string> { Enabled = true, Value = "7:Invoice" });
