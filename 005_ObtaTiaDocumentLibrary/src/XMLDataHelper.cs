@@ -2,6 +2,7 @@ using System.Xml;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Globalization;
 
 
 namespace ObtaTia.DocumentLibrary
@@ -307,6 +308,10 @@ namespace ObtaTia.DocumentLibrary
 			var xmlNode = parentNode.SelectSingleNode( valueName );
 			if ( xmlNode !=null && !string.IsNullOrEmpty( xmlNode.InnerText ) )
 			{
+				DateTime parsed;
+				if ( DateTime.TryParseExact( xmlNode.InnerText , "o" , CultureInfo.InvariantCulture , DateTimeStyles.RoundtripKind , out parsed ) )
+					return parsed;
+
 				try
 				{
 					return Convert.ToDateTime( xmlNode.InnerText );
@@ -324,9 +329,9 @@ namespace ObtaTia.DocumentLibrary
 		{
 			var node = GetCreateNode( parentNode , valueName );
 
-			// Uses the current culture's format, and ReadDateTime parses with the current culture
-			// too, so the value reads back only under a compatible culture.
-			node.InnerText = value.ToString();
+			// Uses the invariant round-trip format, which ReadDateTime parses first, so the value
+			// reads back exactly under any culture.
+			node.InnerText = value.ToString( "o" , CultureInfo.InvariantCulture );
 		}
 		#endregion
 

@@ -102,6 +102,18 @@ namespace Security.Tests.DocumentLibraryTests
         }
 
         [Fact]
+        public void Dates_ReadBackExactly_AndDatesWrittenBeforeStillRead()
+        {
+            XmlNode node = XmlDataHelper.GetCreateConfigurationNode(new XmlDocument());
+            var date = new DateTime(2024, 1, 2, 3, 4, 5, 678);
+            XmlDataHelper.WriteDateTime(node, "Begin", date);
+            Assert.Equal(date, XmlDataHelper.ReadDateTime(node, "Begin", DateTime.MinValue));
+
+            XmlDataHelper.WriteString(node, "Old", date.ToString());
+            Assert.Equal(date.AddMilliseconds(-678), XmlDataHelper.ReadDateTime(node, "Old", DateTime.MinValue));
+        }
+
+        [Fact]
         public void Load_OfABatchNode_ReadsItsChildren_AndTakesItsNameAsInternalName()
         {
             XmlDocument batch = new XmlDocument();
