@@ -24,6 +24,7 @@ namespace PLUGIN_SURVEY_WPF.DialogManagement
         readonly List<object> _layerStack = new List<object>();
         readonly ContentControl _parent;
         OverlayAdorner _adorner;
+        readonly List<OverlayAdorner> _adornerStack = new List<OverlayAdorner>();
 
 
         public DialogLayeringHelper(ContentControl parent)
@@ -37,6 +38,7 @@ namespace PLUGIN_SURVEY_WPF.DialogManagement
             // The current content is saved before the overlay goes on, and HideDialog restores
             // saved entries last-in, first-out.
             this._layerStack.Add(this._parent.Content);
+            this._adornerStack.Add(_adorner);
             _adorner = OverlayAdorner.Overlay(this._parent, dialog);
         }
 
@@ -50,6 +52,8 @@ namespace PLUGIN_SURVEY_WPF.DialogManagement
                 this._layerStack.Remove(lastContent);
                 this._parent.Content = lastContent;
                 OverlayAdorner.RemoveOverlayContent(_adorner, _parent);
+                _adorner = this._adornerStack[this._adornerStack.Count - 1];
+                this._adornerStack.RemoveAt(this._adornerStack.Count - 1);
             }
         }
 
