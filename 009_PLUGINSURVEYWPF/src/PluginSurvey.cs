@@ -156,12 +156,23 @@ namespace PLUGIN_SURVEY_WPF
                                     Host.Child.AddHandler(UIElement.MouseRightButtonDownEvent, new MouseButtonEventHandler(onContentMouseButtonDown), true);
                                 }));
                             }
+                            else
+                            {
+                                // FREE CURRENT EVENT
+                                LaunchConditions.eventKey = null;
+                            }
                         }
                         else
                         {
                             // FREE CURRENT EVENT
                             LaunchConditions.eventKey = null;
                         }
+                    });
+
+                getSurveyWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((s, e) =>
+                    {
+                        // FREE CURRENT EVENT
+                        if (e.Error != null) LaunchConditions.eventKey = null;
                     });
 
                 // EXECUTE
@@ -316,7 +327,7 @@ namespace PLUGIN_SURVEY_WPF
                             DisposeElementHost();
 
                             // STOP IDLE TIMER
-                            idleTimer.Stop();
+                            if (idleTimer != null) idleTimer.Stop();
                             idleTimer = null;
 
                             // FREE CURRENT EVENT
