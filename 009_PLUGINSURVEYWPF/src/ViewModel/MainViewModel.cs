@@ -234,10 +234,10 @@ namespace PLUGIN_SURVEY_WPF.ViewModel
             List<Feedback> lsmFeedback = vmQuestion.GetFeedbacks();
             if (lsmFeedback != null)
             {
-                // This sets the field, not the property, so no change notice is raised and a
-                // button disabled earlier is not re-enabled in the view by this line.
+                // This sets the property, so a change notice is raised and a button disabled
+                // earlier is re-enabled in the view by this line.
                 if (!btnNextIsEnabled)
-                    btnNextIsEnabled = true;
+                    BtnNextIsEnabled = true;
                 // Start from the question's first answer so an empty feedback list still has an
                 // answer id to route on.
                 int IDAnswer = vmQuestion.IDFirstAnswer;
