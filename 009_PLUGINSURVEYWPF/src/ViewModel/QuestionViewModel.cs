@@ -116,7 +116,7 @@ namespace PLUGIN_SURVEY_WPF.ViewModel
         {
             List<Feedback> customerAnswers = new List<Feedback>();
 
-            if (!DontWantToRespondThis)
+            if (!DontWantToRespondThis && vmAnswers != null)
             {
                 customerAnswers = vmAnswers.GetCustomerAnswer();
             }
