@@ -415,6 +415,7 @@ namespace ObtaTia.RemoteAccessLibrary.ConfigurationSections
         {
             this.components = new System.ComponentModel.Container();
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Load += new System.EventHandler(this.ComputerReportSectionBase_Load);
         } 
         #endregion
     }
