@@ -152,9 +152,9 @@ namespace ObtaTia.RemoteAccessLibrary.DatabaseHelper
         switch(Row.Table.Columns[iColumn].ColumnName)
         {
           case "TempsMoyenJour":
-                    // Scales total days per calendar day down to five working days in seven. For
-                    // example, 7 days total over 14 days gives 0.5 × 5/7 ≈ 0.357.
-                    Row[iColumn] = (GetDouble(Row["TotalTempsSession"])/GetDouble(Row["Intervalle"]) * 5/7); //5 days active per week
+                    // Divides the total by the number of working days, five in every seven. For
+                    // example, 7 days total over 14 days gives 7 / 10 = 0.7.
+                    Row[iColumn] = (GetDouble(Row["TotalTempsSession"])/(GetDouble(Row["Intervalle"]) * 5/7)); //5 days active per week
                     break;
                 
           case "TempsMoyenSemaine": //7 days per week (even saturday and sunday - if computers are working 24/7)

@@ -43,5 +43,18 @@ namespace Security.Tests.RemoteAccessTests
             Assert.Equal("N/A", table.Rows[1]["IPsAddressText"]);
             Assert.Equal(" -- ", table.Rows[1]["PortName"]);
         }
+
+        [Fact]
+        public void AveragePerWorkingDay_DividesTheTotalByTheWorkingDays()
+        {
+            var table = new DataTable("QueryResult");
+            table.Columns.Add("TempsMoyenJour", typeof(double));
+            table.Columns.Add("TotalTempsSession", typeof(double));
+            table.Columns.Add("Intervalle", typeof(double));
+            // 7 days of sessions over 14 days, that is over 10 working days.
+            table.Rows.Add(0.0, 7.0, 14.0);
+            RemoteAccessFieldTranslator.TranslateRemoteAccessFields(table);
+            Assert.Equal("16:48:00", table.Rows[0]["TempsMoyenJourText"]);
+        }
     }
 }
