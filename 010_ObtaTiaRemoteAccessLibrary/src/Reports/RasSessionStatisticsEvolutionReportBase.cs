@@ -225,7 +225,10 @@ namespace ObtaTia.RemoteAccessLibrary.Reports
                new PaletteEntry( System.Drawing.Color.FromArgb(161, 187, 210), System.Drawing.Color.FromArgb(124, 157, 187) )
                }
                     );
-                this.xrChart1.PaletteRepository.Add("MyPalette", palette);
+                if (Array.IndexOf(this.xrChart1.PaletteRepository.RegisteredPaletteNames, paletteName) < 0)
+                {
+                    this.xrChart1.PaletteRepository.Add(paletteName, palette);
+                }
                 this.xrChart1.PaletteName = "MyPalette";
             }
             else

@@ -47,11 +47,11 @@ namespace Security.Tests.ReportsTests
                 Now.AddHours(-2), User, "Report Tester", Domain, 1, 0, 1, 0);
         }
 
-        void Insert(DateTime time, int type, string computer, string sessionId, string port, string seconds)
+        internal void Insert(DateTime time, int type, string computer, string sessionId, string port, string seconds, string user = null)
         {
             Execute("INSERT INTO UserLogonEvents (EventTime, EventType, UserAccount, UserDomain, UserFullName, ComputerName, ClientName, ClientAddress, " +
                 "ComputerSession, SessionId, SubSessionId, LogonInfo, Param1, Param2, Param3, Param4, Param5) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
-                time, type, User, Domain, "Report Tester", computer, "RPT-CLIENT", "10.9.8.7", computer + "#" + sessionId, sessionId, 0, null,
+                time, type, user ?? User, Domain, "Report Tester", computer, "RPT-CLIENT", "10.9.8.7", computer + "#" + sessionId, sessionId, 0, null,
                 port, port == null ? null : "192.168.50.7", port == null ? null : "1048576", port == null ? null : "2097152", seconds);
         }
 

@@ -143,6 +143,25 @@ namespace Security.Tests.ReportsTests
             Assert.NotEmpty(rasEvolution.Rows);
         }
 
+        [Fact]
+        public void RasEvolution_GroupedByUser_ChartsEachUser()
+        {
+            string other = rows.User + "b";
+            rows.Insert(rows.Now.AddHours(-3), 201, "RAS-SRV", "105", null, null, other);
+            rows.Insert(rows.Now.AddHours(-2.5), 200, "RAS-SRV", "105", EventRows.RasPort, "1800", other);
+            try
+            {
+                // One group header per user: the second registers the chart palette again.
+                DataTable evolution = ChartRows(Saved<RasSessionStatisticsEvolutionConfig>(rows.ConnectionString,
+                    c => c.GroupBy = new TypeBool<int> { Enabled = true, Value = 1 }, null));
+                Assert.Contains(evolution.Rows.Cast<DataRow>(), r => (string)r["UserName"] == other);
+            }
+            finally
+            {
+                rows.Execute("DELETE FROM UserLogonEvents WHERE UserAccount = ?", other);
+            }
+        }
+
         /// <summary>
         /// The configuration as the console's form keeps it: the section of the report's page loads
         /// the user node, where other reports' sections saved theirs, and saves into it.

@@ -134,8 +134,19 @@ namespace DevExpress.XtraCharts
             }
         }
 
-        /// <summary>Adds (or replaces) a palette under <paramref name="name"/>.</summary>
+        public string[] RegisteredPaletteNames
+        {
+            get { return new List<string>(palettes.Keys).ToArray(); }
+        }
+
+        /// <summary>Adds a palette under <paramref name="name"/>; a name already registered is refused.</summary>
         public void Add(string name, Palette palette)
+        {
+            palettes.Add(name, palette);
+        }
+
+        /// <summary>Puts a palette read from a saved layout in place of the one of that name.</summary>
+        internal void Replace(string name, Palette palette)
         {
             palettes[name] = palette;
         }

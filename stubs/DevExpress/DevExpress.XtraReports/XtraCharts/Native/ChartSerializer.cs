@@ -301,7 +301,7 @@ namespace DevExpress.XtraCharts.Native
                 {
                     Palette palette = new Palette((string)p.Attribute("Name"),
                         p.Elements("Entry").Select(e => new PaletteEntry(ParseColor((string)e.Attribute("Color")), ParseColor((string)e.Attribute("Color2")))).ToArray());
-                    chart.PaletteRepository.Add(palette.Name, palette);
+                    chart.PaletteRepository.Replace(palette.Name, palette);
                 }
 
             XElement xyElement = root.Element("XYDiagram");
