@@ -488,9 +488,9 @@ namespace ObtaTia.UserLockLibrary
                 string cmd = string.Format("HOURS {0}", _BaseCommandSet);
                 SetInt(cmd, "COUNTDOWN", _TimeCountdown);
                 SetInt(cmd, "EXCEPT", (_ExceptTimeFrames == 2) ? -2 : _ExceptTimeFrames);
-                // Old servers receive the raw enum value even when it is NotConfigured, while new
-                // servers receive -2 for it. Time-quota enabling is only sent to new servers.
-                SetInt(cmd, "ACTION", (int)_ExpirationAction);
+                // Old and new servers both receive -2 when it is NotConfigured.
+                // Time-quota enabling is only sent to new servers.
+                SetInt(cmd, "ACTION", (_ExpirationAction == ExpirationActionEnum.NotConfigured) ? -2 : (int)_ExpirationAction);
                 SetString(cmd, "CUSTOMSESSIONHOURS", _TimeFrames.Serialize());
                 // MAX_SESSION_LENGTH uses the plain SET command, not the HOURS-prefixed one, on
                 // both old and new servers.
