@@ -349,10 +349,14 @@ namespace ObtaTia.UserLockLibrary {
         UserLockRights _Rights;
         public UserLockRights Rights {
             get {
-                // Cached after the first ask, even when CHECKRIGHTS fails and gives -3.
+                // Cached after the first OK reply; a failed CHECKRIGHTS grants no rights and is asked again.
                 if (!_RightsAsked) {
-                    _Rights = (UserLockRights)GetInt("CHECKRIGHTS");
-                    _RightsAsked = true;
+                    string s = Execute("CHECKRIGHTS");
+                    _Rights = (UserLockRights)0;
+                    if (s != null && IsOk(s)) {
+                        _Rights = (UserLockRights)Convert.ToInt32(s.Substring(4));
+                        _RightsAsked = true;
+                    }
                 }
                 return _Rights;
             }
