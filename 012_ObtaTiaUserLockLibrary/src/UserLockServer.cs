@@ -4600,9 +4600,8 @@ namespace ObtaTia.UserLockLibrary
     }
     public bool CleanOldLogons(DateTime limitDate)
     {
-      // The OADate is formatted with the current culture, so the decimal separator depends on the
-      // machine's locale.
-      return Connection.ExecuteNoData(string.Format("LOGS CLEAN_OLD_LOGONS {0}", limitDate.ToOADate()));
+      // The OADate is formatted with the invariant culture, so the decimal separator is always '.'.
+      return Connection.ExecuteNoData(string.Format("LOGS CLEAN_OLD_LOGONS {0}", limitDate.ToOADate().ToString(CultureInfo.InvariantCulture)));
     }
     public bool CleanAllLogons()
     {
