@@ -204,13 +204,18 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
                 // Selected rows are turned into objects and removed by reference, not by position
                 // in the list.
                 int[] rows = this.gridViewCommands.GetSelectedRows();
+                List<ComputerCommand> selectedCommands = new List<ComputerCommand>();
                 foreach (int i in rows)
                 {
                     ComputerCommand computerCommand = gridViewCommands.GetRow(i) as ComputerCommand;
                     if (computerCommand != null)
                     {
-                        Commands.Remove(computerCommand);
+                        selectedCommands.Add(computerCommand);
                     }
+                }
+                foreach (ComputerCommand computerCommand in selectedCommands)
+                {
+                    Commands.Remove(computerCommand);
                 }
 
                 gridControlCommands.RefreshDataSource();
