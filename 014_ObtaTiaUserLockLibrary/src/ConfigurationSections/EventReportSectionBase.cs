@@ -201,8 +201,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
 			}
 			else
 			{
-				// The selected value replaces {0} in the caller's format string, without encoding.
-				LocalConditions.Add(new ConditionListItem(valueItem, string.Format(conditionComplexe, val)));
+				// The selected value replaces {0} in the caller's format string, with single quotes doubled.
+				LocalConditions.Add(new ConditionListItem(valueItem, string.Format(conditionComplexe, val is string ? ((string)val).Replace("'", "''") : val)));
 			}
 		}
 
