@@ -49,8 +49,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
         }
 
         /// <summary>
-        /// The request always targets the first account in the list, while the server comes from
-        /// the current account; a multi-selection therefore changes only one account.
+        /// The request always targets the current account, through that account's server; a
+        /// multi-selection therefore changes only one account.
         /// </summary>
         public override void ApplyProperties(object propertyObject)
         {
@@ -60,11 +60,11 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             // dialogs; unblock needs only the account name.
             if (_IsBlock)
             {
-                currentProtectedAccount.UserLockServer.BlockAUser(((List<UserLockLibrary.ProtectedAccount>)propertyObject)[0].Name, _PermanentPAToCreate, _EditMessage, _CloseAllSessionsAfterBlocking);
+                currentProtectedAccount.UserLockServer.BlockAUser(currentProtectedAccount.Name, _PermanentPAToCreate, _EditMessage, _CloseAllSessionsAfterBlocking);
             }
             else
             {
-                currentProtectedAccount.UserLockServer.UnblockAUser(((List<UserLockLibrary.ProtectedAccount>)propertyObject)[0].Name);
+                currentProtectedAccount.UserLockServer.UnblockAUser(currentProtectedAccount.Name);
             }
 
             // After applying, the buttons come back and match the new state on the next redraw.
@@ -154,6 +154,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
                 var propertyfrm = new ProtectedAccountPropertiesConfig(currentProtectedAccount.UserLockServer, new List<UserLockLibrary.ProtectedAccount>() { currentProtectedAccount });
 
                 _IsBlock = propertyfrm.OnBlockUser();
+                _CloseAllSessionsAfterBlocking = propertyfrm.CloseAllSessionsAfterBlocking;
+                _PermanentPAToCreate = propertyfrm.PermanentPAToCreate;
                 IsModified = !(_FormBlock == _IsBlock);
 
                 _NeedToHideActionButtons = IsModified;
