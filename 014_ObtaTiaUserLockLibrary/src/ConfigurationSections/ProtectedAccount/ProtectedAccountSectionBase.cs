@@ -358,9 +358,9 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             }
             else if (item.Key.IsEqual(item.Value))
             {
-                // An added item is applied to each account. Contains keeps it from being added
-                // twice to an account that already has it.
-                if (!itemsList.Contains(item.Value))
+                // An added item is applied to each account. The IsEqual lookup keeps it from being
+                // added twice to an account that already has it.
+                if (!ContainsEqualItem(itemsList, item.Value))
                 {
                     itemsList.Add(item.Value);
                 }
@@ -403,6 +403,21 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
                 }
             }
             return itemsList;
+        }
+
+        /// <summary>
+        /// Returns true if the list holds an item of the same type that IsEqual the given item.
+        /// </summary>
+        private static bool ContainsEqualItem(IList itemsList, ProtectedItem protectedItem)
+        {
+            foreach (ProtectedItem existing in itemsList)
+            {
+                if (existing.GetType() == protectedItem.GetType() && existing.IsEqual(protectedItem))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -551,11 +566,15 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
                         {
                             // Editing an item into one that exists as a key with a changed or
                             // deleted state restores that key to unchanged and shows it in this
-                            // row. A key with no pending change has a null value; the call then
+                            // row, while the row's original key takes over that previous state.
+                            // A key with no pending change has a null value; the call then
                             // throws and the catch reports the duplicate.
                             if (!protectedItemDictionary[protectedItemGetKeyNew].IsEqual(protectedItemUpdate))
                             {
+                                ProtectedItem previousValue = protectedItemDictionary[protectedItemGetKeyNew];
+                                protectedItemDictionary[GetDictionaryKey(protectedItemRef, protectedItemDictionary)] = previousValue;
                                 protectedItemDictionary[protectedItemGetKeyNew] = null;
+                                IsModified = true;
                                 dataRow = GetNewRow(protectedItemGetKeyNew, dataRow);
                             }
                             else
