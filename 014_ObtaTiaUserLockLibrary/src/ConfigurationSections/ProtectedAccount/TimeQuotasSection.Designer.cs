@@ -153,7 +153,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             // gridColumnPeriodText
             // 
             resources.ApplyResources(gridColumnPeriodText, "gridColumnPeriodText");
-            gridColumnPeriodText.FieldName = "Period";
+            gridColumnPeriodText.FieldName = "PeriodText";
             gridColumnPeriodText.FilterMode = DevExpress.XtraGrid.ColumnFilterMode.DisplayText;
             gridColumnPeriodText.Name = "gridColumnPeriodText";
             // 

@@ -39,8 +39,8 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             _DataTableTimeQuota.Columns.Add("SessionTypeText");
             _DataTableTimeQuota.Columns.Add("SessionType", typeof(SessionType));
             _DataTableTimeQuota.Columns.Add("Period", typeof(TimeQuota.Period));
-            // The designer binds gridColumnPeriodText to "Period"; it is rebound here to
-            // "PeriodText" so the column shows the translated text rather than the raw enum.
+            // gridColumnPeriodText is bound to "PeriodText", as in the designer, so the column
+            // shows the translated text rather than the raw enum.
             gridColumnPeriodText.FieldName = "PeriodText";
             gridColumnQuota.FieldName = "Quota";
             gridColumnSessionTypeTextQuota.FieldName = "SessionTypeText";
