@@ -303,7 +303,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
                         // the caller sees the edited item.
                         if ((valueItem != null) &&
                             ((valueItem.Periodicity == ((TimeQuota)protectedItemUpdate).Periodicity) && 
-                            ((keyItem.SessionTypes == ((TimeQuota)protectedItemUpdate).SessionTypes) || ((TimeQuota)protectedItemUpdate).SessionTypes == 0)))
+                            ((valueItem.SessionTypes == ((TimeQuota)protectedItemUpdate).SessionTypes) || ((TimeQuota)protectedItemUpdate).SessionTypes == 0)))
                         {
                             return keyValuePair.Value;
                         }
