@@ -495,11 +495,6 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
             simpleButtonDelete.Enabled = (gridView1.SelectedRowsCount != 0) && (gridControlWorkstations.Enabled);
             simpleButtonClearAll.Enabled = (gridView1.RowCount > 0) && (gridControlWorkstations.Enabled);
             simpleButtonEdit.Enabled = (gridView1.SelectedRowsCount != 0) && (gridControlWorkstations.Enabled);
-                
-            // set the state of in/selecting button
-            simpleButtonDelete.Enabled = gridView1.SelectedRowsCount != 0;
-            simpleButtonClearAll.Enabled = gridView1.RowCount > 0;
-            simpleButtonEdit.Enabled = gridView1.SelectedRowsCount != 0;
 
             // This repeats the empty-Authorized border rule from the draw handler, so the border
             // also updates when nothing repaints the grid.
