@@ -137,6 +137,32 @@ namespace Security.Tests.Console_A
             }
         }
 
+        [Fact]
+        public void EmailSettings_AnEmptyPortIsNotAppliedAndTheOtherSettingsAreSaved()
+        {
+            using (var console = new ConsoleHost())
+            {
+                int port = console.Checker.Connection.GetInt("SERVER GET", "SMTP_PORT");
+                string from = console.Checker.Connection.GetString("SERVER GET", "SMTP_FROM");
+                try
+                {
+                    console.Run(() =>
+                    {
+                        var page = Page(OpenProperties(console), "EmailSettingGeneralSection");
+                        ConsoleHost.Find<TextEdit>(page, "textEditPort").Text = "";
+                        ConsoleHost.Find<TextEdit>(page, "textEditFrom").Text = "console-a-port@example.com";
+                        ConsoleHost.Action("Apply");
+                    });
+                    Assert.Equal("console-a-port@example.com", console.Checker.Connection.GetString("SERVER GET", "SMTP_FROM"));
+                    Assert.Equal(port, console.Checker.Connection.GetInt("SERVER GET", "SMTP_PORT"));
+                }
+                finally
+                {
+                    console.Checker.Connection.SetString("SERVER SET", "SMTP_FROM", from);
+                }
+            }
+        }
+
         static string[] MailFiles()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;

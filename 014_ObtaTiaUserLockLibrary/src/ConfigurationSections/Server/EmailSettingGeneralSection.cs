@@ -55,9 +55,13 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.Server
     {
       serverProperties.SmtpFrom = textEditFrom.Text;
       serverProperties.SmtpServer = textEditSMTPServer.Text;
-      // Convert.ToInt32 throws on text that is not a whole number, and the port mask is the only
-      // thing standing in its way; an empty port field is not guarded here.
-      serverProperties.SmtpPort = Convert.ToInt32(textEditPort.Text);
+      // Port text that is not a whole number, such as an empty port field, is not applied and the
+      // stored port is kept.
+      int port;
+      if (int.TryParse(textEditPort.Text, out port))
+      {
+        serverProperties.SmtpPort = port;
+      }
       serverProperties.SmtpAccount = textEditUserName.Text;
       serverProperties.SmtpPassword = textEditPassword.Text;
       serverProperties.SmtpAuthentication = (SmtpAuthentication)comboBoxEditAuthentication.SelectedIndex;
