@@ -15,6 +15,11 @@ namespace ObtaTia.UserLockLibrary.Controls
         /// </summary>
         private Notifications _CredentialNotificationsOld;
 
+        /// <summary>
+        /// Set while Cancel clears every box before restoring the saved set.
+        /// </summary>
+        private bool _clearingChecks;
+
         public EventSessionNewControl()
         {
             InitializeComponent();
@@ -263,7 +268,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             // At least one box must stay checked. Unchecking the last one re-checks it, which
             // raises CheckedChanged again; that second pass finds one box checked and only
             // refreshes the summary.
-            if (checks.Where(ctrl => ((CheckEdit)ctrl).Checked).Count() == 0)
+            if (!_clearingChecks && checks.Where(ctrl => ((CheckEdit)ctrl).Checked).Count() == 0)
             {
                 check.Checked = true;
             }
@@ -275,10 +280,12 @@ namespace ObtaTia.UserLockLibrary.Controls
             // SetNotifications only ever checks boxes. Clearing every box first makes the saved
             // set the whole state rather than a union with the current one.
             List<Control> checks = Global.GetAllControls(popupContainerControlEvent, typeof(CheckEdit));
+            _clearingChecks = true;
             foreach (CheckEdit check in checks)
             {
                 check.Checked = false;
             }
+            _clearingChecks = false;
             // The buttons sit directly on the popup container, which is how the step below reaches
             // the owning edit to close the popup.
             SetNotifications(_CredentialNotificationsOld);

@@ -380,6 +380,34 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
+        public void Properties_CancelInTheEventsListRestoresTheSavedEvents()
+        {
+            using (var console = new ConsoleHost())
+            using (new Protected(console.Checker, User, ProtectedAccountType.User))
+            {
+                var events = console.Run(() =>
+                {
+                    SelectRow(OpenAccounts(), User);
+                    ConsoleHost.Action("Properties");
+                    var notifications = Page(console.Document<PropertyForm>(), "NotificationsSection");
+                    var list = ConsoleHost.Find<EventSessionNewControl>(notifications, "eventSessionControlPopupNotifications");
+                    var saved = list.GetNotifications().ToList();
+                    // The popup's content leaves the list while it is shown.
+                    var popup = ConsoleHost.All<PopupContainerControl>(list).Single();
+                    ConsoleHost.All<PopupContainerEdit>(list).Single().ShowPopup();
+                    ConsoleHost.Pump(200);
+                    foreach (var check in ConsoleHost.All<CheckEdit>(popup))
+                        check.Checked = true;
+                    Assert.True(ConsoleHost.Click(popup, "Cancel"));
+                    ConsoleHost.Pump(200);
+                    return new { Saved = saved, Shown = list.GetNotifications().ToList() };
+                });
+                Assert.Equal(events.Saved, events.Shown);
+                console.AssertNoErrors();
+            }
+        }
+
+        [Fact]
         public void Properties_ATimeQuotaAddedAndEditedTo30HoursIsSavedBack()
         {
             using (var console = new ConsoleHost())
