@@ -37,12 +37,12 @@ namespace ObtaTia.UserLockLibrary.Controls
             set
             {
                 _PaRef = value;
-                if (value != null)
+                if (value != null && _UserLockServer != null)
                 {
                     // Classification runs only when a non-null account is assigned, so setting
                     // null keeps the previous Type, dates and link. The parameterless constructor
-                    // never sets the server, so assigning a non-null account afterwards reaches
-                    // the server lookup with no server.
+                    // never sets the server, so without a server the classification is skipped
+                    // and the previous Type, dates and link are kept.
                     Type = GetAccountType(value, out _Dates, out _PaLink);
                 }
             }
