@@ -347,11 +347,12 @@ namespace ObtaTia.UserLockLibrary.Controls
             _SelectedObjectActions.Clear();
 
             // The selected-object group is rebuilt on every selection change. Removing the group
-            // at index 4 first keeps a stale group from stacking up. This relies on the creation,
-            // View, filter and Print groups occupying indices 0 to 3.
-            if (ActionPanelHelper.NavBarControl.Groups.Count >= 5)
+            // that follows the creation (when shown), View, filter and Print groups first keeps a
+            // stale group from stacking up.
+            int selectedGroupIndex = (_ProtectedAccountsConfig != null && _UserLockServer != null && _UserLockServer.Connected && _UserLockServer.ServerType != ServerMode.Backup) ? 4 : 3;
+            if (ActionPanelHelper.NavBarControl.Groups.Count >= selectedGroupIndex + 1)
             {
-                ActionPanelHelper.NavBarControl.Groups.Remove(ActionPanelHelper.NavBarControl.Groups[4]);
+                ActionPanelHelper.NavBarControl.Groups.Remove(ActionPanelHelper.NavBarControl.Groups[selectedGroupIndex]);
             }
 
             if (gridView1.SelectedRowsCount > 0)
@@ -1223,7 +1224,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                  ProtectedAccount protectedAccount = (ProtectedAccount)_Sender.GetRow(e.RowHandle);
                  // Temporary accounts show the same name as their permanent account, so a suffix
                  // tells them apart in the list.
-                 if (protectedAccount.IsTemporary)
+                 if (protectedAccount != null && protectedAccount.IsTemporary)
                 {
                     e.DisplayText = string.Format("{0} {1}", e.Value, Resources.temporary);
                 }
@@ -1234,7 +1235,8 @@ namespace ObtaTia.UserLockLibrary.Controls
             if (e.Column == gridColumnTypeAccount && _ProtectedAccountInfoList != null && _ProtectedAccountInfoList.Count > 0)
             {
                 ProtectedAccount _PAtemp = (ProtectedAccount)_Sender.GetRow(e.RowHandle);
-                e.DisplayText = _ProtectedAccountInfoList[_PAtemp.Identifier].Message;
+                if (_PAtemp != null)
+                    e.DisplayText = _ProtectedAccountInfoList[_PAtemp.Identifier].Message;
             }
         }
 

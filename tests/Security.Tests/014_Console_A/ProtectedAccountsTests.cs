@@ -549,6 +549,36 @@ namespace Security.Tests.Console_A
         }
 
         [Fact]
+        public void BackupServer_AnotherSelectedAccountReplacesTheSelectionGroup()
+        {
+            using (var console = new ConsoleHost())
+            {
+                try
+                {
+                    ServerPropertiesTests.SetMode(console, "BACKUP");
+                    var groups = console.Run(() =>
+                    {
+                        var view = OpenAccounts();
+                        SelectRow(view, "Sales");
+                        SelectRow(view, Rows(view).First(a => a.AccountName != "Sales" && !a.IsTemporary).AccountName);
+                        var captions = ActionPanelHelper.NavBarControl.Groups.Cast<NavBarGroup>().Select(g => g.Caption).ToList();
+                        // Leaving the list with an account selected.
+                        ConsoleHost.Select(ConsoleHost.ServerNode);
+                        return captions;
+                    });
+                    // View, filters, Print and the one selection group: a backup server has no creation group.
+                    Assert.Equal(4, groups.Count);
+                    Assert.DoesNotContain("Sales", groups);
+                    console.AssertNoErrors();
+                }
+                finally
+                {
+                    ServerPropertiesTests.RestoreMode(console);
+                }
+            }
+        }
+
+        [Fact]
         public void Delete_RemovesTheSelectedAccount()
         {
             using (var console = new ConsoleHost())

@@ -49,7 +49,7 @@ namespace Security.Tests.Console_A
         }
 
         /// <summary>Switches the stand-in's mode and reconnects the console's server node.</summary>
-        static void SetMode(ConsoleHost console, string mode)
+        internal static void SetMode(ConsoleHost console, string mode)
         {
             Assert.True(console.Checker.Connection.SetString("SERVER SET", "SERVERMODE", mode));
             console.Run(() =>
@@ -61,7 +61,7 @@ namespace Security.Tests.Console_A
         }
 
         /// <summary>The stand-in back in its primary mode.</summary>
-        static void RestoreMode(ConsoleHost console)
+        internal static void RestoreMode(ConsoleHost console)
         {
             console.Checker.Connection.SetString("SERVER SET", "SERVERMODE", "PRIMARY");
         }
