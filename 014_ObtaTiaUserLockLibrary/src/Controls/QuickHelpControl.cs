@@ -156,7 +156,7 @@ namespace ObtaTia.UserLockLibrary.Controls
             LabelControl labelComputers = CreateLabel("labelComputers", error, "Concerned computers");
             tableLayoutPanelComputers.Controls.Add(labelComputers, 0, 0);
 
-            LabelControl labelComputersNb = CreateLabel("labelComputersNb", error, "0", 9, FontStyle.Regular, Color.FromArgb(222, 97, 79));
+            LabelControl labelComputersNb = CreateLabel("labelComputersNb", error, "1", 9, FontStyle.Regular, Color.FromArgb(222, 97, 79));
             tableLayoutPanelComputers.Controls.Add(labelComputersNb, 1, 0);
 
             tableLayoutPanelError.Controls.Add(tableLayoutPanelComputers, 0, 2);
