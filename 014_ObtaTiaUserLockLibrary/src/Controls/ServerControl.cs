@@ -258,7 +258,8 @@ namespace ObtaTia.UserLockLibrary.Controls
                         new PaletteEntry(Color.FromArgb(126, 134, 166), Color.FromArgb(97, 106, 140)), //126 134 166, 97 106 140
                         new PaletteEntry(Color.FromArgb(161, 187, 210), Color.FromArgb(124, 157, 187)));  //161 187 210, 124 157 187
 
-                    chartControl.PaletteRepository.Add("MyPalette", myPalette);
+                    if (Array.IndexOf(chartControl.PaletteRepository.RegisteredPaletteNames, "MyPalette") < 0)
+                        chartControl.PaletteRepository.Add("MyPalette", myPalette);
                     chartControl.PaletteName = "MyPalette";
 
                     chartControl.ObjectHotTracked += chartControl_ObjectHotTracked;

@@ -165,5 +165,21 @@ namespace Security.Tests.Console_A
                 console.AssertNoErrors();
             }
         }
+
+        [Fact]
+        public void ServerNode_KeepsItsChartsAfterRefresh()
+        {
+            using (var console = new ConsoleHost())
+            {
+                var shown = console.Run(() =>
+                {
+                    ConsoleHost.Select(ConsoleHost.ServerNode);
+                    ConsoleHost.Action("Refresh");
+                    return ConsoleHost.All<ChartControl>(ConfigForm.CurrentControl).Count(c => c.Visible);
+                });
+                Assert.Equal(4, shown);
+                console.AssertNoErrors();
+            }
+        }
     }
 }
