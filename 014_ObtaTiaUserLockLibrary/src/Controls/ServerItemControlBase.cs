@@ -229,6 +229,7 @@ namespace ObtaTia.UserLockLibrary.Controls
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
+            base.OnHandleDestroyed(e);
             try
             {
                 this._UserLockServer = null;
@@ -371,7 +372,7 @@ namespace ObtaTia.UserLockLibrary.Controls
                     {
                         break;
                     }
-                    filterText = parentNode.GetDisplayText(0) + "/" + filterText;
+                    filterText = (parentNode.GetDisplayText(0).Equals(Resources.LocalAccounts) ? "" : parentNode.GetDisplayText(0)) + "/" + filterText;
                     parentNode = parentNode.ParentNode;
                 }
                 gridView.ActiveFilter.Add(gridColumn,
