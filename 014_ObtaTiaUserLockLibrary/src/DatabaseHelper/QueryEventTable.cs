@@ -40,7 +40,7 @@ namespace ObtaTia.UserLockLibrary.DatabaseHelper
 		}
 
 		public QueryEventTable(DatabaseConnectionSettings cnxSettings, string query, string tableName)
-			: this(cnxSettings.ConnectionString, cnxSettings.DatabaseProvider, query)
+			: this(cnxSettings.ConnectionString, cnxSettings.DatabaseProvider, query, string.IsNullOrEmpty(tableName) ? "QueryResults" : tableName)
 		{
 		}
 
