@@ -101,13 +101,15 @@ namespace ObtaTia.UserLockLibrary.DatabaseManager
 				{
 					NotifyProgress((int)ProgressMessage.Aborted, pair.Value);
 				}
+				if (userLockAsyncProgressForm == null)
+					throw;
 			}
 			finally
 			{
 				_UserLockServer.Dispose();
 				_UserLockServer = null;
 			}
-			// Completed is always sent, after a failure too, so the form can close the run.
+			// Completed is sent after a failure too when a form is attached, so the form can close the run.
 			NotifyProgress((int)ProgressMessage.Completed, null);
 		}
 
