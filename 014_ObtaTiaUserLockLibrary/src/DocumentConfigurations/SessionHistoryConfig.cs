@@ -743,8 +743,8 @@ WHERE UserLogonEvents.EventType IN ({9})
 
         /// <summary>
         /// Sums, in days, the overlap between [MinDate, MaxDate] and each selected weekday's
-        /// BeginTime–EndTime window. The loop steps one day at a time from MinDate, keeping
-        /// MinDate's time of day.
+        /// BeginTime–EndTime window. The loop steps one day at a time from midnight of MinDate's
+        /// day, so the day of MaxDate is also visited.
         /// </summary>
         private Double GetTimSessionWorkingHours(DateTime MinDate, DateTime MaxDate)
         {
@@ -756,7 +756,7 @@ WHERE UserLogonEvents.EventType IN ({9})
                                 Convert.ToUInt32(Wednesday ? 8 : 0) + Convert.ToUInt32(Thursday ? 16 : 0) + Convert.ToUInt32(Friday ? 32 : 0) +
                                 Convert.ToUInt32(Saturday ? 64 : 0);
 
-            for (DateTime i = MinDate; i <= MaxDate; i = i.AddDays(1))
+            for (DateTime i = MinDate.Date; i <= MaxDate; i = i.AddDays(1))
             {
                 switch (i.DayOfWeek)
                 {
