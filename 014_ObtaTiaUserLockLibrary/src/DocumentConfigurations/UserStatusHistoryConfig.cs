@@ -279,8 +279,8 @@ FROM UserStatus
                 SqlGenerator.MergeCondition(ref conditions, AddConditionWith(DomainName, "Userdomain ", "", "="));
                 // Only items that parse as integers reach the IN list, so the text is a plain list
                 // of numbers such as "1,3".
-                if (CurrentStatus.Enabled) SqlGenerator.MergeCondition(ref conditions, string.Format("Status IN ({0})", ToSqlIntegerList(CurrentStatus.Value)));
-                if (PreviousStatus.Enabled) SqlGenerator.MergeCondition(ref conditions, string.Format("OldStatus IN ({0})", ToSqlIntegerList(PreviousStatus.Value)));
+                if (CurrentStatus.Enabled && ToSqlIntegerList(CurrentStatus.Value) != string.Empty) SqlGenerator.MergeCondition(ref conditions, string.Format("Status IN ({0})", ToSqlIntegerList(CurrentStatus.Value)));
+                if (PreviousStatus.Enabled && ToSqlIntegerList(PreviousStatus.Value) != string.Empty) SqlGenerator.MergeCondition(ref conditions, string.Format("OldStatus IN ({0})", ToSqlIntegerList(PreviousStatus.Value)));
                 // Selects rows whose Triggers column has any of the chosen trigger bits set.
                 if (Triggers.Enabled) SqlGenerator.MergeCondition(ref conditions, SqlGenerator.SqlBitOr("Triggers", GetSqlTriggers(Triggers.Value), DatabaseImplementation));
 
@@ -398,9 +398,9 @@ FROM UserStatus
 
             foreach (UserStatus userStatus in Enum.GetValues(typeof(UserStatus)))
             {
-                // Every comma-separated item must be an integer, or Convert throws. Statuses come
+                // Comma-separated items that are not integers are skipped. Statuses come
                 // out in enum order, not in the order they were selected.
-                var isContains = value.Split(',').ToList().Exists(e => Convert.ToInt32(e) == (int)userStatus);
+                var isContains = value.Split(',').ToList().Exists(e => { int n; return int.TryParse(e.Trim(), out n) && n == (int)userStatus; });
 
                 if (isContains)
                     statusStr = string.Format("{0}{1}{2}", statusStr, string.IsNullOrWhiteSpace(statusStr) ? "" : ", ", EnumTranlater.Translate(userStatus));

@@ -162,6 +162,13 @@ namespace Security.Tests.ReportsTests
             }
         }
 
+        [Fact]
+        public void UserStatusHistory_WithTheStatusFilterOnAndNoStatusChecked_ListsTheChanges()
+        {
+            var config = Saved<UserStatusHistoryConfig>(rows.ConnectionString, c => { c.UserName = Filter(rows.User); c.checkBoxCurrentStatus = true; }, null);
+            Assert.Contains(rows.User + ",Report Tester," + EventRows.Domain, Generate(config, ".csv"));
+        }
+
         /// <summary>
         /// The configuration as the console's form keeps it: the section of the report's page loads
         /// the user node, where other reports' sections saved theirs, and saves into it.
