@@ -928,14 +928,14 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
             //Get information about hours restrictions
             if (_ProtectedAccountEffective.MaxSessionLength != -2)
             {
-                // This row's caption comes from the inactivity label, and the MaxInactivity row
-                // below uses the session-length label. The row order is 0 for inactivity, then 1
+                // This row's caption comes from the session-length label, and the MaxInactivity row
+                // below uses the inactivity label. The row order is 0 for inactivity, then 1
                 // for length and countdown.
-                AddRow(dataTableResult, orderSection, 1, maintitle, "MaxSessionLength", GetResString("labelControlMaxInactivity.Text"), IntToString(_ProtectedAccountEffective.MaxSessionLength, GetResString("labelMaxSessionLength.Text")));
+                AddRow(dataTableResult, orderSection, 1, maintitle, "MaxSessionLength", GetResString("labelControlMaxSessionLength.Text"), IntToString(_ProtectedAccountEffective.MaxSessionLength, GetResString("labelMaxSessionLength.Text")));
             }
             if (_ProtectedAccountEffective.MaxInactivity != -2)
             {
-                AddRow(dataTableResult, orderSection, 0, maintitle, "MaxInactivity", GetResString("labelControlMaxSessionLength.Text"), IntToString(_ProtectedAccountEffective.MaxInactivity, GetResString("labelMaxInactivity.Text")));
+                AddRow(dataTableResult, orderSection, 0, maintitle, "MaxInactivity", GetResString("labelControlMaxInactivity.Text"), IntToString(_ProtectedAccountEffective.MaxInactivity, GetResString("labelMaxInactivity.Text")));
             }
             if (_ProtectedAccountEffective.TimeCountdown != -2)
             {
