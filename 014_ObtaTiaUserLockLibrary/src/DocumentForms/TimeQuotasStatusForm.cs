@@ -338,7 +338,7 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
             {
                 _ViewName = m_DocConfig.Title;
                 if ((gridViewUserQuotas.Columns.Count != _DataSetStatus.Tables["UserQuotasResult"].Columns.Count) ||
-                    (gridViewEffectiveUser.Columns.Count != _DataSetStatus.Tables["EffectiveUserResult"].Columns.Count))
+                    (_DataSet != null && gridViewEffectiveUser.Columns.Count != _DataSet.Tables["Result"].Columns.Count))
                 {
                     StartQuery();
                     return;
@@ -661,6 +661,8 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
                         // The row stores the enum name in the hidden colSessionsType column
                         // because colSessions holds translated text that Enum.Parse could not read
                         // back.
+                        if (dataRow == null)
+                            break;
                         _UserLockserver.DecreaseConsumedTime(_UserFullName, (SessionType)Enum.Parse(typeof(SessionType), dataRow["colSessionsType"].ToString()),
                                 GetPeriod(gridViewUserQuotas.FocusedColumn.ColumnHandle), minutes);
                         break;
@@ -668,6 +670,8 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
                     case "1":
                     case "ActionMenuResetRow":
                     case ("toolStripMenuItemResetRow"):
+                        if (dataRow == null)
+                            break;
                         _UserLockserver.DecreaseConsumedTime(_UserFullName, (SessionType)Enum.Parse(typeof(SessionType), dataRow["colSessionsType"].ToString()),
                                 TimeQuota.Period.Day | TimeQuota.Period.Week | TimeQuota.Period.Month | TimeQuota.Period.Quarter | TimeQuota.Period.Semester | TimeQuota.Period.Year, minutes);
                         break;
@@ -939,7 +943,8 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
             gridViewEffectiveUser.PopulateColumns(dataSet.Tables[0]);
             gridControlEffectiveUser.DataSource = dataSet.Tables[0];
 
-            // This handler is attached on every fill.
+            // Detached first, so each fill leaves the handler attached once.
+            gridViewEffectiveUser.CustomDrawCell -= new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(gridViewMain_CustomDrawCell);
             gridViewEffectiveUser.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(gridViewMain_CustomDrawCell);
 
             // Bold ('Actual value')
@@ -978,6 +983,9 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
                 gridViewEffectiveUser.DetailVerticalIndent = 10;
                 // The level name must equal the relation name added in DisplayTimeQuotasEffective,
                 // or the detail view is not used for that relation.
+                var existingLevel = gridViewEffectiveUser.GridControl.LevelTree.Nodes["Effective"];
+                if (existingLevel != null)
+                    gridViewEffectiveUser.GridControl.LevelTree.Nodes.Remove(existingLevel);
                 gridViewEffectiveUser.GridControl.LevelTree.Nodes.Add("Effective", gridViewDetail);
                 gridViewEffectiveUser.OptionsFind.AlwaysVisible = false;
 
@@ -995,8 +1003,11 @@ namespace ObtaTia.UserLockLibrary.DocumentForms
                 gridViewEffectiveUser.Appearance.Empty.BackColor = System.Drawing.Color.FromArgb(253, 253, 253);
 
                 gridViewDetail.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(gridViewDetail_CustomDrawCell);
+                gridViewEffectiveUser.MasterRowExpanded -= new CustomMasterRowEventHandler(gridViewMain_MasterRowExpanded);
                 gridViewEffectiveUser.MasterRowExpanded += new CustomMasterRowEventHandler(gridViewMain_MasterRowExpanded);
+                gridViewEffectiveUser.Click -= new EventHandler(gridViewMain_Click);
                 gridViewEffectiveUser.Click += new EventHandler(gridViewMain_Click);
+                gridViewEffectiveUser.CustomRowCellEdit -= new CustomRowCellEditEventHandler(gridViewMain_CustomRowCellEdit);
                 gridViewEffectiveUser.CustomRowCellEdit += new CustomRowCellEditEventHandler(gridViewMain_CustomRowCellEdit);
 
                 // The detail grid has no colAccountName text of its own, so Param2 (the

@@ -277,6 +277,23 @@ namespace DevExpress.XtraGrid
         {
             return List.Add(node);
         }
+
+        /// <summary>The level of the relation <paramref name="relationName"/>, or null.</summary>
+        public GridLevelNode this[string relationName]
+        {
+            get
+            {
+                foreach (GridLevelNode node in List)
+                    if (node.RelationName == relationName)
+                        return node;
+                return null;
+            }
+        }
+
+        public void Remove(GridLevelNode node)
+        {
+            List.Remove(node);
+        }
     }
 
     /// <summary>The detail levels of a grid control (the root stands for the main view).</summary>
