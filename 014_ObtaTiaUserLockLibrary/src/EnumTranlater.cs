@@ -789,7 +789,7 @@ namespace ObtaTia.UserLockLibrary
 
         /// <summary>
         /// Returns one label per trigger flag whose bits are all set in statusTriggers. A flag
-        /// worth 0, such as None if it is 0, matches every mask, so its label is always included.
+        /// worth 0, such as None if it is 0, matches every mask, so None adds no label.
         /// The resource names carry the bit value each label is meant for.
         /// </summary>
         public static string[] Translate(uint statusTriggers)
@@ -858,8 +858,10 @@ namespace ObtaTia.UserLockLibrary
                             statusTriggersList.Add(Resources.UserStatusTriggers_16384);
                             break;
 
-                        // None and RefreshConfiguration share the label meant for bit 512.
+                        // None adds nothing. RefreshConfiguration uses the label meant for bit 512.
                         case UserStatusTriggers.None:
+                            break;
+
                         case UserStatusTriggers.RefreshConfiguration:
                             statusTriggersList.Add(Resources.UserStatusTriggers_512);
                             break;

@@ -364,7 +364,7 @@ FROM UserStatus
             // must be a decimal number; the default read in Load is "0".
             foreach (uint triggerEnum in Enum.GetValues(typeof(UserStatusTriggers)))
             {
-                if ((Convert.ToUInt32(value) & triggerEnum) == triggerEnum)
+                if (triggerEnum != 0 && (Convert.ToUInt32(value) & triggerEnum) == triggerEnum)
                 {
                     description += RtfHelper.GetBoolSectionDescription(EnumTranlater.Translate(triggerEnum)[0]);
                 }

@@ -169,6 +169,17 @@ namespace Security.Tests.ReportsTests
             Assert.Contains(rows.User + ",Report Tester," + EventRows.Domain, Generate(config, ".csv"));
         }
 
+        [Fact]
+        public void UserStatusHistory_ReasonsFilter_ListsOnlyTheTriggersThatChanged()
+        {
+            var config = Saved<UserStatusHistoryConfig>(rows.ConnectionString, c => c.UserName = Filter(rows.User), null);
+            typeof(UserStatusHistoryConfig).GetField("Triggers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(config, new TypeBoolString { Enabled = true, Value = "1" });
+            string status = Generate(config, ".csv");
+            Assert.Contains(ObtaTia.UserLockLibrary.Properties.Resources.UserStatusTriggers_1 + "|added", status);
+            Assert.DoesNotContain(ObtaTia.UserLockLibrary.Properties.Resources.UserStatusTriggers_512, status);
+        }
+
         /// <summary>
         /// The configuration as the console's form keeps it: the section of the report's page loads
         /// the user node, where other reports' sections saved theirs, and saves into it.
