@@ -212,16 +212,20 @@ namespace ObtaTia.UserLockLibrary.Forms
 
         private void simpleButtonAdd_Click(object sender, EventArgs e)
         {
-            // A limit is added only if no key already matches it and its type may take a limit
-            // here. It is then stored with itself as its value, which marks it as added.
+            // A limit is added only if no key already matches it, or the matching key is marked
+            // deleted, and its type may take a limit here. It is then stored with itself as its
+            // value, which marks it as added; a deleted limit the accounts hold goes back to
+            // unchanged.
             var ccs = new CustomSessionLimitForm(true);
             if (ccs.ShowDialog(this) == DialogResult.OK)
             {
                 CustomSessionLimit customSessionLimit = ccs.CustomLimit;
                 bool VerificationTypeAccess = VerifTypeOnlyProhibit(customSessionLimit);
-                if (GetDictionaryKey(customSessionLimit) == null && !VerificationTypeAccess)
+                CustomSessionLimit existingKey = GetDictionaryKey(customSessionLimit);
+                bool isDeleted = existingKey != null && _CustomSessionLimitsDictionary[existingKey] != null && _CustomSessionLimitsDictionary[existingKey].IsEqual(new CustomSessionLimit(""));
+                if ((existingKey == null || isDeleted) && !VerificationTypeAccess)
                 {
-                    _CustomSessionLimitsDictionary.Add(customSessionLimit, customSessionLimit);
+                    _CustomSessionLimitsDictionary[existingKey ?? customSessionLimit] = isDeleted && _ProtectedAccountList[0].CustomSessionLimits.Contains(existingKey) ? null : customSessionLimit;
                     _DataTable.Rows.Add(GetNewRow(customSessionLimit,_DataTable.NewRow()));
                     simpleButtonOk.Enabled = true;
                 }
@@ -405,7 +409,15 @@ namespace ObtaTia.UserLockLibrary.Forms
             bool VerificationTypeAccess = VerifTypeOnlyProhibit(protectedItemUpdate);
             if (GetDictionaryKey(protectedItemUpdate) == null && !VerificationTypeAccess)
             {
-                _CustomSessionLimitsDictionary[GetDictionaryKey(protectedItemRef)] = protectedItemUpdate;
+                CustomSessionLimit key = GetDictionaryKey(protectedItemRef);
+                CustomSessionLimit pending = _CustomSessionLimitsDictionary[key];
+                if (pending != null && key.IsEqual(pending))
+                {
+                    _CustomSessionLimitsDictionary[key] = new CustomSessionLimit("");
+                    _CustomSessionLimitsDictionary.Add(protectedItemUpdate, protectedItemUpdate);
+                }
+                else
+                    _CustomSessionLimitsDictionary[key] = protectedItemUpdate;
                 dataRow = GetNewRow(protectedItemUpdate,dataRow);
             }
             else
