@@ -47,7 +47,7 @@ namespace ObtaTia.UserLockLibrary.Forms
             // Setting Checked raises CheckedChanged when the value differs, and the handler writes
             // it back to the property.
             checkEditExcludeServersDeployment.Checked = ExcludeServersDeployment;
-            ExcludeServersDeployment = true;
+            ExcludeServersDeployment = checkEditExcludeServersDeployment.Checked;
             switch (step)
             {
                 case AgentDistributionAutomaticModeForm.automaticModeStep.startingConfirmation:
