@@ -177,9 +177,12 @@ namespace ObtaTia.UserLockLibrary.Reports
                 }
               );
 
-            // The palette is added to this chart's own repository under a fixed name, and
-            // PaletteName is then pointed at that entry.
-            xrChart.PaletteRepository.Add("MyPalette", palette);
+            // The palette is added to this chart's own repository under a fixed name unless that
+            // name is already present, and PaletteName is then pointed at that entry.
+            if (Array.IndexOf(xrChart.PaletteRepository.RegisteredPaletteNames, "MyPalette") < 0)
+            {
+                xrChart.PaletteRepository.Add("MyPalette", palette);
+            }
             xrChart.PaletteName = "MyPalette";
             ((PieSeriesView)xrChart.Series[0].View).Titles[0].Text = GroupTitles[4];
         }
