@@ -70,8 +70,9 @@ namespace ObtaTia.UserLockLibrary.Reports
             // form from QueryResult instead.
             xrCellSessionType.DataBindings.Clear();
             xrCellSessionType.DataBindings.Add("Text", DataSource, "QueryResult.SessionTypeText");
-            // This binding is added on every print without clearing, so each print adds one more
-            // binding to the label.
+            // The label's bindings are cleared before rebinding, so each print keeps a single
+            // binding on the label.
+            xrLblIsLockedOrDisconnected.DataBindings.Clear();
             xrLblIsLockedOrDisconnected.DataBindings.Add("Text", DataSource, "QueryResult.IsLockedOrDisconnectedText");
         }
 
