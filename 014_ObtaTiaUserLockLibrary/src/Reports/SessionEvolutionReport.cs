@@ -117,8 +117,13 @@ namespace ObtaTia.UserLockLibrary.Reports
                     diagram.AxisX.DateTimeScaleOptions.MeasureUnit = DateTimeMeasureUnit.Minute;
                     diagram.AxisX.Label.DateTimeOptions.Format = DateTimeFormat.Custom;
                     diagram.AxisX.Label.DateTimeOptions.FormatString = "g";
-                    // With no rows, Select returns an empty array and [0] throws, so this branch
-                    // needs at least one row. The third column must hold a DateTime.
+                    // With no rows, Select returns an empty array, so the axis setup is skipped.
+                    // The third column must hold a DateTime.
+                    if (((DataSet)this.DataSource).Tables[0].Rows.Count == 0)
+                    {
+                        xrChart.Series[0].Name = Properties.Resources.SessionsCount;
+                        break;
+                    }
                     DateTime MinXvalue = (DateTime)((DataSet)this.DataSource).Tables[0].Select("", "Time ASC")[0].ItemArray[2];
                     DateTime MaxXvalue = (DateTime)((DataSet)this.DataSource).Tables[0].Select("", "Time DESC")[0].ItemArray[2];
                     // Rounds down to the start of the hour, e.g. 10:35:12 becomes 10:00:00.
@@ -134,7 +139,9 @@ namespace ObtaTia.UserLockLibrary.Reports
                     // is Minute. For example, 2880 is two days.
                     double time_section = diagram.AxisX.Range.MaxValueInternal - diagram.AxisX.Range.MinValueInternal;
                     double sectionMinutes = 60;
-                    if (time_section > 2880 && time_section <= 4320)
+                    if (time_section <= 2880)
+                        sectionMinutes = 60;
+                    else if (time_section > 2880 && time_section <= 4320)
                         sectionMinutes = 2 * 60; //display 2 hours
                     else if (time_section > 4320 && time_section <= 7110) //5 days
                         sectionMinutes = 4 * 60;
