@@ -794,17 +794,17 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                         ouName = string.Format("<a id='selected-ou' data-filter='{0}' {1}>" + ouName + "</a>", parseListName[ou.Key][1], "data-default='true'");
                     }
 
-                    if (ou.Value == 0)
-                    {
-                        resultHtml = resultHtml + "<li><span class='root'>" + ouName + "</span>";
-                    }
-                    else if (ou.Value == 0 && lastNb != -1)
+                    if (ou.Value == 0 && lastNb != -1)
                     {
                         for (int i = 0; i < lastNb; i++)
                         {
-                            resultHtml += "</ul></li>";
+                            resultHtml += "</li></ul>";
                         }
-                        resultHtml = resultHtml + "</li><li>" + ouName;
+                        resultHtml = resultHtml + "</li><li><span class='root'>" + ouName + "</span>";
+                    }
+                    else if (ou.Value == 0)
+                    {
+                        resultHtml = resultHtml + "<li><span class='root'>" + ouName + "</span>";
                     }
                     else
                     {
