@@ -439,6 +439,13 @@ namespace Security.Tests.MvcAdminTests
         }
 
         [Fact]
+        public void ProtectedAccounts_PropertiesOfAnAccountNotProtected()
+        {
+            using (var client = _Host.NewClient())
+                Assert.Contains("<p id=\"account-missing\">No protected account zz_mvc_nobody.</p>", client.Page("ProtectedAccounts/Properties?option=zz_mvc_nobody"));
+        }
+
+        [Fact]
         public void ProtectedAccounts_BlocksUnblocksAndDeletesAUser()
         {
             string name = Server(s => s.AllUserSessions.Select(u => u.UserName).First(n => s.ProtectedAccounts.FindAccount(n) == null));

@@ -527,9 +527,9 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
 
             ProtectedAccount detailprotectedAccount = UserLockServer.ProtectedAccounts.FindAccount(option);
 
-            detailprotectedAccount.GetInfo();
+            detailprotectedAccount?.GetInfo();
 
-            PaAdditionalInfo paInfo = new PaAdditionalInfo(UserLockServer, detailprotectedAccount);
+            PaAdditionalInfo paInfo = detailprotectedAccount != null ? new PaAdditionalInfo(UserLockServer, detailprotectedAccount) : null;
 
             TemporarySection temporarySection = null;
 
@@ -590,12 +590,15 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                 }
             }
 
-            _CustomSessionLimitsList.SetProtectedItemModelList(detailprotectedAccount.CustomSessionLimits.ToList<ProtectedItem>());
-            _ComputerList.SetProtectedItemModelList(detailprotectedAccount.Computers.ToList<ProtectedItem>());
-            _OuRestrictionsList.SetProtectedItemModelList(detailprotectedAccount.OuRestrictions.ToList<ProtectedItem>());
-            _IpRangesList.SetProtectedItemModelList(detailprotectedAccount.IpRanges.ToList<ProtectedItem>());
-            _TimeFramesList.SetProtectedItemModelList(detailprotectedAccount.TimeFrames.ToList<ProtectedItem>(), typeof(TimeFrames));
-            _TimeQuotasList.SetProtectedItemModelList(detailprotectedAccount.TimeQuotas.ToList<ProtectedItem>(), typeof(TimeQuotas));
+            if (detailprotectedAccount != null)
+            {
+                _CustomSessionLimitsList.SetProtectedItemModelList(detailprotectedAccount.CustomSessionLimits.ToList<ProtectedItem>());
+                _ComputerList.SetProtectedItemModelList(detailprotectedAccount.Computers.ToList<ProtectedItem>());
+                _OuRestrictionsList.SetProtectedItemModelList(detailprotectedAccount.OuRestrictions.ToList<ProtectedItem>());
+                _IpRangesList.SetProtectedItemModelList(detailprotectedAccount.IpRanges.ToList<ProtectedItem>());
+                _TimeFramesList.SetProtectedItemModelList(detailprotectedAccount.TimeFrames.ToList<ProtectedItem>(), typeof(TimeFrames));
+                _TimeQuotasList.SetProtectedItemModelList(detailprotectedAccount.TimeQuotas.ToList<ProtectedItem>(), typeof(TimeQuotas));
+            }
 
             #endregion LoadDetail
 
