@@ -245,6 +245,13 @@ namespace Security.Tests.MvcAdminTests
         }
 
         [Fact]
+        public void Users_DetailsOfAUserWithoutSessions()
+        {
+            using (var client = _Host.NewClient())
+                Assert.Contains("<h2 id=\"user-name\">zz_mvc_nobody</h2>", client.Page("Users/Details?option=zz_mvc_nobody"));
+        }
+
+        [Fact]
         public void Users_SearchListsTheMatchingUsersOnly()
         {
             var expected = Server(s => s.AllUserSessions.Where(u => u.DisplayName.ToUpper().Contains("DOE")).Select(u => u.UserName).Distinct().ToList());

@@ -594,7 +594,7 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
                         retUser = userSessions.FirstOrDefault(u => u.DisplayName == option);
                         // If a user cannot be found by name, the lookup falls back to the display
                         // name. The user name found there then drives the rest of the page.
-                        option = retUser.UserName;
+                        option = retUser != null ? retUser.UserName : option;
                         ViewBag.Option = option;
                     }
 
@@ -849,7 +849,7 @@ ORDER BY EventTime ASC
                     }
                     else if ((int)row["EventType"] == 101)
                     {
-                        eventTypeClose = 101;
+                        eventTypeClose = 100;
                     }
 
                     // Find the next row in the list that contain the same session id
