@@ -170,7 +170,7 @@ namespace ObtaTia.UserLockMvcAdmin.Models
             this._Error = this._Success = 0;
             // ItemList must be set before Success or Error is read, or Split throws. An empty
             // ItemList yields a single empty entry.
-            List<string> listItem = new List<string>(this.ItemList.Split('|'));
+            List<string> listItem = new List<string>(this._ItemListAll.Split('|'));
             bool remove;
             int j;
             string item;
@@ -215,14 +215,20 @@ namespace ObtaTia.UserLockMvcAdmin.Models
                 }
             }
             // Remaining keys are rejoined with the same "|" separator used by Split.
-            this.ItemList = string.Join("|", listItem.ToArray());
+            this._ItemList = string.Join("|", listItem.ToArray());
         }
         #endregion
 
         /// <summary>
         /// Gets or sets the list of Identifier item that not stored in a server.
         /// </summary>
-        public string ItemList { get; set; }
+        public string ItemList
+        {
+            get { return _ItemList; }
+            set { this._ItemList = this._ItemListAll = value; }
+        }
+        private string _ItemList;
+        private string _ItemListAll;
     }
 
     /// <summary>
