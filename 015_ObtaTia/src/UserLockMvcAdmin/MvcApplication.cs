@@ -67,6 +67,7 @@ namespace UserLockMvcAdmin {
         public static string GetDeviceType(String userAgent)
         {
             string deviceType;
+            userAgent = userAgent ?? string.Empty;
 
             // The checks run top to bottom and the first match wins. Tablet rules must stay ahead
             // of the Phone rules, because many tablet agents also contain "Mobi" or "Android".
