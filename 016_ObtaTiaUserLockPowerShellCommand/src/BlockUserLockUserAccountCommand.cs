@@ -159,8 +159,12 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             {
                 WriteVerbose("All items were directly got from parameters (no wildcard characters in parameters), "
                     + "so no need to do it from the user sessions data.");
-                // This early return also skips the -PassThru output. Only calls that include a
-                // wildcard write names back.
+                // The names are written back here when -PassThru is set, before this early return.
+                if ((bool)PassThru)
+                {
+                    WriteDebug(string.Format(CultureInfo.CurrentCulture, "Writing user account names to pipeline."));
+                    WriteObject(_userNames, true);
+                }
                 return;
             }
 
@@ -200,9 +204,20 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
                         WriteVerbose(string.Format(CultureInfo.CurrentCulture, "Blocking user account \"{0}\".", userName));
 
-                        // This call is outside any try/catch, so a failure for one
-                        // wildcard-matched user ends the record.
-                        uls.BlockAUser(userName, _createPermanentPA, _message, _closeAllSessions);
+                        // A failure for one wildcard-matched user is reported, and the remaining
+                        // users are still processed.
+                        try
+                        {
+                            uls.BlockAUser(userName, _createPermanentPA, _message, _closeAllSessions);
+                        }
+                        catch (Exception ex)
+                        {
+                            WriteError(new ErrorRecord(new System.IO.FileNotFoundException(
+                                string.Format("Exception caught ({0}) blocking the \"{1}\" "
+                                + "user account, the user account may not exist (last error: \"{2}\").",
+                                ex, userName, uls.Connection.LastMessage)),
+                                "FailedToGetEffectiveRestrictions", ErrorCategory.ObjectNotFound, null));
+                        }
 
                         break;
                     }

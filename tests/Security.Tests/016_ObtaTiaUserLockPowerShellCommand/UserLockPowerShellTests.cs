@@ -177,6 +177,17 @@ namespace Security.Tests.UserLockPowerShellTests
         }
 
         [Fact]
+        public void BlockAndUnblock_PassTheNamedAccountThrough()
+        {
+            string output = Pwsh(
+                "'in=' + (Block-UserLockUserAccount -UserName dlee -CloseAllSessions $false -Force -PassThru); " +
+                "'out=' + (Unblock-UserLockUserAccount -UserName dlee -Force -PassThru); " +
+                "Remove-UserLockProtectedAccount -Name dlee -Force -ErrorAction SilentlyContinue");
+            Assert.Contains("in=dlee", output);
+            Assert.Contains("out=dlee", output);
+        }
+
+        [Fact]
         public void FreshConnection_IsRefused_ForMaintenance()
         {
             string output = Pwsh("try { Get-UserLockServer } catch { 'refused: ' + $_.Exception.Message }", connected: false);
