@@ -148,7 +148,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             Dictionary<string, WildcardPattern> dictNames = new Dictionary<string, WildcardPattern>();
             foreach (string accountName in _accountNames)
             {
-                if (!dictNames.ContainsKey(accountName))
+                if (!dictNames.ContainsKey(useTemporary && accountName != "*" ? accountName + suffix : accountName))
                 {
                     string tmpAccountName = accountName;
                     // A bare "*" keeps its plain form, since it already matches suffixed

@@ -188,6 +188,17 @@ namespace Security.Tests.UserLockPowerShellTests
         }
 
         [Fact]
+        public void ProtectedAccount_NamedTwiceInAWindow_IsReadOnce()
+        {
+            const string Window = "-StartDate '2033-01-01' -EndDate '2033-01-02'";
+            string output = Pwsh(
+                "New-UserLockProtectedAccount -Name asmith " + Window + " -Force -ErrorAction SilentlyContinue; " +
+                "'count=' + @(Get-UserLockProtectedAccount asmith,asmith " + Window + ").Count; " +
+                "Remove-UserLockProtectedAccount -Name asmith " + Window + " -Force");
+            Assert.Contains("count=1", output);
+        }
+
+        [Fact]
         public void FreshConnection_IsRefused_ForMaintenance()
         {
             string output = Pwsh("try { Get-UserLockServer } catch { 'refused: ' + $_.Exception.Message }", connected: false);
