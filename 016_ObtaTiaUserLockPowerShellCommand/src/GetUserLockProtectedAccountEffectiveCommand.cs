@@ -192,9 +192,20 @@ namespace ObtaTia.UserLock.PowerShell.Commands
                         // by several patterns is written once.
                         if (pattern.IsMatch(userName))
                         {
-                            // This call is not wrapped in try/catch, so an exception for one
-                            // matched user ends the record instead of becoming a per-user error.
-                            TreateOneElement(uls, userName, Property);
+                            // A failure for one matched user becomes a non-terminating error,
+                            // so the remaining users are still processed.
+                            try
+                            {
+                                TreateOneElement(uls, userName, Property);
+                            }
+                            catch (Exception ex)
+                            {
+                                WriteError(new ErrorRecord(new System.IO.FileNotFoundException(
+                                    string.Format("Exception caught ({0}) getting the effective restrictions of the \"{1}\" "
+                                    + "user account, the user account may not exist (last error: \"{2}\").",
+                                    ex, userName, uls.Connection.LastMessage)),
+                                    "FailedToGetEffectiveRestrictions", ErrorCategory.ObjectNotFound, null));
+                            }
                             break;
                         }
                     }
