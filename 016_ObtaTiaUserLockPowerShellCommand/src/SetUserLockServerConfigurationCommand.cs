@@ -50,8 +50,8 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             UserLockServer uls = null;
             GetUls(ref uls, this.UserLockServerName);
 
-            // Setting checks only the GetProperties right here.
-            if (!uls.Connection.IsAllowed(UserLockRights.GetProperties))
+            // Setting requires the ServerProperties right.
+            if (!uls.Connection.IsAllowed(UserLockRights.ServerProperties))
             {
                 this.ThrowTerminatingError(new ErrorRecord(new ArgumentException("Failed because your account does not have UserLock permissions enough."),
                     "FailedUserLockPermissionNotEnough", ErrorCategory.InvalidArgument, null));
