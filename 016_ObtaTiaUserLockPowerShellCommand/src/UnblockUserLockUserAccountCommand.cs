@@ -107,8 +107,14 @@ namespace ObtaTia.UserLock.PowerShell.Commands
             {
                 WriteVerbose("All items were directly got from parameters (no wildcard characters in parameters), "
                     + "so no need to do it from the user sessions data.");
-                // This early return also skips the -PassThru output, so names are written only
-                // when a wildcard was given.
+                // The -PassThru output is written here too, because this early return skips the
+                // one at the end.
+                if ((bool)PassThru)
+                {
+                    WriteDebug(string.Format(CultureInfo.CurrentCulture, "Writing user account names to pipeline."));
+                    WriteObject(_userNames, true);
+                }
+
                 return;
             }
 
