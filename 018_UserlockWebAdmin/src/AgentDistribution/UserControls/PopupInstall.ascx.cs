@@ -98,6 +98,7 @@ namespace UserlockWebAdmin.AgentDistribution.UserControls
                     // This call's return value is discarded; the status text is obtained again for
                     // each row below.
                     GetDefaultStatus();
+                    _SelectedRows = _SelectedRows.Where(r => r != string.Empty).ToList();
                     int RowId = 0;
                     foreach (string Row in _SelectedRows)
                     {
