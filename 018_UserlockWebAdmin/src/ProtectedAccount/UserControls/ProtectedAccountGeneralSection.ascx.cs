@@ -350,6 +350,12 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
                 errorMessage += string.Format("<li>{0}</li>", ObtaTia.UserLockLibrary.Properties.Resources.TimeFrameInvalidSessionType);
             }
 
+            int maximum;
+            if (!int.TryParse(txtLimit.Text, out maximum))
+            {
+                errorMessage += string.Format("<li>{0}</li>", "The maximum must be a whole number.");
+            }
+
             if (errorMessage != string.Empty)
             {
                 // The messages are HTML list items joined into one list, so several checks could
