@@ -517,11 +517,12 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
         /// <summary>
         /// An octet is accepted only when it is non-empty and within 0 to 255 inclusive. Text that
-        /// is not a number makes Convert.ToInt32 throw rather than return false.
+        /// is not a number is rejected as well.
         /// </summary>
         protected bool IsGoodIp(DevExpress.Web.ASPxEditors.ASPxTextBox ipTextBox)
         {
-            if ((ipTextBox.Text == "") || (Convert.ToInt32(ipTextBox.Text) < 0) || (Convert.ToInt32(ipTextBox.Text) > 255))
+            int value;
+            if ((ipTextBox.Text == "") || !int.TryParse(ipTextBox.Text, out value) || (value < 0) || (value > 255))
             {
                 return false;
             }
