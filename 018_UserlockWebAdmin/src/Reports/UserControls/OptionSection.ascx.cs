@@ -33,9 +33,11 @@ namespace UserlockWebAdmin.Reports.UserControls
                 ViewTypeRow.Visible = true;
                 OrderLabel.Text = UserLockGlobal.GetString("ViewType.CheckBoxText", typeof(SessionStatisticsSection));
 
+                int selectedViewType = ViewTypeComboBox.SelectedIndex;
+                ViewTypeComboBox.Items.Clear();
                 ViewTypeComboBox.Items.Add(UserLockGlobal.GetString("ViewType.ComboBoxItems", typeof(SessionStatisticsSection)), 0);
                 ViewTypeComboBox.Items.Add(UserLockGlobal.GetString("ViewType.ComboBoxItems1", typeof(SessionStatisticsSection)), 1);
-                ViewTypeComboBox.SelectedIndex = 0;
+                ViewTypeComboBox.SelectedIndex = (selectedViewType >= 0 && selectedViewType < ViewTypeComboBox.Items.Count) ? selectedViewType : 0;
             }
             else if (Page is UserlockWebAdmin.Reports.RasSessionHistoryReport || Page is UserlockWebAdmin.Reports.RasSessionStatisticsReport || Page is UserlockWebAdmin.Reports.RasSessionStatisticsEvolutionReport)
             {
