@@ -47,7 +47,7 @@ namespace UserlockWebAdmin
             HeadServerName.Text = ServerDisplayName;
             TreeList = SetStyles(TreeList);
 
-            Page.ClientScript.RegisterClientScriptResource(GetType(), "/js/MasterScripts.js");
+            Page.ClientScript.RegisterClientScriptInclude(GetType(), "MasterScripts", UserLockWebPage.GetUrl("/js/MasterScripts.js"));
             Page.Title = Properties.Resources.UserLockWebAdmin;
 
             ServerConfigurationButton.Text  = Properties.Resources.ServerConfiguration;
@@ -188,15 +188,15 @@ namespace UserlockWebAdmin
                             parent.SetValueInCookie("ServerName", ServerName);
                         }
 
-                        // Server.Transfer re-runs the current page on the server so the tree and
-                        // content are rebuilt for the new server; it ends the request, so nothing
+                        // Response.Redirect reloads the current page with a fresh request so the tree
+                        // and content are rebuilt for the new server; it ends the request, so nothing
                         // after it runs.
-                        Server.Transfer(Request.AppRelativeCurrentExecutionFilePath);
+                        Response.Redirect(Request.RawUrl);
                     }
             }
             catch (System.Threading.ThreadAbortException)
             {
-                throw; // the end of the request by Server.Transfer, which Mono does not always raise again after the catch below
+                throw; // the end of the request by Response.Redirect, which Mono does not always raise again after the catch below
             }
             catch (Exception ex)
             {
