@@ -158,8 +158,8 @@ namespace ObtaTia.DocumentLibrary
 		/// Walks the single-quoted spans of the template. A copy with quotes turned into "|" keeps
 		/// the span positions in step with the template. A span holding arg is formatted with
 		/// InternalValue, its quotes are removed, and it is replaced by the EncodeString result.
-		/// For example, 'x{0}%' with value ab becomes the encoding of "xab%". The walk stops at the
-		/// first span that does not hold arg.
+		/// For example, 'x{0}%' with value ab becomes the encoding of "xab%". A span that does not
+		/// hold arg is blanked in the copy and skipped.
 		/// </summary>
 		protected void EncodeStringTemplate(ref string template, string arg)
 		{
@@ -188,7 +188,7 @@ namespace ObtaTia.DocumentLibrary
 					recog = true;
 				}
 				
-				if (!recog) { break; }
+				if (!recog) { tstr = tstr.Remove(pos, pos2 - pos).Insert(pos, new string(' ', pos2 - pos)); continue; }
 
 				tstr = tstr.Replace(tmString, string.Format("{0}", SqlGenerator.EncodeString(str, SqlGenerator.DbImplementation.Other).Replace("|", " ")));
 				template = template.Replace(tmTemplate, String.Format(_Convert.NeutralProvider, "{0}", SqlGenerator.EncodeString(str, SqlGenerator.DbImplementation.Other)));
