@@ -492,9 +492,9 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
                 }
 
                 // The search copy gets the same replacement as the template, without the '|' swap.
-                // Any quotes the encoder adds do not show as '|', so that literal is not matched
-                // again.
-                searchTemplate = searchTemplate.Replace(tplToSearchOn, string.Format("{0}", EncodeString(outputTemplate)));
+                // Any quotes the encoder adds do not show as '|', and a '|' in the value is blanked,
+                // so that literal is not matched again.
+                searchTemplate = searchTemplate.Replace(tplToSearchOn, string.Format("{0}", EncodeString(outputTemplate)).Replace("|", " "));
                 template = template.Replace(tplToReplace, string.Format(_Convert.NeutralProvider, "{0}", EncodeString(outputTemplate)));
                 changed = false;
             }
