@@ -501,7 +501,7 @@ namespace PLUGIN_SURVEY_WPF
                     // Check & clean the send btn opacity
                     if (!vmMainView.btnNextIsEnabled)
                     {
-                        vmMainView.btnNextIsEnabled = true;
+                        vmMainView.BtnNextIsEnabled = true;
                     }
 
                     IMessageDialog dialog = MainViewModel.DialogManager.CreateMessageDialog(LaunchConditions.language, string.Format("{0}\r\n\r\n{1}",
@@ -550,7 +550,7 @@ namespace PLUGIN_SURVEY_WPF
                     // Check & clean the send btn opacity
                     if (!vmMainView.btnNextIsEnabled)
                     {
-                        vmMainView.btnNextIsEnabled = true;
+                        vmMainView.BtnNextIsEnabled = true;
                     }
 
                     IMessageDialog dialog = MainViewModel.DialogManager.CreateMessageDialog(LaunchConditions.language, string.Format("{0}\r\n\r\n{1}",
