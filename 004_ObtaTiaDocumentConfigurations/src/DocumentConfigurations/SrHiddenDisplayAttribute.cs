@@ -37,8 +37,8 @@ namespace ObtaTia.DocumentConfigurations.DocumentConfigurations
         public override string Description
         {
             // Description is also treated as a resource key, while the setter stores the key
-            // unchanged.
-            get { return m_resourceManager.GetString(base.Description); }
+            // unchanged. The one-argument constructor leaves it null, which gives null.
+            get { return base.Description == null ? null : m_resourceManager.GetString(base.Description); }
             set { base.Description = value; }
         }
     }
