@@ -1390,9 +1390,9 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                     return false;
                 foreach (NavBarGroup group in navBarControl1.Groups)
                 {
-                    ConfigurationSection sec =
+                    ConfigurationSection sec = (group.ControlContainer == null) ? null :
                         group.ControlContainer.Controls[0] as ConfigurationSection;
-                    if ((group.ControlContainer == null) || (sec == null) || (!sec.IsReady) || (!IsModified))
+                    if ((sec == null) || (!sec.IsReady) || (!IsModified))
                         return false;
                 }
                 return true;
@@ -1412,10 +1412,10 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                     return false;
                 foreach (NavBarGroup group in navBarControl1.Groups)
                 {
-                    ConfigurationSection sec =
+                    ConfigurationSection sec = (group.ControlContainer == null) ? null :
                         group.ControlContainer.Controls[0] as ConfigurationSection;
                     // True as soon as any section reports a change. With no groups it is false.
-                    if ((group.ControlContainer != null) && sec.IsModified)
+                    if ((sec != null) && sec.IsModified)
                         return true;
                 }
                 return false;
@@ -1432,7 +1432,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                 return;
             foreach (NavBarGroup group in navBarControl1.Groups)
             {
-                if ((group.ControlContainer == null) ||
+                if ((group.ControlContainer != null) &&
                     (group.ControlContainer.Controls[0] is ConfigurationSection))
                     ((ConfigurationSection)(group.ControlContainer.Controls[0])).NotifyStarted();
             }
