@@ -177,8 +177,8 @@ namespace ObtaTia.DocumentLibrary.Forms
         {
             base.SaveConfig(nodeConfiguration);
             XmlNode nodeMe = GetCreateMyNode(nodeConfiguration);
-            // Saves the selected index, which LoadConfig reads back as "GroupBase".
-            XmlDataHelper.WriteInt(nodeMe, "GroupBase", checkedListBoxControlSelect.SelectedIndex);
+            // Saves the checked provider's index, which LoadConfig reads back as "GroupBase".
+            XmlDataHelper.WriteInt(nodeMe, "GroupBase", WizardProvider);
         }
 
         /// <summary>
