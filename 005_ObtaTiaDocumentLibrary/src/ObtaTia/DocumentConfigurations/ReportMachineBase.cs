@@ -63,9 +63,8 @@ namespace ObtaTia.DocumentConfigurations
 
 		private void GroupHeaderComputer_BeforePrint(object e, PrintEventArgs f)
 		{
-            // The cast assumes that server_name holds a string or null; any other type throws
-            // here.
-            string text = (string)base.GetCurrentColumnValue("server_name");
+            // A server_name that is not a string, such as a database null, gives no text.
+            string text = base.GetCurrentColumnValue("server_name") as string;
 			this.ComputerLabel.Text = text;
 			// The label's bookmark parent is DomainLabel, so each computer's bookmark sits under
 			// its domain.
