@@ -287,6 +287,7 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.ContextMenuStrip = null;
 			this.Name = "EventReportSectionBase";
+			this.Load += new System.EventHandler(this.ComputerReportSectionBase_Load);
 			this.ResumeLayout(false);
 
 		}
