@@ -140,7 +140,7 @@ namespace ObtaTia.UserLock.PowerShell.Commands
 
         protected override void StopProcessing()
         {
-            if (_operationNotify.TaskAsync != null)
+            if (_operationNotify != null && _operationNotify.TaskAsync != null)
                 _uls.CancelAsyncTask(_operationNotify.TaskAsync);
         }
         #endregion Protected Methods
