@@ -57,6 +57,7 @@ namespace UserlockWebAdmin.Reports.UserControls
                 {
                     // Cleared before filling so items are not duplicated when the load runs again
                     // on postback.
+                    int selectedGraphType = GraphTypeComboBox.SelectedIndex;
                     GraphTypeComboBox.Items.Clear();
 
                     int valNum = 0;
@@ -67,9 +68,10 @@ namespace UserlockWebAdmin.Reports.UserControls
                         GraphTypeComboBox.Items.Add(str, valNum++);
                     }
 
-                    GraphTypeComboBox.SelectedIndex = 0;
+                    GraphTypeComboBox.SelectedIndex = (selectedGraphType >= 0 && selectedGraphType < GraphTypeComboBox.Items.Count) ? selectedGraphType : 0;
                     GraphType.Visible = true;
 
+                    int selectedDisplayBy = DisplayByComboBox.SelectedIndex;
                     DisplayByComboBox.Items.Clear();
 
                     // Display-by values 0, 1 and 2 stand for account, full name and client name on
@@ -78,11 +80,12 @@ namespace UserlockWebAdmin.Reports.UserControls
                     DisplayByComboBox.Items.Add(Resources.UserFullName, 1);
                     DisplayByComboBox.Items.Add(Resources.ClientName, 2);
 
-                    DisplayByComboBox.SelectedIndex = 0;
+                    DisplayByComboBox.SelectedIndex = (selectedDisplayBy >= 0 && selectedDisplayBy < DisplayByComboBox.Items.Count) ? selectedDisplayBy : 0;
                     DisplayBy.Visible = true;
                 }
                 else if (Page is UserlockWebAdmin.Reports.RasSessionStatisticsEvolutionReport)
                 {
+                    int selectedDisplayBy = DisplayByComboBox.SelectedIndex;
                     DisplayByComboBox.Items.Clear();
 
                     // On the evolution page the same combo box holds periods instead: 0 day, 1
@@ -92,7 +95,7 @@ namespace UserlockWebAdmin.Reports.UserControls
                     DisplayByComboBox.Items.Add(Resources.Month, 2);
                     DisplayByComboBox.Items.Add(Resources.Year, 3);
 
-                    DisplayByComboBox.SelectedIndex = 0;
+                    DisplayByComboBox.SelectedIndex = (selectedDisplayBy >= 0 && selectedDisplayBy < DisplayByComboBox.Items.Count) ? selectedDisplayBy : 0;
                     DisplayBy.Visible = true;                   
                 }
 
