@@ -409,7 +409,7 @@ namespace ObtaTia.DocumentLibrary.Controls
 
 		void treeListScheduledtasks_ShowSchedulerPopup(TreeListNode node, Point showPoint)
 		{
-			popupMenuList.ClearLinks();
+			BarManagerHelper.ClearPopupMenu(popupMenuList);
 			AddSchedulerPopupMenuItems(node);
 			popupMenuList.ShowPopup(showPoint);
 		}
