@@ -458,7 +458,7 @@ namespace ObtaTia.DocumentLibrary.Controls
 
 		private void TreeListContextMenu(TreeListNode node, Point p)
 		{
-			popupMenuList.ClearLinks();
+			BarManagerHelper.ClearPopupMenu(popupMenuList);
 			AddMenuItemsTreeList(node);
 			popupMenuList.ShowPopup(p);
 		}
