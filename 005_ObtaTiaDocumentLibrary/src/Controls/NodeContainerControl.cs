@@ -206,7 +206,7 @@ namespace ObtaTia.DocumentLibrary.Controls
         private void ShowPopupMenu(TreeListNode item, Point position)
         {
             // The links are cleared first so entries do not pile up each time the menu opens.
-            popupMenuList.ClearLinks();
+            BarManagerHelper.ClearPopupMenu(popupMenuList);
             PreparePopupMenu(item);
             popupMenuList.ShowPopup(position);
         }
