@@ -1022,9 +1022,14 @@ namespace ObtaTia.DocumentLibrary.Forms
             List<ActionMenuItem> actionMenuItems = documentConfiguration.GetActionMenuItems();
             if (actionMenuItems == null || actionMenuItems.Count == 0)
                 return;
-            // Items are built afresh for each popup, and the links from the previous popup are
-            // removed first.
+            // Items are built afresh for each popup, and the items of the previous popup are
+            // released with their links.
+            List<BarItem> oldItems = new List<BarItem>();
+            foreach (BarItemLink link in this.popupMenuConfigTree.ItemLinks)
+                oldItems.Add(link.Item);
             this.popupMenuConfigTree.ClearLinks();
+            foreach (BarItem oldItem in oldItems)
+                oldItem.Dispose();
             this.popupMenuConfigTree.MenuCaption = (string)node.GetValue((object)"Name");
             foreach (ActionMenuItem actionMenuItem in actionMenuItems)
             {
