@@ -177,7 +177,10 @@ namespace ObtaTia.UserLockLibrary.Reports
                 //default palette for series 1
                 new PaletteEntry(Color.FromArgb(170, 205, 82), Color.FromArgb(115, 167, 30)),
             });
-            xrChart.PaletteRepository.Add("MyPalette", customPalette);
+            if (Array.IndexOf(xrChart.PaletteRepository.RegisteredPaletteNames, "MyPalette") < 0)
+            {
+                xrChart.PaletteRepository.Add("MyPalette", customPalette);
+            }
             // The custom palette gives both charts the same series colors.
             xrChart.PaletteName = "MyPalette";
         }
