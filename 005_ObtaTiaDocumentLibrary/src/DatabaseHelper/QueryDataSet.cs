@@ -123,31 +123,31 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             // The list is sorted ascending by count and read from the end, so the ten most
             // frequent values come first and everything else is summed into "Other".
             list.Sort();
-            int num2 = 0;
+            int otherCount = 0;
             for (int i = 0; i < list.Count; i++)
             {
-                int num4 = (list.Count - i) - 1;
+                int fromEnd = (list.Count - i) - 1;
                 if (i < 10)
                 {
                     if (m_StatsWithGroup)
-                        stats.Add(new object[] { domain, field, list[num4].Value, list[num4]._Stat, list[num4].Percent });
+                        stats.Add(new object[] { domain, field, list[fromEnd].Value, list[fromEnd]._Stat, list[fromEnd].Percent });
                     else
-                        stats.Add(new object[] { domain, list[num4].Value, list[num4]._Stat, list[num4].Percent });
+                        stats.Add(new object[] { domain, list[fromEnd].Value, list[fromEnd]._Stat, list[fromEnd].Percent });
                 }
                 else
                 {
-                    num2 += list[num4]._Stat;
+                    otherCount += list[fromEnd]._Stat;
                 }
             }
 
             // An "Other" row is added only when more than ten distinct values exist and their
             // counts sum above zero.
-            if (num2 > 0)
+            if (otherCount > 0)
             {
                 if (m_StatsWithGroup)
-                    stats.Add(new object[] { domain, field, "Other", num2, num2 / (double)nMax });
+                    stats.Add(new object[] { domain, field, "Other", otherCount, otherCount / (double)nMax });
                 else
-                    stats.Add(new object[] { domain, "Other", num2, num2 / (double)nMax });
+                    stats.Add(new object[] { domain, "Other", otherCount, otherCount / (double)nMax });
             }
         }
 
@@ -236,22 +236,22 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
 
         private void GetBoundaries(double minValue, double maxValue, out double newMinValue, out double newMaxValue, out int nBars, out double modulo)
         {
-            int num = 0;
-            double num2 = 0.0;
-            int num3 = 0;
+            int exponent = 0;
+            double power = 0.0;
+            int steps = 0;
             if (maxValue != minValue)
             {
                 // The step is one power of ten below the span's magnitude; a span of 350 gives
                 // 10^1 = 10, and 35 steps then widens it to 20.
-                num = ((int)Math.Floor(Math.Log10(maxValue - minValue))) - 1;
-                num2 = Math.Pow(10.0, (double)num);
-                num3 = (int)Math.Floor((double)((maxValue - minValue) / num2));
-                if (num3 > 50)
-                    modulo = num2 * 5.0;
-                else if (num3 > 20)
-                    modulo = num2 * 2.0;
+                exponent = ((int)Math.Floor(Math.Log10(maxValue - minValue))) - 1;
+                power = Math.Pow(10.0, (double)exponent);
+                steps = (int)Math.Floor((double)((maxValue - minValue) / power));
+                if (steps > 50)
+                    modulo = power * 5.0;
+                else if (steps > 20)
+                    modulo = power * 2.0;
                 else
-                    modulo = num2;
+                    modulo = power;
             }
             else if (maxValue > 0.0)
             {
@@ -273,35 +273,35 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
 
         private void ProcessNumberStat(string domain, int nMinRow, int nMaxRow, double min, double max)
         {
-            double num;
-            double num2;
-            double num4;
+            double low;
+            double high;
+            double step;
             int nBars;
-            this.GetBoundaries(min, max, out num, out num2, out nBars, out num4);
-            int[] numArray = new int[nBars];
+            this.GetBoundaries(min, max, out low, out high, out nBars, out step);
+            int[] barCounts = new int[nBars];
             for (int i = nMinRow; i <= nMaxRow; i++)
             {
                 double dValue = this.ParseDouble(_QueryTable.Rows[i][this.m_FieldStat]);
                 // Bars are half-open intervals [low, high[, matching the labels; a value of 57
                 // with min 0 and step 10 goes into bar 5.
-                int index = (int)Math.Floor((double)((dValue - num) / num4));
-                numArray[index]++;
+                int index = (int)Math.Floor((double)((dValue - low) / step));
+                barCounts[index]++;
                 // Each source row gets its bar label and bar start, so the detail rows can be
                 // grouped by interval.
-                _QueryTable.Rows[i][this.FieldGroupStat] = string.Format ("[{0}, {1}[",( (index * num4) + num), ((index + 1) * num4) + num); 
-                _QueryTable.Rows[i][this.FieldStat3] = (index * num4) + num;
+                _QueryTable.Rows[i][this.FieldGroupStat] = string.Format ("[{0}, {1}[",( (index * step) + low), ((index + 1) * step) + low); 
+                _QueryTable.Rows[i][this.FieldStat3] = (index * step) + low;
             }
 
-            for (int j = 0; j < numArray.Length; j++)
+            for (int j = 0; j < barCounts.Length; j++)
             {
-                string str = string.Format("[{0}, {1}[", (j * num4) + num, ((j + 1) * num4) + num);
+                string label = string.Format("[{0}, {1}[", (j * step) + low, ((j + 1) * step) + low);
                 // Percent is relative to the number of rows of this domain, nMaxRow - nMinRow + 1.
-                object[] values = new object[] { domain, str, numArray[j], numArray[j] / ((double)(nMaxRow - nMinRow + 1)) };
+                object[] values = new object[] { domain, label, barCounts[j], barCounts[j] / ((double)(nMaxRow - nMinRow + 1)) };
 
                 // QueryStats2 keeps every bar, empty ones included, for a continuous histogram;
                 // QueryStats keeps only bars with data.
                 dtStats2.Rows.Add(values);
-                if (numArray[j] > 0)
+                if (barCounts[j] > 0)
                     dtStats.Rows.Add(values);
             }
         }
@@ -334,34 +334,34 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                 this.FieldStat3 = "_" + this.FieldGroupStat;
                 _QueryTable.Columns.Add(this.FieldGroupStat, typeof(string));
                 _QueryTable.Columns.Add(this.FieldStat3, typeof (double));
-                string str = (string)_QueryTable.Rows[0]["domain_name"];
-                double dValue = this.ParseDouble(_QueryTable.Rows[0][this.m_FieldStat]);
-                double num2 = dValue;
+                string domain = (string)_QueryTable.Rows[0]["domain_name"];
+                double min = this.ParseDouble(_QueryTable.Rows[0][this.m_FieldStat]);
+                double max = min;
                 int nMinRow = 0;
                 int nMaxRow = 0;
                 for (int i = 0; i < _QueryTable.Rows.Count; i++)
                 {
-                    string str2 = (string)_QueryTable.Rows[i]["domain_name"];
-                    if (str2 != str)
+                    string rowDomain = (string)_QueryTable.Rows[i]["domain_name"];
+                    if (rowDomain != domain)
                     {
-                        this.ProcessNumberStat(str, nMinRow, nMaxRow, dValue, num2);
-                        str = str2;
+                        this.ProcessNumberStat(domain, nMinRow, nMaxRow, min, max);
+                        domain = rowDomain;
                         nMinRow = i;
-                        dValue = this.ParseDouble(_QueryTable.Rows[i][this.m_FieldStat]);
-                        num2 = dValue;
+                        min = this.ParseDouble(_QueryTable.Rows[i][this.m_FieldStat]);
+                        max = min;
                     }
                     double d = this.ParseDouble(_QueryTable.Rows[i][this.m_FieldStat]);
-                    if (d > num2)
+                    if (d > max)
                     {
-                        num2 = d;
+                        max = d;
                     }
-                    if (d < dValue)
+                    if (d < min)
                     {
-                        dValue = d;
+                        min = d;
                     }
                     nMaxRow = i;
                 }
-                this.ProcessNumberStat(str, nMinRow, nMaxRow, dValue, num2);
+                this.ProcessNumberStat(domain, nMinRow, nMaxRow, min, max);
             }
         }
 
