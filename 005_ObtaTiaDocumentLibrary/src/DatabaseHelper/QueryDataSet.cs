@@ -244,8 +244,8 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                 // The step is one power of ten below the span's magnitude; a span of 350 gives
                 // 10^1 = 10, and 35 steps then widens it to 20.
                 exponent = ((int)Math.Floor(Math.Log10(maxValue - minValue))) - 1;
-                power = Math.Pow(10.0, (double)exponent);
-                steps = (int)Math.Floor((double)((maxValue - minValue) / power));
+                power = Math.Pow(10.0, exponent);
+                steps = (int)Math.Floor((maxValue - minValue) / power);
                 if (steps > 50)
                     modulo = power * 5.0;
                 else if (steps > 20)
@@ -255,7 +255,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             }
             else if (maxValue > 0.0)
             {
-                modulo = Math.Pow(10.0, (double)((int)Math.Floor(Math.Log10(maxValue))));
+                modulo = Math.Pow(10.0, (int)Math.Floor(Math.Log10(maxValue)));
             }
             else
             {
@@ -264,9 +264,9 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             // Bounds are snapped to multiples of the step, and the upper bound is one step above
             // the maximum so the maximum falls inside the last bar; min 3, max 57, step 10 gives 0
             // to 60 and 6 bars.
-            newMinValue = Math.Floor((double)(minValue / modulo)) * modulo;
-            newMaxValue = (Math.Floor((double)(maxValue / modulo)) + 1.0) * modulo;
-            nBars = (int)Math.Round((double)((newMaxValue - newMinValue) / modulo));
+            newMinValue = Math.Floor(minValue / modulo) * modulo;
+            newMaxValue = (Math.Floor(maxValue / modulo) + 1.0) * modulo;
+            nBars = (int)Math.Round((newMaxValue - newMinValue) / modulo);
 
 
         }
@@ -284,7 +284,7 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                 double dValue = this.ParseDouble(_QueryTable.Rows[i][this.m_FieldStat]);
                 // Bars are half-open intervals [low, high[, matching the labels; a value of 57
                 // with min 0 and step 10 goes into bar 5.
-                int index = (int)Math.Floor((double)((dValue - low) / step));
+                int index = (int)Math.Floor((dValue - low) / step);
                 barCounts[index]++;
                 // Each source row gets its bar label and bar start, so the detail rows can be
                 // grouped by interval.
