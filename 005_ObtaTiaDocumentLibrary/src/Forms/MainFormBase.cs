@@ -175,22 +175,22 @@ namespace ObtaTia.DocumentLibrary.Forms
         {
             // Each value falls back to the current bound when the key is absent, so a first run
             // keeps the designer size and position.
-            int num1 = this.XmlSection.ReadInt("Left", this.Left);
-            int num2 = this.XmlSection.ReadInt("Width", this.Width);
-            int num3 = this.XmlSection.ReadInt("Top", this.Top);
-            int num4 = this.XmlSection.ReadInt("Height", this.Height);
+            int left = this.XmlSection.ReadInt("Left", this.Left);
+            int width = this.XmlSection.ReadInt("Width", this.Width);
+            int top = this.XmlSection.ReadInt("Top", this.Top);
+            int height = this.XmlSection.ReadInt("Height", this.Height);
             // Placement is applied only when the saved width is over 200 and a 200x200 square at
             // the saved top-left or top-right corner lies wholly inside one screen's working area.
             // For example, Left=-500, Width=800, Top=100 tests x -500..-300 and x 100..300. The
             // second square fits on a primary screen starting at 0, so the placement is kept.
-            if (num2 > 200)
+            if (width > 200)
             {
-                if (MainFormBase.PointVisible(new Rectangle(num1 + num2 - 200, num3, 200, 200)) || MainFormBase.PointVisible(new Rectangle(num1, num3, 200, 200)))
+                if (MainFormBase.PointVisible(new Rectangle(left + width - 200, top, 200, 200)) || MainFormBase.PointVisible(new Rectangle(left, top, 200, 200)))
                 {
-                    this.Width = num2;
-                    this.Left = num1;
-                    this.Height = num4;
-                    this.Top = num3;
+                    this.Width = width;
+                    this.Left = left;
+                    this.Height = height;
+                    this.Top = top;
                 }
             }
             // Maximized is applied after the bounds so that the restored (normal) size is the
@@ -272,10 +272,10 @@ namespace ObtaTia.DocumentLibrary.Forms
             {
                 // The panel captions are kept and put back after the restore so that the current
                 // resource texts win over whatever the stored layout carries.
-                string text1 = ((Control)this.dockPanelToc).Text;
-                string text2 = ((Control)this.dockPanelReportTree).Text;
-                string text3 = ((Control)this.dockPanelActions).Text;
-                string text4 = ((Control)this.dockPanelHelp).Text;
+                string tocText = ((Control)this.dockPanelToc).Text;
+                string reportTreeText = ((Control)this.dockPanelReportTree).Text;
+                string actionsText = ((Control)this.dockPanelActions).Text;
+                string helpText = ((Control)this.dockPanelHelp).Text;
                 try
                 {
                     // Must name the same registry path that FormClosing saves to.
@@ -288,10 +288,10 @@ namespace ObtaTia.DocumentLibrary.Forms
                     this.ResetDockLayout();
                     return;
                 }
-                ((Control)this.dockPanelToc).Text = text1;
-                ((Control)this.dockPanelReportTree).Text = text2;
-                ((Control)this.dockPanelActions).Text = text3;
-                ((Control)this.dockPanelHelp).Text = text4;
+                ((Control)this.dockPanelToc).Text = tocText;
+                ((Control)this.dockPanelReportTree).Text = reportTreeText;
+                ((Control)this.dockPanelActions).Text = actionsText;
+                ((Control)this.dockPanelHelp).Text = helpText;
                 ((BaseDockOptions)this.dockPanelReportTree.Options).ShowCloseButton = false;
                 ((DockPanel)this.dockPanelToc).Close();
                 ((DockPanel)this.dockPanelHelp).Close();
