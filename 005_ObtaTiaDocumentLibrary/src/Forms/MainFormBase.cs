@@ -240,7 +240,7 @@ namespace ObtaTia.DocumentLibrary.Forms
             // splash screen.
             Splasher.Close();
             Application.DoEvents();
-            int num = (int)XtraMessageBox.Show(Resources.LayoutCorrupted, Global.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            XtraMessageBox.Show(Resources.LayoutCorrupted, Global.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -262,7 +262,7 @@ namespace ObtaTia.DocumentLibrary.Forms
                 return;
             // Item1 under Panels is taken as the sign that a full layout was saved. Without it,
             // any partial key is removed and the designer layout stays.
-            if (Global.UserApplicationKey.OpenSubKey(string.Format("{0}\\CustomDockManagerData\\Panels\\Item1", (object)this.DockingLayoutKey)) == null)
+            if (Global.UserApplicationKey.OpenSubKey(string.Format("{0}\\CustomDockManagerData\\Panels\\Item1", this.DockingLayoutKey)) == null)
             {
                 this.DeleteDockLayout();
                 ((DockPanel)this.dockPanelToc).Close();
@@ -279,7 +279,7 @@ namespace ObtaTia.DocumentLibrary.Forms
                 try
                 {
                     // Must name the same registry path that FormClosing saves to.
-                    this.customDockManager1.RestoreLayoutFromRegistry(string.Format("HKEY_CURRENT_USER\\Software\\ObtaTia\\{0}\\{1}", (object)Global.ApplicationName, (object)this.DockingLayoutKey));
+                    this.customDockManager1.RestoreLayoutFromRegistry(string.Format("HKEY_CURRENT_USER\\Software\\ObtaTia\\{0}\\{1}", Global.ApplicationName, this.DockingLayoutKey));
                 }
                 catch
                 {
@@ -481,7 +481,7 @@ namespace ObtaTia.DocumentLibrary.Forms
             {
                 Splasher.Close();
                 Application.DoEvents();
-                int num = (int)XtraMessageBox.Show(ex.Message + "\n" + ex.Source + "\n" + ex.StackTrace + "\n" + Splasher.Status, Global.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                XtraMessageBox.Show(ex.Message + "\n" + ex.Source + "\n" + ex.StackTrace + "\n" + Splasher.Status, Global.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             // Runs whether or not Load failed, so the splash never stays open.
             this.Activate();
@@ -511,7 +511,7 @@ namespace ObtaTia.DocumentLibrary.Forms
             }
             // The caption names the tab being closed, e.g. the close text followed by " Report A
             // ".
-            this.contextMenu1.Items[0].Text = string.Format("{0} \" {1} \"", (object)Resources.CloseDocument, (object)this.xtraTabbedMdiManager1.SelectedPage.Text);
+            this.contextMenu1.Items[0].Text = string.Format("{0} \" {1} \"", Resources.CloseDocument, this.xtraTabbedMdiManager1.SelectedPage.Text);
             this.contextMenu1.Show(this.xtraTabbedMdiManager1.SelectedPage.TabControl.OwnerControl, e.Location);
         }
 
@@ -575,7 +575,7 @@ namespace ObtaTia.DocumentLibrary.Forms
                 Form mdiChild = (Form)page.MdiChild;
                 if (mdiChild != null)
                 {
-                    configForm = (object)mdiChild as ConfigForm;
+                    configForm = mdiChild as ConfigForm;
                     if (configForm != null)
                     {
                         // The sections of the previous document are written back to the user
@@ -841,13 +841,13 @@ namespace ObtaTia.DocumentLibrary.Forms
             Form mdiChild = (Form)selectedPage.MdiChild;
             if (mdiChild == null)
                 return (DocumentForm)null;
-            return (object)mdiChild as DocumentForm;
+            return mdiChild as DocumentForm;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ReportForm GetSelectedReport()
         {
-            return (object)this.GetActiveDocumentForm() as ReportForm;
+            return this.GetActiveDocumentForm() as ReportForm;
         }
 
         public bool ActiveNavigation
@@ -933,7 +933,7 @@ namespace ObtaTia.DocumentLibrary.Forms
             // Skipped when the layout was reset this session, so a corrupt layout is not saved
             // again.
             if (this.m_SaveDockLayout)
-                this.customDockManager1.SaveLayoutToRegistry(string.Format("HKEY_CURRENT_USER\\Software\\ObtaTia\\{0}\\{1}", (object)Global.ApplicationName, (object)this.DockingLayoutKey));
+                this.customDockManager1.SaveLayoutToRegistry(string.Format("HKEY_CURRENT_USER\\Software\\ObtaTia\\{0}\\{1}", Global.ApplicationName, this.DockingLayoutKey));
             // Set last so that pages removed while the children close do not touch the contents
             // panel or overwrite m_tocAutoHide.
             this.m_Closing = true;
@@ -963,7 +963,7 @@ namespace ObtaTia.DocumentLibrary.Forms
                     // others from saving.
                     try
                     {
-                        DocumentForm documentForm = (object)mdiChild as DocumentForm;
+                        DocumentForm documentForm = mdiChild as DocumentForm;
                         if (documentForm != null)
                             documentForm.UnitSections(Global.UserConfigNode);
                     }
