@@ -134,10 +134,10 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
         protected int CalculateTotalMinutes(string hoursComboBox, string minutesComboBox, string amPmComboBox)
         {
-            ASPxComboBox box = this.gridControlHours.FindEditFormTemplateControl(hoursComboBox) as ASPxComboBox;
-            ASPxComboBox box2 = this.gridControlHours.FindEditFormTemplateControl(minutesComboBox) as ASPxComboBox;
-            ASPxComboBox box3 = this.gridControlHours.FindEditFormTemplateControl(amPmComboBox) as ASPxComboBox;
-            int num = 0;
+            ASPxComboBox hoursBox = this.gridControlHours.FindEditFormTemplateControl(hoursComboBox) as ASPxComboBox;
+            ASPxComboBox minutesBox = this.gridControlHours.FindEditFormTemplateControl(minutesComboBox) as ASPxComboBox;
+            ASPxComboBox amPmBox = this.gridControlHours.FindEditFormTemplateControl(amPmComboBox) as ASPxComboBox;
+            int totalMinutes = 0;
             // The hour combo holds different items depending on the culture, as filled by
             // SetComboBoxFormat. With AM/PM, index 0..11 shows 1..12. Otherwise index 0..23 is the
             // hour itself.
@@ -145,25 +145,25 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
             {
                 // AM: index 11 ("12") is midnight, so only the minutes count. For example, 12:05
                 // AM gives 5, and 3:20 AM gives 3*60+20 = 200.
-                if (box3.SelectedIndex == 0)
+                if (amPmBox.SelectedIndex == 0)
                 {
-                    if (box.SelectedIndex == 11)
+                    if (hoursBox.SelectedIndex == 11)
                     {
-                        return box2.SelectedIndex;
+                        return minutesBox.SelectedIndex;
                     }
-                    return (((box.SelectedIndex + 1) * 60) + box2.SelectedIndex);
+                    return (((hoursBox.SelectedIndex + 1) * 60) + minutesBox.SelectedIndex);
                 }
                 // PM: 12 PM is noon, so (11+1)*60 + minutes needs no offset. Other hours add 720.
                 // For example, 3:15 PM gives 3*60+15+720 = 915.
-                num = ((box.SelectedIndex + 1) * 60) + box2.SelectedIndex;
-                if (box.SelectedIndex != 11)
+                totalMinutes = ((hoursBox.SelectedIndex + 1) * 60) + minutesBox.SelectedIndex;
+                if (hoursBox.SelectedIndex != 11)
                 {
-                    return (num + 720);
+                    return (totalMinutes + 720);
                 }
-                return num;
+                return totalMinutes;
             }
             // 24-hour cultures: the index is the hour, e.g. 18:45 gives 18*60+45 = 1125.
-            return ((box.SelectedIndex * 60) + box2.SelectedIndex);
+            return ((hoursBox.SelectedIndex * 60) + minutesBox.SelectedIndex);
         }
 
         public override void LoadProperties(object propertyObject)
@@ -478,50 +478,50 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
         protected void SetComboBoxHours(string timeTextBoxName, string hoursComboBoxName, string minutesComboBoxName, string amPmComboBoxName)
         {
-            ASPxTextBox box = this.gridControlHours.FindEditFormTemplateControl(timeTextBoxName) as ASPxTextBox;
+            ASPxTextBox timeBox = this.gridControlHours.FindEditFormTemplateControl(timeTextBoxName) as ASPxTextBox;
             // The hidden text box holds the bound minutes value. Convert.ToInt32 turns a null
             // value into 0, which becomes midnight.
-            TimeSpan span = new TimeSpan(0, Convert.ToInt32(box.Value), 0);
-            ASPxComboBox box2 = this.gridControlHours.FindEditFormTemplateControl(hoursComboBoxName) as ASPxComboBox;
-            ASPxComboBox box3 = this.gridControlHours.FindEditFormTemplateControl(minutesComboBoxName) as ASPxComboBox;
-            ASPxComboBox box4 = this.gridControlHours.FindEditFormTemplateControl(amPmComboBoxName) as ASPxComboBox;
-            bool flag = (Thread.CurrentThread.CurrentUICulture.DateTimeFormat.AMDesignator == "AM") && (Thread.CurrentThread.CurrentUICulture.DateTimeFormat.PMDesignator == "PM");
+            TimeSpan span = new TimeSpan(0, Convert.ToInt32(timeBox.Value), 0);
+            ASPxComboBox hoursBox = this.gridControlHours.FindEditFormTemplateControl(hoursComboBoxName) as ASPxComboBox;
+            ASPxComboBox minutesBox = this.gridControlHours.FindEditFormTemplateControl(minutesComboBoxName) as ASPxComboBox;
+            ASPxComboBox amPmBox = this.gridControlHours.FindEditFormTemplateControl(amPmComboBoxName) as ASPxComboBox;
+            bool twelveHourClock = (Thread.CurrentThread.CurrentUICulture.DateTimeFormat.AMDesignator == "AM") && (Thread.CurrentThread.CurrentUICulture.DateTimeFormat.PMDesignator == "PM");
             // This is the inverse of CalculateTotalMinutes, and both must keep the same index
             // layout.
-            if (!flag)
+            if (!twelveHourClock)
             {
-                box2.SelectedIndex = span.Hours;
-                box3.SelectedIndex = span.Minutes;
+                hoursBox.SelectedIndex = span.Hours;
+                minutesBox.SelectedIndex = span.Minutes;
             }
             else if (span.Hours >= 12)
             {
                 // 12:xx is noon, so the "12" item (index 11) plus PM is selected.
                 if (span.Hours == 12)
                 {
-                    box2.SelectedIndex = 11;
+                    hoursBox.SelectedIndex = 11;
                 }
                 else
                 {
                     // 13..23 map to items "1".."11", which are indexes 0..10. For example, 915
                     // minutes (15:15) selects index 2 ("3") and PM.
-                    box2.SelectedIndex = span.Hours - 13;
+                    hoursBox.SelectedIndex = span.Hours - 13;
                 }
-                box3.SelectedIndex = span.Minutes;
-                box4.SelectedIndex = 1;
+                minutesBox.SelectedIndex = span.Minutes;
+                amPmBox.SelectedIndex = 1;
             }
             else
             {
                 // 0:xx is midnight, shown as "12" (index 11) plus AM.
                 if (span.Hours == 0)
                 {
-                    box2.SelectedIndex = 11;
+                    hoursBox.SelectedIndex = 11;
                 }
                 else
                 {
-                    box2.SelectedIndex = span.Hours - 1;
+                    hoursBox.SelectedIndex = span.Hours - 1;
                 }
-                box3.SelectedIndex = span.Minutes;
-                box4.SelectedIndex = 0;
+                minutesBox.SelectedIndex = span.Minutes;
+                amPmBox.SelectedIndex = 0;
             }
         }
 
