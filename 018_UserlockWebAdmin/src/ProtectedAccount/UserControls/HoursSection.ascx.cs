@@ -365,15 +365,12 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
             comboBox.SelectedItem = item;
             ASPxSpinEdit hourEdit = (ASPxSpinEdit) this.GridViewTimeQuotas.FindEditFormTemplateControl("spinEditHour");
             string minutesFormated = quota.MinutesFormated;
-            char[] chArray1 = new char[] { ':' };
             // MinutesFormated is read as "hours:minutes", and the hour part may exceed 23 (the
             // label shows an hhhh:mm format). A value without ':' throws on the index 1 lookup
             // below.
-            hourEdit.Number = Convert.ToInt32(minutesFormated.Split(chArray1)[0]);
+            hourEdit.Number = Convert.ToInt32(minutesFormated.Split(':')[0]);
             ASPxSpinEdit minuteEdit = (ASPxSpinEdit) this.GridViewTimeQuotas.FindEditFormTemplateControl("spinEditMinute");
-            string str2 = quota.MinutesFormated;
-            char[] chArray2 = new char[] { ':' };
-            minuteEdit.Number = Convert.ToInt32(str2.Split(chArray2)[1]);
+            minuteEdit.Number = Convert.ToInt32(minutesFormated.Split(':')[1]);
             ((ASPxLabel) this.GridViewTimeQuotas.FindEditFormTemplateControl("labelTimeQuota")).Text = string.Format("{0} {1}", UserLockGlobal.GetString("labelTimeQuota.Text", typeof(TimeQuotaForm)), UserLockGlobal.GetString("label_hhhh_mm.Text", typeof(TimeQuotaForm)));
             ((ASPxLabel) this.GridViewTimeQuotas.FindEditFormTemplateControl("LabelPeriodicity")).Text = UserLockGlobal.GetString("checkComboConfigPeriod.CheckBoxText", typeof(TimeQuotaForm));
         }
