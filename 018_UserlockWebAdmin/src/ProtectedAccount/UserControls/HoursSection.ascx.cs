@@ -233,18 +233,18 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
         protected void gridControlHours_HtmlEditFormCreated(object sender, ASPxGridViewEditFormEventArgs e)
         {
-            ASPxComboBox box = this.gridControlHours.FindEditFormTemplateControl("beginHoursComboBox") as ASPxComboBox;
-            ASPxComboBox box2 = this.gridControlHours.FindEditFormTemplateControl("beginMinutesComboBox") as ASPxComboBox;
-            ASPxComboBox box3 = this.gridControlHours.FindEditFormTemplateControl("beginAmPmComboBox") as ASPxComboBox;
-            ASPxComboBox box4 = this.gridControlHours.FindEditFormTemplateControl("endHoursComboBox") as ASPxComboBox;
-            ASPxComboBox box5 = this.gridControlHours.FindEditFormTemplateControl("endMinutesComboBox") as ASPxComboBox;
-            ASPxComboBox box6 = this.gridControlHours.FindEditFormTemplateControl("endAmPmComboBox") as ASPxComboBox;
+            ASPxComboBox beginHoursBox = this.gridControlHours.FindEditFormTemplateControl("beginHoursComboBox") as ASPxComboBox;
+            ASPxComboBox beginMinutesBox = this.gridControlHours.FindEditFormTemplateControl("beginMinutesComboBox") as ASPxComboBox;
+            ASPxComboBox beginAmPmBox = this.gridControlHours.FindEditFormTemplateControl("beginAmPmComboBox") as ASPxComboBox;
+            ASPxComboBox endHoursBox = this.gridControlHours.FindEditFormTemplateControl("endHoursComboBox") as ASPxComboBox;
+            ASPxComboBox endMinutesBox = this.gridControlHours.FindEditFormTemplateControl("endMinutesComboBox") as ASPxComboBox;
+            ASPxComboBox endAmPmBox = this.gridControlHours.FindEditFormTemplateControl("endAmPmComboBox") as ASPxComboBox;
             this.gridControlHours.FindEditFormTemplateControl("MinutesTo");
             // Both begin and end rows use the same culture test as the display and the
             // conversions. The three must agree or the indexes shift.
             bool showAmPmComboBox = (Thread.CurrentThread.CurrentUICulture.DateTimeFormat.AMDesignator == "AM") && (Thread.CurrentThread.CurrentUICulture.DateTimeFormat.PMDesignator == "PM");
-            this.SetComboBoxFormat(box, box2, box3, showAmPmComboBox);
-            this.SetComboBoxFormat(box4, box5, box6, showAmPmComboBox);
+            this.SetComboBoxFormat(beginHoursBox, beginMinutesBox, beginAmPmBox, showAmPmComboBox);
+            this.SetComboBoxFormat(endHoursBox, endMinutesBox, endAmPmBox, showAmPmComboBox);
             ((ASPxLabel) this.gridControlHours.FindEditFormTemplateControl("ASPxLabelBegin")).Text = this.GetString("gridColumnBegin.Caption");
             ((ASPxLabel) this.gridControlHours.FindEditFormTemplateControl("ASPxLabelEnd")).Text = this.GetString("gridColumnEnd.Caption");
             ((ASPxLabel) this.gridControlHours.FindEditFormTemplateControl("ASPxLabelMo")).Text = this.GetString("gridColumnMonday.Caption");
@@ -260,20 +260,20 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
         {
             e.NewValues["MinutesFrom"] = this.CalculateTotalMinutes("beginHoursComboBox", "beginMinutesComboBox", "beginAmPmComboBox");
             e.NewValues["MinutesTo"] = this.CalculateTotalMinutes("endHoursComboBox", "endMinutesComboBox", "endAmPmComboBox");
-            ASPxCheckBox box = this.gridControlHours.FindEditFormTemplateControl("MondayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box2 = this.gridControlHours.FindEditFormTemplateControl("TuesdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box3 = this.gridControlHours.FindEditFormTemplateControl("WednesdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box4 = this.gridControlHours.FindEditFormTemplateControl("ThursdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box5 = this.gridControlHours.FindEditFormTemplateControl("FridayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box6 = this.gridControlHours.FindEditFormTemplateControl("SaturdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box7 = this.gridControlHours.FindEditFormTemplateControl("SundayCheckBox") as ASPxCheckBox;
-            e.NewValues["Monday"] = box.Checked;
-            e.NewValues["Tuesday"] = box2.Checked;
-            e.NewValues["Wednesday"] = box3.Checked;
-            e.NewValues["Thursday"] = box4.Checked;
-            e.NewValues["Friday"] = box5.Checked;
-            e.NewValues["Saturday"] = box6.Checked;
-            e.NewValues["Sunday"] = box7.Checked;
+            ASPxCheckBox mondayBox = this.gridControlHours.FindEditFormTemplateControl("MondayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox tuesdayBox = this.gridControlHours.FindEditFormTemplateControl("TuesdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox wednesdayBox = this.gridControlHours.FindEditFormTemplateControl("WednesdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox thursdayBox = this.gridControlHours.FindEditFormTemplateControl("ThursdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox fridayBox = this.gridControlHours.FindEditFormTemplateControl("FridayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox saturdayBox = this.gridControlHours.FindEditFormTemplateControl("SaturdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox sundayBox = this.gridControlHours.FindEditFormTemplateControl("SundayCheckBox") as ASPxCheckBox;
+            e.NewValues["Monday"] = mondayBox.Checked;
+            e.NewValues["Tuesday"] = tuesdayBox.Checked;
+            e.NewValues["Wednesday"] = wednesdayBox.Checked;
+            e.NewValues["Thursday"] = thursdayBox.Checked;
+            e.NewValues["Friday"] = fridayBox.Checked;
+            e.NewValues["Saturday"] = saturdayBox.Checked;
+            e.NewValues["Sunday"] = sundayBox.Checked;
             SessionTypesEditControl control = this.gridControlHours.FindEditFormTemplateControl("SessionTypesEditControlHour") as SessionTypesEditControl;
             e.NewValues["SessionTypes"] = control.SessionTypes;
         }
@@ -282,53 +282,53 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
         {
             e.NewValues["MinutesFrom"] = this.CalculateTotalMinutes("beginHoursComboBox", "beginMinutesComboBox", "beginAmPmComboBox");
             e.NewValues["MinutesTo"] = this.CalculateTotalMinutes("endHoursComboBox", "endMinutesComboBox", "endAmPmComboBox");
-            ASPxCheckBox box = this.gridControlHours.FindEditFormTemplateControl("MondayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box2 = this.gridControlHours.FindEditFormTemplateControl("TuesdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box3 = this.gridControlHours.FindEditFormTemplateControl("WednesdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box4 = this.gridControlHours.FindEditFormTemplateControl("ThursdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box5 = this.gridControlHours.FindEditFormTemplateControl("FridayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box6 = this.gridControlHours.FindEditFormTemplateControl("SaturdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box7 = this.gridControlHours.FindEditFormTemplateControl("SundayCheckBox") as ASPxCheckBox;
-            e.NewValues["Monday"] = box.Checked;
-            e.NewValues["Tuesday"] = box2.Checked;
-            e.NewValues["Wednesday"] = box3.Checked;
-            e.NewValues["Thursday"] = box4.Checked;
-            e.NewValues["Friday"] = box5.Checked;
-            e.NewValues["Saturday"] = box6.Checked;
-            e.NewValues["Sunday"] = box7.Checked;
+            ASPxCheckBox mondayBox = this.gridControlHours.FindEditFormTemplateControl("MondayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox tuesdayBox = this.gridControlHours.FindEditFormTemplateControl("TuesdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox wednesdayBox = this.gridControlHours.FindEditFormTemplateControl("WednesdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox thursdayBox = this.gridControlHours.FindEditFormTemplateControl("ThursdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox fridayBox = this.gridControlHours.FindEditFormTemplateControl("FridayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox saturdayBox = this.gridControlHours.FindEditFormTemplateControl("SaturdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox sundayBox = this.gridControlHours.FindEditFormTemplateControl("SundayCheckBox") as ASPxCheckBox;
+            e.NewValues["Monday"] = mondayBox.Checked;
+            e.NewValues["Tuesday"] = tuesdayBox.Checked;
+            e.NewValues["Wednesday"] = wednesdayBox.Checked;
+            e.NewValues["Thursday"] = thursdayBox.Checked;
+            e.NewValues["Friday"] = fridayBox.Checked;
+            e.NewValues["Saturday"] = saturdayBox.Checked;
+            e.NewValues["Sunday"] = sundayBox.Checked;
             SessionTypesEditControl control = this.gridControlHours.FindEditFormTemplateControl("SessionTypesEditControlHour") as SessionTypesEditControl;
             e.NewValues["SessionTypes"] = control.SessionTypes;
         }
 
         protected void gridControlHours_RowValidating(object sender, ASPxDataValidationEventArgs e)
         {
-            ASPxCheckBox box = this.gridControlHours.FindEditFormTemplateControl("MondayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box2 = this.gridControlHours.FindEditFormTemplateControl("TuesdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box3 = this.gridControlHours.FindEditFormTemplateControl("WednesdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box4 = this.gridControlHours.FindEditFormTemplateControl("ThursdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box5 = this.gridControlHours.FindEditFormTemplateControl("FridayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box6 = this.gridControlHours.FindEditFormTemplateControl("SaturdayCheckBox") as ASPxCheckBox;
-            ASPxCheckBox box7 = this.gridControlHours.FindEditFormTemplateControl("SundayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox mondayBox = this.gridControlHours.FindEditFormTemplateControl("MondayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox tuesdayBox = this.gridControlHours.FindEditFormTemplateControl("TuesdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox wednesdayBox = this.gridControlHours.FindEditFormTemplateControl("WednesdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox thursdayBox = this.gridControlHours.FindEditFormTemplateControl("ThursdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox fridayBox = this.gridControlHours.FindEditFormTemplateControl("FridayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox saturdayBox = this.gridControlHours.FindEditFormTemplateControl("SaturdayCheckBox") as ASPxCheckBox;
+            ASPxCheckBox sundayBox = this.gridControlHours.FindEditFormTemplateControl("SundayCheckBox") as ASPxCheckBox;
             SessionTypesEditControl control = this.gridControlHours.FindEditFormTemplateControl("SessionTypesEditControlHour") as SessionTypesEditControl;
             this.CalculateTotalMinutes("beginHoursComboBox", "beginMinutesComboBox", "beginAmPmComboBox");
             this.CalculateTotalMinutes("endHoursComboBox", "endMinutesComboBox", "endAmPmComboBox");
-            string str = string.Empty;
+            string error = string.Empty;
             // At least one weekday must be ticked.
-            if ((!box.Checked && !box2.Checked) && (((!box3.Checked && !box4.Checked) && !box5.Checked) && (!box6.Checked && !box7.Checked)))
+            if ((!mondayBox.Checked && !tuesdayBox.Checked) && (((!wednesdayBox.Checked && !thursdayBox.Checked) && !fridayBox.Checked) && (!saturdayBox.Checked && !sundayBox.Checked)))
             {
-                str = str + string.Format("<li>{0}</li>", Resources.TimeFrameInvalidDay);
+                error = error + string.Format("<li>{0}</li>", Resources.TimeFrameInvalidDay);
             }
             // A frame must apply to at least one session type. The "None" text is what the session
             // type control reports when nothing is chosen.
             if (control.SessionTypes == "None")
             {
-                str = str + string.Format("<li>{0}</li>", Resources.TimeFrameInvalidSessionType);
+                error = error + string.Format("<li>{0}</li>", Resources.TimeFrameInvalidSessionType);
             }
             // Setting RowError keeps the edit form open and shows all problems at once as an HTML
             // list.
-            if (str != string.Empty)
+            if (error != string.Empty)
             {
-                e.RowError = "<ul class=\"errorList\">" + str + "</ul>";
+                e.RowError = "<ul class=\"errorList\">" + error + "</ul>";
             }
         }
 
@@ -412,21 +412,21 @@ namespace UserlockWebAdmin.ProtectedAccount.UserControls
 
         protected void GridViewTimeQuotas_RowValidating(object sender, ASPxDataValidationEventArgs e)
         {
-            ASPxComboBox box = (ASPxComboBox) this.GridViewTimeQuotas.FindEditFormTemplateControl("comboBoxPeriodicity");
+            ASPxComboBox periodicityBox = (ASPxComboBox) this.GridViewTimeQuotas.FindEditFormTemplateControl("comboBoxPeriodicity");
             SessionTypesEditControl control = this.GridViewTimeQuotas.FindEditFormTemplateControl("SessionTypesEditControlQuota") as SessionTypesEditControl;
-            string str = string.Empty;
+            string error = string.Empty;
             // Index 0 is treated as no valid period and rejected.
-            if (box.SelectedIndex == 0)
+            if (periodicityBox.SelectedIndex == 0)
             {
-                str = str + string.Format("<li>{0}</li>", Resources.PeriodInvalid);
+                error = error + string.Format("<li>{0}</li>", Resources.PeriodInvalid);
             }
             if (control.SessionTypes == "None")
             {
-                str = str + string.Format("<li>{0}</li>", Resources.TimeFrameInvalidSessionType);
+                error = error + string.Format("<li>{0}</li>", Resources.TimeFrameInvalidSessionType);
             }
-            if (str != string.Empty)
+            if (error != string.Empty)
             {
-                e.RowError = "<ul class=\"errorList\">" + str + "</ul>";
+                e.RowError = "<ul class=\"errorList\">" + error + "</ul>";
             }
         }
 
