@@ -47,11 +47,11 @@ namespace UserlockWebAdmin
 
             //databaseConfirmationPopup
             LabelCreateDatabase1.Text = Resources.CreateDatabaseTable1;
-            string str = Resources.CreateDatabaseTable2;
+            string createDatabaseText = Resources.CreateDatabaseTable2;
             // Bolds the text up to and including the first colon, e.g. "Name: details" becomes
             // "<b>Name:</b> details". With no colon, IndexOf returns -1, the closing tag goes at
             // position 0, and nothing is bolded.
-            LabelCreateDatabase2.Text = string.Format("<b>{0}", str.Insert(str.IndexOf(':') + 1, "</b>"));
+            LabelCreateDatabase2.Text = string.Format("<b>{0}", createDatabaseText.Insert(createDatabaseText.IndexOf(':') + 1, "</b>"));
             ConfirmYes.Text = Resources.Yes;
             ConfirmNo.Text = Resources.No;
         }

@@ -56,11 +56,11 @@ namespace UserlockWebAdmin.UserSessions.UserControls
       SetPageLength(UserSessionGridView, parent.GridviewOptions1.NbItemsComboBox.Value);
 
       // The session action buttons are enabled only while at least one row is selected.
-      bool flag = !(UserSessionGridView.Selection.Count == 0);
-      parent.CloseButton.ClientEnabled = flag;
-      parent.LockButton.ClientEnabled = flag;
-      parent.ResetButton.ClientEnabled = flag;
-      parent.SendPopupButton.ClientEnabled = flag;
+      bool hasSelection = !(UserSessionGridView.Selection.Count == 0);
+      parent.CloseButton.ClientEnabled = hasSelection;
+      parent.LockButton.ClientEnabled = hasSelection;
+      parent.ResetButton.ClientEnabled = hasSelection;
+      parent.SendPopupButton.ClientEnabled = hasSelection;
 
       UserSessionGridView = SetStyles(UserSessionGridView);
       this.UnitTreeList = SetStyles(UnitTreeList);

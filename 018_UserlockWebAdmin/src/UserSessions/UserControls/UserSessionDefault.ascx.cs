@@ -102,13 +102,13 @@ namespace UserlockWebAdmin.UserSessions.UserControls
             // Runs on every request so both grids keep the tree layout after postbacks: with the
             // tree shown the OU margins appear and the "Ou" column hides, and the reverse
             // otherwise.
-            bool flag = this.TreeButton.Text == Properties.Resources.HideADTree;
-            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByMachines1.orgaUnitMargin.Visible = flag;
-            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByMachines1.orgaUnitMarginBis.Visible = flag;
-            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByMachines1.UserSessionGridView.Columns["Ou"].Visible = !flag;
-            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByUsers1.orgaUnitMargin.Visible = flag;
-            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByUsers1.orgaUnitMarginBis.Visible = flag;
-            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByUsers1.UserSessionGridView.Columns["Ou"].Visible = !flag;
+            bool isADTreeVisible = this.TreeButton.Text == Properties.Resources.HideADTree;
+            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByMachines1.orgaUnitMargin.Visible = isADTreeVisible;
+            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByMachines1.orgaUnitMarginBis.Visible = isADTreeVisible;
+            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByMachines1.UserSessionGridView.Columns["Ou"].Visible = !isADTreeVisible;
+            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByUsers1.orgaUnitMargin.Visible = isADTreeVisible;
+            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByUsers1.orgaUnitMarginBis.Visible = isADTreeVisible;
+            ((UserlockWebAdmin.UserSessions.UserSessionDefault)this.Page).UserSessionsByUsers1.UserSessionGridView.Columns["Ou"].Visible = !isADTreeVisible;
             // Defaults to the first filter, "all users/computers", when nothing is selected, so
             // the cookie-saved index is never -1.
             if (this.SessionFilterComboBox.SelectedIndex == -1)
