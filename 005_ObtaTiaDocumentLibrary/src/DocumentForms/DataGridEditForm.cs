@@ -129,8 +129,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             // Copies one image from the navigator's built-in images into this form's collection
             // and uses its new index; the indices passed in follow the order First, PrevPage,
             // Prev, Next, NextPage, Last, Append, Remove.
-            int num = this.imageCollection1.Images.Add(((ImageCollection)this.DataGridEditControl.EmbeddedNavigator.Buttons.DefaultImageList).Images[index]);
-            barButtonItem.ImageIndex = num;
+            int imageIndex = this.imageCollection1.Images.Add(((ImageCollection)this.DataGridEditControl.EmbeddedNavigator.Buttons.DefaultImageList).Images[index]);
+            barButtonItem.ImageIndex = imageIndex;
             barButtonItem.PaintStyle = BarItemPaintStyle.Standard;
         }
 
@@ -572,10 +572,10 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                 {
                     // A new row is refused while the focused row still has an empty cell; the user
                     // is sent to that cell instead.
-                    int num = this.IsRowInvalid(this.gridViewEdit, this.gridViewEdit.FocusedRowHandle);
-                    if (num >= 0)
+                    int invalidColumn = this.IsRowInvalid(this.gridViewEdit, this.gridViewEdit.FocusedRowHandle);
+                    if (invalidColumn >= 0)
                     {
-                        this.ShowInvalidRow(this.gridViewEdit, this.gridViewEdit.FocusedRowHandle, num);
+                        this.ShowInvalidRow(this.gridViewEdit, this.gridViewEdit.FocusedRowHandle, invalidColumn);
                     }
                     else
                     {
@@ -640,8 +640,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         private void gridViewEdit_BeforeLeaveRow_Row(object sender, RowAllowEventArgs e)
         {
             GridView view = (GridView) sender;
-            int num2 = this.IsRowInvalid(view, e.RowHandle);
-            if (num2 >= 0)
+            int invalidColumn = this.IsRowInvalid(view, e.RowHandle);
+            if (invalidColumn >= 0)
             {
                 // A pending delete or a failed end-edit sets this flag so the next row change
                 // skips the prompt once; the flag is cleared here so later moves validate again.
@@ -651,7 +651,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                 }
                 else
                 {
-                    this.ShowInvalidRow((GridView) sender, e.RowHandle, num2);
+                    this.ShowInvalidRow((GridView) sender, e.RowHandle, invalidColumn);
                 }
                 // Leaving is blocked only while ShowInvalidRow has last found the column still
                 // showing "NULL"; otherwise the stored value lets the user move on.
@@ -663,10 +663,10 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         private void gridViewEdit_ValidateRow_Row(object sender, ValidateRowEventArgs e)
         {
             GridView view = (GridView) sender;
-            int num = this.IsRowInvalid(view, e.RowHandle);
-            if (num >= 0)
+            int invalidColumn = this.IsRowInvalid(view, e.RowHandle);
+            if (invalidColumn >= 0)
             {
-                this.ShowInvalidRow(view, e.RowHandle, num);
+                this.ShowInvalidRow(view, e.RowHandle, invalidColumn);
                 this.gridViewEdit_ValidateRow_NotValidRow = true;
             }
             else
@@ -772,8 +772,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         {
             // The toolbar and action-panel buttons follow the embedded navigator's state each time
             // it repaints, so they are disabled on an empty grid or at either end.
-            bool flag = this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.IsActionEnabled(NavigatorButtonType.Remove);
-            this.itemDeleteRow.Enabled = this.barButtonItemDeleteRow.Enabled = flag;
+            bool canRemove = this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.IsActionEnabled(NavigatorButtonType.Remove);
+            this.itemDeleteRow.Enabled = this.barButtonItemDeleteRow.Enabled = canRemove;
             this.barButtonItemFirst.Enabled = this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.IsActionEnabled(NavigatorButtonType.First);
             this.barButtonItemPreviousPage.Enabled = this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.IsActionEnabled(NavigatorButtonType.PrevPage);
             this.barButtonItemPrevious.Enabled = this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.IsActionEnabled(NavigatorButtonType.Prev);
@@ -807,24 +807,24 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
                 // Needs exactly six dash-separated hex groups. Each is written back as two
                 // upper-case digits, so "a-1b-..." becomes "0A-1B-...". On failure the input comes
                 // back unchanged through the out value.
-                string[] strArray = macAddress.Split(new char[] { '-' });
-                if (strArray.Length != 6)
+                string[] groups = macAddress.Split(new char[] { '-' });
+                if (groups.Length != 6)
                 {
                     macAddressRegEx = macAddress;
                     return false;
                 }
                 macAddressRegEx = string.Empty;
-                foreach (string str in strArray)
+                foreach (string group in groups)
                 {
                     // A group too large for int raises OverflowException, handled below; a value
                     // outside 0 to FF is refused.
-                    int num = int.Parse(str, NumberStyles.HexNumber);
-                    if ((num < 0) || (num > 0xFF))
+                    int value = int.Parse(group, NumberStyles.HexNumber);
+                    if ((value < 0) || (value > 0xFF))
                     {
                         macAddressRegEx = macAddress;
                         return false;
                     }
-                    SqlGenerator.MergeWithSeparator(ref macAddressRegEx, $"{num:X2}", "-");
+                    SqlGenerator.MergeWithSeparator(ref macAddressRegEx, $"{value:X2}", "-");
                 }
                 return true;
             }
@@ -840,8 +840,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         {
             // Needs four dot-separated parts, each 0 to 255. Convert.ToByte fails on anything
             // else, for example "256", and the input then comes back unchanged.
-            string[] strArray = ip.Split(new char[] { '.' });
-            if (strArray.Length != 4)
+            string[] parts = ip.Split(new char[] { '.' });
+            if (parts.Length != 4)
             {
                 ipRegEx = ip;
                 return false;
@@ -849,11 +849,11 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             try
             {
                 ipRegEx = string.Empty;
-                foreach (string str in strArray)
+                foreach (string part in parts)
                 {
-                    byte num = Convert.ToByte(str);
+                    byte value = Convert.ToByte(part);
                     // Writes each part back as plain decimal, so "010" becomes "10".
-                    SqlGenerator.MergeWithSeparator(ref ipRegEx, $"{num:D}", ".");
+                    SqlGenerator.MergeWithSeparator(ref ipRegEx, $"{value:D}", ".");
                 }
                 return true;
             }
@@ -938,8 +938,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         {
             if (e.EventName == "ProgressPositionChanged")
             {
-                int num = (int) e.ValueOf("ProgressPosition");
-                this.barEditItemProgress.EditValue = num;
+                int position = (int) e.ValueOf("ProgressPosition");
+                this.barEditItemProgress.EditValue = position;
                 // Lets the progress bar repaint during a long export, which runs on the UI thread;
                 // other queued UI events can run here too.
                 Application.DoEvents();
@@ -957,8 +957,8 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         {
             // Position is zero-based, so it is shown one-based; an empty grid shows "0 of 0" and
             // not "1 of 0".
-            int num = (this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.RecordCount == 0) ? 0 : (this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.Position + 1);
-            this.barStaticItemRecord.Caption = string.Format(Resources.RecordOf, num, this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.RecordCount);
+            int recordNumber = (this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.RecordCount == 0) ? 0 : (this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.Position + 1);
+            this.barStaticItemRecord.Caption = string.Format(Resources.RecordOf, recordNumber, this.DataGridEditControl.EmbeddedNavigator.NavigatableControl.RecordCount);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
