@@ -879,44 +879,43 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         {
             exportAsFunc = null;
             extenstion = string.Empty;
-            string str = currentName;
-            if (str != null)
+            if (currentName != null)
             {
                 // The main Export button and the Xls entry both export to Excel, filter index 2.
                 // An unknown name returns 1 with no exporter, so nothing is exported.
-                if (!(str == "barButtonItemExport") && !(str == "barButtonItemExportXls"))
+                if (!(currentName == "barButtonItemExport") && !(currentName == "barButtonItemExportXls"))
                 {
-                    if (str == "barButtonItemExportCsv")
+                    if (currentName == "barButtonItemExportCsv")
                     {
                         exportAsFunc = new ExportAsFunc(this.ExportAsCsv);
                         extenstion = "csv";
                         return 3;
                     }
-                    if (str == "barButtonItemExportText")
+                    if (currentName == "barButtonItemExportText")
                     {
                         exportAsFunc = new ExportAsFunc(this.DataGridEditControl.ExportToText);
                         extenstion = "txt";
                         return 4;
                     }
-                    if (str == "barButtonItemExportRtf")
+                    if (currentName == "barButtonItemExportRtf")
                     {
                         exportAsFunc = new ExportAsFunc(this.DataGridEditControl.ExportToRtf);
                         extenstion = "rtf";
                         return 5;
                     }
-                    if (str == "barButtonItemExportPdf")
+                    if (currentName == "barButtonItemExportPdf")
                     {
                         exportAsFunc = new ExportAsFunc(this.DataGridEditControl.ExportToPdf);
                         extenstion = "pdf";
                         return 6;
                     }
-                    if (str == "barButtonItemExportHtml")
+                    if (currentName == "barButtonItemExportHtml")
                     {
                         exportAsFunc = new ExportAsFunc(this.DataGridEditControl.ExportToHtml);
                         extenstion = "htm";
                         return 7;
                     }
-                    if (str == "barButtonItemExportMht")
+                    if (currentName == "barButtonItemExportMht")
                     {
                         exportAsFunc = new ExportAsFunc(this.DataGridEditControl.ExportToMht);
                         extenstion = "mht";
