@@ -14,7 +14,7 @@ using ObtaTia.DocumentLibrary.DocumentConfigurations;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary.DatabaseHelper;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
-using Security.Tests.Console_A;
+using Security.Tests.ConsoleServersAndAccounts;
 using Xunit;
 
 namespace Security.Tests.ReportsTests

@@ -13,7 +13,7 @@ using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
-using Security.Tests.Console_A;
+using Security.Tests.ConsoleServersAndAccounts;
 using Xunit;
 
 namespace Security.Tests.ReportsTests

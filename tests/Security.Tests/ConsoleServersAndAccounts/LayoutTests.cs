@@ -17,7 +17,7 @@ using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Forms;
 using Xunit;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>
     /// The screens whose layouts come from the port's .resx files: each control the code uses is

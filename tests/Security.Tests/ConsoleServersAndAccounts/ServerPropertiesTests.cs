@@ -9,7 +9,7 @@ using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using Xunit;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>
     /// The Properties sheet of the server node (ServerPropertiesConfig in a PropertyForm). The

@@ -14,7 +14,7 @@ using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.Forms;
 using Xunit;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>The dashboard, the Servers node and a server's own node, against the stand-in server.</summary>
     public class ServersTests

@@ -14,7 +14,7 @@ using ObtaTia.UserLockLibrary.Controls;
 using ObtaTia.UserLockLibrary.Forms;
 using Xunit;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>
     /// The accounts grid, the protection wizard, the property sheet of an account that has a

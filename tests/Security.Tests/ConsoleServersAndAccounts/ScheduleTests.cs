@@ -6,7 +6,7 @@ using ObtaTia.DocumentLibrary.Forms;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using Xunit;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>The Schedule dialog of a report, with a scheduled task in the tasks folder (removed again).</summary>
     public class ScheduleTests

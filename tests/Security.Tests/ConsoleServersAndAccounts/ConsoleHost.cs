@@ -14,7 +14,7 @@ using ObtaTia.UserLockAdmin;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>
     /// The admin console as it is started: 011's Program.Main (no argument) sets it up and runs its

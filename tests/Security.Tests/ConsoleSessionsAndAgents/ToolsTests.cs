@@ -8,10 +8,10 @@ using ObtaTia.ConfigurationItems;
 using ObtaTia.DocumentLibrary.Forms;
 using ObtaTia.UserLockAdmin;
 using ObtaTia.UserLockLibrary.Forms;
-using Security.Tests.Console_A;
+using Security.Tests.ConsoleServersAndAccounts;
 using Xunit;
 
-namespace Security.Tests.Console_B
+namespace Security.Tests.ConsoleSessionsAndAgents
 {
     /// <summary>
     /// The console's Tools and Help menus as 011's MainForm opens them: Options, Advanced settings
@@ -27,7 +27,7 @@ namespace Security.Tests.Console_B
             {
                 console.Answer<OptionsForm>(f => f.BeginInvoke((MethodInvoker)(() =>
                 {
-                    var server = (CheckValueConfig)ConsoleB.Field(f.ConfigurationSections["EmailSettings"], "Server");
+                    var server = (CheckValueConfig)ConsoleActions.Field(f.ConfigurationSections["EmailSettings"], "Server");
                     server.Checked = true;
                     server.TextValue = "smtp.example.test";
                     ConsoleHost.Find<Control>(f.ConfigurationSections["CustomizeLogoReports"], "PathHeaderLogo").Text = "/tmp/logo.png";
@@ -73,7 +73,7 @@ namespace Security.Tests.Console_B
                     // F7, for the server of the node shown.
                     console.Run(() =>
                     {
-                        ConsoleB.Open("UserSessions");
+                        ConsoleActions.Open("UserSessions");
                         var key = System.Windows.Forms.Message.Create(console.Form.Handle, 0x100, (IntPtr)Keys.F7, IntPtr.Zero);
                         console.Form.PreProcessMessage(ref key);
                     });

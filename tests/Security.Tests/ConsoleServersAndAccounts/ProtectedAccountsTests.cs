@@ -15,7 +15,7 @@ using ObtaTia.UserLockLibrary.Forms;
 using ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount;
 using Xunit;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>
     /// The "Protected accounts" node of the server (ProtectedAccountsControl) and the dialogs and

@@ -7,7 +7,7 @@ using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary;
 using Xunit;
 
-namespace Security.Tests.Console_A
+namespace Security.Tests.ConsoleServersAndAccounts
 {
     /// <summary>
     /// Keys typed in the accounts grid's filter row and in an account's property sheet, and the

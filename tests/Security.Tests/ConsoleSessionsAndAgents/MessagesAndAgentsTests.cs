@@ -2,10 +2,10 @@ using System.Linq;
 using DevExpress.XtraGrid.Views.Grid;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.Forms;
-using Security.Tests.Console_A;
+using Security.Tests.ConsoleServersAndAccounts;
 using Xunit;
 
-namespace Security.Tests.Console_B
+namespace Security.Tests.ConsoleSessionsAndAgents
 {
     /// <summary>
     /// The "Messages" and "Agent distribution" nodes of the local server in the console window,
@@ -29,7 +29,7 @@ namespace Security.Tests.Console_B
             {
                 var ids = console.Run(() =>
                 {
-                    var view = (GridView)ConsoleB.Field(ConsoleB.Open("Messages"), "gridViewMessages");
+                    var view = (GridView)ConsoleActions.Field(ConsoleActions.Open("Messages"), "gridViewMessages");
                     int row = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "MessageId") == id);
                     view.SetRowCellValue(row, view.Columns["Value"], "Welcome back");
                     return Enumerable.Range(0, view.RowCount).Select(i => (string)view.GetRowCellValue(i, "MessageId")).ToList();
@@ -39,7 +39,7 @@ namespace Security.Tests.Console_B
 
                 console.Run(() =>
                 {
-                    var view = (GridView)ConsoleB.Field(ObtaTia.DocumentLibrary.DocumentForms.ConfigForm.CurrentControl, "gridViewMessages");
+                    var view = (GridView)ConsoleActions.Field(ObtaTia.DocumentLibrary.DocumentForms.ConfigForm.CurrentControl, "gridViewMessages");
                     int row = Enumerable.Range(0, view.RowCount).First(i => (string)view.GetRowCellValue(i, "MessageId") == id);
                     view.SetRowCellValue(row, view.Columns["Value"], old);
                 });
@@ -60,7 +60,7 @@ namespace Security.Tests.Console_B
             {
                 var shown = console.Run(() =>
                 {
-                    var view = (GridView)ConsoleB.Field(ConsoleB.Open("AgentDistribution"), "gridViewAgentDistribution");
+                    var view = (GridView)ConsoleActions.Field(ConsoleActions.Open("AgentDistribution"), "gridViewAgentDistribution");
                     System.Func<System.Collections.Generic.List<string>> rows = () => Enumerable.Range(0, view.RowCount)
                         .Select(i => (MachineState)view.GetRow(i)).Select(m => m.MachineName + "," + m.AgentType).OrderBy(n => n).ToList();
                     var all = rows();
@@ -86,7 +86,7 @@ namespace Security.Tests.Console_B
                 console.Answer<AgentDistributionAutomaticModeForm>(f => f.Close());
                 console.Run(() =>
                 {
-                    ConsoleB.Open("AgentDistribution");
+                    ConsoleActions.Open("AgentDistribution");
                     ConsoleHost.Action("Start the automatic mode");
                 });
                 Assert.Equal("1", Get("DEPLOYER GET ACTIVE"));
@@ -107,7 +107,7 @@ namespace Security.Tests.Console_B
                 {
                     console.Run(() =>
                     {
-                        ConsoleB.Open("AgentDistribution");
+                        ConsoleActions.Open("AgentDistribution");
                         ConsoleHost.Action("Properties");
                         var sheet = console.Document<ObtaTia.DocumentLibrary.DocumentForms.PropertyForm>();
                         ConsoleHost.Find<System.Windows.Forms.Control>(sheet, "textEditRebootTimeOut").Text = "75";
@@ -132,9 +132,9 @@ namespace Security.Tests.Console_B
         {
             return console.Run(() =>
             {
-                ConsoleB.SelectComputers(ConsoleB.Open("AgentDistribution"), computer);
+                ConsoleActions.SelectComputers(ConsoleActions.Open("AgentDistribution"), computer);
                 ConsoleHost.Action(action);
-                return ConsoleB.Progress(console);
+                return ConsoleActions.Progress(console);
             });
         }
 

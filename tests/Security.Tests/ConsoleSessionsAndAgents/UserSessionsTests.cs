@@ -9,10 +9,10 @@ using ObtaTia.UserLockLibrary.ConfigurationSections;
 using ObtaTia.UserLockLibrary.DocumentConfigurations;
 using ObtaTia.UserLockLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary.Forms;
-using Security.Tests.Console_A;
+using Security.Tests.ConsoleServersAndAccounts;
 using Xunit;
 
-namespace Security.Tests.Console_B
+namespace Security.Tests.ConsoleSessionsAndAgents
 {
     /// <summary>
     /// The "User sessions" node of the local server in the console window, against the stand-in
@@ -42,12 +42,12 @@ namespace Security.Tests.Console_B
             {
                 var shown = console.Run(() =>
                 {
-                    var control = ConsoleB.Open("UserSessions");
-                    var byUsers = Enumerable.Range(0, ConsoleB.SessionsView(control).RowCount)
-                        .Select(i => ((ReportedUserSession)ConsoleB.SessionsView(control).GetRow(i)).UserName).Distinct().ToList();
+                    var control = ConsoleActions.Open("UserSessions");
+                    var byUsers = Enumerable.Range(0, ConsoleActions.SessionsView(control).RowCount)
+                        .Select(i => ((ReportedUserSession)ConsoleActions.SessionsView(control).GetRow(i)).UserName).Distinct().ToList();
                     ConsoleHost.Action("View by machines");
-                    var byMachines = Enumerable.Range(0, ConsoleB.SessionsView(control).RowCount)
-                        .Select(i => ((ReportedMachineSession)ConsoleB.SessionsView(control).GetRow(i)).MachineName).Distinct().ToList();
+                    var byMachines = Enumerable.Range(0, ConsoleActions.SessionsView(control).RowCount)
+                        .Select(i => ((ReportedMachineSession)ConsoleActions.SessionsView(control).GetRow(i)).MachineName).Distinct().ToList();
                     return new { byUsers, byMachines };
                 });
                 Assert.Equal(Server(s => s.AllUserSessions.Select(r => r.UserName).Distinct().OrderBy(n => n).ToList()), shown.byUsers.OrderBy(n => n));
@@ -63,11 +63,11 @@ namespace Security.Tests.Console_B
             {
                 var shown = console.Run(() =>
                 {
-                    var control = ConsoleB.Open("UserSessions");
+                    var control = ConsoleActions.Open("UserSessions");
                     ConsoleHost.Action("Only the active sessions");
-                    var active = ConsoleB.SessionRows(control);
+                    var active = ConsoleActions.SessionRows(control);
                     ConsoleHost.Action("Only the sessions on unavailable computers");
-                    var orphaned = ConsoleB.SessionRows(control);
+                    var orphaned = ConsoleActions.SessionRows(control);
                     return new { active, orphaned };
                 });
                 Assert.NotEmpty(shown.active);
@@ -84,10 +84,10 @@ namespace Security.Tests.Console_B
         {
             return console.Run(() =>
             {
-                var control = ConsoleB.Open("UserSessions");
-                Assert.NotEmpty(ConsoleB.TickSessions(control, match));
+                var control = ConsoleActions.Open("UserSessions");
+                Assert.NotEmpty(ConsoleActions.TickSessions(control, match));
                 ConsoleHost.Action(action);
-                return ConsoleB.Progress(console);
+                return ConsoleActions.Progress(console);
             });
         }
 
@@ -172,10 +172,10 @@ namespace Security.Tests.Console_B
                 console.AnswerMessage("Yes");
                 console.Run(() =>
                 {
-                    ConsoleB.FocusUser(ConsoleB.Open("UserSessions"), "asmith");
+                    ConsoleActions.FocusUser(ConsoleActions.Open("UserSessions"), "asmith");
                     ConsoleHost.Action("Display the consumed time");
                     ConsoleHost.Pump(1000);
-                    var quotas = (DevExpress.XtraGrid.Views.Grid.GridView)ConsoleB.Field(console.Document<TimeQuotasStatusForm>(), "gridViewUserQuotas");
+                    var quotas = (DevExpress.XtraGrid.Views.Grid.GridView)ConsoleActions.Field(console.Document<TimeQuotasStatusForm>(), "gridViewUserQuotas");
                     quotas.FocusedRowHandle = Enumerable.Range(0, quotas.RowCount).First(i => (string)quotas.GetRowCellValue(i, "colSessionsType") == "Workstation");
                     quotas.FocusedColumn = quotas.Columns["colWeek"];
                     ConsoleHost.Pump(200);
@@ -187,7 +187,7 @@ namespace Security.Tests.Console_B
                 console.AnswerMessage("Yes");
                 console.Run(() =>
                 {
-                    var quotas = (DevExpress.XtraGrid.Views.Grid.GridView)ConsoleB.Field(console.Document<TimeQuotasStatusForm>(), "gridViewUserQuotas");
+                    var quotas = (DevExpress.XtraGrid.Views.Grid.GridView)ConsoleActions.Field(console.Document<TimeQuotasStatusForm>(), "gridViewUserQuotas");
                     ConsoleHost.Pump(500);
                     quotas.FocusedRowHandle = Enumerable.Range(0, quotas.RowCount).First(i => (string)quotas.GetRowCellValue(i, "colSessionsType") == "Workstation");
                     quotas.FocusedColumn = quotas.Columns["colDay"];
@@ -225,7 +225,7 @@ namespace Security.Tests.Console_B
                     });
                     console.Run(() =>
                     {
-                        ConsoleB.FocusUser(ConsoleB.Open("UserSessions"), "dlee");
+                        ConsoleActions.FocusUser(ConsoleActions.Open("UserSessions"), "dlee");
                         ConsoleHost.Action("Block the user");
                     });
                     var blocked = Server(s => Account(s, "dlee"));
@@ -235,7 +235,7 @@ namespace Security.Tests.Console_B
                     console.Answer<UnblockUserActionForm>(f => ConsoleHost.Click(f, "Unblock the user"));
                     console.Run(() =>
                     {
-                        ConsoleB.FocusUser(ConfigForm.CurrentControl, "dlee");
+                        ConsoleActions.FocusUser(ConfigForm.CurrentControl, "dlee");
                         ConsoleHost.Action("Unblock the user");
                     });
                     Assert.False(Server(s => Account(s, "dlee")).IsLockedByUserlock);
@@ -275,7 +275,7 @@ namespace Security.Tests.Console_B
                 console.Run(() =>
                 {
                     ToolsTests.Menu(console, "barButtonItemOptions");
-                    ConsoleB.TickSessions(ConsoleB.Open("UserSessions"), s => s.ComputerName == "WKS-001");
+                    ConsoleActions.TickSessions(ConsoleActions.Open("UserSessions"), s => s.ComputerName == "WKS-001");
                     ConsoleHost.Action("Mark computer");
                 });
                 for (int i = 0; i < 50 && !File.Exists(Path.Combine(marker, "WKS-001")); i++)

@@ -8,16 +8,16 @@ using DevExpress.XtraGrid.Views.Grid;
 using ObtaTia.DocumentLibrary.DocumentForms;
 using ObtaTia.UserLockLibrary;
 using ObtaTia.UserLockLibrary.DatabaseManager;
-using Security.Tests.Console_A;
+using Security.Tests.ConsoleServersAndAccounts;
 
-namespace Security.Tests.Console_B
+namespace Security.Tests.ConsoleSessionsAndAgents
 {
     /// <summary>
     /// What the tests of the user sessions and agent distribution nodes do in the console window
-    /// (Console_A's ConsoleHost): open a server's node, tick rows as the user does, read the
-    /// progress window of an operation. All of it runs on the console's UI thread.
+    /// (the ConsoleHost of ConsoleServersAndAccounts): open a server's node, tick rows as the user
+    /// does, read the progress window of an operation. All of it runs on the console's UI thread.
     /// </summary>
-    static class ConsoleB
+    static class ConsoleActions
     {
         /// <summary>Selects the server's child node (e.g. "UserSessions") and returns its control.</summary>
         public static Control Open(string component)
