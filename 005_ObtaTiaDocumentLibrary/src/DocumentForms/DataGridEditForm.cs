@@ -356,18 +356,18 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
             // since a refresh would drop unapplied edits.
             if (!this.IsEditable)
             {
-                NavBarGroup group2 = ActionPanelHelper.AddActionGroup(Resources.Option);
-                ActionPanelHelper.AddActionItem(group2, Resources.Refresh, new NavBarLinkEventHandler(this.OnRefresh), -1);
+                NavBarGroup optionGroup = ActionPanelHelper.AddActionGroup(Resources.Option);
+                ActionPanelHelper.AddActionItem(optionGroup, Resources.Refresh, new NavBarLinkEventHandler(this.OnRefresh), -1);
             }
             if (this.IsEditable)
             {
-                NavBarGroup group3 = ActionPanelHelper.AddActionGroup(Resources.Modifications);
-                ActionPanelHelper.AddActionItem(group3, Resources.Apply, new NavBarLinkEventHandler(this.OnApply), -1);
-                ActionPanelHelper.AddActionItem(group3, Resources.OK, new NavBarLinkEventHandler(this.OnOk), -1);
-                ActionPanelHelper.AddActionItem(group3, Resources.Cancel, new NavBarLinkEventHandler(this.OnCancel), -1);
+                NavBarGroup modificationsGroup = ActionPanelHelper.AddActionGroup(Resources.Modifications);
+                ActionPanelHelper.AddActionItem(modificationsGroup, Resources.Apply, new NavBarLinkEventHandler(this.OnApply), -1);
+                ActionPanelHelper.AddActionItem(modificationsGroup, Resources.OK, new NavBarLinkEventHandler(this.OnOk), -1);
+                ActionPanelHelper.AddActionItem(modificationsGroup, Resources.Cancel, new NavBarLinkEventHandler(this.OnCancel), -1);
             }
-            NavBarGroup group4 = ActionPanelHelper.AddActionGroup(Resources.PrintDataGrid);
-            ActionPanelHelper.AddActionItem(group4, Resources.Print, new NavBarLinkEventHandler(this.OnPrintDataGrid), -1);
+            NavBarGroup printGroup = ActionPanelHelper.AddActionGroup(Resources.PrintDataGrid);
+            ActionPanelHelper.AddActionItem(printGroup, Resources.Print, new NavBarLinkEventHandler(this.OnPrintDataGrid), -1);
             this.BarButtonSuperTip(this.barButtonItemAddRow, this.AddRowDisplayName);
             this.BarButtonSuperTip(this.barButtonItemDeleteRow, this.DeleteRowDisplayName);
         }
