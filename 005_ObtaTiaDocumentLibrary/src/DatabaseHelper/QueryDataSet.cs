@@ -105,19 +105,19 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
 
             List<ValueStat> list = new System.Collections.Generic.List <QueryDataSetBase.ValueStat> ();
             int index = row - 1;
-            DataRow row2 = table[index];
+            DataRow dataRow = table[index];
             // Walks backwards from the last value row of the group, so rows must be grouped by
             // domain and stats field; stops at the first row of another group or at the table
             // start.
-            while (((index >= 0) && (((string)row2["domain_name"]) == domain)) && ((this.GetStatsField(row2) == field)))
+            while (((index >= 0) && (((string)dataRow["domain_name"]) == domain)) && ((this.GetStatsField(dataRow) == field)))
             {
                 // Stores the value's share of the whole group into the stats row; nMax is the
                 // group's row count, so 3 rows out of 12 gives 0.25.
-                row2["percent"] = ((int)row2["Count"]) / (double)nMax;
-                list.Add(new ValueStat(row2["Value"], (double)row2["percent"], (int)row2["Count"]));
+                dataRow["percent"] = ((int)dataRow["Count"]) / (double)nMax;
+                list.Add(new ValueStat(dataRow["Value"], (double)dataRow["percent"], (int)dataRow["Count"]));
                 if (index == 0)
                     break;
-                row2 = table[--index];
+                dataRow = table[--index];
             }
 
             // The list is sorted ascending by count and read from the end, so the ten most

@@ -400,21 +400,21 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
 
         /// <summary>
         /// Moves through history by i entries: +1 goes to an older entry, -1 to a newer one. The
-        /// target index is num + i, and the callers rely on the Previous and Next enabled states to
-        /// keep it in range.
+        /// target index is activeIndex + i, and the callers rely on the Previous and Next enabled
+        /// states to keep it in range.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ExecuteDocument(int i)
         {
             
             string sKey = string.Empty;
-            int num = GetActiveDocIndex();
+            int activeIndex = GetActiveDocIndex();
             
             popupMenuNavigationReport.ItemLinks[GetActiveDocIndex()].ImageIndex = -1;
             
-            sKey = ((BarButtonItem)popupMenuNavigationReport.ItemLinks[num + i].Item).Tag.ToString();
+            sKey = ((BarButtonItem)popupMenuNavigationReport.ItemLinks[activeIndex + i].Item).Tag.ToString();
             
-            popupMenuNavigationReport.ItemLinks[num + i].ImageIndex = 8;
+            popupMenuNavigationReport.ItemLinks[activeIndex + i].ImageIndex = 8;
             // Holding the flag during ChangeDocument stops the resulting node change from
             // rebuilding the history list that is being walked.
             m_bInMenuItemCall = true;

@@ -195,16 +195,16 @@ namespace ObtaTia.DocumentLibrary.Forms {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpLevelStatus(TreeListNode CurNode, CheckState State) {
             if (CurNode.ParentNode != null) {
-                bool flag = false;
+                bool indeterminate = false;
                 for (int i = 0; i < CurNode.ParentNode.Nodes.Count; i++) {
                     // The parent becomes Indeterminate as soon as one sibling differs from the new
                     // state; otherwise it takes that state.
                     if (!(State).Equals(CurNode.ParentNode.Nodes[i]["Check"])) {
-                        flag = !flag;
+                        indeterminate = !indeterminate;
                         break;
                     }
                 }
-                CurNode.ParentNode["Check"] = flag ? CheckState.Indeterminate : State;
+                CurNode.ParentNode["Check"] = indeterminate ? CheckState.Indeterminate : State;
                 // Recurses with the original state rather than the parent's result, so every
                 // ancestor above an indeterminate level also checks its siblings against that
                 // state.

@@ -311,10 +311,10 @@ namespace ObtaTia.DocumentLibrary.Forms
         {
             // The Plugins folder beside the executable is scanned first. The machine registry
             // value "Plugins" (a string array of file names) is read second.
-            string str = Path.GetDirectoryName(Application.ExecutablePath) + "\\Plugins";
-            if (Directory.Exists(str))
+            string pluginsFolder = Path.GetDirectoryName(Application.ExecutablePath) + "\\Plugins";
+            if (Directory.Exists(pluginsFolder))
             {
-                string[] fileSystemEntries = Directory.GetFileSystemEntries(str, "*.dll");
+                string[] fileSystemEntries = Directory.GetFileSystemEntries(pluginsFolder, "*.dll");
                 if (fileSystemEntries.Length > 0)
                 {
                     foreach (string assemblyPath in fileSystemEntries)
@@ -692,16 +692,16 @@ namespace ObtaTia.DocumentLibrary.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsReportMDIActive()
         {
-            bool flag = false;
+            bool reportActive = false;
             foreach (Form mdiChild in this.MdiChildren)
             {
                 if (mdiChild is ReportForm)
                 {
-                    flag = true;
+                    reportActive = true;
                     break;
                 }
             }
-            return flag;
+            return reportActive;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
