@@ -83,10 +83,10 @@ namespace ObtaTia.UserLockLibrary
                 if (serversNode != null)
                     foreach (TreeListNode configNode in serversNode.Nodes)
                     {
-                        UserLockServerConfigInfo config1 = configNode.Tag as UserLockServerConfigInfo;
-                        if (config1 != null && config1.UserLockServer.Connected)
+                        UserLockServerConfigInfo serverConfigInfo = configNode.Tag as UserLockServerConfigInfo;
+                        if (serverConfigInfo != null && serverConfigInfo.UserLockServer.Connected)
                         {
-                            serverAddress = config1.UserLockServer.ServerAddress;
+                            serverAddress = serverConfigInfo.UserLockServer.ServerAddress;
                             break;
                         }
                     }
@@ -156,9 +156,9 @@ namespace ObtaTia.UserLockLibrary
                 // The PowerShell folder copy of the module takes precedence over the Modules
                 // folder; if neither holds the dll, an error is shown and nothing is started.
                 string modulePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), @"Modules\UserLockPowerShell");
-                string modulePath1 = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), @"PowerShell\UserLockPowerShell.dll");
-                if (File.Exists(modulePath1))
-                    modulePath = modulePath1;
+                string powerShellFolderModulePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), @"PowerShell\UserLockPowerShell.dll");
+                if (File.Exists(powerShellFolderModulePath))
+                    modulePath = powerShellFolderModulePath;
                 else if (!File.Exists(Path.Combine(modulePath, "UserLockPowerShell.dll")))
                 {
                     Global.DisplayError(Properties.Resources.UserLockPowerShellModuleNotInstalled);
@@ -212,9 +212,9 @@ namespace ObtaTia.UserLockLibrary
             // UserLockServerConfigInfo; unlike GetServerAddress, there is no null check here.
             foreach (TreeListNode configNode in serversNode.Nodes)
             {
-                UserLockServerConfigInfo config1 = configNode.Tag as UserLockServerConfigInfo;
-                if (config1.UserLockServer != null && config1.UserLockServer.Connected)
-                    return config1.UserLockServer;
+                UserLockServerConfigInfo serverConfigInfo = configNode.Tag as UserLockServerConfigInfo;
+                if (serverConfigInfo.UserLockServer != null && serverConfigInfo.UserLockServer.Connected)
+                    return serverConfigInfo.UserLockServer;
             }
             return null;
         }

@@ -86,13 +86,13 @@ namespace ObtaTia.UserLockLibrary.Controls
                 foreach (CheckedListBoxItem item in checkedListBoxControlSessionType.Items)
                     item.CheckState = ItemToSessionType(item) == SessionType.None ? CheckState.Checked : CheckState.Unchecked;
 
-                SessionType value1;
+                SessionType itemType;
                 foreach (CheckedListBoxItem item in checkedListBoxControlSessionType.Items)
                 {
-                    value1 = ItemToSessionType(item);
-                    if (value1 != SessionType.None)
+                    itemType = ItemToSessionType(item);
+                    if (itemType != SessionType.None)
                     {
-                        if ((value & value1) == value1)
+                        if ((value & itemType) == itemType)
                             item.CheckState = CheckState.Checked;
                     }
                     else

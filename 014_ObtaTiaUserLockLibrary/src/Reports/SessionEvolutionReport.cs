@@ -155,16 +155,16 @@ namespace ObtaTia.UserLockLibrary.Reports
                         sectionMinutes = 2 * 24 * 60;
 
                     double t = diagram.AxisX.Range.MinValueInternal;
-                    int num = 0;
+                    int labelIndex = 0;
                     // Labels are placed at fixed steps from the floored start. They are not
                     // derived from the data points.
                     while (t <= diagram.AxisX.Range.MaxValueInternal)
                     {
                         // Each label's text and position come from the same DateTime, so text and
                         // tick stay aligned.
-                        diagram.AxisX.CustomLabels.Add(new CustomAxisLabel(MinXvalue.AddMinutes(sectionMinutes * num).ToString(), MinXvalue.AddMinutes(sectionMinutes * num)));
-                        t = i + (sectionMinutes * num);
-                        num++;
+                        diagram.AxisX.CustomLabels.Add(new CustomAxisLabel(MinXvalue.AddMinutes(sectionMinutes * labelIndex).ToString(), MinXvalue.AddMinutes(sectionMinutes * labelIndex)));
+                        t = i + (sectionMinutes * labelIndex);
+                        labelIndex++;
                     }
 
                     xrChart.Series[0].Name = Properties.Resources.SessionsCount;

@@ -233,10 +233,10 @@ namespace ObtaTia.UserLockLibrary.ConfigurationSections.ProtectedAccount
 
         private void OnChanged(object sender, EventArgs e)
         {
-            var obj = sender as ComboBoxEdit;
+            var comboBox = sender as ComboBoxEdit;
             // Refreshing the grid re-runs the empty-foreground drawing, so the message and border
             // follow the new permission type.
-            if (obj != null && obj == comboBoxEditTypePermission)
+            if (comboBox != null && comboBox == comboBoxEditTypePermission)
             {
                 GridView view = gridViewTimeFrame;
                 view.GridControl.Refresh();
