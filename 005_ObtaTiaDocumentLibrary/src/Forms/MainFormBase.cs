@@ -346,12 +346,12 @@ namespace ObtaTia.DocumentLibrary.Forms
             // which is also the default for "SelectedDocument".
             TreeListNode RootNode2 = this.treeListConfig.AppendNode(new object[2]
             {
-           (object) "",
-           (object) Global.ApplicationName
+           "",
+           Global.ApplicationName
             }, -1, imageIndex, imageIndex, -1);
             // Path of the root is the application name. It serves as the base for the paths of the
             // nodes below it.
-            RootNode2.SetValue((object)"Path", (object)Global.ApplicationName);
+            RootNode2.SetValue("Path", Global.ApplicationName);
             RootNode2.TreeList.BeforeFocusNode += new BeforeFocusNodeEventHandler(this.treeListConfig_BeforeFocusNode);
             List<IContainerConfiguration> containers = new List<IContainerConfiguration>();
             // Integrated configurations are loaded before plugins, so their nodes come first under
@@ -462,7 +462,7 @@ namespace ObtaTia.DocumentLibrary.Forms
                 this.m_DisableFocusedNodeChanged = false;
                 // When the saved node is already focused, selecting it again raises no
                 // FocusedNodeChanged, so the node is displayed directly.
-                if (this.treeListConfig.FocusedNode == null || selectedDocument != (string)this.treeListConfig.FocusedNode.GetValue((object)"Key"))
+                if (this.treeListConfig.FocusedNode == null || selectedDocument != (string)this.treeListConfig.FocusedNode.GetValue("Key"))
                 {
                     DocumentTreeHelper.SelectListNode(this.treeListConfig, selectedDocument, this.DefaultNodeName);
                 }
@@ -589,7 +589,7 @@ namespace ObtaTia.DocumentLibrary.Forms
                     }
                 }
                 if (focusedNode != null)
-                    XmlDataHelper.WriteString(Global.UserConfigNode, "SelectedDocument", (string)focusedNode.GetValue((object)"Key"));
+                    XmlDataHelper.WriteString(Global.UserConfigNode, "SelectedDocument", (string)focusedNode.GetValue("Key"));
                 if (configForm == null)
                     return;
                 DocumentConfiguration documentConfiguration = (DocumentConfiguration)null;
@@ -781,7 +781,7 @@ namespace ObtaTia.DocumentLibrary.Forms
             {
                 XtraMdiTabPage selectedPage = this.xtraTabbedMdiManager1.SelectedPage;
                 if (selectedPage != null)
-                    return (object)selectedPage.MdiChild as DocumentForm;
+                    return selectedPage.MdiChild as DocumentForm;
                 return (DocumentForm)null;
             }
         }
@@ -1030,7 +1030,7 @@ namespace ObtaTia.DocumentLibrary.Forms
             this.popupMenuConfigTree.ClearLinks();
             foreach (BarItem oldItem in oldItems)
                 oldItem.Dispose();
-            this.popupMenuConfigTree.MenuCaption = (string)node.GetValue((object)"Name");
+            this.popupMenuConfigTree.MenuCaption = (string)node.GetValue("Name");
             foreach (ActionMenuItem actionMenuItem in actionMenuItems)
             {
                 BarItem barButtonItem = (BarItem)new BarButtonItem(this.barManager1, actionMenuItem.DisplayName, actionMenuItem.IconId);

@@ -13,15 +13,15 @@ namespace ObtaTia.UserLockLibrary.Forms {
 		public AdvancedSettingsForm() {
 			// The grid lists only properties marked with the "Advanced" category.
 			this.propertyGrid.BrowsableAttributes = new AttributeCollection(new Attribute[1] {
-				(Attribute) new CategoryAttribute("Advanced")
+				new CategoryAttribute("Advanced")
 			});
 			this.InitializeComponent();
 			string serverAddress = UserLockGlobal.GetServerAddress();
 			this._UserLockServer = new UserLockServer(serverAddress);
-			this.propertyGrid.SelectedObject = (object) this._UserLockServer.Properties;
+			this.propertyGrid.SelectedObject = this._UserLockServer.Properties;
 			// Must run after InitializeComponent, which resets Text to "Advanced settings" and
 			// would otherwise overwrite the server name.
-			this.Text = this.Text + string.Format(" ({0})", (object) this._UserLockServer.DisplayName);
+			this.Text = this.Text + string.Format(" ({0})", this._UserLockServer.DisplayName);
 		}
 
 		protected override void OnApply() {
