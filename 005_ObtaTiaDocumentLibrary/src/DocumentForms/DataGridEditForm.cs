@@ -680,7 +680,7 @@ namespace ObtaTia.DocumentLibrary.DocumentForms
         {
             // int.MinValue is the grid's invalid row handle; returning it, a negative value, tells
             // callers there is nothing to validate and is never used as a column index.
-            if (rowHandle == -2147483648)
+            if (rowHandle == GridControl.InvalidRowHandle)
             {
                 return rowHandle;
             }
