@@ -12,7 +12,7 @@ namespace Security.Tests.ConsoleServersAndAccounts
     public class ScheduleTests
     {
         [Fact]
-        public void AddNew_TakesANameWhenATaskExists()
+        public void Existing_IsOfferedAndAddNewTakesAName_WhenATaskExists()
         {
             using (var console = new ConsoleHost())
             {
@@ -20,9 +20,13 @@ namespace Security.Tests.ConsoleServersAndAccounts
                 try
                 {
                     File.WriteAllText(task, "<Configuration />");
-                    bool nameEnabled = false, okEnabled = false;
+                    bool existingOffered = false, nameEnabled = false, okEnabled = false;
                     console.Answer<ScheduleActionForm>(f =>
                     {
+                        // With a task, the dialog opens on Existing: its list on, the name off.
+                        existingOffered = ConsoleHost.Find<ComboBoxEdit>(f, "comboBoxEditExistingTask").Enabled
+                            && !ConsoleHost.Find<TextEdit>(f, "textEditTaskName").Enabled
+                            && ConsoleHost.Find<SimpleButton>(f, "simpleButtonOk").Enabled;
                         ConsoleHost.Find<CheckEdit>(f, "checkEditAddNew").Checked = true;
                         var name = ConsoleHost.Find<TextEdit>(f, "textEditTaskName");
                         nameEnabled = name.Enabled;
@@ -35,40 +39,8 @@ namespace Security.Tests.ConsoleServersAndAccounts
                         ConsoleHost.Select(typeof(SessionHistoryConfig).FullName);
                         ConsoleHost.Action("Schedule");
                     });
+                    Assert.True(existingOffered);
                     Assert.True(nameEnabled);
-                    Assert.True(okEnabled);
-                }
-                finally
-                {
-                    File.Delete(task);
-                }
-            }
-        }
-
-        [Fact]
-        public void Existing_IsOfferedWhenATaskExists()
-        {
-            using (var console = new ConsoleHost())
-            {
-                string task = string.Format("{0}\\{1}.xml", TaskSchedulerHelper.GetFolder(), "Console_A " + Guid.NewGuid().ToString("N"));
-                try
-                {
-                    File.WriteAllText(task, "<Configuration />");
-                    bool comboEnabled = false, nameEnabled = true, okEnabled = false;
-                    console.Answer<ScheduleActionForm>(f =>
-                    {
-                        comboEnabled = ConsoleHost.Find<ComboBoxEdit>(f, "comboBoxEditExistingTask").Enabled;
-                        nameEnabled = ConsoleHost.Find<TextEdit>(f, "textEditTaskName").Enabled;
-                        okEnabled = ConsoleHost.Find<SimpleButton>(f, "simpleButtonOk").Enabled;
-                        Assert.True(ConsoleHost.Click(f, "Cancel"));
-                    });
-                    console.Run(() =>
-                    {
-                        ConsoleHost.Select(typeof(SessionHistoryConfig).FullName);
-                        ConsoleHost.Action("Schedule");
-                    });
-                    Assert.True(comboEnabled);
-                    Assert.False(nameEnabled);
                     Assert.True(okEnabled);
                 }
                 finally
