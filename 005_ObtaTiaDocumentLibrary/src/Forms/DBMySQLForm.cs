@@ -124,8 +124,8 @@ namespace ObtaTia.DocumentLibrary.Forms
             using (new HourGlass())
             {
                 comboBox.Properties.Items.Clear();
-                // Port text goes through int.Parse. Enabling checks only that it is not blank, so
-                // text that is not an integer throws here.
+                // Port text goes through int.Parse. Enabling requires it to parse as an integer, so
+                // the list is never opened with a port that would throw here.
                 comboBox.Properties.Items.AddRange((System.Collections.ICollection)dbInformation.ListMySqlDatabase(textEditHostname.Text, textEditUsername.Text, textEditPassword.Text,
                                                                                                                   int.Parse(textEditPort.Text)));
                 comboBox.Properties.Sorted = true;
@@ -172,12 +172,13 @@ namespace ObtaTia.DocumentLibrary.Forms
         /// </summary>
         private void SetButtonEnabled()
         {
-            // Host, user and port must be non-blank before the server can be queried. Test and OK
-            // also need a database chosen.
+            // Host and user must be non-blank and port an integer before the server can be queried.
+            // Test and OK also need a database chosen.
+            int port;
             bool enabled =
                 !String.IsNullOrWhiteSpace(this.textEditHostname.Text) &&
                 !String.IsNullOrWhiteSpace(this.textEditUsername.Text) &&
-                !String.IsNullOrWhiteSpace(this.textEditPort.Text);
+                int.TryParse(this.textEditPort.Text, out port);
             this.comboBoxEditDatabase.Enabled = enabled;
             this.simpleButtonTest.Enabled = enabled && !String.IsNullOrWhiteSpace(this.comboBoxEditDatabase.Text);
 

@@ -195,6 +195,18 @@ namespace Security.Tests.ReportsTests
                 var events = new UserLogonEventsConfig { ConnectionString = form.ConnectionString, DatabaseProvider = "System.Data.Odbc", Password = form.Password };
                 var table = (DataTable)events.GetDocument();
                 Assert.Equal(7, table.Select("UserAccount = '" + rows.User + "'").Length);
+
+                // Opened on a stored string, the form shows its user and its database each in its own field.
+                using (var again = new ObtaTia.DocumentLibrary.Forms.DBMySQLForm(DatabaseWizard.ProviderTypeEnumeration.Odbc))
+                {
+                    again.ConnectionString = new ODBCInformation(DatabaseWizard.DbSourceEnumeration.MySql).CreateConnectionString("localhost", "reader", "********", "userlock", false, 3306);
+                    again.Show();
+                    Assert.Equal("reader", again.Controls.Find("textEditUsername", true)[0].Text);
+                    // A port that is not a number keeps the database list and OK disabled.
+                    again.Controls.Find("textEditPort", true)[0].Text = "abc";
+                    Assert.False(again.Controls.Find("comboBoxEditDatabase", true)[0].Enabled);
+                    Assert.False(again.Controls.Find("simpleButtonOk", true)[0].Enabled);
+                }
             }
         }
     }
