@@ -479,10 +479,11 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PrepareAdapter(DbDataAdapter dataAdapter, DbConnection dbConnection, SqlGenerator.DbImplementation dbImplementation, int version)
         {
-            // The version argument is not passed on here either. Both commands are built with
+            // The version argument is not passed on here either. All three commands are built with
             // version 0, which means all fields.
             PrepareAdapter(dataAdapter, dbConnection, dbImplementation, 0, TypeCommand.Insert);
             PrepareAdapter(dataAdapter, dbConnection, dbImplementation, 0, TypeCommand.Update);
+            PrepareAdapter(dataAdapter, dbConnection, dbImplementation, 0, TypeCommand.Delete);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -512,10 +513,11 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             foreach (FieldDefinition field in _Fields)
             {
                 // Parameters are added in the same order and with the same filter as the column
-                // list of the generated SQL. The positional "?" markers depend on that match.
+                // list of the generated SQL. The positional "?" markers depend on that match. A
+                // delete has no column list, so it gets none of these.
                 if (version == 0 || field.Version <= version)
                 {
-                    if (field.Constraint != FieldConstraint.AutoNumber)
+                    if (field.Constraint != FieldConstraint.AutoNumber && typeCommand != TypeCommand.Delete)
                     {
                         command.Parameters.Add(field.CreateParameter(command));
                     }
@@ -526,8 +528,8 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
             switch (typeCommand)
             {
                 case TypeCommand.Delete:
-                    // The original-value parameters go after the current-value parameters, in the
-                    // same order that the WHERE clause uses the fields.
+                    // Only the original-value parameters, in the same order that the WHERE clause
+                    // uses the fields.
                     FillOldParameters(ref command);
                     dataAdapter.DeleteCommand = command;
                     break;
