@@ -276,7 +276,7 @@ namespace ObtaTia.DocumentLibrary.DocumentConfigurations
                     xmlSection.WriteDateTime(property.Name, (DateTime)property.GetValue(myObject));
 
                 //TypeBool<string> enabled
-                else if ((property.PropertyType == typeof(TypeBool<string>)) || (property.PropertyType == typeof(TypeBoolString)))
+                else if ((property.PropertyType == typeof(TypeBool<string>)) || (property.PropertyType == typeof(TypeBoolString)) || (property.PropertyType == typeof(TypeBoolInternalValue)))
                     xmlSection.WriteStringBool(property.Name, (TypeBool<string>)property.GetValue(myObject));
                 //TypeBool<int> enabled
                 else if (property.PropertyType == typeof(TypeBool<int>))

@@ -32,6 +32,9 @@ namespace Security.Tests.DocumentLibraryTests
         [SerializeProperty]
         public TypeBoolOp<int> Sessions { get; set; }
 
+        [SerializeProperty]
+        public TypeBoolInternalValue Category { get; set; }
+
         [SerializeCryptedProperty(typeof(LogonSection))]
         public string Password { get; set; }
 
@@ -60,6 +63,7 @@ namespace Security.Tests.DocumentLibraryTests
                 Detailed = true,
                 UserName = new TypeBool<string> { Enabled = true, Value = "j.doe" },
                 Sessions = new TypeBoolOp<int> { Enabled = true, Value = 3, Operator = 5, Unit = 2 },
+                Category = new TypeBoolInternalValue(new TypeBool<string> { Enabled = true, Value = "7:Invoice" }),
                 Password = "s3cret",
                 DisplayName = "Weekly",
             };
@@ -82,6 +86,8 @@ namespace Security.Tests.DocumentLibraryTests
             Assert.Equal(3, loaded.Sessions.Value);
             Assert.Equal(5, loaded.Sessions.Operator);
             Assert.Equal(2, loaded.Sessions.Unit);
+            Assert.True(loaded.Category.Enabled);
+            Assert.Equal("7", loaded.Category.InternalValue);
             Assert.Equal("s3cret", loaded.Password);
             Assert.Equal("Weekly", loaded.DisplayName);
         }
