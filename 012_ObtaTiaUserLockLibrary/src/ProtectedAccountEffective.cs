@@ -76,8 +76,8 @@ namespace ObtaTia.UserLockLibrary
         public ProtectedAccountEffective(String accountName, UserLockServer userLockServer) : this(accountName, userLockServer, AccountPropertyList.AllPropertiesExceptCustomSessLim, ComplexEffRestsPropertyList.AllComplexEffRestsProperties) { }
 
         /// <summary>
-        /// Every exception is caught and traced. A failed fetch still gives an object, possibly
-        /// with only some parts filled, so callers cannot tell failure from an empty result.
+        /// Every exception is traced and thrown again, so a failed fetch (an unknown account, a
+        /// failed query) gives no object.
         /// </summary>
         public ProtectedAccountEffective(String accountName, UserLockServer userLockServer, AccountPropertyList propertyList, ComplexEffRestsPropertyList cersPropertyList)
         {
@@ -119,6 +119,7 @@ namespace ObtaTia.UserLockLibrary
             catch (Exception exc)
             {
                 Trace.WriteLine(String.Format("Protected account {0} error: {1}", accountName, exc.Message));
+                throw;
             }
         }
 

@@ -83,8 +83,11 @@ namespace Security.Tests.UserLockPowerShellTests
         [Fact]
         public void EffectiveRestrictions_ReadEveryPart()
         {
-            string output = Pwsh("'sales=' + (Get-UserLockProtectedAccountEffective -Name jdoe).GroupRestsEff.GroupRestEffectiveInt['SALES']");
+            string output = Pwsh("'sales=' + (Get-UserLockProtectedAccountEffective -Name jdoe).GroupRestsEff.GroupRestEffectiveInt['SALES']; " +
+                "$o = Get-UserLockProtectedAccountEffective -Name nosuchuser -ErrorVariable e -ErrorAction SilentlyContinue; " +
+                "'unknown=' + @($o).Count + ',' + $e.Count");
             Assert.Contains("sales=10", output);
+            Assert.Contains("unknown=0,1", output);
         }
 
         [Fact]
