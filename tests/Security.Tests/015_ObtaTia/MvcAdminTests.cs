@@ -551,6 +551,20 @@ namespace Security.Tests.MvcAdminTests
         }
 
         [Fact]
+        public void History_TwoBrowsersSortTheirOwnGrid()
+        {
+            using (var first = _Host.NewClient())
+            using (var second = _Host.NewClient())
+            using (new SessionEvents())
+            {
+                string grid = first.Ajax("History/LoadGridViewSessionHistory?option=zz_mvc_user&option2=User");
+                // Another browser then opens the same grid on a user without sessions.
+                Assert.Empty(RowKeys(second.Ajax("History/LoadGridViewSessionHistory?option=zz_mvc_nobody&option2=User")));
+                Assert.Contains(">zz_mvc_user</td>", first.Page("History/GridViewSessionHistorySortingAction?FieldName=LogonTime&SortOrder=Descending&reset=true&" + GridState(grid)));
+            }
+        }
+
+        [Fact]
         public void AsyncCommands_InstallOrUninstallAnAgent_WithTheirNotification()
         {
             // An available computer other than this one, its desktop agent switched one way and back.

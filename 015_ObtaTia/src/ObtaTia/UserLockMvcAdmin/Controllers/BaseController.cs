@@ -116,7 +116,11 @@ namespace ObtaTia.UserLockMvcAdmin.Controllers
         #endregion
 
         #region Grid methode
-        public static Dictionary<String, CustomBindingHandlers> CustomBindingHandlersList { get; set; } = new Dictionary<String, CustomBindingHandlers>();
+        // Kept in the browser's session: each user's grid callbacks page, sort and filter his own data source.
+        public Dictionary<String, CustomBindingHandlers> CustomBindingHandlersList
+        {
+            get { return (Dictionary<String, CustomBindingHandlers>)(Session["CustomBindingHandlersList"] ?? (Session["CustomBindingHandlersList"] = new Dictionary<String, CustomBindingHandlers>())); }
+        }
         static object locker = new object();
 
 
