@@ -381,11 +381,11 @@ namespace ObtaTia.DocumentLibrary.DatabaseHelper
                     if (field.Constraint != FieldConstraint.AutoNumber)
                     {
                         // Key fields appear in SET too, so an update can change a key. The WHERE
-                        // clause finds the row by the key's original value.
+                        // clause finds the row by the original values of its non-nullable fields,
+                        // one for each parameter that FillOldParameters adds.
                         values.MergeWithComa(string.Format("{0} = {1}", SqlGenerator.EncodeField(field.FieldName, dbImplementation), sqlClient ? field.ParameterName : "?"));
-                        //If this field is part of the primary key then we need to match the previous value in the record
-                        if (field.Constraint == FieldConstraint.PrimaryKey ||
-                            field.Constraint == FieldConstraint.PartialPrimaryKey)
+                        //If this field may be part of the search key then we need to match the previous value in the record
+                        if (field.Constraint != FieldConstraint.Nullable)
                         {
                             conditions.MergeWithSeparator(string.Format("{0} = {1}", SqlGenerator.EncodeField(field.FieldName, dbImplementation), sqlClient ? field.ParameterName + "Old" : "?"), " AND ");
                         }

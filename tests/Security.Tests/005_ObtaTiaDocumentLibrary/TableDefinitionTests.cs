@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DatabaseHelper;
 using ObtaTia.UserLockLibrary;
@@ -22,7 +23,7 @@ namespace Security.Tests.DocumentLibraryTests
         }
 
         [Fact]
-        public void UpdateTable_DeletesTheDeletedRows()
+        public void UpdateTable_WritesTheEditedRowsAndDeletesTheDeletedOnes()
         {
             StandInServer.Ensure();
             DatabaseConnectionSettings settings;
@@ -34,13 +35,16 @@ namespace Security.Tests.DocumentLibraryTests
                 table.Delete(connection);
                 table.Create(connection, connection.DbImplementation);
                 table.InsertRow(connection, new object[] { 1, "first" });
+                table.InsertRow(connection, new object[] { 2, "second" });
             }
             try
             {
                 DataTable rows = table.LoadTable(settings);
-                rows.Rows[0].Delete();
+                rows.Select("Id = 1")[0].Delete();
+                rows.Select("Id = 2")[0]["Name"] = "renamed";
                 table.UpdateTable(settings, rows);
-                Assert.Equal(0, table.LoadTable(settings).Rows.Count);
+                DataTable left = table.LoadTable(settings);
+                Assert.Equal("renamed", Assert.Single(left.Rows.Cast<DataRow>())["Name"]);
             }
             finally
             {
