@@ -1694,7 +1694,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 
 		/// <summary>
 		/// Marks only the matching link with the check icon. The unavailable-computers link is left
-		/// untouched on standalone servers, where it may be disabled.
+		/// untouched in the machines view of standalone servers, where it is disabled.
 		/// </summary>
 		void SetCurrentNavBarItem(string navBarName)
 		{
@@ -1703,7 +1703,7 @@ namespace ObtaTia.UserLockLibrary.Controls
 			_FilterActiveSessionOnly.SmallImageIndex = navBarName.Equals(_FilterActiveSessionOnly.Name)? _OkFilterIconId : -1;
 
 			//Not enabled for computer view
-			if (_UserLockServer.ServerType != ServerMode.StandaloneTS)
+			if (!(_UserLockServer.ServerType == ServerMode.StandaloneTS && _SessionViewMode == SessionViewMode.ByMachines))
 			{
 				_FilterComputerUnavailableOnly.SmallImageIndex = navBarName.Equals(_FilterComputerUnavailableOnly.Name)? _OkFilterIconId : -1;
 			}

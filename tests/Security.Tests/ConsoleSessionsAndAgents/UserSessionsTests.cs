@@ -79,6 +79,31 @@ namespace Security.Tests.ConsoleSessionsAndAgents
             }
         }
 
+        [Fact]
+        public void UnavailableComputersFilter_StaysAfterARefresh_OnAStandaloneServer()
+        {
+            using (var console = new ConsoleHost())
+            {
+                try
+                {
+                    ServerPropertiesTests.SetMode(console, "STANDALONE_TS");
+                    int rows = console.Run(() =>
+                    {
+                        var control = ConsoleActions.Open("UserSessions");
+                        ConsoleHost.Action("Only the sessions on unavailable computers");
+                        ConsoleHost.Action("Refresh");
+                        return ConsoleActions.SessionsView(control).RowCount;
+                    });
+                    Assert.Equal(Server(s => s.UserSessionsComputerUnavailableOnly.Count), rows);
+                    console.AssertNoErrors();
+                }
+                finally
+                {
+                    ServerPropertiesTests.RestoreMode(console);
+                }
+            }
+        }
+
         /// <summary>Ticks the sessions, runs the action and gives the lines of its progress window.</summary>
         static System.Collections.Generic.List<string[]> Act(ConsoleHost console, string action, Func<Session, bool> match)
         {
