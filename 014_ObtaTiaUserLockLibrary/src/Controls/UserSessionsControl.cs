@@ -487,8 +487,8 @@ namespace ObtaTia.UserLockLibrary.Controls
 
 				if ((UserLockServer.ServerCommandSetVersion.Major >= 9) && UserLockServer.Connected &&  UserLockServer.ServerType != ServerMode.StandaloneTS)
 				{
-					// The block and unblock actions are disabled when the connection has UsersLock
-					// but not View rights.
+					// The block and unblock actions are disabled when the connection may only read
+					// the protected accounts (their read-only right without the full one).
 					bool bNotEnable = (_ServerConnection.IsAllowed(UserLockRights.ProtectedAccountsRO)
 									&& !_ServerConnection.IsAllowed(UserLockRights.ProtectedAccounts));
 

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Windows.Forms;
 using ObtaTia.DocumentLibrary;
 using ObtaTia.DocumentLibrary.DocumentForms;
@@ -271,6 +273,37 @@ namespace Security.Tests.ConsoleSessionsAndAgents
             {
                 if (!wasProtected)
                     Server(s => { var a = s.ProtectedAccounts.Find(p => p.Name == "dlee"); return a == null || s.DeleteProtectedAccount(a); });
+            }
+        }
+
+        [Fact]
+        public void BlockUser_IsDisabled_ForAReadOnlyOperatorOfProtectedAccounts()
+        {
+            using (var console = new ConsoleHost())
+            {
+                string dacl = console.Checker.Connection.GetString("RIGHTS GET");
+                try
+                {
+                    // The caller (an administrator) keeps every right but the full one on protected accounts.
+                    var acl = new DiscretionaryAcl(false, false, 1);
+                    acl.AddAccess(AccessControlType.Allow, new SecurityIdentifier("S-1-5-32-544"), (int)(UserLockRights.AllAccess & ~UserLockRights.ProtectedAccounts), InheritanceFlags.None, PropagationFlags.None);
+                    var bytes = new byte[acl.BinaryLength];
+                    acl.GetBinaryForm(bytes, 0);
+                    Assert.True(console.Checker.Connection.SetString("RIGHTS SET", string.Concat(bytes.Select(b => b.ToString("x2")))));
+                    bool enabled = console.Run(() =>
+                    {
+                        ConsoleHost.Select(ConsoleHost.ServerNode);
+                        ConsoleHost.Action("Reconnect");
+                        ConsoleActions.FocusUser(ConsoleActions.Open("UserSessions"), "jdoe");
+                        return ActionPanelHelper.NavBarControl.Groups.Cast<DevExpress.XtraNavBar.NavBarGroup>().SelectMany(g => g.ItemLinks.Cast<DevExpress.XtraNavBar.NavBarItemLink>())
+                            .Single(l => l.Item.Caption == "Block the user").Item.Enabled;
+                    });
+                    Assert.False(enabled);
+                }
+                finally
+                {
+                    console.Checker.Connection.SetString("RIGHTS SET", dacl);
+                }
             }
         }
 
