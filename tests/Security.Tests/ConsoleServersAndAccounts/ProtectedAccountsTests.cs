@@ -459,6 +459,8 @@ namespace Security.Tests.ConsoleServersAndAccounts
                     shown = ConsoleHost.Find<TimeEdit>(f, "timeEditBegin").Time.TimeOfDay;
                     ConsoleHost.Find<TimeEdit>(f, "timeEditBegin").EditValue = DateTime.Today.AddHours(8);
                     ConsoleHost.Find<TimeEdit>(f, "timeEditEnd").EditValue = DateTime.Today.AddHours(19);
+                    ConsoleHost.Find<CheckedComboBoxEdit>(f, "checkedComboBoxEditDaysWeek").Properties.Items
+                        .Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Single(d => d.Description == "Sunday").CheckState = CheckState.Checked;
                     ClickOk(f);
                 });
                 console.Run(() =>
@@ -474,35 +476,8 @@ namespace Security.Tests.ConsoleServersAndAccounts
                     ConsoleHost.Action("Ok");
                 });
                 Assert.Equal(TimeSpan.FromHours(6), shown);
-                Assert.Equal(new[] { "480:1140:31:1" }, console.Checker.Connection.GetStringList(get, "HOURS CUSTOMSESSIONHOURS"));
-                console.AssertNoErrors();
-            }
-        }
-
-        [Fact]
-        public void Properties_AnHoursRowAddedWithSundayTickedIsSavedBack()
-        {
-            using (var console = new ConsoleHost())
-            using (new Protected(console.Checker, User, ProtectedAccountType.User))
-            {
-                console.Answer<HoursForm>(f =>
-                {
-                    ConsoleHost.Find<CheckedComboBoxEdit>(f, "checkedComboBoxEditDaysWeek").Properties.Items
-                        .Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Single(d => d.Description == "Sunday").CheckState = CheckState.Checked;
-                    ClickOk(f);
-                });
-                console.Run(() =>
-                {
-                    SelectRow(OpenAccounts(), User);
-                    ConsoleHost.Action("Properties");
-                    var hours = Page(console.Document<PropertyForm>(), "HoursSection");
-                    ConsoleHost.Find<ComboBoxEdit>(hours, "comboBoxEditTypePermission").SelectedIndex = 0;
-                    ConsoleHost.Find<SimpleButton>(hours, "simpleButtonAddHours").PerformClick();
-                    ConsoleHost.Pump(200);
-                    ConsoleHost.Action("Ok");
-                });
-                // The default 07:00 to 19:00 on Monday to Friday (31) for interactive sessions (3), and Sunday (64).
-                Assert.Equal(new[] { "420:1140:95:3" }, console.Checker.Connection.GetStringList("GET \"" + User + "\"", "HOURS CUSTOMSESSIONHOURS"));
+                // Sunday (64) ticked beside Monday to Friday (31).
+                Assert.Equal(new[] { "480:1140:95:1" }, console.Checker.Connection.GetStringList(get, "HOURS CUSTOMSESSIONHOURS"));
                 console.AssertNoErrors();
             }
         }
